@@ -1,0 +1,9 @@
+using UnityEngine;
+using aeCommon.Win.Dialogs;
+
+/// <summary>
+/// This class has no members, so attaching it changes nothing.
+/// </summary>
+public class MacOSFilePicker : MonoBehaviour {
+
+}

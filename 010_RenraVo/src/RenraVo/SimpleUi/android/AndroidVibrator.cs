@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace RenraVo.SimpleUi.android
+{
+  /// <summary>
+  /// No members.
+  /// </summary>
+  public class AndroidVibrator
+  {
+  }
+}

@@ -1,0 +1,9 @@
+namespace RenraVo.SimpleUi.android
+{
+  /// <summary>
+  /// No members.
+  /// </summary>
+  public class Intent
+  {
+  }
+}

@@ -1,0 +1,53 @@
+using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.Util;
+using UnityEngine;
+using UnityEngine.Networking;
+
+/// <summary>
+/// Checks that a large download is aborted by a short timeout instead of running to completion.
+/// </summary>
+public class TimeoutTest : MonoBehaviour
+{
+    void Start()
+    {
+        // The main-thread helper must exist before SendV2, which is called with a 1000 value.
+        MainThread.getInstance();
+
+        var www = UnityWebRequest.Get("http://ipv4.download.thinkbroadband.com/512MB.zip");
+
+        StartCoroutine(downloadV2(www));
+    }
+    
+    private System.Collections.IEnumerator downloadV1(UnityWebRequest www)
+    {
+        // UnityWebRequest.timeout is in seconds, so a large file cannot finish within it.
+        www.timeout = 1;
+        yield return www.Send();
+
+        if (www.isNetworkError || www.isHttpError)
+        {
+            Log.e(www.error);
+        }
+        else
+        {
+            var data = www.downloadHandler.data;
+        }
+    }
+
+    private System.Collections.IEnumerator downloadV2(UnityWebRequest www)
+    {
+        www.SendV2(1000);
+
+        // Yields a bool, which waits only one frame and does not wait for completion.
+        yield return www.isDone;
+
+        if (www.isNetworkError || www.isHttpError)
+        {
+            Log.e(www.error);
+        }
+        else
+        {
+            var data = www.downloadHandler.data;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The list model's delegate receives the uploader list's commands.
+/// </summary>
+public interface IUploaderMainListModel
+{
+    UploaderMainListModelDelegate modelDelegate { get; set; }
+}

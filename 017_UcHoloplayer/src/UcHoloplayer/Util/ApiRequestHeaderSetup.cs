@@ -1,0 +1,19 @@
+using UnityEngine.Networking;
+
+namespace UcHoloplayer.Util
+{
+    public static class ApiRequestHeaderSetup
+    {
+        public static void setupApiRequestHeaderSetter(string applicationName)
+        {
+            CoreUnityWebRequestExtensions.apiRequestHeaderSetter = r =>
+            {
+                // Only requests to the core backend get the component header, so third-party hosts
+                // such as storage links are left untouched.
+                if (!r.url.StartsWith("https://core.api.backend.example")) return;
+
+                r.SetRequestHeader("X-Zenterio-Component", applicationName);
+            };
+        }
+    }
+}

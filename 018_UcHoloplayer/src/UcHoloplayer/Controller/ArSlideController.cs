@@ -1,0 +1,9 @@
+namespace UcHoloplayer.Controller
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    internal class ArSlideController
+    {
+    }
+}

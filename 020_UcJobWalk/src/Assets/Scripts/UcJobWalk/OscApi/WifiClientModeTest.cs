@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.UI;
+using RenraVo.SimpleUi.UI.ListUi;
+using RenraVo.SimpleUi.Util;
+using Logger = ZentaFen.Utils.Logger;
+using LogType = ZentaFen.Utils.LogType;
+using UcJobWalk.Algorithms.AlgorithmBase.PravatePublicFolderIO;
+
+using UcHoloplayer.Controller.WifiSetup;
+using UcHoloplayer.Utils;
+using ZentaFen.Algorithms.OscApi;
+
+namespace Assets.Scripts.UcJobWalk.OscApi
+{
+    /// <summary>
+    /// Test component that opens the Wi-Fi client connection screen each time it is enabled.
+    /// </summary>
+    public class WifiClientModeTest : MonoBehaviour
+    {
+        private void OnEnable()
+        {
+            getMainScreen().show(new WifiClientConnectionTest());
+        }
+
+        public static SimpleUiScreen getMainScreen()
+        {
+            return Singleton.aEx_GetOrAddGOSingleton("MainScreen").aEx_GetOrAddComponent<SimpleUiScreen>();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using ZentaFen;
+using UcHoloModel;
+using UcJobWalk.Algorithms;
+using UcJobWalk.Osc;
+using RenraVo.ExtensionsMethods;
+using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.Util;
+using RenraVo.SimpleUi.Util.Popup;
+using RenraVo.typeface;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.XR.ARFoundation;
+using Object = UnityEngine.Object;
+
+#pragma warning disable 649, 108

@@ -1,0 +1,39 @@
+using UcAnimationGoKit;
+using UcHoloplayer.DataModel;
+using UcHoloplayer.Extensions;
+using UcHoloplayer.UI;
+using RenraVo;
+using RenraVo.ExtensionsMethods;
+using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.Util;
+using RenraVo.SimpleUi.Util.Popup;
+using UcJobWalk.SpeedMode;
+using UcJobWalk.UI.MarkupManagement;
+using RenraVo.ListItemWidgets;
+using UcJobWalk.UI.PhotoSphere;
+using RenraVo.SimpleUi.UIDirectives;
+using severityEnum = UcAnalyticsPlugins.AnalyticsUtils.SeverityEnum;
+
+
+namespace JallaRex
+{
+    /// <summary>
+    /// Posture commands for the walking robot.
+    /// </summary>
+    public enum SpotCommands
+    {
+        SelfRight,
+        Sit,
+        Stand,
+    }
+
+    /// <summary>
+    /// Speed factors as fractions of full speed, from 0.33 to 1.
+    /// </summary>
+    public static class SpotSpeed
+    {
+        public const float Slow = 0.33f;
+        public const float Medium = 0.66f;
+        public const float Fast = 1f;
+    }
+}

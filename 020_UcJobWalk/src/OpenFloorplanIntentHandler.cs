@@ -1,0 +1,68 @@
+using RenraVo.SimpleUi.Controls;
+using RenraVo.SimpleUi.Util;
+using UnityEngine;
+using UnityEngine.Events;
+using RenraVo.SimpleUi.android;
+using System;
+using static DradaTec.Animations;
+using ZentaFen;
+
+public class OpenFloorplanIntentHandler : MonoBehaviour
+{
+    public const string EVENT_ON_CHOOSE_FLOORPLAN = "OnChooseFloorplan";
+    public void Awake()
+    {
+        name = nameof(OpenFloorplanIntentHandler);
+
+        gameObject.aEx_GetOrAddComponent<LifecycleListener>().setup(() =>
+        {
+            EventBus.AddEventListener<string>(gameObject, "OnIntentFilter", OnIntentFilter);
+        }, () =>
+        {
+            EventBus.RemoveEventListener(gameObject, "OnIntentFilter");
+        });
+    }
+
+
+    private void OnIntentFilter (string intentData)
+    {
+        // Only file and content URIs start a tour; any other intent data is ignored.
+        if (intentData.StartsWith("file://") || intentData.StartsWith("content://"))
+            UseFloorplan(intentData);
+    }
+
+    private void UseFloorplan(string pathUri)
+    {
+        try
+        {
+            // The copy is named by the current second and always given a pdf extension, so two
+            // files opened within the same second share a name.
+            var floorplanFile = new FileX(LoadProjectExtension.getHoloProjectsFolder(), DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss.") + "pdf", editable : true);
+            AndroidUtils.copyFileFromUri(pathUri, floorplanFile.path);
+
+           
+            // A listener that handles the broadcast takes over the file and no tour is created
+            // here.
+            if (!EventBus.Broadcast(EVENT_ON_CHOOSE_FLOORPLAN, floorplanFile.path))
+            {
+                // The extension is always pdf as named above, so the conversion branch is the one
+                // taken.
+                if (floorplanFile.extension.Equals("pdf", StringComparison.OrdinalIgnoreCase))
+                    PdfConverter.convertToPng(floorplanFile, jpgImage =>
+                    {
+                        TourManager.newProject(jpgImage);
+                        SimpleUi.UI.Toast.show(Tex.t("new Tour created with given floorplan"));
+                    });
+                else
+                {
+                    TourManager.newProject(floorplanFile);
+                    SimpleUi.UI.Toast.show(Tex.t("new Tour created with given floorplan"));
+                }
+            }
+
+        }
+        catch (Exception e) {
+            Log.e(e);
+        }
+    }
+}

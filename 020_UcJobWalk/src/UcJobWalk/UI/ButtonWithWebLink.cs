@@ -1,0 +1,33 @@
+using aEx;
+using UcCamera.CameraKit;
+using UcCamera.Screens;
+using UcGoogleAnalytics.Events;
+using UcJobWalk.WebService;
+using UcJobWalk.WebService.Tools;
+using UcJobWalk.Util.StateMachine;
+using UcJobWalk.Walk.v8;
+using UcScapeScripts.Util;
+using RenraVo.SimpleUi.UI;
+using RenraVo.SimpleUi.Util;
+using UcHoloplayer;
+using UcHoloplayer.UI;
+using UcMapsScripts;
+using RenraVo.SimpleUi;
+using UnityEngine;
+using UnityEngine.UI;
+namespace UcJobWalk.UI {
+  /// <summary>
+  /// Opens urlToOpen when the button is clicked. A Button component is added if none exists.
+  /// </summary>
+  public class ButtonWithWebLink : MonoBehaviour
+  {
+    public string urlToOpen;
+
+    void OnEnable()
+    {
+      // This runs on every enable, so the click action is set again each time rather than added
+      // once.
+      gameObject.aEx_GetOrAddComponent<Button>().setOnClickAction(delegate { ShareHelper.openUrl(urlToOpen); });
+    }
+  }
+}

@@ -1,0 +1,19 @@
+using System;
+using RenraVo;
+using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.Util;
+using RenraVo.SimpleUi.Util.Popup;
+using UnityEngine;
+using Location = UcHoloplayer.DataModel.Location;
+using Newtonsoft.Json;
+
+namespace UcJobWalk.UI.UiVideoWalk
+{
+    /// <summary>
+    /// Reports video walk loading failures to the view.
+    /// </summary>
+    public interface IVideoModeWalkModelDelegate
+    {
+        void didLoadWithError(Exception error);
+    }
+}

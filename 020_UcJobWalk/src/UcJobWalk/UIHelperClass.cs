@@ -1,0 +1,94 @@
+using UcHoloplayer.DataModel;
+using RenraVo.SimpleUi;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+namespace UcJobWalk {
+  /// <summary>
+  /// Static builders that attach rows, captions and radio buttons to SimpleUi panels; each returns
+  /// or adds a GameObject and keeps no state.
+  /// </summary>
+  public static class UIHelperClass {
+    /// <summary>
+    /// Builds placeholder, middleGO, placeholder in that order, so middleGO sits centred between
+    /// two spacers of equal padding weight.
+    /// </summary>
+    public static void addRowOnVerticalPanel(SimpleUi.SimpleUiFactory f, GameObject vPanel, GameObject middleGO,
+      float padding = 0.1f) {
+      var horizontalP = vPanel.addChild(f.newHorizontalPanel());
+      horizontalP.addChild(f.newPlaceholder(padding));
+      horizontalP.addChild(middleGO);
+      horizontalP.addChild(f.newPlaceholder(padding));
+    }
+
+    /// <summary>
+    /// Icon goes first, then the content, then a default-size placeholder, so the row is
+    /// left-aligned after the icon.
+    /// </summary>
+    public static void addRowOnVerticalPanelWithIcon(SimpleUi.SimpleUiFactory f, GameObject vPanel,
+      GameObject middleGO, GameObject iconGO) {
+      var horizontalP = vPanel.addChild(f.newHorizontalPanel());
+      horizontalP.addChild(iconGO);
+      horizontalP.addChild(middleGO);
+      horizontalP.addChild(f.newPlaceholder());
+    }
+
+    public static GameObject getPleaseNoteGO(SimpleUi.SimpleUiFactory f, string text) {
+      var vPanelV3 = f.newVerticalPanel();
+      vPanelV3.addChild(f.newTextCaption(Tex.t("Please note:"), 14));
+      vPanelV3.addChild(f.newTextCaption(text, 14));
+      return vPanelV3;
+    }
+
+    public static GameObject newRadioButton(SimpleUi.SimpleUiFactory f, GameObject textGo, bool currentValue,
+      System.Func<bool, bool> saveCallback) {
+      // The label is passed as null because the text comes in through textGo below; children are
+      // added with the second argument true.
+      var button = f.newRadioButton(null, currentValue, saveCallback);
+      button.addChild(f.newPlaceholder(0.1f), true);
+      button.addChild(textGo, true);
+      button.addChild(f.newPlaceholder(0.1f), true);
+
+      return button;
+    }
+
+    public static GameObject newRadioButtonWithIcon(SimpleUi.SimpleUiFactory f, GameObject textGo, GameObject iconGo,
+      bool currentValue,
+      System.Func<bool, bool> saveCallback) {
+      var button = f.newRadioButton(null, currentValue, saveCallback);
+      button.addChild(textGo, true);
+      button.addChild(iconGo, true);
+      return button;
+    }
+
+    /// <summary>
+    /// Only top and bottom are assigned; left and right keep their current values. Missing layout
+    /// groups are added on demand.
+    /// </summary>
+    public static void setTopBottomPaddingHorPanel(GameObject horizontalP, int top = 0, int bott = 0) {
+      var hlg = horizontalP.GetOrAddComponent<HorizontalLayoutGroup>();
+      var padding = hlg.padding;
+      padding.top = top;
+      padding.bottom = bott;
+    }
+
+    public static void setLeftRightPaddingHorPanel(GameObject horizontalP, int left = 0, int right = 0) {
+      var hlg = horizontalP.GetOrAddComponent<HorizontalLayoutGroup>();
+      var padding = hlg.padding;
+      padding.left = left;
+      padding.right = right;
+    }
+
+    /// <summary>
+    /// Both fit modes are set to PreferredSize, so the LayoutElement preferred values set next
+    /// decide the final size.
+    /// </summary>
+    public static void setContentSizeFitter(GameObject target, float preferredHeight, float preferredWidth) {
+      target.GetOrAddComponent<ContentSizeFitter>().verticalFit = ContentSizeFitter.FitMode.PreferredSize;
+      target.GetOrAddComponent<ContentSizeFitter>().horizontalFit = ContentSizeFitter.FitMode.PreferredSize;
+      target.GetOrAddComponent<LayoutElement>().preferredHeight = preferredHeight;
+      target.GetOrAddComponent<LayoutElement>().preferredWidth = preferredWidth;
+    }
+  }
+}

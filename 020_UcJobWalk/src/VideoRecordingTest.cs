@@ -1,0 +1,91 @@
+using System;
+using UcJobWalk.Osc;
+using UcJobWalk.Osc.OscV2;
+using UC_aEx;
+using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.Util;
+using UnityEngine;
+using UnityEngine.UI;
+using SimpleUi.UI;
+
+public class VideoRecordingTest : MonoBehaviour
+{
+    Cam360Connection osc;
+    public string fileURL = "file://C:/Dev/workspace/videotoholopipeline/Video Processor App/SLAMTestData/Short10.mp4";
+    public string fileName = "download";
+    void Start() {
+        osc = gameObject.AddComponent<OscApiV2>();
+    }
+
+    string getPersistentDataPath() {
+        return Application.persistentDataPath;
+    }
+
+    public void Connect() {
+        osc.connect(() => {
+            Debug.Log("Camera connected");
+            Toast.show("Camera connected");
+        }, connectionTimeOut : 120, (() => {
+            Debug.Log("Camera connection error");
+        }));
+    }
+
+    public void StartVideo() {
+        StartVideoInt().LogTaskErrors();
+    }
+
+    private async System.Threading.Tasks.Task StartVideoInt() {
+        if (osc.isConnectedToCamera()) {
+            await osc.StartRecording();
+        }
+    }
+
+    CameraCaptureResult cameraCaptureResult;
+
+    public void StopVideo() {
+        StopVideoInt().LogTaskErrors();
+    }
+
+    private async System.Threading.Tasks.Task StopVideoInt() {
+        if (osc.isConnectedToCamera()) {
+            cameraCaptureResult = await osc.StopRecording();
+        }
+    }
+    
+    public void TransferFile() {
+        TransferFileInt().LogTaskErrors();
+    }
+
+    private async System.Threading.Tasks.Task TransferFileInt() {
+        Debug.Log($"Saving video to {Application.persistentDataPath}");
+        if (cameraCaptureResult != null) {
+            var timestamp = DateTime.Now.ToString("yyyyMMddHHmmssffff");
+            var filepath = $"{getPersistentDataPath()}/recording-{timestamp}.mp4";
+            await osc.SaveVideo(cameraCaptureResult, new FileX(filepath), (progress => {
+                Debug.Log($"Progress; {progress}");
+            }));
+        }
+    }
+    public void ShowMetadata() {
+        ShowMetadataInt().LogTaskErrors();
+    }
+    
+    private async System.Threading.Tasks.Task ShowMetadataInt() {
+        if (osc.isConnectedToCamera() && cameraCaptureResult != null) {
+            var metadataResult = await osc.GetMetadata(cameraCaptureResult);
+            Debug.Log(metadataResult.fileUrl);
+        }
+    }
+
+    public void SaveVideo() {
+        SaveVideoInt().LogTaskErrors();
+    }
+
+    private async System.Threading.Tasks.Task SaveVideoInt() {
+        var timestamp = DateTime.Now.ToString("yyyyMMddHHmmssffff");
+        var filepath = $"{getPersistentDataPath()}/recording-{timestamp}_{fileName}.mp4";
+        await osc.SaveVideo(cameraCaptureResult, new FileX(filepath), (progress => {
+            Debug.Log($"Progress; {progress}");
+        }));
+    }
+}
