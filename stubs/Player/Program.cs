@@ -1,0 +1,1 @@
+public static class PlayerMain { public static int Main(string[] a) { return 0; } }
