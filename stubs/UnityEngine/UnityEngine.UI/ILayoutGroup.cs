@@ -1,0 +1,5 @@
+// Part of the Unity engine stand-in: a layout controller of children.
+namespace UnityEngine.UI
+{
+    public interface ILayoutGroup : ILayoutController { }
+}

@@ -1,0 +1,94 @@
+// Part of the Unity engine stand-in: paths under one data folder (env UNITY_DATA_ROOT), platform, version, Quit, log events.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public static class Application
+    {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+        public delegate void LowMemoryCallback();
+
+        static string root;
+
+        /// <summary>The folder all data paths live under: env UNITY_DATA_ROOT, else a folder in the temp dir.</summary>
+        public static string dataRoot
+        {
+            get
+            {
+                if (root == null)
+                {
+                    var r = Environment.GetEnvironmentVariable("UNITY_DATA_ROOT");
+                    if (string.IsNullOrEmpty(r)) r = Path.Combine(Path.GetTempPath(), "unity-player-data");
+                    root = Path.GetFullPath(r);
+                }
+                return root;
+            }
+        }
+
+        static string sub(string name) { var p = Path.Combine(dataRoot, name); Directory.CreateDirectory(p); return p; }
+
+        public static string persistentDataPath { get { return sub("persistent"); } }
+        public static string temporaryCachePath { get { return sub("cache"); } }
+        public static string streamingAssetsPath { get { return sub("streamingassets"); } }
+        public static string dataPath { get { return sub("data"); } }
+        public static string consoleLogPath { get { return Path.Combine(dataRoot, "player.log"); } }
+
+        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        public static bool isEditor { get { return false; } }
+        public static bool isMobilePlatform { get { return false; } }
+        public static bool isPlaying { get { return true; } }
+        public static bool isFocused { get { return true; } }
+        public static bool isBatchMode { get { return true; } }
+        public static string version { get; set; } = Environment.GetEnvironmentVariable("UNITY_APP_VERSION") ?? "1.0.0";
+        public static string unityVersion { get { return "2019.4.0f1"; } }
+        public static string identifier { get; set; } = "com.example.app";
+        public static string productName { get; set; } = "App";
+        public static string companyName { get; set; } = "Company";
+        public static string buildGUID { get { return ""; } }
+        public static string absoluteURL { get { return ""; } }
+        public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
+        public static int targetFrameRate { get { return EngineLoop.framesPerSecond; } set { if (value > 0) EngineLoop.framesPerSecond = value; } }
+        public static bool runInBackground { get; set; } = true;
+        public static ThreadPriority backgroundLoadingPriority { get; set; }
+
+        /// <summary>Reachability as set by env UNITY_INTERNET_REACHABILITY (NotReachable, ReachableViaLocalAreaNetwork, ...); default via local area network.</summary>
+        public static NetworkReachability internetReachability
+        {
+            get
+            {
+                var v = Environment.GetEnvironmentVariable("UNITY_INTERNET_REACHABILITY");
+                return v != null && Enum.TryParse(v, out NetworkReachability r) ? r : NetworkReachability.ReachableViaLocalAreaNetwork;
+            }
+        }
+
+        public static event LogCallback logMessageReceived;
+        public static event LogCallback logMessageReceivedThreaded;
+        public static event LowMemoryCallback lowMemory;
+        public static event Action<bool> focusChanged;
+        public static event Action quitting;
+        public static event Func<bool> wantsToQuit;
+
+        internal static void raiseLog(string condition, string stackTrace, LogType type)
+        {
+            logMessageReceived?.Invoke(condition, stackTrace, type);
+            logMessageReceivedThreaded?.Invoke(condition, stackTrace, type);
+        }
+
+        public static void Quit() { Quit(0); }
+        public static void Quit(int exitCode)
+        {
+            if (EngineLoop.quitRequested) return;
+            Console.Out.WriteLine("Application.Quit");
+            Lifecycle.broadcastAll("OnApplicationQuit", null);
+            quitting?.Invoke();
+            EngineLoop.quitRequested = true;
+        }
+
+        public static void OpenURL(string url) { Console.Out.WriteLine("Application.OpenURL: " + url); }
+
+        public static bool HasUserAuthorization(UserAuthorization mode) { return false; }
+        public static AsyncOperation RequestUserAuthorization(UserAuthorization mode) { var op = new AsyncOperation(); op.complete(); return op; }
+        public static bool CanStreamedLevelBeLoaded(string levelName) { return false; }
+    }
+}

@@ -1,0 +1,140 @@
+// Part of the Unity engine stand-in: the frame loop the Player and tests drive (runFrame, runFramesFor, runUntil).
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+
+namespace UnityEngine
+{
+    public static class EngineLoop
+    {
+        static readonly List<KeyValuePair<Object, float>> pendingDestroy = new List<KeyValuePair<Object, float>>();
+        static readonly List<Action> mainThreadQueue = new List<Action>();
+        internal static readonly Stopwatch clock = Stopwatch.StartNew();
+        static Thread mainThread;
+        static bool inFrame;
+
+        /// <summary>Frames per second runFramesFor and runUntil aim at.</summary>
+        public static int framesPerSecond = 30;
+
+        /// <summary>Set by Application.Quit; the Player stops when it turns true.</summary>
+        public static bool quitRequested { get; internal set; }
+
+        /// <summary>The thread that runs frames; async completions are handed to it.</summary>
+        public static bool isMainThread { get { return mainThread == null || mainThread == Thread.CurrentThread; } }
+
+        /// <summary>Runs an action at the start of the next frame, on the frame loop's thread.</summary>
+        public static void post(Action action) { lock (mainThreadQueue) mainThreadQueue.Add(action); }
+
+        internal static void scheduleDestroy(Object obj, float t)
+        {
+            if (obj.m_destroyPending) return;
+            obj.m_destroyPending = true;
+            lock (pendingDestroy) pendingDestroy.Add(new KeyValuePair<Object, float>(obj, Time.time + Math.Max(0f, t)));
+        }
+
+        internal static void destroyNow(Object obj)
+        {
+            if (obj.m_destroyed) return;
+            if (obj is GameObject go)
+            {
+                foreach (var child in go.transform.childList()) destroyNow(child.gameObject);
+                if (go.activeInHierarchy) foreach (var mb in go.componentList().OfType<MonoBehaviour>()) Lifecycle.destroyed(mb);
+                else foreach (var mb in go.componentList().OfType<MonoBehaviour>()) Lifecycle.destroyed(mb);
+                foreach (var c in go.componentList()) c.m_destroyed = true;
+                var p = go.transform.parent;
+                if (p != null) lock (GameObject.sync) p.m_children.Remove(go.transform);
+                go.transform.m_parent = null;
+                go.onDestroyNow();
+            }
+            else if (obj is Transform)
+            {
+                Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
+            }
+            else if (obj is Component c)
+            {
+                if (c is MonoBehaviour mb) Lifecycle.destroyed(mb);
+                if (c.gameObject != null) lock (GameObject.sync) c.gameObject.m_components.Remove(c);
+                c.onDestroyNow();
+            }
+            else obj.onDestroyNow();
+        }
+
+        /// <summary>Runs one frame: queued completions, Start, Update, coroutines, LateUpdate, end-of-frame coroutines, destroys.</summary>
+        public static void runFrame()
+        {
+            if (inFrame) return;
+            inFrame = true;
+            try
+            {
+                if (mainThread == null) mainThread = Thread.CurrentThread;
+                Time.beginFrame();
+                List<Action> queued;
+                lock (mainThreadQueue) { queued = mainThreadQueue.ToList(); mainThreadQueue.Clear(); }
+                foreach (var a in queued)
+                {
+                    try { a(); } catch (Exception e) { Debug.LogException(e); }
+                }
+                Lifecycle.startPending();
+                Lifecycle.broadcast("FixedUpdate");
+                Lifecycle.broadcast("Update");
+                CoroutineRunner.tick(false);
+                Lifecycle.broadcast("LateUpdate");
+                CoroutineRunner.tick(true);
+                processDestroys();
+            }
+            finally { inFrame = false; }
+        }
+
+        static void processDestroys()
+        {
+            List<Object> due;
+            lock (pendingDestroy)
+            {
+                due = pendingDestroy.Where(p => p.Value <= Time.time).Select(p => p.Key).ToList();
+                pendingDestroy.RemoveAll(p => p.Value <= Time.time);
+            }
+            foreach (var o in due) destroyNow(o);
+        }
+
+        /// <summary>Runs frames for the given real time, about framesPerSecond a second.</summary>
+        public static void runFramesFor(float seconds)
+        {
+            var end = clock.Elapsed.TotalSeconds + seconds;
+            do { runPacedFrame(); } while (clock.Elapsed.TotalSeconds < end && !quitRequested);
+        }
+
+        /// <summary>Runs frames until the condition holds or the timeout (real seconds) passes; returns the condition.</summary>
+        public static bool runUntil(Func<bool> condition, float timeoutSeconds = 10f)
+        {
+            var end = clock.Elapsed.TotalSeconds + timeoutSeconds;
+            while (!condition())
+            {
+                if (clock.Elapsed.TotalSeconds >= end || quitRequested) return condition();
+                runPacedFrame();
+            }
+            return true;
+        }
+
+        /// <summary>Runs a frame, then sleeps what is left of the frame's time slot.</summary>
+        public static void runPacedFrame()
+        {
+            var start = clock.Elapsed.TotalSeconds;
+            runFrame();
+            var left = 1.0 / Math.Max(1, framesPerSecond) - (clock.Elapsed.TotalSeconds - start);
+            if (left > 0) Thread.Sleep(TimeSpan.FromSeconds(left));
+        }
+
+        /// <summary>Runs frames until Application.Quit.</summary>
+        public static void runUntilQuit() { while (!quitRequested) runPacedFrame(); }
+
+        /// <summary>Destroys every object of the scene and clears the quit flag, so a test can start afresh.</summary>
+        public static void reset()
+        {
+            foreach (var go in GameObject.sceneObjects().Where(g => g.transform.parent == null)) destroyNow(go);
+            lock (pendingDestroy) pendingDestroy.Clear();
+            quitRequested = false;
+        }
+    }
+}

@@ -1,0 +1,5 @@
+// Part of the Unity engine stand-in: draws a mesh (nothing is drawn).
+namespace UnityEngine
+{
+    public class MeshRenderer : Renderer { }
+}

@@ -1,0 +1,5 @@
+// Part of the Unity engine stand-in: base of what a coroutine may yield.
+namespace UnityEngine
+{
+    public class YieldInstruction { }
+}
