@@ -152,4 +152,12 @@ public static class CollectionExtensions {
         // gives "[1, 2]".
         return "[" + args.Map(x => toString(x) ?? "").ReduceFold((x, y) => x + ", " + y) + "]";
     }
+
+    public static bool SequenceEqualV2<T>(this IEnumerable<T> a, IEnumerable<T> b) {
+        // Two nulls are equal; one null is not equal to a sequence.
+        if (a == null || b == null) {
+            return a == null && b == null;
+        }
+        return a.SequenceEqual(b);
+    }
 }

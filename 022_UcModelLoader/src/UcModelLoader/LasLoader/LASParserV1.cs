@@ -61,11 +61,10 @@ namespace UcModelLoader.LasLoader {
 			}
 			public static object readAsElement(byte[] buf,Type type,int offset) {
 
-				// The array length is the byte size of the type, and Array.Copy copies that many
-				// elements from the byte[] into the uint[].
-				var view = new uint[System.Runtime.InteropServices.Marshal.SizeOf(type)];
+				// Reads the little-endian value of the type's byte size at offset.
+				var view = new byte[8];
 				Array.Copy(buf, offset, view, 0, System.Runtime.InteropServices.Marshal.SizeOf(type));
-				return Convert.ChangeType(view[0], type);
+				return type == typeof(double) ? BitConverter.ToDouble(view, 0) : Convert.ChangeType(BitConverter.ToUInt64(view, 0), type);
 			}
 			public static double[] readAsArray(byte[] buf, Type type, int offset, int count) {
 				// The array is sized SizeOf(type)*count, but only the first count entries are
@@ -93,7 +92,7 @@ namespace UcModelLoader.LasLoader {
 					view.pointsFormatId = (byte)readAsElement(arrayBuffer, typeof(byte), 104);
 					// These fixed offsets are absolute positions in the file. The scale, offset
 					// and bounds blocks start at 131, each 24 bytes long.
-					view.pointsStructSize = (ushort)readAsElement(arrayBuffer, typeof(ushort), 97);
+					view.pointsStructSize = (ushort)readAsElement(arrayBuffer, typeof(ushort), 105);
 					view.pointsCount = (uint)readAsElement(arrayBuffer, typeof(uint), 107);
 					var offset = 131;
 					view.scale = readAsArray(arrayBuffer, typeof(double), offset,3);
@@ -140,7 +139,7 @@ namespace UcModelLoader.LasLoader {
 					int end;
 					if (skip <= 1) {
 						count = Math.Min(count, (int)(header.pointsCount - readOffset));
-						start = (int)(header.pointsOffset + readOffset + header.pointsStructSize);
+						start = (int)(header.pointsOffset + readOffset * header.pointsStructSize);
 						end = start + count * header.pointsStructSize;
 						buffer = new byte[end - start];
 						Array.Copy(this.arrayBuffer, start, buffer, 0, (end - start));
@@ -194,8 +193,7 @@ namespace UcModelLoader.LasLoader {
 					determineVersion();
 					determineFormat();
 					loader = new LASLoader(this.arrayBuffer);
-					// loader.header is still null at this point, because getHeader has not been
-					// called. The third argument is always null here.
+					loader.getHeader();
 					decoder = new LASDecoder(this.arrayBuffer, this.arrayBuffer.Length, loader.header);
 				}
 				public int determineFormat(){
@@ -230,6 +228,7 @@ namespace UcModelLoader.LasLoader {
 				}
 				public void readData(int count, int start, int skip) {
 					loader.readData(count, start, skip);
+					decoder = new LASDecoder(loader.buffer, loader.count, loader.header);
 				}
 				public void close() {
 					loader.close();
@@ -261,8 +260,8 @@ namespace UcModelLoader.LasLoader {
                 }
 					public Dictionary<string,object> getPointData(int index) {
 						
-						// pointsCount holds the buffer length in bytes, so this check limits index
-						// to the byte count, not the point count.
+						// pointsCount holds the len given: the points read by readData, or the
+						// buffer length in bytes for the decoder built on the whole file.
 						if (index < 0 || index >= pointsCount) {
 							throw new Exception("Point index out of range");
 						}

@@ -190,9 +190,9 @@ namespace UcModelLoader.LasLoader {
 
                 // The real coordinate is the stored integer times scale plus offset, per axis.
                 // With scale 0.01 and offset 500, 12345 gives 623.45.
-                loc = new Vector3((float)BitConverter.ToUInt32(bytes, pos) * (float)header.scale[0] + (float)header.offset[0],
-                                         (float)BitConverter.ToUInt32(bytes, pos + 4) * (float)header.scale[1] + (float)header.offset[1],
-                                         (float)BitConverter.ToUInt32(bytes, pos + 8) * (float)header.scale[2] + (float)header.offset[2]);
+                loc = new Vector3((float)BitConverter.ToInt32(bytes, pos) * (float)header.scale[0] + (float)header.offset[0],
+                                         (float)BitConverter.ToInt32(bytes, pos + 4) * (float)header.scale[1] + (float)header.offset[1],
+                                         (float)BitConverter.ToInt32(bytes, pos + 8) * (float)header.scale[2] + (float)header.offset[2]);
                 pos += 12;
 
                 
@@ -212,9 +212,9 @@ namespace UcModelLoader.LasLoader {
             // format 1, same 20 bytes describing point followed by 8 bytes of GPS time
             if (format == 1) {
                 pos += existingPoints * 28;
-                loc = new Vector3((float)BitConverter.ToUInt32(bytes, pos) * (float)header.scale[0] + (float)header.offset[0],
-                                         (float)BitConverter.ToUInt32(bytes, pos + 4) * (float)header.scale[1] + (float)header.offset[1],
-                                         (float)BitConverter.ToUInt32(bytes, pos + 8) * (float)header.scale[2] + (float)header.offset[2]);
+                loc = new Vector3((float)BitConverter.ToInt32(bytes, pos) * (float)header.scale[0] + (float)header.offset[0],
+                                         (float)BitConverter.ToInt32(bytes, pos + 4) * (float)header.scale[1] + (float)header.offset[1],
+                                         (float)BitConverter.ToInt32(bytes, pos + 8) * (float)header.scale[2] + (float)header.offset[2]);
                 pos += 12;
                 intensity = BitConverter.ToUInt16(bytes, pos);
                 pos += 2;
@@ -229,9 +229,9 @@ namespace UcModelLoader.LasLoader {
             // format 2,  same 20 bytes describing point followed by 6 bytes of color RGB info
             if (format == 2) {
                 pos += existingPoints * 26;
-                loc = new Vector3((float)BitConverter.ToUInt32(bytes, pos) * (float)header.scale[0] + (float)header.offset[0],
-                                         (float)BitConverter.ToUInt32(bytes, pos + 4) * (float)header.scale[1] + (float)header.offset[1],
-                                         (float)BitConverter.ToUInt32(bytes, pos + 8) * (float)header.scale[2] + (float)header.offset[2]);
+                loc = new Vector3((float)BitConverter.ToInt32(bytes, pos) * (float)header.scale[0] + (float)header.offset[0],
+                                         (float)BitConverter.ToInt32(bytes, pos + 4) * (float)header.scale[1] + (float)header.offset[1],
+                                         (float)BitConverter.ToInt32(bytes, pos + 8) * (float)header.scale[2] + (float)header.offset[2]);
                 pos += 12;
                 intensity = BitConverter.ToUInt16(bytes, pos);
                 pos += 2;
@@ -250,9 +250,9 @@ namespace UcModelLoader.LasLoader {
             // format 3, same 20 bytes describing point followed by  8 bytes of GPS time and 6 bytes of color RGB info
             if (format == 3) {
                 pos += existingPoints * 34;
-                    loc = new Vector3((float)BitConverter.ToUInt32(bytes, pos) * (float)header.scale[0] + (float)header.offset[0],
-                                             (float)BitConverter.ToUInt32(bytes, pos + 4) * (float)header.scale[1] + (float)header.offset[1],
-                                             (float)BitConverter.ToUInt32(bytes, pos + 8) * (float)header.scale[2] + (float)header.offset[2]);
+                    loc = new Vector3((float)BitConverter.ToInt32(bytes, pos) * (float)header.scale[0] + (float)header.offset[0],
+                                             (float)BitConverter.ToInt32(bytes, pos + 4) * (float)header.scale[1] + (float)header.offset[1],
+                                             (float)BitConverter.ToInt32(bytes, pos + 8) * (float)header.scale[2] + (float)header.offset[2]);
                     pos += 12;
                     intensity = BitConverter.ToUInt16(bytes, pos);
                     pos += 2;
