@@ -31,7 +31,7 @@ namespace JallaRex
         private const bool DO_FAKE_EMAIL_POST_REQUESTS_IN_EDITOR = true;
 
         public const string DEF_SERVICE_NAME = "HB_Metrics";
-        private LiteCollection<MetricsEntry> metricsEntries;
+        private ILiteCollection<MetricsEntry> metricsEntries;
         private FileX dbFile;
         private Stream stream;
         private LiteDatabase db;        
@@ -69,12 +69,12 @@ namespace JallaRex
             }
         }
 
-        private static LiteDatabase LoadDb(Stream stream) => new LiteDatabase(stream, new BsonMapper() { IncludeFields = true }, "<LITEDB_PASSWORD>");        
+        private static LiteDatabase LoadDb(Stream stream) => new LiteDatabase(new LiteDB.Engine.LiteEngine(new LiteDB.Engine.EngineSettings { DataStream = stream, Password = "<LITEDB_PASSWORD>" }), new BsonMapper() { IncludeFields = true });        
         /// <summary>
         /// The collection name is the field name "metricsEntries", so renaming the field changes
         /// which collection is read and written.
         /// </summary>
-        private static LiteCollection<MetricsEntry> getMetricsEntries(LiteDatabase db) => db.GetCollection<MetricsEntry>(nameof(metricsEntries));
+        private static ILiteCollection<MetricsEntry> getMetricsEntries(LiteDatabase db) => db.GetCollection<MetricsEntry>(nameof(metricsEntries));
         private static FileX getMetricsFolder(Project p)
         {
             var f = p.getProjectFolder(true).getChild(nameof(SpotMetrics), true);

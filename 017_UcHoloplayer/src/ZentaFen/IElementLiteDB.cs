@@ -30,9 +30,9 @@ namespace ZentaFen
 
         private LiteDatabase db;
 
-        private LiteCollection<IElement> iElements;
+        private ILiteCollection<IElement> iElements;
 
-        private LiteCollection<IElementMutation> iElementsMutations;
+        private ILiteCollection<IElementMutation> iElementsMutations;
 
         /// <summary>
         /// Try to get an instance of the <see cref="IElementLiteDB"/> for the given <see cref="Project"/>.
@@ -115,7 +115,7 @@ namespace ZentaFen
             // Shared read access with FileAccess.Read, so any Insert or Update on this instance
             // fails.
             var fs = ((FileX)saveToFile).getFileStream(FileMode.Open, FileAccess.Read, FileShare.Read);
-            this.db = new LiteDatabase(fs, mapper, LITE_DB_SALT);
+            this.db = new LiteDatabase(new LiteDB.Engine.LiteEngine(new LiteDB.Engine.EngineSettings { DataStream = fs, Password = LITE_DB_SALT }), mapper);
             this.createCollections();
         }
 
