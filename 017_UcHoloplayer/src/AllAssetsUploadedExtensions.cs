@@ -1,10 +1,9 @@
 using System;
 using ZentaFen;
 using UcHoloplayer.DataModel;
-using UnityEngine.Assertions;
-using UnityEngine.SceneManagement;
 using RenraVo.SimpleUi.Util;
 using static UcHoloplayer.DataModel.SlideNodesLoaderExtensions;
+using CaldaDor.DataModel;
 
 /// <summary>
 /// Upload checks for a project tree; each returns false at the first missing remote asset and, when

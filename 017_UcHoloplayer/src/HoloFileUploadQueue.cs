@@ -1,4 +1,4 @@
-using HoloUpload;
+using static HoloUpload;
 using RenraVo.SimpleUi.Util;
 using System;
 using System.Collections;

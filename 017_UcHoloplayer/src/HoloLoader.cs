@@ -3,6 +3,7 @@ using UC_aEx;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
+using CaldaDor.DataModel;
 
 public class HoloLoader {
     public static List<FileX> getAllSlidesJsonInProjFolderV2(FileX projectFolder) {

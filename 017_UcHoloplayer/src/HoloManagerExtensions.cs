@@ -2,13 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
-using SimpleUi.SimpleUi.UI.Helper;
 using ZentaFen;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.Util;
-using UcModelLoader.Assets.Scripts.RenraVo.SimpleUi.Extensions;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
+using CaldaDor.DataModel;
 
 /// <summary>
 /// Extension helpers that persist a Project, its user list, markup notes and slide container as
@@ -376,13 +375,13 @@ public static class HoloManagerExtensions
     }
 
     [Obsolete("Use HoloLoader.getAllSlidesJsonInProjFolderV2 instead")]
-    public static List<FileX> getAllSlidesJsonInProjFolder(this UcHoloplayer.DataModel.Project proj)
+    public static List<FileX> getAllSlidesJsonInProjFolder(this CaldaDor.DataModel.Project proj)
     {
         return HoloLoader.getAllSlidesJsonInProjFolderV2(proj.getProjectFolder());
     }
 
 
-    public static List<FileX> getAllSlidesJsonFromProjectFolder(this UcHoloplayer.DataModel.Project proj,
+    public static List<FileX> getAllSlidesJsonFromProjectFolder(this CaldaDor.DataModel.Project proj,
         FileX projectFolder)
     {
         var foundSlidesJson = new List<FileX>();

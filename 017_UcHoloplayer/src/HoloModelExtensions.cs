@@ -15,20 +15,18 @@ using UnityEngine;
 using UnityEngine.Networking;
 using Debug = UnityEngine.Debug;
 using Font = UnityEngine.Font;
-using HoloModel = UcHoloplayer.DataModel.HoloModel;
 using System.Linq;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using ExifLib;
-using HoloUpload;
+using static HoloUpload;
 using Newtonsoft.Json;
 using RenraVo.SimpleUi.Api;
 using UnityEngine.UI;
-using Category = UcHoloplayer.DataModel.Category;
 using Premium = UcHoloplayer.DataModel.Premium;
-using User = UcHoloplayer.DataModel.User;
 using RenraVo_ExternalLibs.ExtensionMethods;
+using CaldaDor.DataModel;
 
 #pragma warning disable CS0618 // Type or member is obsolete
 
@@ -1806,7 +1804,7 @@ public static partial class HoloModelExtensions
     /// Ids are compared when both projects have a valid one. Otherwise file names are compared. Two
     /// projects without either never count as equal.
     /// </summary>
-    public static bool hasEqualIdentifier(this UcHoloplayer.DataModel.Project self, UcHoloplayer.DataModel.Project proj)
+    public static bool hasEqualIdentifier(this CaldaDor.DataModel.Project self, CaldaDor.DataModel.Project proj)
     {
         if (proj != null)
         {
@@ -1824,7 +1822,7 @@ public static partial class HoloModelExtensions
         return false;
     }
 
-    public static bool ContainsProject(this List<UcHoloplayer.DataModel.Project> projList, UcHoloplayer.DataModel.Project proj)
+    public static bool ContainsProject(this List<CaldaDor.DataModel.Project> projList, CaldaDor.DataModel.Project proj)
     {
         if (projList.isNullOrEmpty())
         {
@@ -1842,7 +1840,7 @@ public static partial class HoloModelExtensions
         return false;
     }
 
-    public static bool ContainsProjectV2(this FilterableList<Pair<UcHoloplayer.DataModel.Project, bool>> projList, UcHoloplayer.DataModel.Project proj)
+    public static bool ContainsProjectV2(this FilterableList<Pair<CaldaDor.DataModel.Project, bool>> projList, CaldaDor.DataModel.Project proj)
     {
         if (projList.isNullOrEmpty())
         {

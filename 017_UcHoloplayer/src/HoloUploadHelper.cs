@@ -7,6 +7,7 @@ using RenraVo.SimpleUi.Util;
 using System.Threading.Tasks;
 using UcRest;
 using UnityEngine;
+using CaldaDor.DataModel;
 
 /// <summary>
 /// Keeps one download, slicing and upload queue per project, plus the tokens used for transfers.

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UcHoloplayer.DataModel;
-using HoloUpload;
+using static HoloUpload;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.UI;
 using UcHoloplayer.UI;

@@ -27,6 +27,7 @@ using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.Networking;
 using UnityEngine.UI;
+using CaldaDor.DataModel;
 
 /// <summary>
 /// contains all the extension methods for projects, these methods consist entirely of the async methods towards the core api.

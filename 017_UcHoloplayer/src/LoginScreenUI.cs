@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using SimpleUi.SimpleUi.UI;
-using SimpleUi.SimpleUi.UI.Helper;
 using UcGoogleAnalytics;
 using UcHoloplayer.Util;
 using UcRest;

@@ -1,5 +1,6 @@
 using UcHoloplayer.DataModel;
 using UnityEngine;
+using CaldaDor.DataModel;
 
 public static class MeasurementExtensions
 {

@@ -5,6 +5,7 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using static UcGoogleAnalytics.AnalyticsHelper;
+using CaldaDor.DataModel;
 
 /// <summary>
 /// Lists every merge conflict of a project as a box with local and online details, and closes when

@@ -1,6 +1,7 @@
 using System;
 using ZentaFen;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 
 /// <summary>
 /// Clears loaded project data so closed or replaced projects release references and read as

@@ -5,6 +5,7 @@ using Newtonsoft.Json;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
+using CaldaDor.DataModel;
 
 [Serializable]
 public class Node : IEquatable<Node> {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using UcAnalyticsPlugins;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.Ui;
 using UcRest;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.ListUi;
@@ -14,6 +13,7 @@ using static UcGoogleAnalytics.AnalyticsHelper;
 using static RenraVo.SimpleUi.Util.ProgressScreen;
 using static RenraVo.SimpleUi.UI.ListUi.CrudListFactory;
 using static RenraVo.SimpleUi.UI.Toast;
+using CaldaDor.DataModel;
 
 /// <summary>
 /// Wraps each project in a list item paired with a bool that the list uses as its selection flag;

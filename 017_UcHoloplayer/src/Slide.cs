@@ -8,7 +8,7 @@ using UnityEngine.Events;
 using UnityEngine.Networking;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi.Util;
-using UnityEngine.Assertions;
+using CaldaDor.DataModel;
 
 /// <summary>
 /// All serialization is done with the Newtonsoft json lib now and only public properties which are acompanied by a JsonProperty(Order = x) attribute will be serialized

@@ -11,6 +11,7 @@ using ThisOtherThing.UI.Shapes;
 using UcHoloplayer.DataModel;
 using SFB;
 using System.Linq;
+using CaldaDor.DataModel;
 
 /// <summary>
 /// Presents the photos of one root slide as a thumbnail grid and feeds the large and fullscreen

@@ -16,7 +16,7 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 using UnityEngine;
 using UcGoogleAnalytics;
-using UcHoloplayer.DataModel.Util;
+using CaldaDor.DataModel;
 
 public static class UploadHoloV3
 {

@@ -11,6 +11,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using static UcGoogleAnalytics.AnalyticsHelper;
 using static RenraVo.SimpleUi.Util.ProgressScreen;
+using CaldaDor.DataModel;
 
 /// <summary>
 /// Form for a new local project. Name, area and address are required; client is optional. Area is

@@ -7,6 +7,7 @@ using RenraVo.SimpleUi.UI.DropdownExt;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
+using CaldaDor.DataModel;
 
 public class UploadProjectUIV3TEST : UiScreen
 {

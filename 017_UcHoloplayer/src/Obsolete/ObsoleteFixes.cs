@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using SimpleApi;
 using SimpleUi;
 using RenraVo.SimpleUi.Controls;
 using RenraVo.SimpleUi;
@@ -15,9 +14,9 @@ using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using UnityEngine;
 using UnityEngine.UI;
-using Util.Tasks;
 using ZXing;
 using Object = UnityEngine.Object;
+using CaldaDor.DataModel;
 
 namespace Obsolete {
 

@@ -17,6 +17,7 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Networking;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer
 {

@@ -7,6 +7,7 @@ using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using UnityEngine;
 using UnityEngine.Networking;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer {
 	/// <summary>

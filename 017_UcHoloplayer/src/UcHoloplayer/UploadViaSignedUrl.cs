@@ -3,14 +3,13 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using HoloUpload;
+using static HoloUpload;
 using ZentaFen;
 using UcRest;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Networking;
-using static System.CoreSystemExtensions;
 using RestExceptions = ZentaFen.RestExceptions;
 
 namespace UcHoloplayer

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System;
 using System.IO;
 using UnityEngine;
-using HoloUpload;
+using static HoloUpload;
 using System.Threading.Tasks;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;

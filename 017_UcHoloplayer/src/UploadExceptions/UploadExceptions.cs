@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UcHoloplayer.DataModel;
 using UnityEngine;
+using CaldaDor.DataModel;
 
 namespace UploadExceptions
 {

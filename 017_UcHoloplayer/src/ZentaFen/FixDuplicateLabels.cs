@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UcHoloplayer;
+using UcHoloplayer.DataModel;
 
 namespace ZentaFen {
     public static class FixDuplicateLabels {

@@ -2,6 +2,7 @@ using System;
 using UcHoloplayer;
 using UcHoloplayer.Controller;
 using RenraVo.SimpleUi.Util;
+using UcHoloplayer.DataModel;
 
 namespace ZentaFen {
     public static class FixOldAndroidLocalPaths {

@@ -1,18 +1,10 @@
 using UcHoloplayer;
 using com.zenterio.model;
-using com.zenterio.viewer;
-using UcRestApi;
-using System.CoreSystemExtensions;
 using UcHoloplayer.Controller.FixLogic;
 using UnityEngine;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
-using UcHoloplayer.ProjectLoading;
-using UcHoloplayer.ProjectDownloading;
-using UcSentrySdk;
-using UcHoloController.ErrorHandling;
 using System.Net.Http;
-using UcHoloContentApi;
 
 namespace ZentaFen {
 	public static class HoloRestErrorHandling {

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using zenterio.beta.network;
 using com.zenterio.model;
-using zenterio.model.Units;
-using zenterio.ui;
 using JsonFx.Json;
 using JsonFx.Model;
 using UcRest;

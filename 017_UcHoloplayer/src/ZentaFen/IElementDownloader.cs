@@ -1,22 +1,18 @@
 using System;
 using System.Collections.Generic;
-using System.CoreSystemExtensions;
-using System.CoreSystemExtensions.TaskExtensions;
 using System.Linq;
 using com.zenterio.model;
 using Newtonsoft.Json;
 using Sentry;
-using UcModelLoader.DataV2;
-using UcModelLoader.Loaders;
 using UcRest;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using ZentaFen;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.ProjectDownloading;
 using Image2d = com.zenterio.model.Image2d;
 using Object = System.Object;
+using CaldaDor.DataModel;
 
 namespace ZentaFen {
     public static class IElementDownloader {

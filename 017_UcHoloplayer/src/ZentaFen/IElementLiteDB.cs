@@ -10,6 +10,7 @@ namespace ZentaFen
     using UcHoloplayer.DataModel;
     using RenraVo.SimpleUi.Util;
     using UploadExceptions;
+    using CaldaDor.DataModel;
 
     /// <summary>
     /// Local LiteDB storage of IElements and their pending mutations.

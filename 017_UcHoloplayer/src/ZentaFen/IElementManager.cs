@@ -11,6 +11,7 @@ namespace ZentaFen
     using UcRest;
     using RenraVo.SimpleUi.Util;
     using RenraVo.SimpleUi.Util.Images;
+    using CaldaDor.DataModel;
 
     /// <summary>
     /// Handler for IElements for the local, not for the DB most time.

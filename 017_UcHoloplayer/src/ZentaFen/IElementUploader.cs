@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using com.zenterio.model;
-using HoloUpload;
+using static HoloUpload;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
@@ -11,6 +11,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
+using CaldaDor.DataModel;
 using TaskQueueV3 = RenraVo.SimpleUi.Util.TaskQueueV3<bool>;
 
 namespace ZentaFen {

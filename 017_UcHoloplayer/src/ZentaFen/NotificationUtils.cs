@@ -1,7 +1,4 @@
-using com.zenterio.shared;
-using com.zenterio.shared.notifications;
 using com.zenterio.model;
-using ZentaFen.UI.Notification;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -24,7 +21,7 @@ namespace ZentaFen
         /// Loads every recorded payload and keeps only those that need uploading. Deleted issues
         /// are always left out.
         /// </summary>
-        internal static NotificationPayload GetNotificationPayload(UcHoloplayer.DataModel.Project holo)
+        internal static NotificationPayload GetNotificationPayload(CaldaDor.DataModel.Project holo)
         {
             var payload = GetMarkupPayloads(holo);
             var notificationPayload = new NotificationPayload();
@@ -154,7 +151,7 @@ namespace ZentaFen
             return node.modelGUID.Split("-")[0];
         }
 
-        public static Dictionary<string, NotifyPayload> GetMarkupPayloads(UcHoloplayer.DataModel.Project project)
+        public static Dictionary<string, NotifyPayload> GetMarkupPayloads(CaldaDor.DataModel.Project project)
         {
             return project.GetMarkupDataDictJsonFile().loadJsonFile<Dictionary<string, NotifyPayload>>();
         }
@@ -192,7 +189,7 @@ namespace ZentaFen
             return notifyPayload;
         }
 
-        public static void UpdateThumbnailAndSaveToJson(Node node, UcHoloplayer.DataModel.Project project)
+        public static void UpdateThumbnailAndSaveToJson(Node node, CaldaDor.DataModel.Project project)
         {
             var values = GetMarkupPayloads(project);
             var markupUuid = GetMarkupIdFromNode(node);

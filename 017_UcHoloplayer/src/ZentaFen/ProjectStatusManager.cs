@@ -8,7 +8,7 @@ using UcRest;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
-using Project = UcHoloplayer.DataModel.Project;
+using Project = CaldaDor.DataModel.Project;
 
 namespace ZentaFen
 {

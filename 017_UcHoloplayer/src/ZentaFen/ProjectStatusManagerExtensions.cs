@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
-using Project = UcHoloplayer.DataModel.Project;
+using Project = CaldaDor.DataModel.Project;
 
 namespace ZentaFen
 {

@@ -1,13 +1,12 @@
 using System;
-using ZentaFen.UI.ThumbnailView;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.Util;
 using UnityEngine;
 using UnityEngine.UI;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
-using Utils;
 using System.Collections.Generic;
+using CaldaDor.DataModel;
 
 namespace ZentaFen
 {

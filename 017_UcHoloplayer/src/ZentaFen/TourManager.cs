@@ -5,13 +5,13 @@ using System.Collections.Generic;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.Controller;
 using UcRest;
-using RenraVo.Netbase;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using System.Linq;
 using System.Threading.Tasks;
 using UcHoloplayer.UI;
 using UnityEngine;
+using CaldaDor.DataModel;
 
 namespace ZentaFen
 {

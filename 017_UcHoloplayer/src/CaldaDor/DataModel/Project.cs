@@ -8,6 +8,7 @@ using LiteDB;
 
 using UcUnity2018_3;
 using RenraVo.SimpleUi.UI.ListUi;
+using UcHoloplayer.DataModel;
 
 namespace CaldaDor.DataModel
 {

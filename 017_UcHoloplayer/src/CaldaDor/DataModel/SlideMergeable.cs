@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using CaldaDor;
+using UcHoloplayer.DataModel;
+using Version = UcHoloplayer.DataModel.Version;
 
 namespace CaldaDor.DataModel
 {

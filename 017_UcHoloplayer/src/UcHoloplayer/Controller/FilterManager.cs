@@ -7,6 +7,7 @@ using UcHoloplayer.Controller.FixLogic;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using UnityEngine;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.Controller
 {

@@ -1,6 +1,5 @@
 using System.Linq;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.View;
 
 namespace UcHoloplayer.Controller
 {

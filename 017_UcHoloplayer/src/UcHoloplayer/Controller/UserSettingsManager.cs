@@ -4,6 +4,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.DataModel;
 using UnityEngine;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.Controller
 {

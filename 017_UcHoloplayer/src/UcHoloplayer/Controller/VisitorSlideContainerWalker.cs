@@ -2,6 +2,7 @@ using UcHoloplayer.DataModel;
 using System;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.Controller
 {

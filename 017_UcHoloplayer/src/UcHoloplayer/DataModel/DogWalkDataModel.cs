@@ -4,13 +4,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using SimpleUi.Util;
-using UcHOloplayer.Extensions;
-using UcHolo.Model;
-using UcHolo.Model.Rest;
 using UnityEngine;
-using DataExtensions;
 using ZentaFen;
-using UM;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.DataModel
 {

@@ -7,6 +7,7 @@ using RenraVo.SimpleUi.Util;
 using ZentaFen.DataModel;
 using UcHoloplayer.Controller;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.DataModel
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UcRest;
 using replaybean.Controller;
 using UcHoloplayer;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.DataModel
 {

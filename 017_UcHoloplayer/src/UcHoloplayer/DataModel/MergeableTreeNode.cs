@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Histograph;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
 using UnityEngine;

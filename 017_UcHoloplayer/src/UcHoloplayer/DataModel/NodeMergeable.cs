@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using static System.String;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.DataModel
 {

@@ -1,6 +1,7 @@
 using ZentaFen;
 using RenraVo.SimpleUi.Exceptions;
 using System;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.DataModel
 {

@@ -1,20 +1,14 @@
 using System;
 using Newtonsoft.Json;
 using System.Collections.Generic;
-using UcHolo.Model.Rest;
-using UcHolo.TTLPlayer;
 using UnityEngine;
 using UnityEngine.Networking;
-using UcHOloplayer.Extensions;
 using SimpleUi;
 using SimpleUi.Util;
-using UcHolo.Model;
 using ZentaFen;
-using UnityEngine.SceneManagement;
-using DataExtensions;
 using UcHoloplayer.DataModel;
-using Util.Json;
 using Object = UnityEngine.Object;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.DataModel
 {

@@ -54,8 +54,8 @@ namespace UcHoloplayer.DataModel {
         public bool hasSupportedVersionNumber() {
             if (!this.projectFormatVersion.isNullOrEmpty()) {
                 // System.Version throws on a malformed string such as "2" or "abc".
-                var projVersion = new Version(this.projectFormatVersion);
-                if (projVersion > new Version(getLatestProjVersion())) {
+                var projVersion = new System.Version(this.projectFormatVersion);
+                if (projVersion > new System.Version(getLatestProjVersion())) {
                     return false;
                 }
             }

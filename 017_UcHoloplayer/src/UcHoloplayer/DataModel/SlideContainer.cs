@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using UcHoloplayer.Util;
-using UcUlMap.DataModel;
 using UnityEngine;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.DataModel {
     /// <summary>

@@ -7,6 +7,7 @@ using UcHoloplayer.Controller.FixLogic;
 using RenraVo.SimpleUi.Exceptions;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
+using CaldaDor.DataModel;
 using TaskQueue = RenraVo.SimpleUi.Util.TaskQueueV3<bool>;
 
 namespace UcHoloplayer.DataModel

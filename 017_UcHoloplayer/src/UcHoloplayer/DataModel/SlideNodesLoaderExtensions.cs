@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DataExtensions;
 using SimpleUi.Util;
-using UcHolo.Model;
 using UnityEngine;
-using Util.Json;
 using ZentaFen;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.DataModel
 {

@@ -4,6 +4,7 @@ using UnityEngine.Networking;
 using System.Threading.Tasks;
 using System;
 using System.Collections.Generic;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.DataModel
 {

@@ -5,6 +5,7 @@ using UcHoloplayer.UI;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.Photosphere
 {

@@ -10,6 +10,7 @@ using RenraVo.SimpleUi.Footprints.Adapter;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using MonoCommandFactory = RenraVo.SimpleUi.Commands.MonoCommandFactory;
+using CaldaDor.DataModel;
 // ReSharper disable UnusedType.Global
 // ReSharper disable CommentTypo
 // ReSharper disable UnusedMethodReturnValue.Global

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi;
 using UnityEngine;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.UI
 {

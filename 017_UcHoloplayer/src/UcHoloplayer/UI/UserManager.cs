@@ -19,6 +19,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Networking;
 using Debug = UnityEngine.Debug;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.UI
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using HoloModel;
 using UcGoogleAnalytics;
+using UcHoloplayer.DataModel;
 
 namespace UcHoloplayer.Util
 {

@@ -8,6 +8,7 @@ using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.Util
 {

@@ -5,7 +5,6 @@ using ZentaFen.BusinessLogic;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
-using UcHoloplayer.UploadProject;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Controls;
 using RenraVo.SimpleUi.UI;
@@ -14,6 +13,7 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using CaldaDor.DataModel;
 
 namespace ZentaFen.Controller
 {

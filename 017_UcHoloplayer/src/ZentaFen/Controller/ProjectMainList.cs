@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Ionic.Zip;
 using ZentaFen.DataModel;
-using ZentaFen.HoloManagerMobile.Controller;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.Helpers;
 using UcHoloplayer.UI;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Controls;
@@ -13,6 +11,7 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using CaldaDor.DataModel;
 
 namespace ZentaFen.Controller {
     public class ProjectMainList : MonoBehaviour, UiScreen, CrudListEvents<Pair<Project, bool>> {

@@ -1,10 +1,7 @@
 using System.Threading.Tasks;
-using UC_HoloPlayer;
-using UC_Plugins.UcHoloplayer;
 using UcHoloplayer;
 using UcHoloplayer.UI;
 using UcRest;
-using RenraVo.aExtended;
 
 
 namespace ZentaFen.Controller

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.DataModel.Admin;
 using RenraVo.SimpleUi.Util;
 using UI.Dates;
 using ZentaFen.UI;
+using CaldaDor.DataModel;
 
 namespace ZentaFen.DataModel
 {

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UcHoloplayer.DataModel.Admin;
 using RenraVo.SimpleUi.Util;
 
 namespace ZentaFen.DataModel {

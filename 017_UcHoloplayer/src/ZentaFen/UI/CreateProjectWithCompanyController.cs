@@ -2,7 +2,6 @@ using ZentaFen.DataModel;
 using UcRest;
 using UcUtils;
 using ZentaFen;
-using UcRest.ResponseObjects;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer;

@@ -18,7 +18,7 @@ namespace ZentaFen.UI {
     /// </summary>
     public class CreateProjectWithCompanyPresenter:UiScreen, ICreateProjectWithCompanyControllerDelegate {
         
-        Action<UcHoloplayer.DataModel.Project>                           onNewProjectCreated;
+        Action<CaldaDor.DataModel.Project>                           onNewProjectCreated;
         CreateProjectWithCompanyController              createProjectWithCompanyController;
         
         UiInjectionLinkMap map;
@@ -59,7 +59,7 @@ namespace ZentaFen.UI {
         
         #region Init
 
-        public CreateProjectWithCompanyPresenter(Action<UcHoloplayer.DataModel.Project> onProjectCreated, CreateProjectWithCompanyController createProjectWithCompanyController) {
+        public CreateProjectWithCompanyPresenter(Action<CaldaDor.DataModel.Project> onProjectCreated, CreateProjectWithCompanyController createProjectWithCompanyController) {
             onNewProjectCreated = onProjectCreated;
             this.createProjectWithCompanyController = createProjectWithCompanyController;
             // The presenter registers itself here, so the controller must not call back before
@@ -247,7 +247,7 @@ namespace ZentaFen.UI {
             DialogBoxOverlayV2.showError(Tex.t("Project Creation Error"), Tex.t(error), Tex.t("Close"), () => {});
         }
         
-        public void OnProjectCreationDone(UcHoloplayer.DataModel.Project uploadedProject) {
+        public void OnProjectCreationDone(CaldaDor.DataModel.Project uploadedProject) {
             onNewProjectCreated?.Invoke(uploadedProject);
         }
         

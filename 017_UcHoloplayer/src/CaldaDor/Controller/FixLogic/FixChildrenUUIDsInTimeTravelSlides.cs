@@ -1,9 +1,9 @@
 namespace CaldaDor.Controller.FixLogic {
-    using UcHoloModel;
     using RenraVo.SimpleUi;
     using System.Collections.Generic;
     using JetBrains.Annotations;
     using RenraVo.SimpleUi.Extensions.coreExtensions;
+    using UcHoloplayer.DataModel;
 
     /// <summary>
     /// Moves childrenUUIDs from time travel children up to their parent.

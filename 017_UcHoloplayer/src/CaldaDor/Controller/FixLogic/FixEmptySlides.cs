@@ -1,10 +1,10 @@
 namespace CaldaDor.Controller.FixLogic {
-    using UcHoloModel;
     using RenraVo.SimpleUi;
     using System.Collections.Generic;
     using System.Linq;
     using JetBrains.Annotations;
     using RenraVo.SimpleUi.Extensions.coreExtensions;
+    using UcHoloplayer.DataModel;
 
     public static class FixEmptySlides {
          public static bool fixEmptySlides(this SlideContainer self) {

@@ -1,8 +1,9 @@
 namespace CaldaDor.Controller.FixLogic {
     using JetBrains.Annotations;
-    using UcHoloModel;
+    using UcHoloplayer.Controller;
     using RenraVo.SimpleUi;
     using RenraVo.SimpleUi.Util;
+    using UcHoloplayer.DataModel;
 
     public static class FixFloorplanLocalFileNames {
         public static bool fixFloorplanLocalFileNames(this SlideContainer self) {

@@ -1,9 +1,10 @@
 // ReSharper disable once CheckNamespace
 namespace CaldaDor.Controller.FixLogic {
     using JetBrains.Annotations;
-    using UcHoloModel;
+    using UcHoloplayer.Controller;
     using RenraVo.SimpleUi;
     using RenraVo.SimpleUi.Extensions.coreExtensions;
+    using UcHoloplayer.DataModel;
     /// <summary>
     /// Corrects slide marker types and removes or clears marker data that does not fit the slide.
     /// </summary>

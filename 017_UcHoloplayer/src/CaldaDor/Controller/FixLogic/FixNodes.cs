@@ -1,9 +1,10 @@
 namespace CaldaDor.Controller.FixLogic {
     using JetBrains.Annotations;
-    using UcHoloModel;
+    using UcHoloplayer.Controller;
     using RenraVo.SimpleUi;
     using System.Collections.Generic;
     using RenraVo.SimpleUi.Extensions.coreExtensions;
+    using UcHoloplayer.DataModel;
 
     /// <summary>
     /// Gives nodes unique ids and fills in missing GoTo file URLs, marker texture sides and ids.

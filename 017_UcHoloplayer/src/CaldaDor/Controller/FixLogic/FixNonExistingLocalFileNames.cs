@@ -1,9 +1,10 @@
 namespace CaldaDor.Controller.FixLogic {
     using JetBrains.Annotations;
-    using UcHoloModel;
+    using UcHoloplayer.Controller;
     using RenraVo.SimpleUi;
     using RenraVo.SimpleUi.Extensions.coreExtensions;
     using RenraVo.SimpleUi.Util;
+    using UcHoloplayer.DataModel;
 
     public static class FixNonExistingLocalFileNames {
         [System.Obsolete("Use slide.fixNonExistingLocalFileNames() instead since not all slides are loaded at the beginning")]

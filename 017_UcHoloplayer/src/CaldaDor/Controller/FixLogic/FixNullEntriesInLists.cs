@@ -1,8 +1,9 @@
 namespace CaldaDor.Controller.FixLogic {
-    using UcHoloModel;
+    using UcHoloplayer.Controller;
     using RenraVo.SimpleUi;
     using System.Linq;
     using RenraVo.SimpleUi.Extensions.coreExtensions;
+    using UcHoloplayer.DataModel;
 
     /// <summary>
     /// Removes null entries from slide lists and slice sources; every method reports whether it

@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.CoreSystemExtensions;
-using System.CoreSystemExtensions.TaskExtensions;
 using System.Linq;
 using System.Threading.Tasks;
 using com.zenterio.model;
-using UcModelLoader.Loaders;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using ZentaFen;
-using UcHoloplayer.ProjectDownloading;
 
 namespace UcHoloplayer.Controller.FixLogic {
     public static class FixBrokenMarkerV3 {

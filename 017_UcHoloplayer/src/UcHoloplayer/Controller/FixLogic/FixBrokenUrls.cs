@@ -3,6 +3,7 @@ using System;
 using RenraVo.SimpleUi.Util;
 using System.Linq;
 using RenraVo.SimpleUi;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.Controller.FixLogic
 {

@@ -3,6 +3,7 @@ using System;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi;
 using UnityEngine;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.Controller.FixLogic
 {
