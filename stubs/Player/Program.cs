@@ -1,1 +1,217 @@
-public static class PlayerMain { public static int Main(string[] a) { return 0; } }
+// The host's part: starts one MonoBehaviour of the program in a fresh scene, runs frames and takes commands on stdin.
+// Usage: mono Player.exe <MonoBehaviour class name>; stdin: screen | click <name or text> | type <name> <text> | wait <seconds> | quit
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public static class PlayerMain
+{
+    static readonly BlockingCollection<string> commands = new BlockingCollection<string>();
+
+    public static int Main(string[] args)
+    {
+        Console.OutputEncoding = new UTF8Encoding(false);
+        if (args.Length < 1)
+        {
+            Console.Error.WriteLine("usage: Player.exe <MonoBehaviour class name>");
+            return 2;
+        }
+        var type = findBehaviour(args[0]);
+        if (type == null) return 2;
+
+        var go = new GameObject(type.Name);
+        go.AddComponent(type);
+
+        var reader = new Thread(() =>
+        {
+            string line;
+            while ((line = Console.In.ReadLine()) != null) commands.Add(line);
+        }) { IsBackground = true };
+        reader.Start();
+
+        while (!EngineLoop.quitRequested)
+        {
+            EngineLoop.runPacedFrame();
+            while (!EngineLoop.quitRequested && commands.TryTake(out var cmd)) run(cmd.Trim());
+        }
+        EngineLoop.reset();
+        Console.Out.Flush();
+        Environment.Exit(0);
+        return 0;
+    }
+
+    /// <summary>The MonoBehaviour type with this full or simple name in the program's assembly.</summary>
+    static Type findBehaviour(string name)
+    {
+        var asm = Assembly.Load("Assembly-CSharp");
+        Type[] types;
+        try { types = asm.GetTypes(); }
+        catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+        var found = types.Where(t => typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && (t.FullName == name || t.Name == name)).ToList();
+        if (found.Count > 1) found = found.Where(t => t.FullName == name).DefaultIfEmpty(found[0]).ToList();
+        if (found.Count == 0)
+        {
+            Console.Error.WriteLine("no MonoBehaviour named '" + name + "' in Assembly-CSharp");
+            return null;
+        }
+        return found[0];
+    }
+
+    static void run(string cmd)
+    {
+        if (cmd.Length == 0) return;
+        var sp = cmd.IndexOf(' ');
+        var verb = sp < 0 ? cmd : cmd.Substring(0, sp);
+        var rest = sp < 0 ? "" : cmd.Substring(sp + 1).Trim();
+        try
+        {
+            switch (verb)
+            {
+                case "screen": screen(); break;
+                case "click": click(unquote(rest)); break;
+                case "type": type(rest); break;
+                case "wait":
+                    float s;
+                    if (!float.TryParse(rest, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out s)) s = 1f;
+                    EngineLoop.runFramesFor(s);
+                    break;
+                case "quit": Application.Quit(); break;
+                default: Console.WriteLine("commands: screen | click <name or text> | type <name> <text> | wait <seconds> | quit"); break;
+            }
+        }
+        catch (Exception e)
+        {
+            Debug.LogException(e);
+        }
+        Console.Out.Flush();
+    }
+
+    static string unquote(string s) { return s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"' ? s.Substring(1, s.Length - 2) : s; }
+
+    static string path(Transform t) { return t.parent == null ? t.name : path(t.parent) + "/" + t.name; }
+
+    /// <summary>Active objects in tree order, roots first.</summary>
+    static IEnumerable<GameObject> activeObjects()
+    {
+        var roots = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).ToList();
+        foreach (var r in roots)
+            foreach (var go in walk(r))
+                yield return go;
+    }
+
+    static IEnumerable<GameObject> walk(Transform t)
+    {
+        if (!t.gameObject.activeInHierarchy) yield break;
+        yield return t.gameObject;
+        foreach (Transform c in t)
+            foreach (var go in walk(c))
+                yield return go;
+    }
+
+    static string label(GameObject go)
+    {
+        var texts = go.GetComponentsInChildren<Text>().Where(x => x.enabled).Select(x => x.text).Where(x => !string.IsNullOrEmpty(x));
+        return string.Join(" | ", texts);
+    }
+
+    static bool isLabelOfControl(Text text)
+    {
+        for (var t = text.transform; t != null; t = t.parent)
+        {
+            var g = t.gameObject;
+            if (g.GetComponent<Button>() != null || g.GetComponent<InputField>() != null || g.GetComponent<Toggle>() != null || g.GetComponent<Dropdown>() != null) return true;
+        }
+        return false;
+    }
+
+    static void screen()
+    {
+        var sb = new StringBuilder();
+        sb.AppendLine("--- screen (frame " + Time.frameCount + ") ---");
+        foreach (var go in activeObjects())
+        {
+            var p = path(go.transform);
+            var input = go.GetComponent<InputField>();
+            var button = go.GetComponent<Button>();
+            var toggle = go.GetComponent<Toggle>();
+            var slider = go.GetComponent<Slider>();
+            var dropdown = go.GetComponent<Dropdown>();
+            var text = go.GetComponent<Text>();
+            if (input != null && input.enabled)
+            {
+                var ph = input.placeholder as Text;
+                sb.AppendLine("[input]    " + p + " = \"" + input.text + "\"" + (ph != null && !string.IsNullOrEmpty(ph.text) ? "  (placeholder \"" + ph.text + "\")" : "") + (input.interactable ? "" : "  (not interactable)"));
+            }
+            else if (button != null && button.enabled)
+                sb.AppendLine("[button]   " + p + "  \"" + label(go) + "\"" + (button.IsInteractable() ? "" : "  (not interactable)"));
+            else if (toggle != null && toggle.enabled)
+                sb.AppendLine("[toggle]   " + p + " = " + (toggle.isOn ? "on" : "off") + "  \"" + label(go) + "\"");
+            else if (dropdown != null && dropdown.enabled)
+                sb.AppendLine("[dropdown] " + p + " = " + dropdown.value + " \"" + (dropdown.options.Count > dropdown.value ? dropdown.options[dropdown.value].text : "") + "\"  options: " + string.Join(", ", dropdown.options.Select(o => o.text)));
+            else if (slider != null && slider.enabled)
+                sb.AppendLine("[slider]   " + p + " = " + slider.value + "  (" + slider.minValue + ".." + slider.maxValue + ")");
+            else if (text != null && text.enabled && !string.IsNullOrEmpty(text.text) && !isLabelOfControl(text))
+                sb.AppendLine("[text]     " + p + "  \"" + text.text + "\"");
+        }
+        sb.Append("---");
+        Console.WriteLine(sb.ToString());
+    }
+
+    /// <summary>An active button or toggle (also any other click handler) by GameObject name, else by label text.</summary>
+    static GameObject findClickable(string what)
+    {
+        var all = activeObjects().Where(g => g.GetComponents<IPointerClickHandler>().Any(h => !(h is Behaviour b) || b.enabled)).ToList();
+        return all.FirstOrDefault(g => g.name == what)
+            ?? all.FirstOrDefault(g => label(g) == what)
+            ?? all.FirstOrDefault(g => string.Equals(g.name, what, StringComparison.OrdinalIgnoreCase))
+            ?? all.FirstOrDefault(g => g.GetComponentsInChildren<Text>().Any(t => string.Equals(t.text?.Trim(), what, StringComparison.OrdinalIgnoreCase)));
+    }
+
+    static void click(string what)
+    {
+        var go = findClickable(what);
+        if (go == null) { Console.WriteLine("click: nothing clickable named or labelled '" + what + "'"); return; }
+        var sel = go.GetComponent<Selectable>();
+        if (sel != null && !sel.IsInteractable()) { Console.WriteLine("click: '" + path(go.transform) + "' is not interactable"); return; }
+        Console.WriteLine("click: " + path(go.transform));
+        var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, pointerPress = go, clickCount = 1 };
+        ExecuteEvents.Execute<IPointerDownHandler>(go, data, ExecuteEvents.pointerDownHandler);
+        ExecuteEvents.Execute<IPointerUpHandler>(go, data, ExecuteEvents.pointerUpHandler);
+        ExecuteEvents.Execute<IPointerClickHandler>(go, data, ExecuteEvents.pointerClickHandler);
+    }
+
+    static void type(string rest)
+    {
+        string name, text;
+        if (rest.StartsWith("\""))
+        {
+            var end = rest.IndexOf('"', 1);
+            name = end > 0 ? rest.Substring(1, end - 1) : rest.Substring(1);
+            text = end > 0 ? rest.Substring(end + 1).TrimStart() : "";
+        }
+        else
+        {
+            var sp = rest.IndexOf(' ');
+            name = sp < 0 ? rest : rest.Substring(0, sp);
+            text = sp < 0 ? "" : rest.Substring(sp + 1);
+        }
+        text = unquote(text);
+        var inputs = activeObjects().Select(g => g.GetComponent<InputField>()).Where(i => i != null && i.enabled).ToList();
+        var input = inputs.FirstOrDefault(i => i.name == name)
+            ?? inputs.FirstOrDefault(i => string.Equals(i.name, name, StringComparison.OrdinalIgnoreCase))
+            ?? inputs.FirstOrDefault(i => i.placeholder is Text ph && string.Equals(ph.text, name, StringComparison.OrdinalIgnoreCase));
+        if (input == null) { Console.WriteLine("type: no input field named '" + name + "'"); return; }
+        if (!input.IsInteractable()) { Console.WriteLine("type: '" + path(input.transform) + "' is not interactable"); return; }
+        Console.WriteLine("type: " + path(input.transform) + " = \"" + text + "\"");
+        input.ActivateInputField();
+        input.text = text;
+        input.endEdit(false);
+    }
+}

@@ -12,6 +12,8 @@ namespace UnityEngine
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitingFor;
         internal float waitUntil;
+        internal int yieldFrame;
+        internal bool yieldedAtEndOfFrame;
         internal bool done;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)

@@ -64,17 +64,22 @@ namespace UnityEngine
                 var y = top.Current;
                 if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { co.stack.Push(nested); continue; }
                 co.waitingFor = y;
+                co.yieldFrame = Time.frameCount;
+                co.yieldedAtEndOfFrame = inEndOfFrame;
                 if (y is WaitForSeconds ws) co.waitUntil = Time.time + ws.m_Seconds;
                 else if (y is WaitForSecondsRealtime wr) co.waitUntil = Time.realtimeSinceStartup + wr.waitTime;
                 return;
             }
         }
 
+        static bool inEndOfFrame;
+
+        /// <summary>Whether the wait is over: a yield resumes in a later frame at the earliest, WaitForEndOfFrame at the end of this one.</summary>
         static bool ready(Coroutine co, bool endOfFrame)
         {
             var y = co.waitingFor;
-            if (y is WaitForEndOfFrame) return endOfFrame;
-            if (endOfFrame) return false;
+            if (y is WaitForEndOfFrame) return endOfFrame && (co.yieldFrame < Time.frameCount || !co.yieldedAtEndOfFrame);
+            if (endOfFrame || co.yieldFrame >= Time.frameCount) return false;
             if (y == null) return true;
             if (y is WaitForSeconds) return Time.time >= co.waitUntil;
             if (y is WaitForSecondsRealtime) return Time.realtimeSinceStartup >= co.waitUntil;
@@ -89,6 +94,7 @@ namespace UnityEngine
         {
             List<Coroutine> snapshot;
             lock (running) snapshot = running.ToList();
+            inEndOfFrame = endOfFrame;
             foreach (var co in snapshot)
             {
                 if (co.done) continue;
@@ -98,6 +104,7 @@ namespace UnityEngine
                 catch (Exception e) { Debug.LogException(e, co.owner); finish(co); continue; }
                 if (go) step(co);
             }
+            inEndOfFrame = false;
         }
     }
 }
