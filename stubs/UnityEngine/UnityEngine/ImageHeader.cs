@@ -1,4 +1,4 @@
-// Part of the Unity engine stand-in: reads PNG/JPEG sizes from headers, decodes plain 8-bit PNGs and writes PNGs.
+// Part of the Unity engine stand-in: reads PNG/JPEG sizes from headers, decodes images (System.Drawing, else plain PNGs), writes PNG and JPEG.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -34,6 +34,60 @@ namespace UnityEngine
                 }
             }
             return false;
+        }
+
+        /// <summary>Decodes an image through System.Drawing, else a plain PNG (rows bottom-up as Unity holds them).</summary>
+        internal static bool tryDecode(byte[] d, out Color32[] pixels, out int w, out int h)
+        {
+            try
+            {
+                using (var bmp = new System.Drawing.Bitmap(new MemoryStream(d)))
+                {
+                    w = bmp.Width; h = bmp.Height;
+                    var data = bmp.LockBits(new System.Drawing.Rectangle(0, 0, w, h), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+                    var raw = new byte[data.Stride * h];
+                    System.Runtime.InteropServices.Marshal.Copy(data.Scan0, raw, 0, raw.Length);
+                    bmp.UnlockBits(data);
+                    pixels = new Color32[w * h];
+                    for (int y = 0; y < h; y++)
+                        for (int x = 0; x < w; x++)
+                        {
+                            int o = y * data.Stride + x * 4;
+                            pixels[(h - 1 - y) * w + x] = new Color32(raw[o + 2], raw[o + 1], raw[o], raw[o + 3]);
+                        }
+                    return true;
+                }
+            }
+            catch (Exception) { }
+            return tryDecodePng(d, out pixels, out w, out h);
+        }
+
+        /// <summary>Encodes as JPEG through System.Drawing; null where that is not available.</summary>
+        internal static byte[] encodeJpg(Color32[] px, int w, int h, int quality)
+        {
+            try
+            {
+                using (var bmp = new System.Drawing.Bitmap(w, h, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
+                {
+                    var data = bmp.LockBits(new System.Drawing.Rectangle(0, 0, w, h), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                    var raw = new byte[data.Stride * h];
+                    for (int y = 0; y < h; y++)
+                        for (int x = 0; x < w; x++)
+                        {
+                            var p = px[(h - 1 - y) * w + x]; int o = y * data.Stride + x * 3;
+                            raw[o] = p.b; raw[o + 1] = p.g; raw[o + 2] = p.r;
+                        }
+                    System.Runtime.InteropServices.Marshal.Copy(raw, 0, data.Scan0, raw.Length);
+                    bmp.UnlockBits(data);
+                    var codec = System.Array.Find(System.Drawing.Imaging.ImageCodecInfo.GetImageEncoders(), c => c.FormatID == System.Drawing.Imaging.ImageFormat.Jpeg.Guid);
+                    var prms = new System.Drawing.Imaging.EncoderParameters(1);
+                    prms.Param[0] = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)Mathf.Clamp(quality, 1, 100));
+                    var ms = new MemoryStream();
+                    bmp.Save(ms, codec, prms);
+                    return ms.ToArray();
+                }
+            }
+            catch (Exception) { return null; }
         }
 
         /// <summary>Decodes a non-interlaced 8-bit RGB/RGBA/gray PNG (rows bottom-up as Unity holds them).</summary>

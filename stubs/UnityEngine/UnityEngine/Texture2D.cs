@@ -44,7 +44,7 @@ namespace UnityEngine
         Color32[] pixels()
         {
             if (m_pixels == null || m_pixels.Length != m_width * m_height)
-                m_pixels = m_encoded != null && ImageHeader.tryDecodePng(m_encoded, out var px, out var w, out var h) && w == m_width && h == m_height
+                m_pixels = m_encoded != null && ImageHeader.tryDecode(m_encoded, out var px, out var w, out var h) && w == m_width && h == m_height
                     ? px : fill(m_width * m_height, new Color32(128, 128, 128, 255));
             return m_pixels;
         }
@@ -105,9 +105,13 @@ namespace UnityEngine
         public void Compress(bool highQuality) { }
 
         public byte[] EncodeToPNG() { return ImageHeader.encodePng(pixels(), m_width, m_height); }
-        /// <summary>No JPEG encoder here: the image goes out as PNG bytes unless it was loaded from a JPEG file.</summary>
         public byte[] EncodeToJPG() { return EncodeToJPG(75); }
-        public byte[] EncodeToJPG(int quality) { return m_encoded != null && ImageHeader.isJpeg(m_encoded) ? (byte[])m_encoded.Clone() : EncodeToPNG(); }
+        /// <summary>JPEG through System.Drawing (PNG bytes where it is missing); a JPEG loaded and not changed goes out as loaded.</summary>
+        public byte[] EncodeToJPG(int quality)
+        {
+            if (m_encoded != null && ImageHeader.isJpeg(m_encoded)) return (byte[])m_encoded.Clone();
+            return ImageHeader.encodeJpg(pixels(), m_width, m_height, quality) ?? EncodeToPNG();
+        }
     
         /// <summary>Packs the textures side by side in one row; returns each one's rect in 0..1 atlas space.</summary>
         public Rect[] PackTextures(Texture2D[] textures, int padding) { return PackTextures(textures, padding, 2048); }
