@@ -26,6 +26,10 @@ public static class PlayerMain
         var type = findBehaviour(args[0]);
         if (type == null) return 2;
 
+        // a fresh scene as Unity makes one: a main camera, then the started component
+        var cam = new GameObject("Main Camera");
+        cam.tag = "MainCamera";
+        cam.AddComponent<Camera>();
         var go = new GameObject(type.Name);
         go.AddComponent(type);
 

@@ -17,7 +17,7 @@ namespace UnityEngine.Networking
         public virtual byte[] nativeData { get { return m_data; } }
 
         protected virtual byte[] GetData() { return m_data; }
-        protected virtual string GetText() { var d = GetData(); return d == null ? null : Encoding.UTF8.GetString(d); }
+        protected virtual string GetText() { var d = GetData(); return d == null ? "" : Encoding.UTF8.GetString(d); }
         protected virtual float GetProgress() { return m_done ? 1f : 0f; }
         protected virtual bool ReceiveData(byte[] data, int dataLength) { return true; }
         protected virtual void CompleteContent() { }

@@ -25,6 +25,8 @@ namespace UnityEngine.Networking
         UnityWebRequestAsyncOperation operation;
         volatile bool aborted;
 
+        static UnityWebRequest() { ServicePointManager.DefaultConnectionLimit = Math.Max(ServicePointManager.DefaultConnectionLimit, 64); }
+
         public UnityWebRequest() { method = kHttpVerbGET; }
         public UnityWebRequest(string url) : this() { this.url = url; }
         public UnityWebRequest(Uri uri) : this() { this.uri = uri; }

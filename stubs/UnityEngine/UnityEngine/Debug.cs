@@ -17,8 +17,13 @@ namespace UnityEngine
                 else Console.Out.WriteLine(line + (string.IsNullOrEmpty(stackTrace) ? "" : "\n" + stackTrace));
                 Console.Out.Flush();
             }
-            Application.raiseLog(message, stackTrace ?? "", type);
+            if (raising) return;
+            raising = true;
+            try { Application.raiseLog(message, stackTrace ?? "", type); }
+            finally { raising = false; }
         }
+
+        [ThreadStatic] static bool raising;
 
         static string str(object message) { return message == null ? "Null" : message.ToString(); }
 

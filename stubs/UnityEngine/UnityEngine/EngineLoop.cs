@@ -40,8 +40,7 @@ namespace UnityEngine
             if (obj is GameObject go)
             {
                 foreach (var child in go.transform.childList()) destroyNow(child.gameObject);
-                if (go.activeInHierarchy) foreach (var mb in go.componentList().OfType<MonoBehaviour>()) Lifecycle.destroyed(mb);
-                else foreach (var mb in go.componentList().OfType<MonoBehaviour>()) Lifecycle.destroyed(mb);
+                foreach (var mb in go.componentList().OfType<MonoBehaviour>()) Lifecycle.destroyed(mb);
                 foreach (var c in go.componentList()) c.m_destroyed = true;
                 var p = go.transform.parent;
                 if (p != null) lock (GameObject.sync) p.m_children.Remove(go.transform);

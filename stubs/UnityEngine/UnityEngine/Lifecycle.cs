@@ -56,7 +56,7 @@ namespace UnityEngine
         internal static void added(Component c)
         {
             var mb = c as MonoBehaviour;
-            if (mb == null) return;
+            if (mb == null || c.gameObject.m_isAsset) return;
             lock (behaviours) behaviours.Add(mb);
             if (c.gameObject.activeInHierarchy) awakeAndEnable(mb);
         }
@@ -139,6 +139,5 @@ namespace UnityEngine
             lock (behaviours) behaviours.Remove(mb);
         }
 
-        internal static void forgetAsset(MonoBehaviour mb) { lock (behaviours) behaviours.Remove(mb); }
     }
 }

@@ -22,7 +22,7 @@ namespace UnityEngine
         internal static void beginFrame()
         {
             var now = EngineLoop.clock.Elapsed.TotalSeconds;
-            var dt = lastFrameReal < 0 ? 0.0 : now - lastFrameReal;
+            var dt = lastFrameReal < 0 ? 1.0 / System.Math.Max(1, EngineLoop.framesPerSecond) : now - lastFrameReal;
             lastFrameReal = now;
             unscaledDeltaTime = (float)System.Math.Min(dt, maximumDeltaTime);
             unscaledTime += unscaledDeltaTime;
