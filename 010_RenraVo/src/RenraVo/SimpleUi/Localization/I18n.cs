@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading.Tasks;
 using Lib.SimpleJSON;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
@@ -89,6 +91,23 @@ namespace RenraVo.SimpleUi.Localization {
                 return true;
  
             return false;
+        }
+
+        public const string LOCALES_FOLDER = "Locales";
+        private const string PREF_KEY_LOCALE = "I18n.locale";
+
+        public CultureInfo currentCulture = new CultureInfo(loadPersistedLocale());
+
+        public static string loadPersistedLocale() {
+            return PlayerPrefs.GetString(PREF_KEY_LOCALE, "en");
+        }
+
+        /// Persists the locale; it is loaded on the next start.
+        public Task SetLocale(string name) {
+            PlayerPrefs.SetString(PREF_KEY_LOCALE, name);
+            PlayerPrefs.Save();
+            currentCulture = new CultureInfo(name);
+            return Task.FromResult(true);
         }
     }
 }

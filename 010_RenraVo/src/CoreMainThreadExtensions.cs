@@ -1,0 +1,46 @@
+using System;
+using System.Collections;
+using RenraVo.SimpleUi.Util;
+using UnityEngine;
+
+/// Timing helpers for MonoBehaviours: run an action on the next frame(s), after some seconds or
+/// on the next Update.
+public static class CoreMainThreadExtensions
+{
+    /// Runs the action after one frame; repetitions -1 repeats it until the coroutine is stopped,
+    /// fps > 0 spaces the runs by 1/fps seconds instead of one frame.
+    public static Coroutine execOnNextFrame(this MonoBehaviour self, Action action, int repetitions = 1, float fps = -1)
+    {
+        return self.StartCoroutine(nextFrames(action, repetitions, fps));
+    }
+
+    private static IEnumerator nextFrames(Action action, int repetitions, float fps)
+    {
+        var count = 0;
+        while (repetitions < 0 || count < repetitions) {
+            if (fps > 0) {
+                yield return new WaitForSeconds(1f / fps);
+            } else {
+                yield return null;
+            }
+            count++;
+            action();
+        }
+    }
+
+    public static Coroutine execAfterXSec(this MonoBehaviour self, float seconds, Action action)
+    {
+        return self.StartCoroutine(afterSeconds(seconds, action));
+    }
+
+    private static IEnumerator afterSeconds(float seconds, Action action)
+    {
+        yield return new WaitForSeconds(seconds);
+        action();
+    }
+
+    public static void execOnNextUpdate(this MonoBehaviour self, Action action)
+    {
+        MonoCommandFactory.execOnNextUpdate(self.gameObject, action);
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace RenraVo.SimpleUi.Util
+{
+    /// Runs actions on a coming Update of a GameObject (so only while it is active): after
+    /// skipUpdates further updates, then on `times` updates in a row.
+    public static class MonoCommandFactory
+    {
+        public static void execOnNextUpdate(GameObject target, Action action, int skipUpdates = 0, int times = 1)
+        {
+            if (action == null) return;
+            if (target == null) {
+                MainThread.InvokeAsync(action, false);
+                return;
+            }
+            target.aEx_GetOrAddComponent<NextUpdateCommands>().add(action, skipUpdates, times);
+        }
+
+        public static void execOnNextUpdate(Component target, Action action, int skipUpdates = 0, int times = 1)
+        {
+            execOnNextUpdate(target == null ? null : target.gameObject, action, skipUpdates, times);
+        }
+
+        public class NextUpdateCommands : MonoBehaviour
+        {
+            private class Command
+            {
+                public Action action;
+                public int skip;
+                public int times;
+            }
+
+            private readonly List<Command> commands = new List<Command>();
+
+            public void add(Action action, int skipUpdates, int times)
+            {
+                commands.Add(new Command { action = action, skip = skipUpdates, times = times });
+            }
+
+            private void Update()
+            {
+                foreach (var c in commands.ToArray()) {
+                    if (c.skip > 0) {
+                        c.skip--;
+                        continue;
+                    }
+                    if (--c.times <= 0) commands.Remove(c);
+                    try {
+                        c.action();
+                    } catch (Exception e) {
+                        Log.e(e);
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Net;
+using UnityEngine;
+
+namespace RenraVo.SimpleUi.Util
+{
+    /// Platform and application facts, plus the few window/system calls the app makes.
+    public static class SystemHelper
+    {
+        public static string applicationInfo { get { return Application.productName + " " + Application.version; } }
+
+        public static string deviceInformation { get { return SystemInfo.deviceModel + ", " + SystemInfo.operatingSystem; } }
+
+        public static bool isRunningInUnityEditor() { return Application.isEditor; }
+
+        public static bool isExecutingScriptInEditMode() { return !Application.isPlaying; }
+
+        public static bool isAndroid() { return Application.platform == RuntimePlatform.Android; }
+
+        public static bool is_iOS() { return Application.platform == RuntimePlatform.IPhonePlayer; }
+
+        public static bool isIos() { return is_iOS(); }
+
+        public static bool isMobile() { return isAndroid() || is_iOS(); }
+
+        public static bool isDesktop() { return !isMobile(); }
+
+        public static bool isWindows()
+        {
+            return Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.WindowsEditor;
+        }
+
+        public static bool isOsX()
+        {
+            return Application.platform == RuntimePlatform.OSXPlayer || Application.platform == RuntimePlatform.OSXEditor;
+        }
+
+        public static bool is64bit() { return Environment.Is64BitProcess; }
+
+        public static bool is32bit() { return !Environment.Is64BitProcess; }
+
+        public static bool isDebugModeEnabled() { return Debug.isDebugBuild; }
+
+        public static void setScreenToNeverSleep() { Screen.sleepTimeout = SleepTimeout.NeverSleep; }
+
+        /// Window calls of the desktop host; the host here has no window, so they only log.
+        public static void MinimizeWindow() { Debug.Log("SystemHelper: minimize window"); }
+
+        public static void BringApplicationWindowToFront() { Debug.Log("SystemHelper: bring window to front"); }
+
+        public static void setWindowTitle(string title) { Debug.Log("SystemHelper: window title " + title); }
+
+        /// proxy as "user:password@host:port" (or "host:port"): used for all web requests.
+        public static void setupProxyServer(string proxy)
+        {
+            var at = proxy.LastIndexOf('@');
+            var webProxy = new WebProxy("http://" + proxy.Substring(at + 1));
+            if (at > 0) {
+                var userAndPw = proxy.Substring(0, at);
+                var colon = userAndPw.IndexOf(':');
+                webProxy.Credentials = colon < 0 ? new NetworkCredential(userAndPw, "")
+                    : new NetworkCredential(userAndPw.Substring(0, colon), userAndPw.Substring(colon + 1));
+            }
+            WebRequest.DefaultWebProxy = webProxy;
+        }
+    }
+}
