@@ -339,7 +339,7 @@ public static class CoreUnityExtensions
 
     public static void aEx_setImageSprite(this Image self, string imagePathOrResource)
     {
-        self.sprite = IO.loadAsset<Sprite>(imagePathOrResource);
+        self.sprite = RenraVo.SimpleUi.Util.IO.loadAsset<Sprite>(imagePathOrResource);
     }
 
     /// Bounds of all renderers of the object and its children.
