@@ -764,7 +764,7 @@ namespace Elraria.Api {
         /// The default is StatusUnknown, which is also the value WriteTo omits. An unset status and
         /// an explicit StatusUnknown therefore cannot be told apart after a round trip.
         /// </summary>
-        private global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status status_ = global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.StatusUnknown;
+        private global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status status_ = global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.Unknown;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         public global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status Status {
           get { return status_; }
@@ -845,7 +845,7 @@ namespace Elraria.Api {
           if (feedbackCase_ == FeedbackOneofCase.ArmDragFeedback) hash ^= ArmDragFeedback.GetHashCode();
           // Status adds to the hash only when it is not StatusUnknown. Equals compares Status
           // directly, so equal feedbacks still hash alike.
-          if (Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.StatusUnknown) hash ^= Status.GetHashCode();
+          if (Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.Unknown) hash ^= Status.GetHashCode();
           hash ^= (int) feedbackCase_;
           if (_unknownFields != null) {
             hash ^= _unknownFields.GetHashCode();
@@ -888,7 +888,7 @@ namespace Elraria.Api {
             output.WriteRawTag(82);
             output.WriteMessage(ArmDragFeedback);
           }
-          if (Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.StatusUnknown) {
+          if (Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.Unknown) {
             // Status is field 100 with the varint wire type, so its tag is 100 * 8 + 0 = 800. As a
             // varint that takes two bytes: the low seven bits (800 & 127 = 32) with the
             // continuation bit set give 160, then 800 >> 7 = 6.
@@ -924,7 +924,7 @@ namespace Elraria.Api {
           if (feedbackCase_ == FeedbackOneofCase.ArmDragFeedback) {
             size += 1 + pb::CodedOutputStream.ComputeMessageSize(ArmDragFeedback);
           }
-          if (Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.StatusUnknown) {
+          if (Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.Unknown) {
             // The 2 counts the two tag bytes of field 100. Every other field here needs only one,
             // because field numbers 1 through 15 fit in a single tag byte.
             size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) Status);
@@ -942,7 +942,7 @@ namespace Elraria.Api {
           }
           // A StatusUnknown on other is treated as unset and never overwrites a status here, so a
           // merge cannot reset Status back to StatusUnknown.
-          if (other.Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.StatusUnknown) {
+          if (other.Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.Unknown) {
             Status = other.Status;
           }
           // The same oneof merge rules as Request apply: same case merges, different case

@@ -80,7 +80,6 @@ namespace Elraria.Api {
     }
 
     /// <summary>Field number for the "color" field.</summary>
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public const int ColorFieldNumber = 1;
     private global::Elraria.Api.DrawableProperties.Types.Color color_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -92,7 +91,6 @@ namespace Elraria.Api {
     }
 
     /// <summary>Field number for the "label" field.</summary>
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public const int LabelFieldNumber = 2;
     private string label_ = "";
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -106,7 +104,6 @@ namespace Elraria.Api {
     }
 
     /// <summary>Field number for the "wireframe" field.</summary>
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public const int WireframeFieldNumber = 3;
     private bool wireframe_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -118,7 +115,6 @@ namespace Elraria.Api {
     }
 
     /// <summary>Field number for the "frame" field.</summary>
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public const int FrameFieldNumber = 4;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Elraria.Api.DrawableFrame Frame {
@@ -134,7 +130,6 @@ namespace Elraria.Api {
     }
 
     /// <summary>Field number for the "sphere" field.</summary>
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public const int SphereFieldNumber = 5;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Elraria.Api.DrawableSphere Sphere {
@@ -146,7 +141,6 @@ namespace Elraria.Api {
     }
 
     /// <summary>Field number for the "box" field.</summary>
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public const int BoxFieldNumber = 6;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Elraria.Api.DrawableBox Box {
@@ -158,7 +152,6 @@ namespace Elraria.Api {
     }
 
     /// <summary>Field number for the "arrow" field.</summary>
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public const int ArrowFieldNumber = 7;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Elraria.Api.DrawableArrow Arrow {
@@ -170,7 +163,6 @@ namespace Elraria.Api {
     }
 
     /// <summary>Field number for the "capsule" field.</summary>
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public const int CapsuleFieldNumber = 8;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Elraria.Api.DrawableCapsule Capsule {
@@ -182,7 +174,6 @@ namespace Elraria.Api {
     }
 
     /// <summary>Field number for the "cylinder" field.</summary>
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public const int CylinderFieldNumber = 9;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Elraria.Api.DrawableCylinder Cylinder {
@@ -194,7 +185,6 @@ namespace Elraria.Api {
     }
 
     /// <summary>Field number for the "linestrip" field.</summary>
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public const int LinestripFieldNumber = 10;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Elraria.Api.DrawableLineStrip Linestrip {
@@ -206,7 +196,6 @@ namespace Elraria.Api {
     }
 
     /// <summary>Field number for the "points" field.</summary>
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public const int PointsFieldNumber = 11;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Elraria.Api.DrawablePoints Points {
@@ -218,7 +207,6 @@ namespace Elraria.Api {
     }
 
     /// <summary>Field number for the "frame_name_drawable" field.</summary>
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public const int FrameNameDrawableFieldNumber = 12;
     private string frameNameDrawable_ = "";
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -678,7 +666,6 @@ namespace Elraria.Api {
         }
 
         /// <summary>Field number for the "r" field.</summary>
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         public const int RFieldNumber = 1;
         private int r_;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -691,7 +678,6 @@ namespace Elraria.Api {
         }
 
         /// <summary>Field number for the "g" field.</summary>
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         public const int GFieldNumber = 2;
         private int g_;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -703,7 +689,6 @@ namespace Elraria.Api {
         }
 
         /// <summary>Field number for the "b" field.</summary>
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         public const int BFieldNumber = 3;
         private int b_;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -715,7 +700,6 @@ namespace Elraria.Api {
         }
 
         /// <summary>Field number for the "a" field.</summary>
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         public const int AFieldNumber = 4;
         private double a_;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

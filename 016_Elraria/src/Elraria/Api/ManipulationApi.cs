@@ -117,7 +117,7 @@ namespace Elraria.Api {
     /// WALK_GAZE_MODE_UNKNOWN is the zero default, so a message explicitly set to it serializes the
     /// same as one that never set it.
     /// </summary>
-    private global::Elraria.Api.WalkGazeMode walkGazeMode_ = global::Elraria.Api.WalkGazeMode.WALK_GAZE_MODE_UNKNOWN;
+    private global::Elraria.Api.WalkGazeMode walkGazeMode_ = global::Elraria.Api.WalkGazeMode.PickWalkGazeUnknown;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Elraria.Api.WalkGazeMode WalkGazeMode {
       get { return walkGazeMode_; }
@@ -161,7 +161,7 @@ namespace Elraria.Api {
       if (FrameNameImageSensor.Length != 0) hash ^= FrameNameImageSensor.GetHashCode();
       if (cameraModel_ != null) hash ^= CameraModel.GetHashCode();
       if (graspParams_ != null) hash ^= GraspParams.GetHashCode();
-      if (WalkGazeMode != global::Elraria.Api.WalkGazeMode.WALK_GAZE_MODE_UNKNOWN) hash ^= WalkGazeMode.GetHashCode();
+      if (WalkGazeMode != global::Elraria.Api.WalkGazeMode.PickWalkGazeUnknown) hash ^= WalkGazeMode.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -195,7 +195,7 @@ namespace Elraria.Api {
       }
       // Fields are emitted in field-number order, so walk_gaze_mode (9) goes out before
       // grasp_params (10) even though the properties are declared the other way round.
-      if (WalkGazeMode != global::Elraria.Api.WalkGazeMode.WALK_GAZE_MODE_UNKNOWN) {
+      if (WalkGazeMode != global::Elraria.Api.WalkGazeMode.PickWalkGazeUnknown) {
         // 72 = (9 << 3) | 0, a varint-encoded enum.
         output.WriteRawTag(72);
         output.WriteEnum((int) WalkGazeMode);
@@ -231,7 +231,7 @@ namespace Elraria.Api {
       if (graspParams_ != null) {
         size += 1 + pb::CodedOutputStream.ComputeMessageSize(GraspParams);
       }
-      if (WalkGazeMode != global::Elraria.Api.WalkGazeMode.WALK_GAZE_MODE_UNKNOWN) {
+      if (WalkGazeMode != global::Elraria.Api.WalkGazeMode.PickWalkGazeUnknown) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) WalkGazeMode);
       }
       if (_unknownFields != null) {
@@ -275,7 +275,7 @@ namespace Elraria.Api {
         }
         GraspParams.MergeFrom(other.GraspParams);
       }
-      if (other.WalkGazeMode != global::Elraria.Api.WalkGazeMode.WALK_GAZE_MODE_UNKNOWN) {
+      if (other.WalkGazeMode != global::Elraria.Api.WalkGazeMode.PickWalkGazeUnknown) {
         WalkGazeMode = other.WalkGazeMode;
       }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
@@ -422,7 +422,7 @@ namespace Elraria.Api {
 
     /// <summary>Field number for the "position_constraint" field.</summary>
     public const int PositionConstraintFieldNumber = 4;
-    private global::Elraria.Api.GraspPositionConstraint positionConstraint_ = global::Elraria.Api.GraspPositionConstraint.CONSTRAINT_UNKNOWN;
+    private global::Elraria.Api.GraspPositionConstraint positionConstraint_ = global::Elraria.Api.GraspPositionConstraint.Unknown;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Elraria.Api.GraspPositionConstraint PositionConstraint {
       get { return positionConstraint_; }
@@ -433,7 +433,7 @@ namespace Elraria.Api {
 
     /// <summary>Field number for the "manipulation_camera_source" field.</summary>
     public const int ManipulationCameraSourceFieldNumber = 5;
-    private global::Elraria.Api.ManipulationCameraSource manipulationCameraSource_ = global::Elraria.Api.ManipulationCameraSource.MANIPULATION_CAMERA_SRC_UNKNOWN;
+    private global::Elraria.Api.ManipulationCameraSource manipulationCameraSource_ = global::Elraria.Api.ManipulationCameraSource.Unknown;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Elraria.Api.ManipulationCameraSource ManipulationCameraSource {
       get { return manipulationCameraSource_; }
@@ -473,8 +473,8 @@ namespace Elraria.Api {
       // The list is always hashed, even when empty. An empty list contributes the same value every
       // time, so equality stays consistent.
       hash ^= allowableOrientation_.GetHashCode();
-      if (PositionConstraint != global::Elraria.Api.GraspPositionConstraint.CONSTRAINT_UNKNOWN) hash ^= PositionConstraint.GetHashCode();
-      if (ManipulationCameraSource != global::Elraria.Api.ManipulationCameraSource.MANIPULATION_CAMERA_SRC_UNKNOWN) hash ^= ManipulationCameraSource.GetHashCode();
+      if (PositionConstraint != global::Elraria.Api.GraspPositionConstraint.Unknown) hash ^= PositionConstraint.GetHashCode();
+      if (ManipulationCameraSource != global::Elraria.Api.ManipulationCameraSource.Unknown) hash ^= ManipulationCameraSource.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -501,11 +501,11 @@ namespace Elraria.Api {
       // An empty list writes nothing. Each element gets its own tag 26 followed by its
       // length-prefixed body.
       allowableOrientation_.WriteTo(output, _repeated_allowableOrientation_codec);
-      if (PositionConstraint != global::Elraria.Api.GraspPositionConstraint.CONSTRAINT_UNKNOWN) {
+      if (PositionConstraint != global::Elraria.Api.GraspPositionConstraint.Unknown) {
         output.WriteRawTag(32);
         output.WriteEnum((int) PositionConstraint);
       }
-      if (ManipulationCameraSource != global::Elraria.Api.ManipulationCameraSource.MANIPULATION_CAMERA_SRC_UNKNOWN) {
+      if (ManipulationCameraSource != global::Elraria.Api.ManipulationCameraSource.Unknown) {
         output.WriteRawTag(40);
         output.WriteEnum((int) ManipulationCameraSource);
       }
@@ -525,10 +525,10 @@ namespace Elraria.Api {
         size += 1 + pb::CodedOutputStream.ComputeStringSize(GraspParamsFrameName);
       }
       size += allowableOrientation_.CalculateSize(_repeated_allowableOrientation_codec);
-      if (PositionConstraint != global::Elraria.Api.GraspPositionConstraint.CONSTRAINT_UNKNOWN) {
+      if (PositionConstraint != global::Elraria.Api.GraspPositionConstraint.Unknown) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) PositionConstraint);
       }
-      if (ManipulationCameraSource != global::Elraria.Api.ManipulationCameraSource.MANIPULATION_CAMERA_SRC_UNKNOWN) {
+      if (ManipulationCameraSource != global::Elraria.Api.ManipulationCameraSource.Unknown) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) ManipulationCameraSource);
       }
       if (_unknownFields != null) {
@@ -551,10 +551,10 @@ namespace Elraria.Api {
       // Entries are appended, not replaced or de-duplicated. Merging a message into itself doubles
       // the list.
       allowableOrientation_.Add(other.allowableOrientation_);
-      if (other.PositionConstraint != global::Elraria.Api.GraspPositionConstraint.CONSTRAINT_UNKNOWN) {
+      if (other.PositionConstraint != global::Elraria.Api.GraspPositionConstraint.Unknown) {
         PositionConstraint = other.PositionConstraint;
       }
-      if (other.ManipulationCameraSource != global::Elraria.Api.ManipulationCameraSource.MANIPULATION_CAMERA_SRC_UNKNOWN) {
+      if (other.ManipulationCameraSource != global::Elraria.Api.ManipulationCameraSource.Unknown) {
         ManipulationCameraSource = other.ManipulationCameraSource;
       }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);

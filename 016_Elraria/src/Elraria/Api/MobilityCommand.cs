@@ -765,7 +765,7 @@ namespace Elraria.Api {
         /// <summary>
         /// The field starts at StatusUnknown, the value that is never written.
         /// </summary>
-        private global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status status_ = global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.StatusUnknown;
+        private global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status status_ = global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.Unknown;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         public global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status Status {
           get { return status_; }
@@ -840,7 +840,7 @@ namespace Elraria.Api {
           if (feedbackCase_ == FeedbackOneofCase.FollowArmFeedback) hash ^= FollowArmFeedback.GetHashCode();
           // Status enters the hash only when it is not the default, the same condition under which
           // it is written.
-          if (Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.StatusUnknown) hash ^= Status.GetHashCode();
+          if (Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.Unknown) hash ^= Status.GetHashCode();
           // XORing the case number separates two feedbacks whose active messages hash alike but
           // sit in different cases.
           hash ^= (int) feedbackCase_;
@@ -887,7 +887,7 @@ namespace Elraria.Api {
           }
           // StatusUnknown is the default and is left off the wire. A reader that finds no field
           // 100 gets StatusUnknown back, so the round trip keeps the value.
-          if (Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.StatusUnknown) {
+          if (Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.Unknown) {
             // Tag 800 is field 100 with wire type 0, because an enum travels as a varint. 800 &
             // 127 = 32, and the continuation bit makes that 160. 800 >> 7 = 6 gives the second
             // byte.
@@ -923,7 +923,7 @@ namespace Elraria.Api {
           if (feedbackCase_ == FeedbackOneofCase.FollowArmFeedback) {
             size += 1 + pb::CodedOutputStream.ComputeMessageSize(FollowArmFeedback);
           }
-          if (Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.StatusUnknown) {
+          if (Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.Unknown) {
             // Two bytes cover the tag of field 100 (160, 6), and ComputeEnumSize adds the varint
             // length of the enum number. Keep this in step with WriteTo.
             size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) Status);
@@ -941,7 +941,7 @@ namespace Elraria.Api {
           }
           // StatusUnknown is the default and is never copied over. Merging therefore cannot reset
           // a status that is already set back to StatusUnknown.
-          if (other.Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.StatusUnknown) {
+          if (other.Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.Unknown) {
             Status = other.Status;
           }
           // The same rule as for requests applies: a differing case is replaced by a fresh

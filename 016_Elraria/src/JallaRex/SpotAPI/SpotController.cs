@@ -698,7 +698,7 @@ namespace JallaRex.SpotAPI
                 var initialCheckInResponse = client.EstopCheckIn(
                     new EstopCheckInRequest
                     {
-                        StopLevel = EstopStopLevel.EstopLevelNone,
+                        StopLevel = EstopStopLevel.None,
                         Endpoint = eStopEndpoint,
                         Header = header
                     }, cancellationToken: tokenSource.Token);
@@ -706,7 +706,7 @@ namespace JallaRex.SpotAPI
 
                 var challengeResponseRequest = new EstopCheckInRequest
                 {
-                    StopLevel = EstopStopLevel.EstopLevelNone,
+                    StopLevel = EstopStopLevel.None,
                     Endpoint = eStopEndpoint,
                     Header = header,
                     Challenge = initialCheckInResponse.Challenge,
@@ -730,7 +730,7 @@ namespace JallaRex.SpotAPI
                     // Limit checkin to 1x every 50s.
                     challengeResponseRequest = new EstopCheckInRequest
                     {
-                        StopLevel = EstopStopLevel.EstopLevelNone,
+                        StopLevel = EstopStopLevel.None,
                         Endpoint = eStopEndpoint,
                         Header = header,
                         Challenge = eStopChallange,
@@ -769,7 +769,7 @@ namespace JallaRex.SpotAPI
             var estopResponse = await client.EstopCheckInAsync(
                     new EstopCheckInRequest
                     {
-                        StopLevel = EstopStopLevel.EstopLevelCut,
+                        StopLevel = EstopStopLevel.Cut,
                         Endpoint = eStopEndpoint,
                         Header = header,
                         Challenge = eStopChallange,
@@ -787,7 +787,7 @@ namespace JallaRex.SpotAPI
             var checkInResponse = client.EstopCheckIn(
                 new EstopCheckInRequest
                 {
-                    StopLevel = EstopStopLevel.EstopLevelNone,
+                    StopLevel = EstopStopLevel.None,
                     Endpoint = eStopEndpoint,
                     Header = header,
                     Challenge = estopResponse.Challenge,

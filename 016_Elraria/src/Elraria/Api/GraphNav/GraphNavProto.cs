@@ -398,9 +398,9 @@ namespace Elraria.Api.GraphNav {
 
     /// <summary>Field number for the "license_status" field.</summary>
     public const int LicenseStatusFieldNumber = 7;
-    private global::Elraria.Api.GraphNav.LicenseInfo.Types.Status licenseStatus_ = global::Elraria.Api.GraphNav.LicenseInfo.Types.Status.Unknown;
+    private global::Elraria.Api.LicenseInfo.Types.Status licenseStatus_ = global::Elraria.Api.LicenseInfo.Types.Status.Unknown;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public global::Elraria.Api.GraphNav.LicenseInfo.Types.Status LicenseStatus {
+    public global::Elraria.Api.LicenseInfo.Types.Status LicenseStatus {
       get { return licenseStatus_; }
       set {
         licenseStatus_ = value;
@@ -443,7 +443,7 @@ namespace Elraria.Api.GraphNav {
       hash ^= unknownWaypointSnapshotIds_.GetHashCode();
       hash ^= loadedEdgeSnapshotIds_.GetHashCode();
       hash ^= unknownEdgeSnapshotIds_.GetHashCode();
-      if (LicenseStatus != global::Elraria.Api.GraphNav.LicenseInfo.Types.Status.Unknown) hash ^= LicenseStatus.GetHashCode();
+      if (LicenseStatus != global::Elraria.Api.LicenseInfo.Types.Status.Unknown) hash ^= LicenseStatus.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -471,7 +471,7 @@ namespace Elraria.Api.GraphNav {
       unknownEdgeSnapshotIds_.WriteTo(output, _repeated_unknownEdgeSnapshotIds_codec);
       // Tag 56 = (7 << 3) | 0. Unknown (0) is the default and is never written, so a reader that
       // finds no field 7 gets Unknown back.
-      if (LicenseStatus != global::Elraria.Api.GraphNav.LicenseInfo.Types.Status.Unknown) {
+      if (LicenseStatus != global::Elraria.Api.LicenseInfo.Types.Status.Unknown) {
         output.WriteRawTag(56);
         output.WriteEnum((int) LicenseStatus);
       }
@@ -505,7 +505,7 @@ namespace Elraria.Api.GraphNav {
       size += unknownWaypointSnapshotIds_.CalculateSize(_repeated_unknownWaypointSnapshotIds_codec);
       size += loadedEdgeSnapshotIds_.CalculateSize(_repeated_loadedEdgeSnapshotIds_codec);
       size += unknownEdgeSnapshotIds_.CalculateSize(_repeated_unknownEdgeSnapshotIds_codec);
-      if (LicenseStatus != global::Elraria.Api.GraphNav.LicenseInfo.Types.Status.Unknown) {
+      if (LicenseStatus != global::Elraria.Api.LicenseInfo.Types.Status.Unknown) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) LicenseStatus);
       }
       if (_unknownFields != null) {
@@ -541,7 +541,7 @@ namespace Elraria.Api.GraphNav {
       unknownWaypointSnapshotIds_.Add(other.unknownWaypointSnapshotIds_);
       loadedEdgeSnapshotIds_.Add(other.loadedEdgeSnapshotIds_);
       unknownEdgeSnapshotIds_.Add(other.unknownEdgeSnapshotIds_);
-      if (other.LicenseStatus != global::Elraria.Api.GraphNav.LicenseInfo.Types.Status.Unknown) {
+      if (other.LicenseStatus != global::Elraria.Api.LicenseInfo.Types.Status.Unknown) {
         LicenseStatus = other.LicenseStatus;
       }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
@@ -593,7 +593,7 @@ namespace Elraria.Api.GraphNav {
           }
           case 56: {
             // Same as Status: unlisted numbers survive the cast and are written back as read.
-            LicenseStatus = (global::Elraria.Api.GraphNav.LicenseInfo.Types.Status) input.ReadEnum();
+            LicenseStatus = (global::Elraria.Api.LicenseInfo.Types.Status) input.ReadEnum();
             break;
           }
           case 64: {

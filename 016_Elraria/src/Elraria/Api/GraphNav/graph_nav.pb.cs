@@ -692,10 +692,10 @@ namespace Elraria.Api.GraphNav {
     /// Uncertainty of the anchoring hint in the from of an se3-covariance
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Elraria.Api.GraphNav.SE3Covariance Se3Covariance {
+    public global::Elraria.Api.SE3Covariance Se3Covariance {
       // The getter returns null whenever the other case, or no case, is active. A null result does
       // not mean an empty covariance.
-      get { return uncertaintyCase_ == UncertaintyOneofCase.Se3Covariance ? (global::Elraria.Api.GraphNav.SE3Covariance) uncertainty_ : null; }
+      get { return uncertaintyCase_ == UncertaintyOneofCase.Se3Covariance ? (global::Elraria.Api.SE3Covariance) uncertainty_ : null; }
       set {
         // Setting either case replaces whatever the oneof held. Assigning null clears the oneof
         // entirely, even if the other case was active.
@@ -824,7 +824,7 @@ namespace Elraria.Api.GraphNav {
       switch (other.UncertaintyCase) {
         case UncertaintyOneofCase.Se3Covariance:
           if (Se3Covariance == null) {
-            Se3Covariance = new global::Elraria.Api.GraphNav.SE3Covariance();
+            Se3Covariance = new global::Elraria.Api.SE3Covariance();
           }
           Se3Covariance.MergeFrom(other.Se3Covariance);
           break;
@@ -852,7 +852,7 @@ namespace Elraria.Api.GraphNav {
             // the oneof case. If the same case is already active, its current contents are merged
             // in first. A repeated field 1 therefore accumulates, while a field 2 read in between
             // discards it.
-            global::Elraria.Api.GraphNav.SE3Covariance subBuilder = new global::Elraria.Api.GraphNav.SE3Covariance();
+            global::Elraria.Api.SE3Covariance subBuilder = new global::Elraria.Api.SE3Covariance();
             if (uncertaintyCase_ == UncertaintyOneofCase.Se3Covariance) {
               subBuilder.MergeFrom(Se3Covariance);
             }

@@ -31,7 +31,7 @@ namespace Elraria.Api.GraphNav {
 
     /// <summary>Field number for the "lease" field.</summary>
     public const int LeaseFieldNumber = 4;
-    private global::Elraria.Api.GraphNav.Lease lease_;
+    private global::Elraria.Api.Lease lease_;
 
     /// <summary>Field number for the "require_fiducials" field.</summary>
     public const int RequireFiducialsFieldNumber = 5;
@@ -45,9 +45,9 @@ namespace Elraria.Api.GraphNav {
 
     /// <summary>Field number for the "world_objects" field.</summary>
     public const int WorldObjectsFieldNumber = 6;
-    private static readonly pb::FieldCodec<global::Elraria.Api.GraphNav.WorldObject> _repeated_worldObjects_codec
-        = pb::FieldCodec.ForMessage(50, global::Elraria.Api.GraphNav.WorldObject.Parser);
-    private readonly pbc::RepeatedField<global::Elraria.Api.GraphNav.WorldObject> worldObjects_ = new pbc::RepeatedField<global::Elraria.Api.GraphNav.WorldObject>();
+    private static readonly pb::FieldCodec<global::Elraria.Api.WorldObject> _repeated_worldObjects_codec
+        = pb::FieldCodec.ForMessage(50, global::Elraria.Api.WorldObject.Parser);
+    private readonly pbc::RepeatedField<global::Elraria.Api.WorldObject> worldObjects_ = new pbc::RepeatedField<global::Elraria.Api.WorldObject>();
 
     /// <summary>
     /// The factory gives each parse a fresh instance, so parsed messages do not share state.
@@ -116,7 +116,7 @@ namespace Elraria.Api.GraphNav {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Elraria.Api.GraphNav.Lease Lease {
+    public global::Elraria.Api.Lease Lease {
       get { return lease_; }
       set {
         lease_ = value;
@@ -132,7 +132,7 @@ namespace Elraria.Api.GraphNav {
     /// WorldObjects to associate with the waypoint.
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public pbc::RepeatedField<global::Elraria.Api.GraphNav.WorldObject> WorldObjects {
+    public pbc::RepeatedField<global::Elraria.Api.WorldObject> WorldObjects {
       get { return worldObjects_; }
     }
 
@@ -260,7 +260,7 @@ namespace Elraria.Api.GraphNav {
       }
       if (other.lease_ != null) {
         if (lease_ == null) {
-          Lease = new global::Elraria.Api.GraphNav.Lease();
+          Lease = new global::Elraria.Api.Lease();
         }
         Lease.MergeFrom(other.Lease);
       }
@@ -303,7 +303,7 @@ namespace Elraria.Api.GraphNav {
           }
           case 34: {
             if (lease_ == null) {
-              Lease = new global::Elraria.Api.GraphNav.Lease();
+              Lease = new global::Elraria.Api.Lease();
             }
             input.ReadMessage(Lease);
             break;
@@ -434,12 +434,12 @@ namespace Elraria.Api.GraphNav {
 
     /// <summary>Field number for the "lease_use_result" field.</summary>
     public const int LeaseUseResultFieldNumber = 4;
-    private global::Elraria.Api.GraphNav.LeaseUseResult leaseUseResult_;
+    private global::Elraria.Api.LeaseUseResult leaseUseResult_;
     /// <summary>
     /// Result of using the lease, if any, from the request.
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Elraria.Api.GraphNav.LeaseUseResult LeaseUseResult {
+    public global::Elraria.Api.LeaseUseResult LeaseUseResult {
       get { return leaseUseResult_; }
       set {
         leaseUseResult_ = value;
@@ -480,13 +480,13 @@ namespace Elraria.Api.GraphNav {
     /// <summary>
     /// The default StatusUnknown is not sent, so only a reported license state appears on the wire.
     /// </summary>
-    private global::Elraria.Api.GraphNav.LicenseInfo.Types.Status licenseStatus_ = global::Elraria.Api.GraphNav.LicenseInfo.Types.Status.StatusUnknown;
+    private global::Elraria.Api.LicenseInfo.Types.Status licenseStatus_ = global::Elraria.Api.LicenseInfo.Types.Status.Unknown;
     /// <summary>
     /// If a waypoint is unable to be uploaded due to map size and license constraints, this will be set
     /// to the status of the current license governing map size.
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Elraria.Api.GraphNav.LicenseInfo.Types.Status LicenseStatus {
+    public global::Elraria.Api.LicenseInfo.Types.Status LicenseStatus {
       get { return licenseStatus_; }
       set {
         licenseStatus_ = value;
@@ -529,7 +529,7 @@ namespace Elraria.Api.GraphNav {
       if (leaseUseResult_ != null) hash ^= LeaseUseResult.GetHashCode();
       hash ^= missingFiducials_.GetHashCode();
       hash ^= badPoseFiducials_.GetHashCode();
-      if (LicenseStatus != global::Elraria.Api.GraphNav.LicenseInfo.Types.Status.StatusUnknown) hash ^= LicenseStatus.GetHashCode();
+      if (LicenseStatus != global::Elraria.Api.LicenseInfo.Types.Status.Unknown) hash ^= LicenseStatus.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -569,7 +569,7 @@ namespace Elraria.Api.GraphNav {
         output.WriteEnum((int) Status);
       }
       missingFiducials_.WriteTo(output, _repeated_missingFiducials_codec);
-      if (LicenseStatus != global::Elraria.Api.GraphNav.LicenseInfo.Types.Status.StatusUnknown) {
+      if (LicenseStatus != global::Elraria.Api.LicenseInfo.Types.Status.Unknown) {
         output.WriteRawTag(56);
         output.WriteEnum((int) LicenseStatus);
       }
@@ -601,7 +601,7 @@ namespace Elraria.Api.GraphNav {
       }
       size += missingFiducials_.CalculateSize(_repeated_missingFiducials_codec);
       size += badPoseFiducials_.CalculateSize(_repeated_badPoseFiducials_codec);
-      if (LicenseStatus != global::Elraria.Api.GraphNav.LicenseInfo.Types.Status.StatusUnknown) {
+      if (LicenseStatus != global::Elraria.Api.LicenseInfo.Types.Status.Unknown) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) LicenseStatus);
       }
       if (_unknownFields != null) {
@@ -640,13 +640,13 @@ namespace Elraria.Api.GraphNav {
       }
       if (other.leaseUseResult_ != null) {
         if (leaseUseResult_ == null) {
-          LeaseUseResult = new global::Elraria.Api.GraphNav.LeaseUseResult();
+          LeaseUseResult = new global::Elraria.Api.LeaseUseResult();
         }
         LeaseUseResult.MergeFrom(other.LeaseUseResult);
       }
       missingFiducials_.Add(other.missingFiducials_);
       badPoseFiducials_.Add(other.badPoseFiducials_);
-      if (other.LicenseStatus != global::Elraria.Api.GraphNav.LicenseInfo.Types.Status.StatusUnknown) {
+      if (other.LicenseStatus != global::Elraria.Api.LicenseInfo.Types.Status.Unknown) {
         LicenseStatus = other.LicenseStatus;
       }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
@@ -683,7 +683,7 @@ namespace Elraria.Api.GraphNav {
           }
           case 34: {
             if (leaseUseResult_ == null) {
-              LeaseUseResult = new global::Elraria.Api.GraphNav.LeaseUseResult();
+              LeaseUseResult = new global::Elraria.Api.LeaseUseResult();
             }
             input.ReadMessage(LeaseUseResult);
             break;
@@ -702,7 +702,7 @@ namespace Elraria.Api.GraphNav {
             break;
           }
           case 56: {
-            LicenseStatus = (global::Elraria.Api.GraphNav.LicenseInfo.Types.Status) input.ReadEnum();
+            LicenseStatus = (global::Elraria.Api.LicenseInfo.Types.Status) input.ReadEnum();
             break;
           }
           // Bad pose fiducials (field 8) arrive as packed tag 66 (8 << 3 | 2) or as unpacked tag

@@ -39,7 +39,7 @@ namespace Elraria.Api.Mission {
     public const int SensorFieldNumber = 3;
     private string frame_ = "";
     public const int FrameFieldNumber = 4;
-    private global::Elraria.Api.Mission.Vec3 direction_;
+    private global::Elraria.Api.Vec3 direction_;
     public const int DirectionFieldNumber = 5;
     private float bodyHeightOffset_;
     public const int BodyHeightOffsetFieldNumber = 9;
@@ -109,7 +109,7 @@ namespace Elraria.Api.Mission {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Elraria.Api.Mission.Vec3 Direction {
+    public global::Elraria.Api.Vec3 Direction {
       get { return direction_; }
       set {
         direction_ = value;
@@ -311,7 +311,7 @@ namespace Elraria.Api.Mission {
       }
       if (other.direction_ != null) {
         if (direction_ == null) {
-          Direction = new global::Elraria.Api.Mission.Vec3();
+          Direction = new global::Elraria.Api.Vec3();
         }
         Direction.MergeFrom(other.Direction);
       }
@@ -362,7 +362,7 @@ namespace Elraria.Api.Mission {
           }
           case 42: {
             if (direction_ == null) {
-              Direction = new global::Elraria.Api.Mission.Vec3();
+              Direction = new global::Elraria.Api.Vec3();
             }
             input.ReadMessage(Direction);
             break;

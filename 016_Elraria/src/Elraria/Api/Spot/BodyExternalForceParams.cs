@@ -14,7 +14,7 @@ namespace Elraria.Api.Spot
         public const int FrameNameFieldNumber = 4;
         private string frameName_ = "";
         public const int ExternalForceOverrideFieldNumber = 3;
-        private global::Elraria.Api.Spot.Vec3 externalForceOverride_;
+        private global::Elraria.Api.Vec3 externalForceOverride_;
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public static pb::MessageParser<BodyExternalForceParams> Parser { get { return _parser; } }
@@ -70,7 +70,7 @@ namespace Elraria.Api.Spot
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public global::Elraria.Api.Spot.Vec3 ExternalForceOverride {
+        public global::Elraria.Api.Vec3 ExternalForceOverride {
           get { return externalForceOverride_; }
           // Null is allowed and means the override is absent.
           set {
@@ -182,7 +182,7 @@ namespace Elraria.Api.Spot
           // Merges into the existing Vec3 field by field, creating one first when absent.
           if (other.externalForceOverride_ != null) {
             if (externalForceOverride_ == null) {
-              ExternalForceOverride = new global::Elraria.Api.Spot.Vec3();
+              ExternalForceOverride = new global::Elraria.Api.Vec3();
             }
             ExternalForceOverride.MergeFrom(other.ExternalForceOverride);
           }
@@ -212,7 +212,7 @@ namespace Elraria.Api.Spot
               // into the existing Vec3 rather than replacing it.
               case 26: {
                 if (externalForceOverride_ == null) {
-                  ExternalForceOverride = new global::Elraria.Api.Spot.Vec3();
+                  ExternalForceOverride = new global::Elraria.Api.Vec3();
                 }
                 input.ReadMessage(ExternalForceOverride);
                 break;

@@ -53,9 +53,9 @@ public sealed class Pace2StepParams : pb::IMessage<Pace2StepParams>
 
   /// <summary>Field number for the "motion" field.</summary>
   public const int MotionFieldNumber = 1;
-  private global::Elraria.Api.Spot.Vec2Value motion_;
+  private global::Elraria.Api.Vec2Value motion_;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Elraria.Api.Spot.Vec2Value Motion {
+  public global::Elraria.Api.Vec2Value Motion {
     get { return motion_; }
     // Stores the reference as given, so caller and message share the instance. Null clears the
     // field and WriteTo then omits it.
@@ -205,7 +205,7 @@ public sealed class Pace2StepParams : pb::IMessage<Pace2StepParams>
     // created first when ours is unset.
     if (other.motion_ != null) {
       if (motion_ == null) {
-        Motion = new global::Elraria.Api.Spot.Vec2Value();
+        Motion = new global::Elraria.Api.Vec2Value();
       }
       Motion.MergeFrom(other.Motion);
     }
@@ -249,7 +249,7 @@ public sealed class Pace2StepParams : pb::IMessage<Pace2StepParams>
         // merge into the same Motion rather than replacing it.
         case 10: {
           if (motion_ == null) {
-            Motion = new global::Elraria.Api.Spot.Vec2Value();
+            Motion = new global::Elraria.Api.Vec2Value();
           }
           input.ReadMessage(Motion);
           break;
@@ -324,9 +324,9 @@ public sealed class ChickenHeadParams : pb::IMessage<ChickenHeadParams>
 
   /// <summary>Field number for the "bob_magnitude" field.</summary>
   public const int BobMagnitudeFieldNumber = 1;
-  private global::Elraria.Api.Spot.Vec3Value bobMagnitude_;
+  private global::Elraria.Api.Vec3Value bobMagnitude_;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Elraria.Api.Spot.Vec3Value BobMagnitude {
+  public global::Elraria.Api.Vec3Value BobMagnitude {
     get { return bobMagnitude_; }
     set {
       bobMagnitude_ = value;
@@ -445,7 +445,7 @@ public sealed class ChickenHeadParams : pb::IMessage<ChickenHeadParams>
     // BobMagnitude is merged into, not replaced, so fields set only on this side survive.
     if (other.bobMagnitude_ != null) {
       if (bobMagnitude_ == null) {
-        BobMagnitude = new global::Elraria.Api.Spot.Vec3Value();
+        BobMagnitude = new global::Elraria.Api.Vec3Value();
       }
       BobMagnitude.MergeFrom(other.BobMagnitude);
     }
@@ -473,7 +473,7 @@ public sealed class ChickenHeadParams : pb::IMessage<ChickenHeadParams>
           break;
         case 10: {
           if (bobMagnitude_ == null) {
-            BobMagnitude = new global::Elraria.Api.Spot.Vec3Value();
+            BobMagnitude = new global::Elraria.Api.Vec3Value();
           }
           input.ReadMessage(BobMagnitude);
           break;
@@ -543,9 +543,9 @@ public sealed class ClapParams : pb::IMessage<ClapParams>
 
   /// <summary>Field number for the "direction" field.</summary>
   public const int DirectionFieldNumber = 1;
-  private global::Elraria.Api.Spot.Vec3Value direction_;
+  private global::Elraria.Api.Vec3Value direction_;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Elraria.Api.Spot.Vec3Value Direction {
+  public global::Elraria.Api.Vec3Value Direction {
     get { return direction_; }
     set {
       direction_ = value;
@@ -554,9 +554,9 @@ public sealed class ClapParams : pb::IMessage<ClapParams>
 
   /// <summary>Field number for the "location" field.</summary>
   public const int LocationFieldNumber = 2;
-  private global::Elraria.Api.Spot.Vec3Value location_;
+  private global::Elraria.Api.Vec3Value location_;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Elraria.Api.Spot.Vec3Value Location {
+  public global::Elraria.Api.Vec3Value Location {
     get { return location_; }
     set {
       location_ = value;
@@ -683,13 +683,13 @@ public sealed class ClapParams : pb::IMessage<ClapParams>
     // Direction and Location each merge into the existing instance, creating one only when unset.
     if (other.direction_ != null) {
       if (direction_ == null) {
-        Direction = new global::Elraria.Api.Spot.Vec3Value();
+        Direction = new global::Elraria.Api.Vec3Value();
       }
       Direction.MergeFrom(other.Direction);
     }
     if (other.location_ != null) {
       if (location_ == null) {
-        Location = new global::Elraria.Api.Spot.Vec3Value();
+        Location = new global::Elraria.Api.Vec3Value();
       }
       Location.MergeFrom(other.Location);
     }
@@ -717,14 +717,14 @@ public sealed class ClapParams : pb::IMessage<ClapParams>
           break;
         case 10: {
           if (direction_ == null) {
-            Direction = new global::Elraria.Api.Spot.Vec3Value();
+            Direction = new global::Elraria.Api.Vec3Value();
           }
           input.ReadMessage(Direction);
           break;
         }
         case 18: {
           if (location_ == null) {
-            Location = new global::Elraria.Api.Spot.Vec3Value();
+            Location = new global::Elraria.Api.Vec3Value();
           }
           input.ReadMessage(Location);
           break;

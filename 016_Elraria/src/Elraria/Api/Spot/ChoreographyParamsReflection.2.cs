@@ -278,9 +278,9 @@ namespace Elraria.Api.Spot {
 
     /// <summary>Field number for the "translation" field.</summary>
     public const int TranslationFieldNumber = 6;
-    private global::Elraria.Api.Spot.Vec2Value translation_;
+    private global::Elraria.Api.Vec2Value translation_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Elraria.Api.Spot.Vec2Value Translation {
+    public global::Elraria.Api.Vec2Value Translation {
       get { return translation_; }
       set {
         translation_ = value;
@@ -472,7 +472,7 @@ namespace Elraria.Api.Spot {
         // Translation is merged into the existing instance field by field rather than replaced. A
         // new instance is made only when none exists.
         if (translation_ == null) {
-          Translation = new global::Elraria.Api.Spot.Vec2Value();
+          Translation = new global::Elraria.Api.Vec2Value();
         }
         Translation.MergeFrom(other.Translation);
       }
@@ -543,7 +543,7 @@ namespace Elraria.Api.Spot {
             // Repeated occurrences of field 6 in the input merge into the same Translation
             // instance instead of replacing it.
             if (translation_ == null) {
-              Translation = new global::Elraria.Api.Spot.Vec2Value();
+              Translation = new global::Elraria.Api.Vec2Value();
             }
             input.ReadMessage(Translation);
             break;

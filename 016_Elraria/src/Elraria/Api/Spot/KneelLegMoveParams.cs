@@ -107,7 +107,7 @@ namespace Elraria.Api.Spot {
     /// <summary>Field number for the "easing" field.</summary>
     public const int EasingFieldNumber = 5;
     /// <summary>
-    /// A plain enum with no unset state. HoldEase is treated as the default: it is never written,
+    /// A plain enum with no unset state. Unknown is treated as the default: it is never written,
     /// hashed or merged over.
     /// </summary>
     private global::Elraria.Api.Spot.Easing easing_;
@@ -151,7 +151,7 @@ namespace Elraria.Api.Spot {
       if (hipY_ != null) hash ^= pbc::ProtobufEqualityComparers.BitwiseNullableDoubleEqualityComparer.GetHashCode(HipY);
       if (knee_ != null) hash ^= pbc::ProtobufEqualityComparers.BitwiseNullableDoubleEqualityComparer.GetHashCode(Knee);
       if (mirror_ != null) hash ^= Mirror.GetHashCode();
-      if (Easing != global::Elraria.Api.Spot.Easing.HoldEase) hash ^= Easing.GetHashCode();
+      if (Easing != global::Elraria.Api.Spot.Easing.Unknown) hash ^= Easing.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -179,7 +179,7 @@ namespace Elraria.Api.Spot {
       if (mirror_ != null) {
         _single_mirror_codec.WriteTagAndValue(output, Mirror);
       }
-      if (Easing != global::Elraria.Api.Spot.Easing.HoldEase) {
+      if (Easing != global::Elraria.Api.Spot.Easing.Unknown) {
         // Tag 40 is field 5 as a varint (5 << 3 | 0). Field numbers below 16 need one tag byte,
         // which is the 1 added in CalculateSize.
         output.WriteRawTag(40);
@@ -205,7 +205,7 @@ namespace Elraria.Api.Spot {
       if (mirror_ != null) {
         size += _single_mirror_codec.CalculateSizeWithTag(Mirror);
       }
-      if (Easing != global::Elraria.Api.Spot.Easing.HoldEase) {
+      if (Easing != global::Elraria.Api.Spot.Easing.Unknown) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Easing);
       }
       if (_unknownFields != null) {
@@ -243,7 +243,7 @@ namespace Elraria.Api.Spot {
         }
       }
       // HoldEase in other counts as "not given", so it never resets an Easing already chosen here.
-      if (other.Easing != global::Elraria.Api.Spot.Easing.HoldEase) {
+      if (other.Easing != global::Elraria.Api.Spot.Easing.Unknown) {
         Easing = other.Easing;
       }
       // Keeps unknown fields from both sides.

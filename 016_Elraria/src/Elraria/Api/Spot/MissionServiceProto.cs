@@ -46,8 +46,8 @@ namespace Elraria.Api.Spot {
 
     /// <summary>Field number for the "base_offset_rt_footprint" field.</summary>
     public const int BaseOffsetRtFootprintFieldNumber = 1;
-    private global::Elraria.Api.Spot.SE3Trajectory baseOffsetRtFootprint_;
-    public global::Elraria.Api.Spot.SE3Trajectory BaseOffsetRtFootprint {
+    private global::Elraria.Api.SE3Trajectory baseOffsetRtFootprint_;
+    public global::Elraria.Api.SE3Trajectory BaseOffsetRtFootprint {
       get { return baseOffsetRtFootprint_; }
       set {
         baseOffsetRtFootprint_ = value;
@@ -139,7 +139,7 @@ namespace Elraria.Api.Spot {
       }
       if (other.baseOffsetRtFootprint_ != null) {
         if (baseOffsetRtFootprint_ == null) {
-          BaseOffsetRtFootprint = new global::Elraria.Api.Spot.SE3Trajectory();
+          BaseOffsetRtFootprint = new global::Elraria.Api.SE3Trajectory();
         }
         BaseOffsetRtFootprint.MergeFrom(other.BaseOffsetRtFootprint);
       }
@@ -164,7 +164,7 @@ namespace Elraria.Api.Spot {
             // A repeated field 1 on the wire merges into the trajectory already read instead of
             // replacing it.
             if (baseOffsetRtFootprint_ == null) {
-              BaseOffsetRtFootprint = new global::Elraria.Api.Spot.SE3Trajectory();
+              BaseOffsetRtFootprint = new global::Elraria.Api.SE3Trajectory();
             }
             input.ReadMessage(BaseOffsetRtFootprint);
             break;

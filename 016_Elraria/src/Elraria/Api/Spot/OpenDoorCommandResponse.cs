@@ -55,9 +55,9 @@ namespace Elraria.Api.Spot {
 
     /// <summary>Field number for the "header" field.</summary>
     public const int HeaderFieldNumber = 1;
-    private global::Elraria.Api.Spot.ResponseHeader header_;
+    private global::Elraria.Api.ResponseHeader header_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public global::Elraria.Api.Spot.ResponseHeader Header {
+    public global::Elraria.Api.ResponseHeader Header {
       get { return header_; }
       set {
         header_ = value;
@@ -66,12 +66,12 @@ namespace Elraria.Api.Spot {
 
     /// <summary>Field number for the "lease_use_result" field.</summary>
     public const int LeaseUseResultFieldNumber = 2;
-    private global::Elraria.Api.Spot.LeaseUseResult leaseUseResult_;
+    private global::Elraria.Api.LeaseUseResult leaseUseResult_;
     /// <summary>
     /// Information about the resource lease used in this request.
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public global::Elraria.Api.Spot.LeaseUseResult LeaseUseResult {
+    public global::Elraria.Api.LeaseUseResult LeaseUseResult {
       get { return leaseUseResult_; }
       set {
         leaseUseResult_ = value;
@@ -230,13 +230,13 @@ namespace Elraria.Api.Spot {
       // new one is created only when this side had none.
       if (other.header_ != null) {
         if (header_ == null) {
-          Header = new global::Elraria.Api.Spot.ResponseHeader();
+          Header = new global::Elraria.Api.ResponseHeader();
         }
         Header.MergeFrom(other.Header);
       }
       if (other.leaseUseResult_ != null) {
         if (leaseUseResult_ == null) {
-          LeaseUseResult = new global::Elraria.Api.Spot.LeaseUseResult();
+          LeaseUseResult = new global::Elraria.Api.LeaseUseResult();
         }
         LeaseUseResult.MergeFrom(other.LeaseUseResult);
       }
@@ -269,14 +269,14 @@ namespace Elraria.Api.Spot {
           case 10: {
             // A second header on the wire merges into the first instead of replacing it.
             if (header_ == null) {
-              Header = new global::Elraria.Api.Spot.ResponseHeader();
+              Header = new global::Elraria.Api.ResponseHeader();
             }
             input.ReadMessage(Header);
             break;
           }
           case 18: {
             if (leaseUseResult_ == null) {
-              LeaseUseResult = new global::Elraria.Api.Spot.LeaseUseResult();
+              LeaseUseResult = new global::Elraria.Api.LeaseUseResult();
             }
             input.ReadMessage(LeaseUseResult);
             break;

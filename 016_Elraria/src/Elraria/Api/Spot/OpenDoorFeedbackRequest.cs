@@ -50,9 +50,9 @@ namespace Elraria.Api.Spot {
 
     /// <summary>Field number for the "header" field.</summary>
     public const int HeaderFieldNumber = 1;
-    private global::Elraria.Api.Spot.RequestHeader header_;
+    private global::Elraria.Api.RequestHeader header_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public global::Elraria.Api.Spot.RequestHeader Header {
+    public global::Elraria.Api.RequestHeader Header {
       get { return header_; }
       set {
         header_ = value;
@@ -152,7 +152,7 @@ namespace Elraria.Api.Spot {
       // The header is merged into any existing header rather than replaced.
       if (other.header_ != null) {
         if (header_ == null) {
-          Header = new global::Elraria.Api.Spot.RequestHeader();
+          Header = new global::Elraria.Api.RequestHeader();
         }
         Header.MergeFrom(other.Header);
       }
@@ -176,7 +176,7 @@ namespace Elraria.Api.Spot {
           case 10: {
             // A repeated header tag merges into the header already read.
             if (header_ == null) {
-              Header = new global::Elraria.Api.Spot.RequestHeader();
+              Header = new global::Elraria.Api.RequestHeader();
             }
             input.ReadMessage(Header);
             break;

@@ -51,9 +51,9 @@ namespace Elraria.Api.Spot {
 
     /// <summary>Field number for the "header" field.</summary>
     public const int HeaderFieldNumber = 1;
-    private global::Elraria.Api.Spot.ResponseHeader header_;
+    private global::Elraria.Api.ResponseHeader header_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public global::Elraria.Api.Spot.ResponseHeader Header {
+    public global::Elraria.Api.ResponseHeader Header {
       get { return header_; }
       set {
         header_ = value;
@@ -66,12 +66,12 @@ namespace Elraria.Api.Spot {
     /// The status type is RobotCommandFeedbackStatus's enum, not this message's own. Its Unknown
     /// value is the default and is never written.
     /// </summary>
-    private global::Elraria.Api.Spot.RobotCommandFeedbackStatus.Types.Status status_ = global::Elraria.Api.Spot.RobotCommandFeedbackStatus.Types.Status.Unknown;
+    private global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status status_ = global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.Unknown;
     /// <summary>
     /// overall control status of the feedback request
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public global::Elraria.Api.Spot.RobotCommandFeedbackStatus.Types.Status Status {
+    public global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status Status {
       get { return status_; }
       set {
         status_ = value;
@@ -115,7 +115,7 @@ namespace Elraria.Api.Spot {
     public override int GetHashCode() {
       int hash = 1;
       if (header_ != null) hash ^= Header.GetHashCode();
-      if (Status != global::Elraria.Api.Spot.RobotCommandFeedbackStatus.Types.Status.Unknown) hash ^= Status.GetHashCode();
+      if (Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.Unknown) hash ^= Status.GetHashCode();
       if (feedback_ != null) hash ^= Feedback.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
@@ -140,7 +140,7 @@ namespace Elraria.Api.Spot {
         output.WriteRawTag(18);
         output.WriteMessage(Feedback);
       }
-      if (Status != global::Elraria.Api.Spot.RobotCommandFeedbackStatus.Types.Status.Unknown) {
+      if (Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.Unknown) {
         // Field 100 as a varint gives tag 800 (100 << 3 | 0), which needs two varint bytes. 800 &
         // 0x7F = 32, plus the continuation bit, gives 160, and 800 >> 7 = 6.
         output.WriteRawTag(160, 6);
@@ -157,7 +157,7 @@ namespace Elraria.Api.Spot {
       if (header_ != null) {
         size += 1 + pb::CodedOutputStream.ComputeMessageSize(Header);
       }
-      if (Status != global::Elraria.Api.Spot.RobotCommandFeedbackStatus.Types.Status.Unknown) {
+      if (Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.Unknown) {
         // The 2 + covers the two-byte tag of field 100, unlike the one-byte tags of fields 1 and
         // 2. This must agree with WriteTo.
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) Status);
@@ -178,12 +178,12 @@ namespace Elraria.Api.Spot {
       }
       if (other.header_ != null) {
         if (header_ == null) {
-          Header = new global::Elraria.Api.Spot.ResponseHeader();
+          Header = new global::Elraria.Api.ResponseHeader();
         }
         Header.MergeFrom(other.Header);
       }
       // Status is copied only when other's status is not Unknown, so a merge cannot reset it.
-      if (other.Status != global::Elraria.Api.Spot.RobotCommandFeedbackStatus.Types.Status.Unknown) {
+      if (other.Status != global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status.Unknown) {
         Status = other.Status;
       }
       // Feedback merges into any existing Feedback instead of replacing it.
@@ -207,7 +207,7 @@ namespace Elraria.Api.Spot {
             break;
           case 10: {
             if (header_ == null) {
-              Header = new global::Elraria.Api.Spot.ResponseHeader();
+              Header = new global::Elraria.Api.ResponseHeader();
             }
             input.ReadMessage(Header);
             break;
@@ -222,7 +222,7 @@ namespace Elraria.Api.Spot {
           // 800 is the full tag for field 100. The value is stored without range checking, so
           // statuses not in the enum survive as integers.
           case 800: {
-            status_ = (global::Elraria.Api.Spot.RobotCommandFeedbackStatus.Types.Status) input.ReadEnum();
+            status_ = (global::Elraria.Api.RobotCommandFeedbackStatus.Types.Status) input.ReadEnum();
             break;
           }
         }

@@ -176,7 +176,7 @@ namespace Elraria.Api.Spot {
     /// <summary>
     /// SwingHeightUnknown is likewise treated as unset and never written.
     /// </summary>
-    private global::Elraria.Api.Spot.SwingHeight swingHeight_ = global::Elraria.Api.Spot.SwingHeight.SwingHeightUnknown;
+    private global::Elraria.Api.Spot.SwingHeight swingHeight_ = global::Elraria.Api.Spot.SwingHeight.Unknown;
 
     /// <summary>Field number for the "terrain_params" field.</summary>
     public const int TerrainParamsFieldNumber = 8;
@@ -339,7 +339,7 @@ namespace Elraria.Api.Spot {
       if (StairHint != false) hash ^= StairHint.GetHashCode();
       if (AllowDegradedPerception != false) hash ^= AllowDegradedPerception.GetHashCode();
       if (obstacleParams_ != null) hash ^= ObstacleParams.GetHashCode();
-      if (SwingHeight != global::Elraria.Api.Spot.SwingHeight.SwingHeightUnknown) hash ^= SwingHeight.GetHashCode();
+      if (SwingHeight != global::Elraria.Api.Spot.SwingHeight.Unknown) hash ^= SwingHeight.GetHashCode();
       if (terrainParams_ != null) hash ^= TerrainParams.GetHashCode();
       if (DisallowStairTracker != false) hash ^= DisallowStairTracker.GetHashCode();
       if (externalForceParams_ != null) hash ^= ExternalForceParams.GetHashCode();
@@ -388,7 +388,7 @@ namespace Elraria.Api.Spot {
         output.WriteRawTag(50);
         output.WriteMessage(ObstacleParams);
       }
-      if (SwingHeight != global::Elraria.Api.Spot.SwingHeight.SwingHeightUnknown) {
+      if (SwingHeight != global::Elraria.Api.Spot.SwingHeight.Unknown) {
         output.WriteRawTag(56);
         output.WriteEnum((int) SwingHeight);
       }
@@ -444,7 +444,7 @@ namespace Elraria.Api.Spot {
       if (obstacleParams_ != null) {
         size += 1 + pb::CodedOutputStream.ComputeMessageSize(ObstacleParams);
       }
-      if (SwingHeight != global::Elraria.Api.Spot.SwingHeight.SwingHeightUnknown) {
+      if (SwingHeight != global::Elraria.Api.Spot.SwingHeight.Unknown) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) SwingHeight);
       }
       if (terrainParams_ != null) {
@@ -505,7 +505,7 @@ namespace Elraria.Api.Spot {
         }
         ObstacleParams.MergeFrom(other.ObstacleParams);
       }
-      if (other.SwingHeight != global::Elraria.Api.Spot.SwingHeight.SwingHeightUnknown) {
+      if (other.SwingHeight != global::Elraria.Api.Spot.SwingHeight.Unknown) {
         SwingHeight = other.SwingHeight;
       }
       if (other.terrainParams_ != null) {

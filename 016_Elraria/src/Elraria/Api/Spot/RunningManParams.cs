@@ -51,9 +51,9 @@ namespace Elraria.Api.Spot {
 
     /// <summary>Field number for the "velocity" field.</summary>
     public const int VelocityFieldNumber = 1;
-    private global::Elraria.Api.Spot.Vec2Value velocity_;
+    private global::Elraria.Api.Vec2Value velocity_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Elraria.Api.Spot.Vec2Value Velocity {
+    public global::Elraria.Api.Vec2Value Velocity {
       get { return velocity_; }
       set {
         velocity_ = value;
@@ -219,7 +219,7 @@ namespace Elraria.Api.Spot {
         // Merges field by field into the existing Velocity instead of replacing it. Values set
         // here survive unless other sets them.
         if (velocity_ == null) {
-          Velocity = new global::Elraria.Api.Spot.Vec2Value();
+          Velocity = new global::Elraria.Api.Vec2Value();
         }
         Velocity.MergeFrom(other.Velocity);
       }
@@ -261,7 +261,7 @@ namespace Elraria.Api.Spot {
             break;
           case 10: {
             if (velocity_ == null) {
-              Velocity = new global::Elraria.Api.Spot.Vec2Value();
+              Velocity = new global::Elraria.Api.Vec2Value();
             }
             // Repeated occurrences of tag 10 merge into one Velocity instead of the last one
             // replacing it.

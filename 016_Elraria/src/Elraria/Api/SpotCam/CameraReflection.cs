@@ -40,7 +40,7 @@ public static class CameraReflection {
     // names must follow field order, and "Intrinsics" groups Pinhole and Spherical as a oneof, so
     // setting one clears the other.
     descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-        new pbr::FileDescriptor[] { global::GeometryReflection.Descriptor, },
+        new pbr::FileDescriptor[] { global::Elraria.Api.GeometryReflection.Descriptor, },
         new pbr::GeneratedClrTypeInfo(null, null, new pbr::GeneratedClrTypeInfo[] {
           new pbr::GeneratedClrTypeInfo(typeof(global::Elraria.Api.SpotCam.Camera), global::Elraria.Api.SpotCam.Camera.Parser, new[]{ "Name", "Resolution", "BaseFrameName", "BaseTfromSensor", "Pinhole", "Spherical" }, new[]{ "Intrinsics" }, null, null, new pbr::GeneratedClrTypeInfo[] { new pbr::GeneratedClrTypeInfo(typeof(global::Elraria.Api.SpotCam.Camera.Types.PinholeIntrinsics), global::Elraria.Api.SpotCam.Camera.Types.PinholeIntrinsics.Parser, new[]{ "FocalLength", "CenterPoint", "K1", "K2", "K3", "K4" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Elraria.Api.SpotCam.Camera.Types.SphericalLimits), global::Elraria.Api.SpotCam.Camera.Types.SphericalLimits.Parser, new[]{ "MinAngle", "MaxAngle" }, null, null, null, null)})

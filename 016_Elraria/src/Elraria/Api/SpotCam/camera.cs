@@ -85,12 +85,12 @@ public sealed partial class Camera : pb::IMessage<Camera>
 
   /// <summary>Field number for the "resolution" field.</summary>
   public const int ResolutionFieldNumber = 2;
-  private global::Elraria.Api.SpotCam.Vec2 resolution_;
+  private global::Elraria.Api.Vec2 resolution_;
   /// <summary>
   /// The image resolution of this camera
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Elraria.Api.SpotCam.Vec2 Resolution {
+  public global::Elraria.Api.Vec2 Resolution {
     get { return resolution_; }
     set {
       // Null is accepted and means the field is absent. A null value is then skipped by WriteTo,
@@ -117,13 +117,13 @@ public sealed partial class Camera : pb::IMessage<Camera>
 
   /// <summary>Field number for the "base_tfrom_sensor" field.</summary>
   public const int BaseTfromSensorFieldNumber = 4;
-  private global::Elraria.Api.SpotCam.SE3Pose baseTfromSensor_;
+  private global::Elraria.Api.SE3Pose baseTfromSensor_;
   /// <summary>
   /// The extrinsic transform of this depth sensor with respect to the base
   /// frame defined above.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-  public global::Elraria.Api.SpotCam.SE3Pose BaseTfromSensor {
+  public global::Elraria.Api.SE3Pose BaseTfromSensor {
     get { return baseTfromSensor_; }
     set {
       baseTfromSensor_ = value;
@@ -312,7 +312,7 @@ public sealed partial class Camera : pb::IMessage<Camera>
     }
     if (other.resolution_ != null) {
       if (resolution_ == null) {
-        Resolution = new global::Elraria.Api.SpotCam.Vec2();
+        Resolution = new global::Elraria.Api.Vec2();
       }
       Resolution.MergeFrom(other.Resolution);
     }
@@ -321,7 +321,7 @@ public sealed partial class Camera : pb::IMessage<Camera>
     }
     if (other.baseTfromSensor_ != null) {
       if (baseTfromSensor_ == null) {
-        BaseTfromSensor = new global::Elraria.Api.SpotCam.SE3Pose();
+        BaseTfromSensor = new global::Elraria.Api.SE3Pose();
       }
       BaseTfromSensor.MergeFrom(other.BaseTfromSensor);
     }
@@ -367,7 +367,7 @@ public sealed partial class Camera : pb::IMessage<Camera>
           // A second field 2 in the stream merges into the existing resolution instead of
           // replacing it. The same holds for field 4 below.
           if (resolution_ == null) {
-            Resolution = new global::Elraria.Api.SpotCam.Vec2();
+            Resolution = new global::Elraria.Api.Vec2();
           }
           input.ReadMessage(Resolution);
           break;
@@ -378,7 +378,7 @@ public sealed partial class Camera : pb::IMessage<Camera>
         }
         case 34: {
           if (baseTfromSensor_ == null) {
-            BaseTfromSensor = new global::Elraria.Api.SpotCam.SE3Pose();
+            BaseTfromSensor = new global::Elraria.Api.SE3Pose();
           }
           input.ReadMessage(BaseTfromSensor);
           break;
@@ -462,14 +462,14 @@ public sealed partial class Camera : pb::IMessage<Camera>
 
       /// <summary>Field number for the "focal_length" field.</summary>
       public const int FocalLengthFieldNumber = 1;
-      private global::Elraria.Api.SpotCam.Vec2 focalLength_;
+      private global::Elraria.Api.Vec2 focalLength_;
       /// <summary>
       /// Focal length in the x and y directions - describes the focal distance of
       /// a lens in terms of pixels. Standard focal distances in millimeters can be
       /// converted to pixels using the settings of the image sensing hardware.
       /// </summary>
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::Elraria.Api.SpotCam.Vec2 FocalLength {
+      public global::Elraria.Api.Vec2 FocalLength {
         get { return focalLength_; }
         set {
           focalLength_ = value;
@@ -478,14 +478,14 @@ public sealed partial class Camera : pb::IMessage<Camera>
 
       /// <summary>Field number for the "center_point" field.</summary>
       public const int CenterPointFieldNumber = 2;
-      private global::Elraria.Api.SpotCam.Vec2 centerPoint_;
+      private global::Elraria.Api.Vec2 centerPoint_;
       /// <summary>
       /// The offset of the optical center of the camera, i.e. the location where
       /// the optical axis of the lens intersects the image sensor. Once again, this
       /// is represented in units of pixels.
       /// </summary>
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::Elraria.Api.SpotCam.Vec2 CenterPoint {
+      public global::Elraria.Api.Vec2 CenterPoint {
         get { return centerPoint_; }
         set {
           centerPoint_ = value;
@@ -665,13 +665,13 @@ public sealed partial class Camera : pb::IMessage<Camera>
         // matches how repeated occurrences are handled when reading from a stream.
         if (other.focalLength_ != null) {
           if (focalLength_ == null) {
-            FocalLength = new global::Elraria.Api.SpotCam.Vec2();
+            FocalLength = new global::Elraria.Api.Vec2();
           }
           FocalLength.MergeFrom(other.FocalLength);
         }
         if (other.centerPoint_ != null) {
           if (centerPoint_ == null) {
-            CenterPoint = new global::Elraria.Api.SpotCam.Vec2();
+            CenterPoint = new global::Elraria.Api.Vec2();
           }
           CenterPoint.MergeFrom(other.CenterPoint);
         }
@@ -704,14 +704,14 @@ public sealed partial class Camera : pb::IMessage<Camera>
               // Repeated occurrences of field 1 merge into the existing focal length rather than
               // replacing it.
               if (focalLength_ == null) {
-                FocalLength = new global::Elraria.Api.SpotCam.Vec2();
+                FocalLength = new global::Elraria.Api.Vec2();
               }
               input.ReadMessage(FocalLength);
               break;
             }
             case 18: {
               if (centerPoint_ == null) {
-                CenterPoint = new global::Elraria.Api.SpotCam.Vec2();
+                CenterPoint = new global::Elraria.Api.Vec2();
               }
               input.ReadMessage(CenterPoint);
               break;
@@ -779,13 +779,13 @@ public sealed partial class Camera : pb::IMessage<Camera>
 
       /// <summary>Field number for the "min_angle" field.</summary>
       public const int MinAngleFieldNumber = 1;
-      private global::Elraria.Api.SpotCam.Vec2 minAngle_;
+      private global::Elraria.Api.Vec2 minAngle_;
       /// <summary>
       /// Describes the minimum and maximum angle for the spherical projection in
       /// the phi and theta angles.
       /// </summary>
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::Elraria.Api.SpotCam.Vec2 MinAngle {
+      public global::Elraria.Api.Vec2 MinAngle {
         get { return minAngle_; }
         set {
           minAngle_ = value;
@@ -794,12 +794,12 @@ public sealed partial class Camera : pb::IMessage<Camera>
 
       /// <summary>Field number for the "max_angle" field.</summary>
       public const int MaxAngleFieldNumber = 2;
-      private global::Elraria.Api.SpotCam.Vec2 maxAngle_;
+      private global::Elraria.Api.Vec2 maxAngle_;
       /// <summary>
       /// Upper bound of the phi and theta angles; MinAngle gives the lower bound.
       /// </summary>
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::Elraria.Api.SpotCam.Vec2 MaxAngle {
+      public global::Elraria.Api.Vec2 MaxAngle {
         get { return maxAngle_; }
         set {
           maxAngle_ = value;
@@ -879,13 +879,13 @@ public sealed partial class Camera : pb::IMessage<Camera>
         // into the existing one, or into a new Vec2 when none exists yet.
         if (other.minAngle_ != null) {
           if (minAngle_ == null) {
-            MinAngle = new global::Elraria.Api.SpotCam.Vec2();
+            MinAngle = new global::Elraria.Api.Vec2();
           }
           MinAngle.MergeFrom(other.MinAngle);
         }
         if (other.maxAngle_ != null) {
           if (maxAngle_ == null) {
-            MaxAngle = new global::Elraria.Api.SpotCam.Vec2();
+            MaxAngle = new global::Elraria.Api.Vec2();
           }
           MaxAngle.MergeFrom(other.MaxAngle);
         }
@@ -902,14 +902,14 @@ public sealed partial class Camera : pb::IMessage<Camera>
               break;
             case 10: {
               if (minAngle_ == null) {
-                MinAngle = new global::Elraria.Api.SpotCam.Vec2();
+                MinAngle = new global::Elraria.Api.Vec2();
               }
               input.ReadMessage(MinAngle);
               break;
             }
             case 18: {
               if (maxAngle_ == null) {
-                MaxAngle = new global::Elraria.Api.SpotCam.Vec2();
+                MaxAngle = new global::Elraria.Api.Vec2();
               }
               input.ReadMessage(MaxAngle);
               break;
