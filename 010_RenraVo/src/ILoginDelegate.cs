@@ -1,9 +1,11 @@
+using System.Threading.Tasks;
+
 /// <summary>
 /// One callback per choice on the login screen. guest takes no credentials.
 /// </summary>
 public interface ILoginDelegate{
-  void signIn(string email, string password);
+  Task signIn(string email, string password);
   void forgotPassword(string email);
-  void createAccount(string email, string password);
+  Task createAccount(string email, string password);
   void guest();
 }

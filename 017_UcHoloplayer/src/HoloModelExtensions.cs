@@ -3475,7 +3475,7 @@ public static partial class HoloModelExtensions
         {
             // Children are ranked by the order map before the insert position is searched, but the
             // position is then used on the unsorted slideNodes list.
-            indexToInsertSlide = parentSlide.getChildren().sortByIndexMap(order).FindIndex(x =>
+            indexToInsertSlide = parentSlide.getChildren().sortByIndexMap<long, SlideMergeable, SlideContainerMergeable>(order).FindIndex(x =>
                 order.getValue(x.sId, -1) >
                 order.getValue(slideToAdd.sId, order.Count)); // if invalid index, append
         }

@@ -339,7 +339,7 @@ public static class UploadHoloV3
 
         MergeManager mergeManager = new MergeManager();
         //clone the update values of the base project
-        if (!baseProject.merge(localProject: localProject, onlineProject: onlineProject, x => baseProject = x, mergeManager))
+        if (!baseProject.merge(localVersion: localProject, onlineVersion: onlineProject, x => baseProject = x, mergeManager))
         {
             Log.e("The server reported a merge confl. but the project merge said that no merge was needed");
         }
@@ -430,8 +430,8 @@ public static class UploadHoloV3
             }
 
             if (!baseSlideContainerMergeable.merge(
-                    localSlideContainer: localSlideContainerMergeable,
-                    onlineSlideContainer: onlineSlideContainerMergeable,
+                    self: localSlideContainerMergeable,
+                    onlineVersion: onlineSlideContainerMergeable,
                     x => baseSlideContainerMergeable = x,
                     mergeManager))
             {

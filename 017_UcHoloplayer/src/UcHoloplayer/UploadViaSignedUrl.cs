@@ -10,7 +10,6 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Networking;
-using RestExceptions = ZentaFen.RestExceptions;
 
 namespace UcHoloplayer
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CaldaDor.DataModel;
-using CaldaDor.Utils;
 using UnityEngine;
 
 namespace CaldaDor.DataModel

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System;
 using Newtonsoft.Json;
 using RenraVo.SimpleUi.Util;
-using CaldaDor.Utils;
 using System.Linq;
 using LiteDB;
 

@@ -115,14 +115,14 @@ public class SlideMergeable : MergeableChildBase<long, SlideMergeable, SlideCont
 	/// </summary>
 	public void initializeOrders()
     {
-		childOrder = getChildren().sIdArrayFromTreeChildArray();
+		childOrder = getChildren().sIdArrayFromTreeChildArray<long, SlideMergeable, SlideContainerMergeable>();
 
 		foreach (SlideMergeable slideNode in getChildren())
         {
 			slideNode.initializeOrders();
         }
 
-		nodeOrder = getNodes().sIdArrayFromTreeChildArray();
+		nodeOrder = getNodes().sIdArrayFromTreeChildArray<string, NodeMergeable, SlideMergeable>();
 		foreach (NodeMergeable node in getNodes())
         {
 			node.initializeOrders();
@@ -721,7 +721,7 @@ public class SlideMergeable : MergeableChildBase<long, SlideMergeable, SlideCont
 
                 if (parent != null)
                 {
-                    addSlideOnParent(onlineItem, parent, MergeManager.SlideContainerOrder);
+                    this.addSlideOnParent(onlineItem, parent, MergeManager.SlideContainerOrder);
                 }
                 else
                 {
@@ -771,7 +771,7 @@ public class SlideMergeable : MergeableChildBase<long, SlideMergeable, SlideCont
 		// Add to the new parent
 		if (parent != null)
 		{
-			addSlideOnParent(fpItem, parent, MergeManager.SlideContainerOrder);
+			this.addSlideOnParent(fpItem, parent, MergeManager.SlideContainerOrder);
 		}
 		else
 		{

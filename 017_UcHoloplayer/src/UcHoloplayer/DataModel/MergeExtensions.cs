@@ -245,7 +245,7 @@ namespace UcHoloplayer.DataModel
         /// user unless takeOnlineOrLocalIfMergeConflict is set, in which case local wins unless it
         /// counts as deleted.
         /// </summary>
-        public static void mergeAttribute<T>(T self, T baseVersion, T onlineVersion, MergeManager m, string attributeName, Action<T> takeVersion, bool allowStringMagic = true, bool isImageURL = false, bool takeOnlineOrLocalIfMergeConflict = false) where T : IEquatable<T>
+        public static void mergeAttribute<T>(this T self, T baseVersion, T onlineVersion, MergeManager m, string attributeName, Action<T> takeVersion, bool allowStringMagic = true, bool isImageURL = false, bool takeOnlineOrLocalIfMergeConflict = false) where T : IEquatable<T>
         {
             MergeRes res = checkAutomergeAttribute<T>(self, baseVersion, onlineVersion, m);
 
@@ -392,7 +392,7 @@ namespace UcHoloplayer.DataModel
         /// and the setters are indexed in parallel and must have the same length. Local for one
         /// element with online for another counts as a conflict.
         /// </summary>
-        public static void mergeAttribute<T>(T[] self, T[] baseVersion, T[] onlineVersion, MergeManager m, string combinedAttributeName, Action<T>[] useOnlineVersion) where T : IEquatable<T>
+        public static void mergeAttribute<T>(this T[] self, T[] baseVersion, T[] onlineVersion, MergeManager m, string combinedAttributeName, Action<T>[] useOnlineVersion) where T : IEquatable<T>
         {
             MergeRes[] res = new MergeRes[self.Length];
             for (int i = 0; i < self.Length; i++)
@@ -456,7 +456,7 @@ namespace UcHoloplayer.DataModel
             return checkAutomerge(localVersion, baseVersion, onlineVersion, m, (List<T> a, List<T> b) => { return a.SequenceEqualV2(b); }, false, parentName);
         }
 
-        public static MergeRes checkAutomergeAttribute<T>(T localVersion, T baseVersion, T onlineVersion, MergeManager m, string parentName = "")
+        public static MergeRes checkAutomergeAttribute<T>(this T localVersion, T baseVersion, T onlineVersion, MergeManager m, string parentName = "")
         {
             return checkAutomerge(localVersion, baseVersion, onlineVersion, m, (a, b) => { return !m.needsMerge(a, b); }, true, parentName);
         }
@@ -736,7 +736,7 @@ namespace UcHoloplayer.DataModel
             }
         }
 
-        public static void addSlideOnParent(SlideMergeable slideToAdd, FloorplanItem waypointOnFloorplan, SlideMergeable parentSlide, Dictionary<long, int> order, bool assertSlideAddedToIncorrectParent = true)
+        public static void addSlideOnParent(this SlideMergeable slideToAdd, FloorplanItem waypointOnFloorplan, SlideMergeable parentSlide, Dictionary<long, int> order, bool assertSlideAddedToIncorrectParent = true)
         {
             setParentOfSlideAndChildrenSlides(slideToAdd, parentSlide.getRoot());
             slideToAdd.parentSlide = parentSlide;
@@ -783,7 +783,7 @@ namespace UcHoloplayer.DataModel
 
 
 
-        public static bool sameWaypoint(SlideMergeable a, SlideMergeable b)
+        public static bool sameWaypoint(this SlideMergeable a, SlideMergeable b)
         {
             FloorplanItem aHotspot = a.getFloorplanItem();
             FloorplanItem bHotspot = b.getFloorplanItem();
@@ -1419,7 +1419,7 @@ namespace UcHoloplayer.DataModel
         /// Turns the merged mergeable tree into a plain container. Each mergeable is flagged as
         /// destroyed and can be finalized only once. A second call throws.
         /// </summary>
-        public static SlideContainer finalizeSCMerge(SlideContainerMergeable baseMergeable)
+        public static SlideContainer finalizeSCMerge(this SlideContainerMergeable baseMergeable)
         {
             if (baseMergeable.destroyed)
             {
@@ -1575,7 +1575,7 @@ namespace UcHoloplayer.DataModel
         /// comparison against null returns false, not an exception, as long as SequenceEqualV2
         /// handles a null argument.
         /// </summary>
-        public static bool areSlideContainersEqual(SlideContainerMergeable a, SlideContainerMergeable b)
+        public static bool areSlideContainersEqual(this SlideContainerMergeable a, SlideContainerMergeable b)
         {
             if (a == null && b == null)
             {
@@ -1655,7 +1655,7 @@ namespace UcHoloplayer.DataModel
             }
         }
 
-        public static bool merge(SlideMetadata self, SlideMetadata baseVersion, SlideMetadata onlineVersion, Action<SlideMetadata> takeVersion, MergeManager mM)
+        public static bool merge(this SlideMetadata self, SlideMetadata baseVersion, SlideMetadata onlineVersion, Action<SlideMetadata> takeVersion, MergeManager mM)
         {
             if (preMergeStep(self, baseVersion, onlineVersion, mM, takeVersion))
             {
@@ -1706,7 +1706,7 @@ namespace UcHoloplayer.DataModel
         /// Null element lists become empty on every side. self itself must be non-null, because it
         /// is dereferenced before the null-conditional accesses.
         /// </summary>
-        public static void mergeChildrenUUIDs(ChildrenElements self, ChildrenElements baseVersion, ChildrenElements onlineVersion, MergeManager mM, Action<ChildrenElements> takeVersion)
+        public static void mergeChildrenUUIDs(this ChildrenElements self, ChildrenElements baseVersion, ChildrenElements onlineVersion, MergeManager mM, Action<ChildrenElements> takeVersion)
         {
             self.elements = self.elements ?? new List<ChildrenElement>();
             baseVersion.elements = baseVersion?.elements ?? new List<ChildrenElement>();
@@ -1714,7 +1714,7 @@ namespace UcHoloplayer.DataModel
             mergeLists(self?.elements, baseVersion?.elements, onlineVersion?.elements, mM, getIDFunction: x => x.uuid, onMergeConflict: (a, b, c) => { takeVersion(self); Log.e("When childrenUUIDs are merged, no merge conflict should happen!"); }, parentName: "");
         }
 
-        public static bool merge(Floorplan self, Floorplan baseVersion, Floorplan onlineVersion, Action<Floorplan> takeVersion, MergeManager m, string floorplanName)
+        public static bool merge(this Floorplan self, Floorplan baseVersion, Floorplan onlineVersion, Action<Floorplan> takeVersion, MergeManager m, string floorplanName)
         {
             if (preMergeStep<Floorplan>(self, baseVersion, onlineVersion, m, takeVersion, areEqual: null, parentName: "Floorplan " + (self != null ? self.url : baseVersion != null ? baseVersion.url : onlineVersion?.url)))
             {
@@ -2103,7 +2103,7 @@ namespace UcHoloplayer.DataModel
         /// Elements labelled New are skipped, because their addition is reported by the tree merge
         /// itself.
         /// </summary>
-        public static DifferenceString findFirstDifferentVariable(SlideMergeable a, SlideMergeable b)
+        public static DifferenceString findFirstDifferentVariable(this SlideMergeable a, SlideMergeable b)
         {
             if (a == b)
             {
@@ -2301,7 +2301,7 @@ namespace UcHoloplayer.DataModel
 
         }
 
-        public static DifferenceString findFirstDifferentVariable(MarkerV3 a, MarkerV3 b)
+        public static DifferenceString findFirstDifferentVariable(this MarkerV3 a, MarkerV3 b)
         {
             if (a == b)
             {
@@ -2344,7 +2344,7 @@ namespace UcHoloplayer.DataModel
             }
             return null;
         }
-        public static DifferenceString findFirstDifferentVariable(Labels a, Labels b)
+        public static DifferenceString findFirstDifferentVariable(this Labels a, Labels b)
         {
             if (a == b)
             {
@@ -2405,7 +2405,7 @@ namespace UcHoloplayer.DataModel
             return null;
         }
 
-        public static DifferenceString findFirstDifferentVariable(Floorplan a, Floorplan b)
+        public static DifferenceString findFirstDifferentVariable(this Floorplan a, Floorplan b)
         {
             if (a == b)
             {
@@ -2705,7 +2705,7 @@ namespace UcHoloplayer.DataModel
         {
             return typeStringFromNode(n) + " " + n.displayName;
         }
-        public static string stringFromNode(NodeMergeable n)
+        public static string stringFromNode(this NodeMergeable n)
         {
             return typeStringFromNode(n) + " " + n.displayName;
         }
@@ -2722,7 +2722,7 @@ namespace UcHoloplayer.DataModel
             }
         }
 
-        public static string typeStringFromNode(NodeMergeable n)
+        public static string typeStringFromNode(this NodeMergeable n)
         {
             if (n.isMarkup())
             {
@@ -2775,7 +2775,7 @@ namespace UcHoloplayer.DataModel
             return true;
         }
 
-        public static bool merge(MarkerV2 self, MarkerV2 baseVersion, MarkerV2 onlineVersion, Action<MarkerV2> takeVersion, MergeManager m)
+        public static bool merge(this MarkerV2 self, MarkerV2 baseVersion, MarkerV2 onlineVersion, Action<MarkerV2> takeVersion, MergeManager m)
         {
             if (preMergeStep(self, baseVersion, onlineVersion, m, takeVersion))
             {
@@ -2805,7 +2805,7 @@ namespace UcHoloplayer.DataModel
             return true;
         }
 
-        public static bool merge(MeasurementTools self, MeasurementTools baseVersion, MeasurementTools onlineVersion, Action<MeasurementTools> takeVersion, MergeManager m, string slideName)
+        public static bool merge(this MeasurementTools self, MeasurementTools baseVersion, MeasurementTools onlineVersion, Action<MeasurementTools> takeVersion, MergeManager m, string slideName)
         {
             if (preMergeStep(self, baseVersion, onlineVersion, m, takeVersion))
             {
@@ -2840,7 +2840,7 @@ namespace UcHoloplayer.DataModel
             return true;
         }
 
-        public static bool merge(MarkerV3 self, MarkerV3 baseVersion, MarkerV3 onlineVersion, Action<MarkerV3> takeVersion, string parentName, MergeManager m)
+        public static bool merge(this MarkerV3 self, MarkerV3 baseVersion, MarkerV3 onlineVersion, Action<MarkerV3> takeVersion, string parentName, MergeManager m)
         {
             if (preMergeStep(self, baseVersion, onlineVersion, m, takeVersion))
             {
@@ -2953,7 +2953,7 @@ namespace UcHoloplayer.DataModel
             return combined;
         }
 
-        public static bool merge(Labels localVersion, Labels baseVersion, Labels onlineVersion, Action<Labels> takeVersion, string parentName, MergeManager m)
+        public static bool merge(this Labels localVersion, Labels baseVersion, Labels onlineVersion, Action<Labels> takeVersion, string parentName, MergeManager m)
         {
             if (preMergeStep(localVersion, baseVersion, onlineVersion, m, takeVersion, null, parentName))
             {
@@ -2970,7 +2970,7 @@ namespace UcHoloplayer.DataModel
         /// Missing livestreams are filled in on all three slides as not configured, so that only
         /// the isConfigured flag is merged.
         /// </summary>
-        public static bool mergeLivestream(SlideMergeable self, SlideMergeable baseVersion, SlideMergeable onlineVersion, MergeManager mM)
+        public static bool mergeLivestream(this SlideMergeable self, SlideMergeable baseVersion, SlideMergeable onlineVersion, MergeManager mM)
         {
             if (self.livestream == null)
             {
@@ -3003,7 +3003,7 @@ namespace UcHoloplayer.DataModel
         /// <summary>
         /// A waypoint that moved differently on each side is asked as local versus online position.
         /// </summary>
-        public static void merge(FloorplanItem localElement, FloorplanItem baseElement, FloorplanItem onlineElement, MergeManager m, string localSlideName, Action<FloorplanItem> setBaseWaypoint)
+        public static void merge(this FloorplanItem localElement, FloorplanItem baseElement, FloorplanItem onlineElement, MergeManager m, string localSlideName, Action<FloorplanItem> setBaseWaypoint)
         {
             MergeRes result = checkAutomergeAttribute(localElement, baseElement, onlineElement, m);
             switch (result)
@@ -3310,7 +3310,7 @@ namespace UcHoloplayer.DataModel
         /// <summary>
         /// A removed slide also loses its waypoint, so nothing on the floor plan points to it.
         /// </summary>
-        public static void removeElementAndWaypoint<X, T, R>(T element)
+        public static void removeElementAndWaypoint<X, T, R>(this T element)
             where T : IMergeableTreeChild<X, T, R>
             where R : IMergeableTreeRoot<X, R, T>
         {
@@ -3322,7 +3322,7 @@ namespace UcHoloplayer.DataModel
 
         }
 
-        public static T readBaseVersionOfNodeParentFromDict<X, T, R>(T node, Dictionary<X, MergeableTreeNode<X, T, R>> nodeDict)
+        public static T readBaseVersionOfNodeParentFromDict<X, T, R>(this T node, Dictionary<X, MergeableTreeNode<X, T, R>> nodeDict)
             where T : IMergeableTreeChild<X, T, R>
             where R : IMergeableTreeRoot<X, R, T>
         {
@@ -3343,7 +3343,7 @@ namespace UcHoloplayer.DataModel
         /// Parents match when both are null or when both have the same element id. A parent on only
         /// one side means they differ.
         /// </summary>
-        public static bool sameParent<X, T, R>(IMergeableTreeChild<X, T, R> itemA, IMergeableTreeChild<X, T, R> itemB)
+        public static bool sameParent<X, T, R>(this IMergeableTreeChild<X, T, R> itemA, IMergeableTreeChild<X, T, R> itemB)
             where T : IMergeableTreeChild<X, T, R>
             where R : IMergeableTreeRoot<X, R, T>
         {
@@ -3448,7 +3448,7 @@ namespace UcHoloplayer.DataModel
         /// Ids missing from the map sort last, at index.Count. List.Sort is not stable, so the
         /// relative order of those ids is not kept.
         /// </summary>
-        public static List<T> sortByIndexMap<X, T, R>(List<T> list, Dictionary<X, int> index)
+        public static List<T> sortByIndexMap<X, T, R>(this List<T> list, Dictionary<X, int> index)
             where T : IMergeableTreeChild<X, T, R>
             where R : IMergeableTreeRoot<X, R, T>
         {
@@ -3474,7 +3474,7 @@ namespace UcHoloplayer.DataModel
         /// Recomputes the child order of one parent from its three versions, applies it to the base
         /// parent, and then processes every collected node again.
         /// </summary>
-        public static void processChangesInIndexMap<X, T, R>(MergeManager mM, Dictionary<X, MergeableTreeNode<X, T, R>> nodeDict, R baseParent, R localParent, R onlineParent)
+        public static void processChangesInIndexMap<X, T, R>(this MergeManager mM, Dictionary<X, MergeableTreeNode<X, T, R>> nodeDict, R baseParent, R localParent, R onlineParent)
             where T : IMergeableTreeChild<X, T, R>
             where R : IMergeableTreeRoot<X, R, T>
         {
@@ -3510,7 +3510,7 @@ namespace UcHoloplayer.DataModel
             }
         }
 
-        public static DifferenceString collectAndProcessTreeChildren<X, T, R>(Dictionary<X, MergeableTreeNode<X, T, R>> nodeDict, List<T> currentNodeList, Version version, MergeManager mM, R rootNode)
+        public static DifferenceString collectAndProcessTreeChildren<X, T, R>(this Dictionary<X, MergeableTreeNode<X, T, R>> nodeDict, List<T> currentNodeList, Version version, MergeManager mM, R rootNode)
             where T : IMergeableTreeChild<X, T, R>
             where R : IMergeableTreeRoot<X, R, T>
         {
@@ -3625,7 +3625,7 @@ namespace UcHoloplayer.DataModel
         }
 
 
-        public static List<X> sIdArrayFromTreeChildArray<X, T, R>(List<T> input) where T : IMergeableTreeChild<X, T, R> where R : IMergeableTreeRoot<X, R, T>
+        public static List<X> sIdArrayFromTreeChildArray<X, T, R>(this List<T> input) where T : IMergeableTreeChild<X, T, R> where R : IMergeableTreeRoot<X, R, T>
         {
             return input.Map(x => x.getElementID()).ToList();
         }

@@ -136,7 +136,7 @@ namespace UcHoloplayer.DataModel
         public void initializeOrders() {
             // The children's order is recorded before the recursion, so each level stores its own
             // order from its current child list.
-            this.childOrder = getChildren().sIdArrayFromTreeChildArray();
+            this.childOrder = getChildren().sIdArrayFromTreeChildArray<string, NodeMergeable, SlideMergeable>();
             foreach (NodeMergeable c in getChildren()) c.initializeOrders();
         }
 

@@ -13,7 +13,7 @@ namespace UcHoloplayer.Util
         private const string Photo2DType = "2DPhoto";
         private const string Sphere360Type = "360Sphere";
 
-        public static void addProjectGlobalDimensions(DataModel.Project holoProj)
+        public static void addProjectGlobalDimensions(CaldaDor.DataModel.Project holoProj)
         {
             AnalyticsHelper.addGlobalDimensions("projectId", holoProj.id);
             // An empty company id is sent as null rather than an empty string.
@@ -62,7 +62,7 @@ namespace UcHoloplayer.Util
             return dict;
         }
 
-        public static Dictionary<string, object> getEventProperties_ProjectUpload(DataModel.Project project, string from)
+        public static Dictionary<string, object> getEventProperties_ProjectUpload(CaldaDor.DataModel.Project project, string from)
         {
             var dict = new Dictionary<string, object>();
             dict.Add("from", from);
