@@ -182,7 +182,7 @@ namespace UcHoloplayer.DataModel
                     recordingTimeStamp = video.metaData.recordingTimeStamp,
                     videoLengthInSec = video.metaData.videoLengthInSec,
                     md5Hash = response.md5hash,
-                    sizeInBytes = localFile.length,
+                    sizeInBytes = localFile.sizeInBytes,
                     fileName = localFile.getFileName(),
                     extension = video.metaData.extension,
                     videoWidth = video.metaData.videoWidth,
@@ -200,7 +200,7 @@ namespace UcHoloplayer.DataModel
         public static Task<SignedURLResponseV2> GetSignedUrlForChunks(Project proj, FileX localVideoFile)
         {
             var context = HoloRestHelper.Mp4For(proj);
-            context["fileSize"] = localVideoFile.length.ToString();
+            context["fileSize"] = localVideoFile.sizeInBytes.ToString();
             return UploadViaSignedUrl.GetSignedUrlV3(context);
         }
     }

@@ -681,5 +681,22 @@ namespace UcHoloplayer.UI
         }
 
         public static string EVENT_USER_CHANGED = "event_user_changed";
+
+        /// <summary>
+        /// Callback form of getLoggedInUserAndShowLoginScreenIfNotLoggedIn: onLoggedIn gets the user
+        /// on the main thread once one is logged in.
+        /// </summary>
+        public void getLoggedInUser(SimpleUiScreen ui, Action<HoloUser> onLoggedIn)
+        {
+            getLoggedInUserAndShowLoginScreenIfNotLoggedIn(ui).ContinueWith(task =>
+            {
+                if (task.IsFaulted)
+                {
+                    Log.e(task.Exception);
+                    return;
+                }
+                MainThread.InvokeAsync(() => onLoggedIn(task.Result));
+            });
+        }
     }
 }
