@@ -16,6 +16,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.Helper;
 using UcHoloplayer.MapRendererHolo;
 using UcHoloplayer.UI;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.Services;
 using UnityEngine;
 using UnityEngine.Events;

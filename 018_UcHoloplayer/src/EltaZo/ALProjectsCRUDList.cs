@@ -5,6 +5,7 @@ using System.Linq;
 using EltaZo;
 using ZentaFen;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.UI;
 using UcHoloplayer.Util;
 using UcRest;

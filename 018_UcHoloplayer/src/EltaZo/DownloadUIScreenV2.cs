@@ -6,6 +6,7 @@ using RenraVo.SimpleUi.Util;
 using ZentaFen;
 using UcHoloplayer.Controller;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.Util;
 using UnityEngine;
 using UnityEngine.UI;

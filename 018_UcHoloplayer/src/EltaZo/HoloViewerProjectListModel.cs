@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UnityEngine;
 using UnityEngine.UI;
 

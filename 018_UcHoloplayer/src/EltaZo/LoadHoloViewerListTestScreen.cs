@@ -5,6 +5,7 @@ using RenraVo.SimpleUi.UI.ListUi;
 using UnityEngine;
 using UnityEngine.UI;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using System.Collections.Generic;
 
 namespace EltaZo

@@ -5,6 +5,7 @@ namespace UcHoloplayer
     using EltaZo;
     using UcGoogleAnalytics;
     using UcHoloplayer.DataModel;
+    using CaldaDor.DataModel;
     using RenraVo.SimpleUi;
     using RenraVo.SimpleUi.Util;
     using UnityEngine;

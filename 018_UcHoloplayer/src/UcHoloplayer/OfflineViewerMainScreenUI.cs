@@ -7,6 +7,7 @@ namespace UcHoloplayer {
     using EltaZo;
     using ZentaFen;
     using UcHoloplayer.DataModel;
+    using CaldaDor.DataModel;
     using UnityEngine;
     using UnityEngine.Events;
     using UnityEngine.Networking;

@@ -9,6 +9,7 @@ using RenraVo.SimpleUi.Util;
 using SimpleUi;
 using RenraVo.SimpleUi.Controls;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.Controller;
 using UcModelLoader;
 using UcHoloplayer.UI;

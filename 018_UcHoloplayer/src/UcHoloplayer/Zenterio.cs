@@ -4,6 +4,7 @@ using UcCamera;
 using UcGoogleAnalytics;
 using UcHoloplayer.Controller;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.UI;
 using UcInput;
 using UcModelLoader;

@@ -3,6 +3,7 @@ using UnityEngine;
 using RenraVo.Networking;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using JsonFx.Json;
 using UnityEngine.Networking;
 using UcHoloplayer.Controller;

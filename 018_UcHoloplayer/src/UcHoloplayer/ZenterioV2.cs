@@ -10,6 +10,7 @@ using UcHoloModel;
 using UnityEngine.Events;
 using SFB;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer {
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using RenraVo.SimpleUi.UI.Helper;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;

@@ -3,6 +3,7 @@ namespace UcHoloplayer.UI {
 	using System.Collections.Generic;
 	using ZentaFen.Controller;
 	using UcHoloplayer.DataModel;
+	using CaldaDor.DataModel;
 	using RenraVo.SimpleUi;
 	using RenraVo.SimpleUi.Controls;
 	using RenraVo.SimpleUi.UI.ListUi;

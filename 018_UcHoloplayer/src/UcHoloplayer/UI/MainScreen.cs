@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UcCamera;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.Photosphere;
 using UcHoloplayer.UI;
 using UcHttp;

@@ -7,6 +7,7 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHttp;
 
 namespace UcHoloplayer.UI

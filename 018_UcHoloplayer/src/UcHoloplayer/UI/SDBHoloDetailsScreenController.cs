@@ -1,5 +1,6 @@
 using System;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using ZentaFen.Controller;
 
 namespace UcHoloplayer.UI

@@ -1,4 +1,5 @@
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using ZentaFen.Controller;
 using UcHoloplayer.Controller;
 using UcCamera.TakeImagesIn360.Commands;
