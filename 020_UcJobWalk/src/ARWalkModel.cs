@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using UcHoloModel;
 using UcJobWalk.Osc;
-using UcJobWalk.SpeedMode.Plane;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
-using RenraVo.SimpleUi.Util.Popup;
 using UnityEngine;
-using severityEnum = UcAnalyticsPlugins.AnalyticsUtils.SeverityEnum;
 
 /// <summary>
 /// Callbacks from the project list model for data, connectivity, app update and loading changes.
@@ -83,10 +80,3 @@ public interface IPhotoSphereModel
 	MarkupModel CreateMarkupModel(Node markup, Vector3 positionOfMarkupInSphere);
 }
 
-/// <summary>
-/// One condition deciding whether the rate-app prompt appears.
-/// </summary>
-public interface IRateRule
-{
-	bool shouldShowRateApp(RateAppModel model);
-}

@@ -1,28 +1,18 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Osc;
 using RenraVo.SimpleUi.UI;
 using Fly360Cam;
-using HoloDataModels.Command;
-using HoloDataModels.Ep;
 using SimpleUi.Util;
-using UcCamera.Scripts;
 using ZentaFen;
-using UcHoloProtocol;
 using UcMapsScripts;
 using UcModelLoader;
-using UcModelLoader.Loader;
-using UcModelLoader.O;
-using UcModelLoader.Pool;
 using RenraVo.SimpleUi;
 using UnityEngine;
 using UnityEngine.UI;
-using GalroLia.FloorPlanMode;
 using GalroLia.Osc;
-using RenraVo.SimpleUi.Comp;
-using GalroLia.TakePicture;
 using RenraVo.SimpleUi.Util;
+using UcJobWalk.Osc;
  
 
 public class Camera360ConnectionTests : MonoBehaviour

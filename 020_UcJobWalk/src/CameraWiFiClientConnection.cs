@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
-using UcJobWalk.CameraIntegration;
 using UcJobWalk.Osc.OscV2;
 using UcRest;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using Sarulab.OSCQueryService;
 using SimpleJSON;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Sarulab.OSCQueryService;
 using SimpleJSON;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;

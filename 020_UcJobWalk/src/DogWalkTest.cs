@@ -20,7 +20,7 @@ using CancellationTokenSource = System.Threading.CancellationTokenSource;
 /// </summary>
 public class DogWalkTest : MonoBehaviour
 {
-    [SerializeField] public SimpleUi.JoystickV2 singleJoystick;
+    [SerializeField] public RenraVo.SimpleUi.JoystickV2 singleJoystick;
 
     private SpotController controller;
     private Gyroscope       gyro;
@@ -127,7 +127,7 @@ public class DogWalkTest : MonoBehaviour
 
     private void createMap()
     {
-        SimpleUi.UI.UiInjectionLinkMap map = gameObject.createUiInjectionLinkMap();
+        RenraVo.SimpleUi.UI.UiInjectionLinkMap map = gameObject.createUiInjectionLinkMap();
 
         string appToken = Resources.Load<TextAsset>("JallaRex/application_token").text;
         string certs    = Resources.Load<TextAsset>("JallaRex/certificates/robot").text;
@@ -165,8 +165,8 @@ public class DogWalkTest : MonoBehaviour
         // and for the stop-once logic.
         double joystickThreshhold = 0.01;
 
-        var joystick =map.getTargetComp<SimpleUi.JoystickV2>("Joystick");
-        var joystick2 =map.getTargetComp<SimpleUi.JoystickV2>("Joystick2");
+        var joystick =map.getTargetComp<RenraVo.SimpleUi.JoystickV2>("Joystick");
+        var joystick2 =map.getTargetComp<RenraVo.SimpleUi.JoystickV2>("Joystick2");
         
         MainThread.getInstance().execOnNextFrame(async () =>
                                                  {
@@ -531,7 +531,7 @@ public class DogWalkTest : MonoBehaviour
     /// <summary>
     /// Multi-step button sequences kept apart from the single-action buttons.
     /// </summary>
-    public void mapSequences(SimpleUi.UI.UiInjectionLinkMap map)
+    public void mapSequences(RenraVo.SimpleUi.UI.UiInjectionLinkMap map)
     {
         map.setupButton("AutoConnect", async (go) =>
                                        {

@@ -6,15 +6,14 @@ using UcHoloplayer.DataModel.JsonDataModel;
 using UcJobWalk.UI;
 using UcLogin;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.DataModel;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using UC_UIShapes;
 using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
     
 public class FeedbackUI : UiScreen {
     string text = "";

@@ -4,6 +4,7 @@ using UcJobWalk.Osc;
 using UcJobWalk.OscApi;
 using UcJobWalk.UI;
 using UnityEngine;
+using GalroLia.Osc;
 
 /// <summary>
 /// Debug helper that takes 360 captures at random spots on the current floor-plan sheet.

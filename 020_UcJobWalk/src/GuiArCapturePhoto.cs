@@ -6,8 +6,6 @@ using UcJobWalk.Osc;
 using RenraVo.ExtensionsMethods;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
-using RenraVo.SimpleUi.Util.Popup;
-using RenraVo.typeface;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.XR.ARFoundation;

@@ -1,6 +1,4 @@
-using Unity.Simple;
 using RenraVo.SimpleUi.Util;
-using RenraVo.SimpleUi.Util.Popup;
 using UnityEngine;
 
 #pragma warning disable 649, 108

@@ -7,6 +7,8 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
 using SimpleUi.UI;
+using GalroLia.Osc.OscV2;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 public class InstaOneXOSCTest : MonoBehaviour
 {

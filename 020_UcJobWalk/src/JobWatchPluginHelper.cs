@@ -2,14 +2,13 @@ using System;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.DataModel;
 using UnityEngine;
-using UC_HoloKit;
-using UC_Auth0;
 using RenraVo.SimpleUi;
 using UcHoloplayer.UI;
 using UcJobWalk;
 using static UcJobWalk.FloorplanManagerV2;
 using RenraVo.SimpleUi.UI;
 using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 public static class JobWatchPluginHelper {
     

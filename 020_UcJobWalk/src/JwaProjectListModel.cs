@@ -18,6 +18,7 @@ using UnityEngine.UI;
 using static ZentaFen.ProjectStatusManager;
 using static UcHoloplayer.RestV2ProjectsRoute;
 using static UcJobWalk.JobWalkScreenManager;
+using CaldaDor.DataModel;
 
 /// <summary>
 /// Model behind the project list: local projects come from ProjectStatusManager, online ones are

@@ -20,8 +20,10 @@ using UnityEngine;
 using static ZentaFen.DataModel.MarkupDataUtils;
 using Texture2D = UnityEngine.Texture2D;
 using UI.Dates;
-using Toast = SimpleUi.UI.Toast;
+using Toast = RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast;
 using UcPlatformFoundation.Extensions;
+using CaldaDor.DataModel;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 /// <summary>
 /// Search result page; hasNextPage is always false here because all users are filtered in memory.

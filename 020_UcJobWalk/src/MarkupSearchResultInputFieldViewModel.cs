@@ -1,7 +1,6 @@
 using System;
 using UcHoloplayer.UI;
 using UcPlatformFoundation;
-using UrsaClient.Model;
 using RenraVo.SimpleUi.UI.CollectionView;
 using RenraVo.SimpleUi.UI.Helper;
 using UnityEngine;
@@ -9,7 +8,8 @@ using System.Threading.Tasks;
 using RenraVo.SimpleUi;
 using UcPlatformFoundation.DebugReadout;
 using UcHoloplayer.Util;
-using Toast = SimpleUi.UI.Toast;
+using Toast = RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 public class MarkupSearchResultInputFieldViewModel : ISearchResultInputFieldViewModel
 {

@@ -6,6 +6,7 @@ using RenraVo.SimpleUi.android;
 using System;
 using static DradaTec.Animations;
 using ZentaFen;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 public class OpenFloorplanIntentHandler : MonoBehaviour
 {
@@ -51,12 +52,12 @@ public class OpenFloorplanIntentHandler : MonoBehaviour
                     PdfConverter.convertToPng(floorplanFile, jpgImage =>
                     {
                         TourManager.newProject(jpgImage);
-                        SimpleUi.UI.Toast.show(Tex.t("new Tour created with given floorplan"));
+                        Toast.show(Tex.t("new Tour created with given floorplan"));
                     });
                 else
                 {
                     TourManager.newProject(floorplanFile);
-                    SimpleUi.UI.Toast.show(Tex.t("new Tour created with given floorplan"));
+                    Toast.show(Tex.t("new Tour created with given floorplan"));
                 }
             }
 

@@ -1,11 +1,8 @@
 using System;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
-using UcLabelManager.DataModel;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.Api.Model;
-using UcSentry.DataModel;
-using UrsaClient.DataModel;
 using UcHoloplayer.Util;
 using UnityEngine;
 using UcJobWalk;

@@ -6,13 +6,10 @@ using UcHoloplayer.DataModel;
 using UcHoloplayer.DataModel.JsonDataModel;
 using UcHoloplayer.UI;
 using UnityEngine;
-using UC_Auth0;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.DataModel;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
-using RenraVo.UI.FloorplanUI;
 
 [Serializable]
 public class RateAppModel {

@@ -6,6 +6,7 @@ using UcArFoundationExtensions;
 using UcJobWalk.SpeedMode;
 using UnityEngine;
 using UnityEngine.UI;
+using UC.WorkInSpeedMode;
 
 /// <summary>
 /// Shares the SMWaypointView prefab; it differs in being driven by broadcast progress events

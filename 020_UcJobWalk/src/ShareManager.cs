@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using UcJobWalk.Api;
-using UcJobWalk.UI.FloorplanUI;
 using UcHoloplayer.UI;
 using RenraVo;
 using UC_SOP;
@@ -13,8 +11,6 @@ using ZentaFen;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.DataModel.JsonDataModel;
 using UcJobWalk;
-using UcJobWalk.Bluetooth;
-using UcJobWalk.Traction;
 using UcJobWalk.UI;
 using UcLogin;
 using RenraVo.SimpleUi;

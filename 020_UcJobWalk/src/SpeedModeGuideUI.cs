@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using DG.Tweening;
-using UcBindingsScripts;
-using UcDevice;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
@@ -13,10 +11,8 @@ using UcHoloplayer.UI;
 using UcHoloplayer.Util;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
-using RenraVo.SimpleUi.UI.LCSPanel;
 using RenraVo.SimpleUi.Util;
 using UltimateClean;
-using ucwebrequest;
 using static UcGoogleAnalytics.AnalyticsHelper;
 
 public class SpeedModeGuideUI

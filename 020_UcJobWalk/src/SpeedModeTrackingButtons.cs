@@ -6,6 +6,7 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
+using GalroLia.Osc;
 
 public class SpeedModeTrackingButtons
 {

@@ -1,14 +1,10 @@
 using UcHoloplayer.Util;
 using UcJobWalk.Osc;
-using UcJobWalk.UI.MarkupManagement;
-using UcJobWalk.UI.PhotoSphere;
 using UnityEngine;
 using RenraVo.ExtensionsMethods;
 using RenraVo.SimpleUi;
 using UcHoloplayer.DataModel;
 using JallaRex;
 using UcHoloplayer.UI;
-using RenraVo.ShaderSwitch;
 using RenraVo.SimpleUi.Util;
-using severityEnum = UcAnalyticsPlugins.AnalyticsUtils.SeverityEnum;
 using UcJobWalk.Algorithms;

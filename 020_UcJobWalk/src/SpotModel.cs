@@ -1,4 +1,3 @@
-using UcCamera.Scripts;
 using JallaRex;
 using UnityEngine;
 

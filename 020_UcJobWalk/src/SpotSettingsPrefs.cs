@@ -1,6 +1,4 @@
-using UcCamera.Scripts;
 using JallaRex;
-using UcHoloCamera;
 using UcHoloplayer.DataModel;
 using DalvaVio.ArFoundationExtensions;
 using UnityEngine;

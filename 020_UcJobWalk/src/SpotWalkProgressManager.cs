@@ -4,15 +4,13 @@ using System.Linq;
 using System.Threading.Tasks;
 using SimpleUi.UI;
 using TaltaVia;
-using UcCamera.Scripts;
 using JallaRex;
-using UcHoloCamera;
 using UcHoloplayer.DataModel;
-using UcSentryScripts.Metrics;
 using GalroLia.Osc;
 using UnityEngine;
-using GalroLia.FloorPlanMode;
-using UcAnimationGoKit.Resource;
+using CaldaDor.DataModel;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using UcJobWalk.Osc;
 
 /// <summary>
 /// This class controls autonomous walk related tasks and task queue 

@@ -1,5 +1,4 @@
 using UcHoloplayer.DataModel;
-using UcHoloplayer.Enum;
 using UnityEngine;
 
 /// <summary>

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
-using UcAnimationGoKit.Resource;
 using UcHoloplayer.DataModel;
-using UcScreens.Kit;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.Comp;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;

@@ -8,6 +8,8 @@ using RenraVo;
 using RenraVo.SimpleUi.android;
 using RenraVo.SimpleUi.UI.Helper;
 using GalroLia.Osc;
+using UcJobWalk.Osc;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 public class ThetaClientTest : MonoBehaviour
 {
@@ -26,7 +28,7 @@ public class ThetaClientTest : MonoBehaviour
             // succeeds.
             Action onConnect = () =>
             {
-                SimpleUi.UI.Toast.show(Tex.t("Camera Connected"));
+                Toast.show(Tex.t("Camera Connected"));
                 DialogBoxOverlayV2.showWithTwoOptions(Tex.t("Connected to the camera"), Tex.t("Trigger picure"), Tex.t("Capture"), () =>
                 {
                     // takePicture receives this by ref and may replace it.

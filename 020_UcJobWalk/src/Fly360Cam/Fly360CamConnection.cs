@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using UcJobWalk.Osc;
 
 namespace Fly360Cam
 {

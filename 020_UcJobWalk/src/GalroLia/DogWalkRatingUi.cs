@@ -3,6 +3,7 @@ using UnityEngine;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UnityEngine.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace GalroLia
 {
@@ -30,7 +31,7 @@ namespace GalroLia
         /// Builds the rating dialog under target and wires the five stars, the close button and the
         /// comment field to this instance's state.
         /// </summary>
-        public void showDogWalkRatingUI(SimpleUi.SimpleUiScreen ui, GameObject target)
+        public void showDogWalkRatingUI(RenraVo.SimpleUi.SimpleUiScreen ui, GameObject target)
         {
             GameObject prefab = target.aEx_addChild(RenraVo.SimpleUi.Util.IO.loadPrefab("AllReusableItems/RatingSpotWalk", false), false, false);
 

@@ -5,6 +5,7 @@ using RenraVo.SimpleUi.UI;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi;
 using HoloLib.JobWalk;
+using UcJobWalk;
 
 namespace GalroLia
 {

@@ -4,6 +4,8 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using UcJobWalk;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace GalroLia
 {
@@ -78,7 +80,7 @@ namespace GalroLia
                 }
                 else
                 {
-                    SimpleUi.UI.Toast.show("Can't switch HDR option, waiting for 360 camera to be connected".t());
+                    Toast.show("Can't switch HDR option, waiting for 360 camera to be connected".t());
                 }
             };
 

@@ -5,7 +5,6 @@ using UcHoloplayer.Gps;
 using UcHoloplayer.Model;
 using UcHoloplayer.Util;
 using GalroLia.UI;
-using GalroLia.UI.FloorplanHud;
 using UnityEngine;
 using UnityEngine.UI;
 using RenraVo;
@@ -13,6 +12,11 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.android;
+using CaldaDor.DataModel;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using UcJobWalk;
+using UcJobWalk.UI;
+using UcJobWalk.UI.FloorplanHud;
 
 namespace GalroLia
 {

@@ -3,6 +3,8 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UcTools;
 using UnityEngine;
+using CaldaDor.DataModel;
+using UcJobWalk;
 
 namespace GalroLia
 {

@@ -7,6 +7,9 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using System.Linq;
+using CaldaDor.DataModel;
+using UcJobWalk;
+using UcJobWalk.UI;
 
 
 namespace GalroLia

@@ -13,7 +13,10 @@ using UcHoloplayer;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using static RenraVo.SimpleUi.TaskExtensions;
-using static SimpleUi.UI.Toast;
+using static Toast;
+using CaldaDor.DataModel;
+using UcJobWalk;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace GalroLia
 {

@@ -8,6 +8,7 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using UcTools;
 using UnityEngine;
+using CaldaDor.DataModel;
 
 namespace GalroLia
 {

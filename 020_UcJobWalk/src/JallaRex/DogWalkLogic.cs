@@ -8,6 +8,7 @@ using static HoloModelExtensions;
 using static CoreStringExtensions;
 using static CoreCollectionExtensions;
 using UcJobWalk;
+using UcHoloplayer.DataModel;
 
 namespace JallaRex
 {

@@ -6,13 +6,7 @@ using RenraVo;
 using RenraVo.ExtensionsMethods;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
-using RenraVo.SimpleUi.Util.Popup;
 using UcJobWalk.SpeedMode;
-using UcJobWalk.UI.MarkupManagement;
-using RenraVo.ListItemWidgets;
-using UcJobWalk.UI.PhotoSphere;
-using RenraVo.SimpleUi.UIDirectives;
-using severityEnum = UcAnalyticsPlugins.AnalyticsUtils.SeverityEnum;
 
 
 namespace JallaRex

@@ -24,10 +24,11 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using static UcGoogleAnalytics.AnalyticsHelper;
-using static RenraVo.SimpleUi.UI.Toast;
+using static Toast;
 using Application = UnityEngine.Application;
 using LocationInfo = UnityEngine.LocationInfo;
-using PullData = UcHoloplayer.Models.PullData;
+using CaldaDor.DataModel;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk
 {

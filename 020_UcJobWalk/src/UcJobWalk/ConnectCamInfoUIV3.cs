@@ -18,6 +18,9 @@ using RenraVo_ExternalLibs.SimpleUi.Controls;
 using RenraVo_ExternalLibs.SimpleUi.UI.Helper;
 using UnityEngine;
 using UnityEngine.UI;
+using GalroLia;
+using GalroLia.Osc;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk
 {

@@ -12,6 +12,8 @@ using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
+using CaldaDor.DataModel;
+using GalroLia;
 
 namespace UcJobWalk
 {

@@ -5,6 +5,7 @@ using UcGoogleAnalytics;
 using UcHoloplayer.Util;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
+using GalroLia;
 
 namespace UcJobWalk
 {

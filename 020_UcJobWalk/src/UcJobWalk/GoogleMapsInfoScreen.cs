@@ -2,22 +2,14 @@ using System;
 using System.Linq;
 using aEx;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.Helper;
 using RenraVo.SimpleUi.UI.Helper;
 using UnityEngine;
 using static UcJobWalk.TextLib;
 using static aEx.CoreUnityExtensions;
 using static System.Math;
 using UnityEngine.UI;
-using RenraVo.SimpleUi.Properties;
 using UcArFoundationExtensions;
-using UcModelLib;
 using UcAnalytics;
-using UcHoloApi;
-using UcHoloAppSettings;
-using UcUnityPlugins;
-using UcUnityPlugins.ProgressBar;
-using ToastBar = UcUnityPlugins.ProgressBar.ToastBar;
 using UcAnimationGoKit;
 
 namespace UcJobWalk {

@@ -16,11 +16,9 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.android;
-using ucThreading = RenraVo.SimpleUi.Threading;
 using RenraVo.SimpleUi.Util.Permissions;
 using UnityEngine;
 using UnityEngine.UI;
-using uClock = RenraVo.SimpleUi.Util.Debug.Clock;
 using ucPlatformExt;
 
 
@@ -28,10 +26,11 @@ using ucPlatformExt;
 
 
 #if INPUT
-using Input = UcInput.UcInput;
 using ucUnityInput = UnityEngine.Input;
 #else 
 using ucUnityInput = UnityEngine.Input;
+using CaldaDor.DataModel;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 #endif
 
 namespace UcJobWalk
@@ -58,7 +57,7 @@ namespace UcJobWalk
             this.allowMultiSelect = allowMultiSelect;
             CheckLocationServiece();
             if (SystemHelper.isAndroid() && AndroidUtils.isLocationPermissionBlocked(true)) {
-                SimpleUi.UI.Toast.show(Tex.t("Please enable the gps permission"),16,1.5f);
+                Toast.show(Tex.t("Please enable the gps permission"),16,1.5f);
             }
          }
 

@@ -1,4 +1,3 @@
-using Anchors;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;

@@ -1,5 +1,6 @@
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
+using UcJobWalk.Osc.OscModel;
 
 namespace UcJobWalk
 {

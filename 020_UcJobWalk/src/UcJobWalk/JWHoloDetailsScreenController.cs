@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using Katta.DataModel;
 using UcAnalyticsPlugins;
 using ZentaFen.Controller;
 using UcHoloplayer.DataModel;
@@ -7,6 +6,8 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using Log = RenraVo.SimpleUi.Util.Log;
+using CaldaDor.DataModel;
+using GalroLia;
 
 namespace UcJobWalk {
   /// <summary>

@@ -3,7 +3,6 @@ namespace UcJobWalk {
     using UcHoloplayer.DataModel;
     using RenraVo.SimpleUi;
     using UnityEngine;
-    using UorESJsonHandler.Json;
 
     public class JWConstants {
         internal static string GDrive_waitInternetInfo = "To gain access to your GoogleDrive please connect your smartphone to the internet.\n\nYou will then automatically be redirected to your GoogleDrive.";

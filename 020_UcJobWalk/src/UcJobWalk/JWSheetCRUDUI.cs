@@ -1,15 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using ZentaFen.V3.SlidesV3;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
-using V3;
-using V5.Holo.Unity.SlideEditor;
 using Log = RenraVo.SimpleUi.Util.Log;
+using CaldaDor.DataModel;
 
 namespace UcJobWalk {
   /// <summary>

@@ -8,7 +8,7 @@ using UcJobWalk.Osc;
 using UcModelLoader;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
-using SimpleJson = DataModel.SimpleJson;
+using CaldaDor.DataModel;
 
 namespace UcJobWalk
 {

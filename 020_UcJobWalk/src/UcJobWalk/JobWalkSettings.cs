@@ -1,9 +1,8 @@
 using Dropbox.Api;
 using UnityEngine;
-using UcAnalyticsPlugins.Scripts;
 using UcJobWalk.Osc;
-using UcJobWalk.UI.popups;
 using RenraVo.SimpleUi.Util;
+using GalroLia.Osc;
 
 namespace UcJobWalk
 {

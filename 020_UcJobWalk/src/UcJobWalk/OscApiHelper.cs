@@ -10,12 +10,14 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Commands;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
-using RenraVo.SimpleUi.UI.WarningDialog;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using Log = RenraVo.SimpleUi.Util.Log;
 using Tex = RenraVo.SimpleUi.Util.Tex;
-using Toast = RenraVo.SimpleUi.UI.Toast;
+using Toast = RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast;
+using CaldaDor.DataModel;
+using GalroLia.Osc;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk
 {
@@ -277,7 +279,7 @@ namespace UcJobWalk
             // before asking the user.
             updateProgress(0, blockingProgress);
             Cam360Connection connection = Cam360Manager.getConnection();
-            RenraVo.SimpleUi.UI.Toast.show(Tex.t("Capturing photo"), size: 16, durationInSeconds: 1.5f);
+            Toast.show(Tex.t("Capturing photo"), size: 16, durationInSeconds: 1.5f);
             return connection.takePicture(
                 jpgBytes =>
                 {

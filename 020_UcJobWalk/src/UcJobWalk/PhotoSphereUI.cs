@@ -10,13 +10,9 @@ using UcHoloplayer.UI;
 using UcHoloplayer.Util;
 using UcInput;
 using UcJobWalk.Algorithms;
-using UcJobWalk.DataProvider;
-using UcJobWalk.DataProvider.ProjectDataModel;
 using UcJobWalk.Osc;
-using UcJobWalk.Osc.ModelProvider;
 using UcJobWalk.Osc.OscModel;
 using UcJobWalk.UI.FloorplanHud;
-using UcJobWalk.UtilsUi;
 using UcRoutine;
 using RenraVo;
 using RenraVo.SimpleUi;
@@ -28,20 +24,17 @@ using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Text = UnityEngine.UI.Text;
-using Toast = SimpleUi.UI.Toast;
+using Toast = RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast;
 using System.Linq;
 using RenraVo.SimpleUi.UI;
-using UcJobWalk.UI.Helper;
-using UcJobWalk.Osc.ErrorScreens;
 using UcJobWalk.UI;
-using UcJobWalk.UI.ListUi;
-using UcJobWalk.UI.PropertyTasks;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.UI.ListUi;
 using ErrorWithCode = UcJobWalk.Osc.OscModel.ErrorWithCode;
 using Image = UnityEngine.UI.Image;
-using Label = UcHoloModel.Model.Label;
+using Label = UcHoloplayer.DataModel.Label;
 using Transform = UnityEngine.Transform;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk
 {

@@ -5,6 +5,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;
 using UnityEngine.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk
 {

@@ -16,6 +16,7 @@ using Debug = UnityEngine.Debug;
 using RenraVo.SimpleUi.UI;
 using IO = RenraVo.SimpleUi.Util.IO;
 using Object = UnityEngine.Object;
+using CaldaDor.DataModel;
 
 namespace UcJobWalk
 {

@@ -1,3 +1,4 @@
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 namespace UcJobWalk {
     using System;
     using RenraVo.SimpleUi;
@@ -36,7 +37,7 @@ namespace UcJobWalk {
                 }
                 else {
                     Log.e("no camera found (WiFi client mode)!");
-                    RenraVo.SimpleUi.UI.Toast.show(Tex.t("no camera found!"));
+                    Toast.show(Tex.t("no camera found!"));
                     ui.show(new SiteStreamHowToUI(), false);
                 }
             });

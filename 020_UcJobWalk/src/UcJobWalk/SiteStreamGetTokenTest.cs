@@ -5,7 +5,8 @@ using UcJobWalk.SiteStream;
 using RenraVo.SimpleUi;
 using UnityEngine;
 using Log = RenraVo.SimpleUi.Util.Log;
-using Toast = RenraVo.SimpleUi.UI.Toast;
+using Toast = RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk
 {

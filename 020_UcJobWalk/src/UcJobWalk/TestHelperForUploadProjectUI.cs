@@ -4,6 +4,9 @@ using RenraVo.SimpleUi.UI;
 using UnityEngine;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi.Util;
+using CaldaDor.DataModel;
+using GalroLia;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk
 {

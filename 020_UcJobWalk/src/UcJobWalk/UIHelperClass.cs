@@ -14,7 +14,7 @@ namespace UcJobWalk {
     /// Builds placeholder, middleGO, placeholder in that order, so middleGO sits centred between
     /// two spacers of equal padding weight.
     /// </summary>
-    public static void addRowOnVerticalPanel(SimpleUi.SimpleUiFactory f, GameObject vPanel, GameObject middleGO,
+    public static void addRowOnVerticalPanel(RenraVo.SimpleUi.SimpleUiFactory f, GameObject vPanel, GameObject middleGO,
       float padding = 0.1f) {
       var horizontalP = vPanel.addChild(f.newHorizontalPanel());
       horizontalP.addChild(f.newPlaceholder(padding));
@@ -26,7 +26,7 @@ namespace UcJobWalk {
     /// Icon goes first, then the content, then a default-size placeholder, so the row is
     /// left-aligned after the icon.
     /// </summary>
-    public static void addRowOnVerticalPanelWithIcon(SimpleUi.SimpleUiFactory f, GameObject vPanel,
+    public static void addRowOnVerticalPanelWithIcon(RenraVo.SimpleUi.SimpleUiFactory f, GameObject vPanel,
       GameObject middleGO, GameObject iconGO) {
       var horizontalP = vPanel.addChild(f.newHorizontalPanel());
       horizontalP.addChild(iconGO);
@@ -34,14 +34,14 @@ namespace UcJobWalk {
       horizontalP.addChild(f.newPlaceholder());
     }
 
-    public static GameObject getPleaseNoteGO(SimpleUi.SimpleUiFactory f, string text) {
+    public static GameObject getPleaseNoteGO(RenraVo.SimpleUi.SimpleUiFactory f, string text) {
       var vPanelV3 = f.newVerticalPanel();
       vPanelV3.addChild(f.newTextCaption(Tex.t("Please note:"), 14));
       vPanelV3.addChild(f.newTextCaption(text, 14));
       return vPanelV3;
     }
 
-    public static GameObject newRadioButton(SimpleUi.SimpleUiFactory f, GameObject textGo, bool currentValue,
+    public static GameObject newRadioButton(RenraVo.SimpleUi.SimpleUiFactory f, GameObject textGo, bool currentValue,
       System.Func<bool, bool> saveCallback) {
       // The label is passed as null because the text comes in through textGo below; children are
       // added with the second argument true.
@@ -53,7 +53,7 @@ namespace UcJobWalk {
       return button;
     }
 
-    public static GameObject newRadioButtonWithIcon(SimpleUi.SimpleUiFactory f, GameObject textGo, GameObject iconGo,
+    public static GameObject newRadioButtonWithIcon(RenraVo.SimpleUi.SimpleUiFactory f, GameObject textGo, GameObject iconGo,
       bool currentValue,
       System.Func<bool, bool> saveCallback) {
       var button = f.newRadioButton(null, currentValue, saveCallback);

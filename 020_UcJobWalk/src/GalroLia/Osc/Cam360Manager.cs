@@ -1,8 +1,8 @@
 using System;
 using aEx;
-using GalroLia.OscApi;
-using GalroLia.OscApi.V2;
 using UnityEngine;
+using UcJobWalk.Osc;
+using UcJobWalk.OscApi;
 
 namespace GalroLia.Osc
 {

@@ -3,11 +3,11 @@ using System.Threading.Tasks;
 using System.Timers;
 using aEx;
 using VIRBCam;
-using GalroLia.OscApi;
-using GalroLia.OscApi.V2;
 using UnityEngine;
 using UnityEngine.Networking;
 using Fly360Cam;
+using UcJobWalk.Osc;
+using UcJobWalk.OscApi;
 
 namespace GalroLia.Osc
 {

@@ -9,6 +9,8 @@ using RenraVo.SimpleUi;
 using System.Threading.Tasks;
 using RecordingExceptions;
 using RenraVo.SimpleUi.Util;
+using UcJobWalk.Osc;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace GalroLia.Osc
 {
@@ -252,13 +254,13 @@ namespace GalroLia.Osc
                     }
                     else
                     {
-                        SimpleUi.UI.Toast.show(result.error.description, 16, 1.5f, false);
+                        Toast.show(result.error.description, 16, 1.5f, false);
                         Log.e("Error " + result.error);
                         onError.InvokeIfNotNull();
                     }
                 },
                 error => {
-                    SimpleUi.UI.Toast.show(error.description, 16, 3f, false);
+                    Toast.show(error.description, 16, 3f, false);
                     Log.e("Error _connect Insta 360" + error);
                     onError.InvokeIfNotNull();
                 });

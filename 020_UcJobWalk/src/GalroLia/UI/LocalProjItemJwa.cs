@@ -14,6 +14,9 @@ using RenraVo.SimpleUi.UI._extensions.Scripts;
 using RenraVo.SimpleUi._extensions.Scripts;
 using UnityEngine;
 using UnityEngine.UI;
+using CaldaDor.DataModel;
+using RenraVo.SimpleUi;
+using UcJobWalk.UI;
 
 namespace GalroLia.UI
 {

@@ -12,7 +12,9 @@ using RenraVo.SimpleUi.UI._extensions.Scripts;
 using RenraVo.SimpleUi._extensions.Scripts;
 using UnityEngine;
 using UnityEngine.UI;
-using GalroLia._scripts;
+using CaldaDor.DataModel;
+using RenraVo.SimpleUi;
+using UcJobWalk.UI;
 
 namespace GalroLia.UI
 {

@@ -9,7 +9,6 @@ using UcHoloModel.DataModel;
 using UcHoloNetworking;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.JSONImpExp;
 using UcHoloplayer.Util;
 using UcGoogleAnalytics;
 using UcHoloPlayer;
@@ -25,7 +24,10 @@ using UGXLib._ExMethods;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Debug = UcAnimationGoKit.Debug;
+using CaldaDor.DataModel;
+using RenraVo.SimpleUi;
+using UcJobWalk;
+using UcJobWalk.UI;
 
 namespace GalroLia.UI
 {

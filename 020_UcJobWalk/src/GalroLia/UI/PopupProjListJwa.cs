@@ -27,10 +27,13 @@ using UGXLib._ExMethods;
 using UnityEngine;
 using UnityEngine.UI;
 using UGXLib._ExMethods.Impl;
-using GalroLia.Algorithms;
 using RenraVo.SimpleUi._extensions.Scripts;
-using Debug = UcAnimationGoKit.Debug;
 using UcGoogleAnalytics;
+using CaldaDor.DataModel;
+using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using UcJobWalk.Algorithms;
+using UcJobWalk.UI;
 
 namespace GalroLia.UI
 {

@@ -5,7 +5,6 @@ using UcHoloModel;
 using System;
 using System.Collections.Generic;
 
-using AnimationGoKit;
 using System.Linq;
 using SimpleUi.UI;
 using RenraVo.SimpleUi.UI;
@@ -23,6 +22,8 @@ using static UiInjectionsExtensions;
 using static CoreUnityExtensions;
 using static GameObjectExtensions;
 using UcAnimationGoKit;
+using CaldaDor.DataModel;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace JallaRex.UI
 {

@@ -4,7 +4,6 @@ using UI = UnityEngine.UI;
 using RenraVo.SimpleUi.Util;
 using System;
 using System.Collections.Generic;
-using RenraVo.SimpleUi.Images;
 
 namespace RenraVo.SimpleUi
 {

@@ -7,6 +7,7 @@ using UcHoloplayer;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
+using CaldaDor.DataModel;
 
 namespace UcJobWalk.Algorithms
 {

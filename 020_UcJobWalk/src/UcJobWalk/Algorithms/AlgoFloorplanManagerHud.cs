@@ -10,14 +10,15 @@ using RenraVo.ExtensionsMethods;
 using RenraVo.SimpleUi.Util;
 using UcAnimationGoKit;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.Network;
 using UcHoloplayer.Util;
 using UcJobWalk.Osc;
 using ZentaFen;
 using RenraVo.SimpleUi;
-using UcHoloplayer.MyVideoPlayer;
 using UcJobWalk.UI;
 using UnityEngine.UI;
+using CaldaDor.DataModel;
+using GalroLia.Osc;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk.Algorithms
 {

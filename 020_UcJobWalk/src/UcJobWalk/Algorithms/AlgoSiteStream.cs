@@ -9,12 +9,13 @@ using RenraVo.ExtensionsMethods;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using RenraVo.SimpleUi;
-using severityEnum = UcAnalyticsPlugins.AnalyticsUtils.SeverityEnum;
 using ZentaFen;
 
 
-using RenraVo.SimpleUi.Util.Popup;
 using UcJobWalk.UI;
+using CaldaDor.DataModel;
+using GalroLia.Osc;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk.Algorithms
 {

@@ -5,30 +5,22 @@ using UcAnalyticsPlugins;
 using UcAnimationGoKit;
 using JallaRex;
 using UcGoogleAnalytics;
-using UcHoloBlockly;
 using ZentaFen;
 using UcHoloModel;
-using UcHoloModel.ProjectData.PrototypeStubs;
-using UcHoloplayer.BlocklyV2;
 using UcHoloplayer.DataModel;
-using UcJobWalk.Blockly;
-using UcJobWalk.Blockly.Runtime;
 using UcJobWalk.Osc.OscV2;
 using UcJobWalk.SpeedMode;
 using UcJobWalk.UI;
-using UcJobWalk.UI.Drone;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.Binding;
-using RenraVo.SimpleUi.Tween;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
-using RenraVo.SimpleUi.UI.Overlay;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using static UcJobWalk.UI.Drone.DroneExtensions;
 using static RenraVo.SimpleUi.UI.Helper.DialogBoxOverlayV2;
+using CaldaDor.DataModel;
 
 namespace UcJobWalk.Dogwalk
 {

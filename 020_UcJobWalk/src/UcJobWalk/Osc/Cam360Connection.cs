@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using UcJobWalk.Osc.OscV2;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
+using GalroLia.Osc.OscV2;
 
 namespace UcJobWalk.Osc
 {

@@ -1,11 +1,8 @@
 using System;
 using UcAEx;
-using UcJobWalkCam360;
-using UcUtilityClasses;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;
-using UcWebRequestUtils;
 
 namespace UcJobWalk.Osc
 {

@@ -1,13 +1,11 @@
 using UcJobWalk.Osc.OscV2;
 using RenraVo.SimpleUi.Util;
 using System.Collections.Generic;
-using UcHoloUtils;
 using System;
 using UcGoogleAnalytics;
 using System.Threading.Tasks;
-using UcJobWalk.Osc.Util;
-using UcGUI;
 using UnityEngine;
+using GalroLia.Osc.OscV2;
 
 namespace UcJobWalk.Osc
 {

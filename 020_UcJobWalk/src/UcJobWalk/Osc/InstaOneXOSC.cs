@@ -6,18 +6,15 @@ using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using UcGoogleAnalytics;
-using UcBase.Common;
 using UcJobWalk.Osc.OscV2;
-using UcJobWalk.WalkManagement;
 using UcRest;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.Talks;
 using RenraVo.SimpleUi.Util;
-using UcSentryHelpers;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Networking;
 using Action = System.Action;
+using GalroLia.Osc.OscV2;
 
 namespace UcJobWalk.Osc
 {

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.Networking;
-using UcUtilityClasses;
-using UcWebRequestUtils;
 using UnityEngine.Assertions;
 using UcAEx;
 using Newtonsoft.Json;

@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using RenraVo;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.Helper;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI.Helper;
 using UnityEngine;
 using UnityEngine.Events;
 using Object = UnityEngine.Object;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk.Osc
 {
@@ -152,7 +152,7 @@ namespace UcJobWalk.Osc
                 return;
             } 
            
-            SimpleUi.UI.Toast.show(Tex.t("Camera compass not calibrated!"), 16, 1.5f);
+            Toast.show(Tex.t("Camera compass not calibrated!"), 16, 1.5f);
         }
 
         /// <summary>

@@ -3,10 +3,11 @@ using System.Linq;
 using System.Net.Sockets;
 using ExternalPlugins.SimpleAndroidNotifications;
 using UcCamera;
-using UcJobWalk.Osc.Camera_Settings;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
+using GalroLia.Osc;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk.Osc
 {

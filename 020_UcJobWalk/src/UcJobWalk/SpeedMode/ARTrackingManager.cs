@@ -16,7 +16,6 @@ namespace UcJobWalk.SpeedMode {
     using UcHoloModel;
     using UcHoloplayer.DataModel;
     using UcJobWalk.UI;
-    using UcJobWalk.UI.SiSpeedMode;
     using UcLiveDrive;
     using UcMultiplayerBehaviour;
     using UcPhoton;

@@ -1,10 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using RenraVo.SimpleUi.UI;
-using UcJobWalk.CustomerFacingAr;
 using System;
-using UcJobWalk.Slides;
-using UcJobWalk.Slides.ObjectsToPathWaypoints;
 
 namespace UcJobWalk.SpeedMode
 {

@@ -1,12 +1,4 @@
 using aEx;
-using UcCamera.CameraKit;
-using UcCamera.Screens;
-using UcGoogleAnalytics.Events;
-using UcJobWalk.WebService;
-using UcJobWalk.WebService.Tools;
-using UcJobWalk.Util.StateMachine;
-using UcJobWalk.Walk.v8;
-using UcScapeScripts.Util;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using aeXRC_Android;
 using System.Collections.Generic;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;

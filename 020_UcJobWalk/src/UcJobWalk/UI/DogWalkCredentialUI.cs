@@ -8,6 +8,7 @@ using RenraVo.SimpleUi.UI;
 using UcJobWalk.Dogwalk;
 using JallaRex;
 using RenraVo.SimpleUi.UI.Helper;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk.UI
 {

@@ -9,7 +9,6 @@ using SimpleUi.UI;
 using ThisOtherThing.UI.Shapes;
 using UcGoogleAnalytics;
 using JallaRex;
-using JallaRex.Dropbox;
 using ZentaFen.DataModel.DogWalk;
 using UcHoloplayer.DataModel;
 using UcJobWalk.Dogwalk;
@@ -22,6 +21,8 @@ using RenraVo.SimpleUi.UI.Tooltips;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
+using CaldaDor.DataModel;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk.UI {
     /// <summary>

@@ -4,7 +4,6 @@ using UcAnalytics;
 using JallaRex;
 using UcGeneric;
 using UcHoloplayer.DataModel;
-using UcJobWalk.SimpleUi.Util;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Controls;
 using RenraVo.SimpleUi.QRCode;
@@ -31,6 +30,9 @@ using Elraria.Api.GraphNav;
 using Elraria.Api;
 using RenraVo_ExternalLibs;
 using SimpleUi.UI;
+using CaldaDor.DataModel;
+using GalroLia;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk.UI
 {

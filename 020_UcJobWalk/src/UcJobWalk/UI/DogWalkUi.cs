@@ -1,4 +1,3 @@
-using aeXRC_Android;
 using System;
 using SimpleUi.Util;
 using UcJobWalk.Dogwalk;

@@ -17,6 +17,8 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using CaldaDor.DataModel;
+using GalroLia;
 
 namespace UcJobWalk.UI
 {

@@ -24,8 +24,10 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
 using ZentaFen.Modal;
-using Toast = RenraVo.SimpleUi.UI.Toast;
+using Toast = RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast;
 using UcLocalizeUI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using UcHoloplayer.DataModel;
 
 namespace UcJobWalk.UI
 {

@@ -4,12 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using com.zenterio.model;
 using SimpleUi.UI;
-using UcCamera.Cam360.R2;
-using UcCamera.Cam360.R3.Api.Osc;
-using UcCamera.Cam360.R3.Model.Osc;
-using UcCamera.Cam360.R3.UI;
-using UcCamera.Cam360.R3.Util;
-using UcCamera.Cam360.Wifly.Wifi;
 using JallaRex;
 using UcGoogleAnalytics;
 using ZentaFen;
@@ -26,8 +20,6 @@ using UcJobWalk.JWUi;
 using UcJobWalk.Osc;
 using UcJobWalk.SpeedMode;
 using UcJobWalk.UI.FloorplanHud;
-using UcModelLoader.ModelLoader.Api.DataModel;
-using UcModelLoader.Util;
 using UcRest;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Commands;
@@ -41,6 +33,10 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using CaldaDor.DataModel;
+using GalroLia;
+using GalroLia.Osc;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk.UI
 {

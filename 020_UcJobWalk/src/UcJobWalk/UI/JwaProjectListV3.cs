@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using UcGoogleAnalytics;
-using UcGraphQLNetworking;
 using ZentaFen;
-using ZentaFen.CloudProjectFunctions;
-using ZentaFen.ProjectStatus;
 using ZentaFen.UI;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.Util;
@@ -22,6 +19,9 @@ using RenraVo.SimpleUi.UI.ListUi;
 using UcRest;
 using UnityEngine;
 using UnityEngine.UI;
+using CaldaDor.DataModel;
+using GalroLia.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk.UI
 {

@@ -25,8 +25,14 @@ using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
-using Log = UcHoloModel.Log;
+using Log = RenraVo.SimpleUi.Util.Log;
 using Object = UnityEngine.Object;
+using CaldaDor.DataModel;
+using GalroLia;
+using GalroLia.UI;
+using RenraVo.SimpleUi.Controls;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using ZentaFen.Controller;
 
 namespace UcJobWalk.UI {
 	/// <summary>

@@ -11,6 +11,7 @@ using aEx;
 using System.Threading.Tasks;
 using ZentaFen;
 using UcHoloplayer;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 namespace UcJobWalk.UI
 {
   /// <summary>
@@ -62,7 +63,7 @@ namespace UcJobWalk.UI
             }
             else
             {
-              SimpleUi.UI.Toast.show(Tex.t("You need an internet connection to logout"));
+              Toast.show(Tex.t("You need an internet connection to logout"));
             }
             AnalyticsHelper.TrackEventV2("user", "logout",
               UcHoloplayer.Util.AnalyticsEventsHelper.getEventProperties("success", logOutSuc));

@@ -3,13 +3,15 @@ using UcHoloplayer.DataModel;
 using UcHoloplayer.Util;
 using ZentaFen;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.Model;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using CaldaDor.DataModel;
+using GalroLia.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk.UI
 {

@@ -9,11 +9,14 @@ using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using ZentaFen;
 using UcJobWalk.Osc;
-using UcJobWalk.UI.CaptureSnapshotModel;
+using UcJobWalk.Osc.OscModel;
 using UC_aEx;
 using UcModelLoader;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;
+using CaldaDor.DataModel;
+using GalroLia.Osc;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk.UI {
     public class PhotoSphereModel : IPhotoSphereModel {

@@ -5,6 +5,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;
 using UnityEngine.UI;
+using GalroLia.Osc;
 
 namespace UcJobWalk.UI {
   /// <summary>

@@ -5,7 +5,7 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
 using UnityEngine;
 using UnityEngine.UI;
-using Network = JallaRex.Network;
+using UcHoloplayer.DataModel;
 
 namespace UcJobWalk.UI
 {

@@ -4,7 +4,6 @@ using UcAnalytics;
 using JallaRex;
 using UcGeneric;
 using UcHoloplayer.DataModel;
-using UcJobWalk.SimpleUi.Util;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Controls;
 using RenraVo.SimpleUi.QRCode;

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using JobWalk.BusinessLogic;
 using UcAnimationGoKit;
 using ZentaFen;
 using ZentaFen.BusinessLogic;
 using ZentaFen.Controller;
-using UcHoloplayer.BusinessLogic.SlideChanger.MorphVideoSlideChanger;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.Util;
 using UcGoogleAnalytics;
@@ -16,7 +14,6 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Controls;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
-using RenraVo.SimpleUi.UI.ListUi.LoopList;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
@@ -24,6 +21,9 @@ using UnityEngine.UI;
 using Object = UnityEngine.Object;
 using UcJobWalk.UI;
 using Slider = UnityEngine.UI.Slider;
+using CaldaDor.DataModel;
+using GalroLia.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk.UI
 {
@@ -31,7 +31,7 @@ namespace UcJobWalk.UI
     {
         private Project holo;
 
-        private SimpleUi.SimpleUiScreen ui;
+        private RenraVo.SimpleUi.SimpleUiScreen ui;
 
         private UiInjectionLinkMap uiLinks;
 
@@ -56,13 +56,13 @@ namespace UcJobWalk.UI
             }
         }
 
-        public void createUi(SimpleUi.SimpleUiScreen ui, SimpleUiFactory f, GameObject target)
+        public void createUi(RenraVo.SimpleUi.SimpleUiScreen ui, SimpleUiFactory f, GameObject target)
         {
             SheetMetaDataManager.getInstance(this).setProject(this.holo);
 
             this.ui = ui;
 
-            GameObject ui2 = target.aEx_addChild(SimpleUi.Util.IO.loadPrefab("JwaProjDetailScreenV4"), false, false);
+            GameObject ui2 = target.aEx_addChild(RenraVo.SimpleUi.Util.IO.loadPrefab("JwaProjDetailScreenV4"), false, false);
 
             this.uiLinks = ui2.createUiInjectionLinkMap();
 
@@ -121,7 +121,7 @@ namespace UcJobWalk.UI
                     onDisable);
         }
 
-        private void updateUi(SimpleUi.SimpleUiScreen ui, SimpleUiFactory f, GameObject target, string statusUpdateMessage = null)
+        private void updateUi(RenraVo.SimpleUi.SimpleUiScreen ui, SimpleUiFactory f, GameObject target, string statusUpdateMessage = null)
         {
             // The sheet lists are touched only when a slide container is loaded. Otherwise the
             // lists and the no-sheet placeholder keep whatever state they had before.
@@ -162,7 +162,7 @@ namespace UcJobWalk.UI
                 }
                 else
                 {
-                    var projectFrozenPopupGameObject = target.aEx_addChild(SimpleUi.Util.IO.loadPrefab("VPMProjectFrozenPopup"), false, false);
+                    var projectFrozenPopupGameObject = target.aEx_addChild(RenraVo.SimpleUi.Util.IO.loadPrefab("VPMProjectFrozenPopup"), false, false);
                     var uiLinks = projectFrozenPopupGameObject.createUiInjectionLinkMap();
                     uiLinks.setupButton("ConfirmButton", delegate (GameObject b)
                     {
@@ -461,7 +461,7 @@ namespace UcJobWalk.UI
         private SimpleUiScreen mainUi;
         private ProjectFloorplanItem projectFloorplan;
 
-        public PopupProjDetailsSheets(ProjectFloorplanItem floorplan, SimpleUi.SimpleUiScreen mainUi) : base("PopupProjDetailsSheets")
+        public PopupProjDetailsSheets(ProjectFloorplanItem floorplan, RenraVo.SimpleUi.SimpleUiScreen mainUi) : base("PopupProjDetailsSheets")
         {
             this.projectFloorplan = floorplan;
             this.mainUi = mainUi;
@@ -523,7 +523,7 @@ namespace UcJobWalk.UI
 
             if (reusableObj == null)
             {
-                reusableObj = SimpleUi.Util.IO.loadPrefab(SheetListItemJwa.prefabName);
+                reusableObj = RenraVo.SimpleUi.Util.IO.loadPrefab(SheetListItemJwa.prefabName);
             }
 
             // The link map is built once per item instance and then reused, so it stays bound to

@@ -3,7 +3,6 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
 using UnityEngine;
 using UnityEngine.UI;
-using Network = JallaRex.Network;
 
 namespace UcJobWalk.UI
 {

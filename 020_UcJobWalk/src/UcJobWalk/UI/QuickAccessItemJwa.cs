@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using UcInput.Framework;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
@@ -13,6 +12,7 @@ using UcMapsScripts;
 using UcHoloModel;
 using UcHoloplayer.DataModel;
 using UnityEngine;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk.UI {
 	public class QuickAccessItemJwa : ListUiItem<ProjectFloorplanItem> {
@@ -113,7 +113,7 @@ namespace UcJobWalk.UI {
 			if (!holo.isStatusEditable()) {
 				Log.e("OnTimeTravelButtonClicked for project: " + holo + ", status: " + holo.status);
 
-				SimpleUi.UI.Toast.show(Tex.t("Your project has unsynced changes.\nPlease hit \"DOWNLOAD PROJECT\" to sync your project and start editing again"));
+				Toast.show(Tex.t("Your project has unsynced changes.\nPlease hit \"DOWNLOAD PROJECT\" to sync your project and start editing again"));
 			} else {
 				if (isValidFloorplanSlide(self.getFloorplan())) {
 					IoC.inject<HoloDetailsScreenController>(holo, true).enableLogoutSettingsIfNeeded();

@@ -21,6 +21,9 @@ using RenraVo.SimpleUi.UI.Helper;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using CaldaDor.DataModel;
+using GalroLia.Osc;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk.UI
 {
@@ -151,7 +154,7 @@ namespace UcJobWalk.UI
                         });
                 }, () =>
                 {
-                    SimpleUi.UI.Toast.show(Tex.t("Init tracking error"));
+                    Toast.show(Tex.t("Init tracking error"));
                 });
         }
 
@@ -366,10 +369,10 @@ namespace UcJobWalk.UI
 
                 }, status =>
                 {
-                    SimpleUi.UI.Toast.show(status.ToString(), 16, 3f);
+                    Toast.show(status.ToString(), 16, 3f);
                 }, error =>
                 {
-                    SimpleUi.UI.Toast.show(error.message, 16, 3f);
+                    Toast.show(error.message, 16, 3f);
                 }, distanceInMeters =>
                 {
                     // The next step is taken once, on the first distance update above the minimum.
@@ -844,7 +847,7 @@ namespace UcJobWalk.UI
 
             userIconDragLogic.onLongPressStart.AddListener(() =>
             {
-                SimpleUi.UI.Toast.show(Tex.t("Drag arrow to fix your position"));
+                Toast.show(Tex.t("Drag arrow to fix your position"));
                 CommandDeviceVibrate.vibrateOnce();
                 isAdjustinUserPosition = true;
             });
@@ -862,7 +865,7 @@ namespace UcJobWalk.UI
 
             speedModeUserGO.aEx_GetOrAddComponent<OnClickCommand>().onClick = (a) =>
             {
-                SimpleUi.UI.Toast.show(Tex.t("Drag arrow to fix your position"));
+                Toast.show(Tex.t("Drag arrow to fix your position"));
                 fpHud.clickOnFloorplanPos(speedModeUserGO.transform.position).LogTaskErrors();
             };
 
@@ -949,7 +952,7 @@ namespace UcJobWalk.UI
                 },
                 errorCallback: (error) =>
                 {
-                    SimpleUi.UI.Toast.show(error.message, 16, 3f);
+                    Toast.show(error.message, 16, 3f);
                 });
         }
 

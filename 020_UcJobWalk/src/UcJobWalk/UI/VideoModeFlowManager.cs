@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using ZentaFen;
 using ZentaFen.Controller;
 using ZentaFen.Controller.ProjectAPIV2Requests;
-using UcHoloModel.DataModel.model;
 using UcHoloModel.DataModelExtensions.extensions;
 using UcHoloplayer.DataModel;
 using UcGoogleAnalytics;
@@ -25,7 +24,9 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using Debug = UnityEngine.Debug;
-using TaskExtensions = RenraVo.SimpleUi.TaskExtensions;
+using CaldaDor.DataModel;
+using GalroLia.Osc;
+using GalroLia.Osc.OscV2;
 
 namespace UcJobWalk.UI
 {

@@ -10,8 +10,6 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Threading.Tasks;
-using Logger = ZentaFen.Utils.Logger;
-using LogType = ZentaFen.Utils.LogType;
 using UcJobWalk.Algorithms;
 
 namespace ZentaFen.UI

@@ -5,6 +5,7 @@ using RenraVo;
 using RenraVo.SimpleUi;
 using UnityEngine;
 using UnityEngine.Networking;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace GalroLia.Osc.Test
 {

@@ -1,6 +1,5 @@
 using System;
 using com.zenterio.model;
-using UcAnalyticsPlugins.UcGoogleAnalytics;
 using UcCamera.TakePhoto;
 using ZentaFen;
 using UcHoloplayer.Controller;
@@ -16,6 +15,8 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using UcAnalyticsPlugins;
+using CaldaDor.DataModel;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk.UI.FloorplanHud
 {
@@ -188,7 +189,7 @@ namespace UcJobWalk.UI.FloorplanHud
                 // callback is not invoked.
                 if (ZentaFen.SpeedModeGuideUI.instance() == null)
                 {
-                    SimpleUi.UI.Toast.show(Tex.t("Please enable SpeedMode first"),
+                    Toast.show(Tex.t("Please enable SpeedMode first"),
                         16, 1.5f);
                     return;
                 }

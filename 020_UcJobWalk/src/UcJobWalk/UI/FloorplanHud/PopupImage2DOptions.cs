@@ -8,10 +8,11 @@ using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using UnityEngine;
-using UcAnalyticsPlugins.UcGoogleAnalytics;
 using UcHoloplayer.Util;
 using UnityEngine.UI;
 using UcHoloModel;
+using CaldaDor.DataModel;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcJobWalk.UI.FloorplanHud
 {

@@ -1,5 +1,4 @@
 using System;
-using ACP;
 using com.zenterio.model;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.EventSystems;
@@ -8,20 +7,15 @@ using RenraVo.SimpleUi.UI.Helper;
 using UcAEx;
 using UcAnimationGoKit;
 using ZentaFen;
-using UcCommitMessages;
 using UcExtensions;
 using UcGoogleAnalytics;
 using UcInput;
-using UcMapsScripts.Osm;
-using UcMapsScripts.Osm.FloorplanScript;
-using UcUtilityClasses;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using UcHoloplayer.DataModel;
 using Image = UnityEngine.UI.Image;
-using UcHoloModelContainer;
 using UcHoloplayer.Util;
 using RenraVo.SimpleUi.Util;
 using Color = UnityEngine.Color;
@@ -31,6 +25,7 @@ using MonoBehaviour = UnityEngine.MonoBehaviour;
 using Object = UnityEngine.Object;
 using Sprite = UnityEngine.Sprite;
 using Rect = UnityEngine.Rect;
+using CaldaDor.DataModel;
 
 namespace UcJobWalk.UI.FloorplanHud
 {

@@ -3,6 +3,8 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
+using GalroLia;
+using UcHoloplayer.DataModel;
 
 namespace UcJobWalk.UI.FloorplanHud
 {
@@ -47,7 +49,7 @@ namespace UcJobWalk.UI.FloorplanHud
 			{
 				// The location service is started lazily, on the first tick that has a floorplan
 				// with GPS corners.
-				JWGPSManager.StartLocationService();
+				JWGPSManager.StartLocationService(false, 1, 1);
 				locationServiceExtended = GpsLocationListener.instance(false).locationServiceExtended;
 			}
 			

@@ -7,6 +7,8 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using CaldaDor.DataModel;
+using GalroLia.UI;
 
 namespace UcJobWalk.UI.Tests
 {

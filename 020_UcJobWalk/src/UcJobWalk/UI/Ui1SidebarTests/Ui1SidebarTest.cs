@@ -3,7 +3,6 @@ using UcJobWalk.JWUi;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UcAEx;
-using UcAnyFlowRender;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -2,9 +2,7 @@ using System;
 using RenraVo;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
-using RenraVo.SimpleUi.Util.Popup;
 using UnityEngine;
-using Location = UcHoloplayer.DataModel.Location;
 using Newtonsoft.Json;
 
 namespace UcJobWalk.UI.UiVideoWalk

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using UcJobWalk.Osc;
+using GalroLia.Osc;
 
 namespace UcJobWalk.UI.UiVideoWalk
 {

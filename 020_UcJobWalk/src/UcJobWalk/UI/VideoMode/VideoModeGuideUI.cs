@@ -11,12 +11,11 @@ using UcJobWalk.Osc;
 using UcJobWalk.UI.UiVideoWalk;
 using RenraVo.SimpleUi.UI.Tooltips;
 using UcHoloplayer.Util;
-using UcJobWalk.Model;
-using UcJobWalk.Api;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.Commands;
+using CaldaDor.DataModel;
 
 
 /// <summary>

@@ -8,6 +8,7 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
 using UnityEngine;
 using UnityEngine.UI;
+using CaldaDor.DataModel;
 
 namespace UcJobWalk.UI.VideoMode
 {

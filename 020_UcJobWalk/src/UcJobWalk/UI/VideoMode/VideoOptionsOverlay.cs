@@ -13,6 +13,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using static ZentaFen.Controller.HoloUploadHelper;
 using static RenraVo.SimpleUi.UI.Helper.DialogBoxOverlayV2;
+using CaldaDor.DataModel;
 
 namespace UcJobWalk.UI.VideoMode
 {

@@ -1,11 +1,11 @@
 using UcHoloplayer.DataModel;
-using UcJobWalk.Utils;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using IO = RenraVo.SimpleUi.Util.IO;
+using CaldaDor.DataModel;
 
 namespace UcJobWalk.UI.VideoMode
 {

@@ -1,6 +1,5 @@
 using System;
 using RenraVo.SimpleUi;
-using UtilsCsForUnity;
 using UnityEngine;
 using SimpleUi.UI;
 using System.Linq;
@@ -9,6 +8,8 @@ using System.Threading.Tasks;
 using UcJobWalk.Osc;
 using UcJobWalk.SiteStream;
 using UcHoloplayer.UI;
+using GalroLia.Osc;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace Assets.Scripts.UcJobWalk.OscApi
 {

@@ -5,13 +5,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
-using Logger = ZentaFen.Utils.Logger;
-using LogType = ZentaFen.Utils.LogType;
-using UcJobWalk.Algorithms.AlgorithmBase.PravatePublicFolderIO;
 
-using UcHoloplayer.Controller.WifiSetup;
-using UcHoloplayer.Utils;
-using ZentaFen.Algorithms.OscApi;
 
 namespace Assets.Scripts.UcJobWalk.OscApi
 {

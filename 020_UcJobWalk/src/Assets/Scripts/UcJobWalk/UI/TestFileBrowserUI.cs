@@ -5,9 +5,6 @@ using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
 
 using UnityEngine;
-
-using Logger = ZentaFen.Utils.Logger;
-using LogType = ZentaFen.Utils.LogType;
 using System.Collections.Generic;
 
 namespace Assets.Scripts.UcJobWalk.UI

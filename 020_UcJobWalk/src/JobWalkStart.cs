@@ -1,0 +1,44 @@
+using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.Util;
+using UcGoogleAnalytics;
+using UcHoloplayer;
+using UcHoloplayer.UI;
+using UcJobWalk;
+using UcJobWalk.UI;
+using UcRest;
+using UnityEngine;
+
+/// <summary>
+/// The app's start: sets up the main thread, analytics, the internet check and the user manager,
+/// then shows the project list.
+/// </summary>
+public class JobWalkStart : MonoBehaviour
+{
+    public static SimpleUiScreen getMainScreen()
+    {
+        return SimpleUiScreen.getOrAddScreen("MainScreen");
+    }
+
+    public static void setupAnalyticsManagers()
+    {
+        if (!JobWalkSettings.getAnalyticsEnabled())
+        {
+            return;
+        }
+        AnalyticsHelper.instance(true).customSystemParametersProvider = new CustomSystemParametersProvider();
+    }
+
+    void OnEnable()
+    {
+        MainThread.getInstance(); // created here, on the main thread, before any async request
+
+        setupAnalyticsManagers();
+
+        InternetConnectionHelper.instance().domainUsedForInetTests = Constants.secureURL;
+
+        UserManager.InstanceV2(this).redirectUrlSchemeAfterLogin = Constants.loginRedirectUrlSchemeForJobwalkApp;
+
+        getMainScreen().lastScreenCanBeClosed = false;
+        getMainScreen().show(new JwaProjectListV3());
+    }
+}
