@@ -17,7 +17,6 @@ using UnityEngine.Android;
 using UnityEngine.UI;
 using static ZentaFen.ProjectStatusManager;
 using static UcHoloplayer.RestV2ProjectsRoute;
-using static UcJobWalk.JobWalkScreenManager;
 using CaldaDor.DataModel;
 
 /// <summary>
@@ -492,7 +491,7 @@ public class JwaProjectListModel
 
             isLoadingShared = true;
 
-            var sharedProjects = await loadSharedProjects(count: 5);
+            var sharedProjects = await loadSharedProjects(stepSize: 5);
 
             // A shared project is hidden only if the local copy has the same id and the user can
             // read or write it.
