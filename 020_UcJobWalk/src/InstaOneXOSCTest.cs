@@ -7,7 +7,6 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
 using SimpleUi.UI;
-using GalroLia.Osc.OscV2;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 public class InstaOneXOSCTest : MonoBehaviour

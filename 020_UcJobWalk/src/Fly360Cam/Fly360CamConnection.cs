@@ -6,7 +6,7 @@ using UcJobWalk.Osc;
 namespace Fly360Cam
 {
     using GalroLia.Osc;
-    using OscV2 = GalroLia.Osc.OscV2;
+    using OscV2 = UcJobWalk.Osc.OscV2;
     using UnityEngine;
     using UnityEngine.Networking;
     using UcGoogleAnalytics;

@@ -5,7 +5,7 @@ using UcJobWalk.Osc;
 namespace VIRBCam
 {
     using GalroLia.Osc;
-    using OscV2 = GalroLia.Osc.OscV2;
+    using OscV2 = UcJobWalk.Osc.OscV2;
     using UnityEngine;
     using UnityEngine.Networking;
     using UcGoogleAnalytics;

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
-using GalroLia.Osc.OscV2;
+using UcJobWalk.Osc.OscV2;
 using UnityEngine;
 using UnityEngine.Networking;
 using RenraVo.SimpleUi;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using UcJobWalk.Osc.OscV2;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
-using GalroLia.Osc.OscV2;
 
 namespace UcJobWalk.Osc
 {

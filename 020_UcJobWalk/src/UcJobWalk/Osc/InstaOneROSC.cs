@@ -17,7 +17,6 @@ using static RenraVo.SimpleUi.Util.FileX;
 using static RenraVo.SimpleUi.Util.ServerDate;
 using Debug = UnityEngine.Debug;
 using Object = UnityEngine.Object;
-using GalroLia.Osc.OscV2;
 
 namespace UcJobWalk.Osc
 {

@@ -5,7 +5,6 @@ using System;
 using UcGoogleAnalytics;
 using System.Threading.Tasks;
 using UnityEngine;
-using GalroLia.Osc.OscV2;
 
 namespace UcJobWalk.Osc
 {

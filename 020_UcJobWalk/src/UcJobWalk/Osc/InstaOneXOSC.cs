@@ -14,7 +14,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Networking;
 using Action = System.Action;
-using GalroLia.Osc.OscV2;
 
 namespace UcJobWalk.Osc
 {

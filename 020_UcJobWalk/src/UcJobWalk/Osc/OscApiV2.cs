@@ -11,7 +11,6 @@ using UcRest;
 using UcJobWalk.Osc.OscV2;
 using UcGoogleAnalytics;
 using RenraVo.SimpleUi;
-using GalroLia.Osc.OscV2;
 
 namespace UcJobWalk.Osc
 {

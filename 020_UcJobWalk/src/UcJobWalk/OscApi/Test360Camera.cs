@@ -13,7 +13,6 @@ using UcJobWalk.Osc.OscV2;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using static RenraVo.SimpleUi.Util.IO;
-using GalroLia.Osc.OscV2;
 namespace UcJobWalk.OscApi
 {
     public class Test360Camera : MonoBehaviour, Cam360Connection

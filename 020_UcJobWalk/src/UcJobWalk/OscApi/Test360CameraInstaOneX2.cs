@@ -10,7 +10,6 @@ using UcGoogleAnalytics;
 using UcJobWalk.Osc.OscV2;
 using RenraVo.SimpleUi.Util;
 using static RenraVo.SimpleUi.Util.IO;
-using GalroLia.Osc.OscV2;
 
 namespace UcJobWalk.OscApi
 {

@@ -26,7 +26,6 @@ using UnityEngine.UI;
 using Debug = UnityEngine.Debug;
 using CaldaDor.DataModel;
 using GalroLia.Osc;
-using GalroLia.Osc.OscV2;
 
 namespace UcJobWalk.UI
 {

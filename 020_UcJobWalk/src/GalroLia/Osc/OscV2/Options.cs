@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace GalroLia.Osc.OscV2
+namespace UcJobWalk.Osc.OscV2
 {
     [Serializable]
     public class Options

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UcGoogleAnalytics;
 
-namespace GalroLia.Osc.OscV2
+namespace UcJobWalk.Osc.OscV2
 {
     public class OscInfo
     {

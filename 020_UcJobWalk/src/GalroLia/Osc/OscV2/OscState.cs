@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using UcGoogleAnalytics;
 
-namespace GalroLia.Osc.OscV2
+namespace UcJobWalk.Osc.OscV2
 {
     public class OscState
     {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace GalroLia.Osc.OscV2
+namespace UcJobWalk.Osc.OscV2
 {
     public class Progress
     {
