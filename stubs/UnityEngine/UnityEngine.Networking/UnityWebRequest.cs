@@ -117,7 +117,8 @@ namespace UnityEngine.Networking
                 if (aborted) { fail(Result.ConnectionError, "Request aborted"); return; }
                 if (string.IsNullOrEmpty(url)) { fail(Result.ConnectionError, "Malformed URL"); return; }
                 Uri u;
-                if (!Uri.TryCreate(url, UriKind.Absolute, out u)) { fail(Result.ConnectionError, "Malformed URL"); return; }
+                if (Path.IsPathRooted(url) && File.Exists(url)) u = new Uri(Path.GetFullPath(url));
+                else if (!Uri.TryCreate(url, UriKind.Absolute, out u)) { fail(Result.ConnectionError, "Malformed URL"); return; }
                 if (u.IsFile) { performFile(u); return; }
                 var req = (HttpWebRequest)WebRequest.Create(u);
                 running = req;

@@ -16,7 +16,7 @@ namespace UnityEngine
             GameObject srcGo = original as GameObject ?? (original as Component)?.gameObject;
             if (srcGo == null)
             {
-                var copy = (Object)FormatterServices.GetUninitializedObject(original.GetType());
+                var copy = (Object)newInstance(original.GetType());
                 copyFields(original, copy, new Dictionary<object, object>());
                 copy.name = original.name + "(Clone)";
                 return copy;
@@ -55,8 +55,7 @@ namespace UnityEngine
             foreach (var c in src.componentList().Skip(1))
             {
                 if (c.m_destroyed) continue;
-                var copy = (Component)FormatterServices.GetUninitializedObject(c.GetType());
-                initEngineFields(copy);
+                var copy = (Component)newInstance(c.GetType());
                 copy.m_gameObject = go;
                 lock (GameObject.sync) go.m_components.Add(copy);
                 map[c] = copy;
@@ -75,14 +74,11 @@ namespace UnityEngine
             typeof(GameObject).GetField("m_activeSelf", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(go, active);
         }
 
-        /// <summary>Gives an uninitialized copy fresh engine bookkeeping (lists, ids) by running the field initializers of a new instance.</summary>
-        static void initEngineFields(Object copy)
+        /// <summary>A new instance as Unity makes one: constructor and field initializers run.</summary>
+        static object newInstance(Type t)
         {
-            foreach (var f in fields(copy.GetType()))
-                if (f.IsDefined(typeof(EngineStateAttribute), false) && f.FieldType.IsClass && !typeof(Object).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
-                    f.SetValue(copy, Activator.CreateInstance(f.FieldType));
-            var id = typeof(Object).GetField("m_instanceId", BindingFlags.Instance | BindingFlags.NonPublic);
-            id.SetValue(copy, new Object().GetInstanceID());
+            try { return Activator.CreateInstance(t, true); }
+            catch (MissingMethodException) { return FormatterServices.GetUninitializedObject(t); }
         }
 
         static IEnumerable<FieldInfo> fields(Type t)
@@ -92,38 +88,63 @@ namespace UnityEngine
                     yield return f;
         }
 
+        static readonly Assembly engine = typeof(Object).Assembly;
+
+        /// <summary>Fields Unity serializes: public or [SerializeField], not readonly or [NonSerialized], of a serializable type.</summary>
+        static bool serialized(FieldInfo f)
+        {
+            if (f.IsInitOnly || f.IsNotSerialized || f.IsDefined(typeof(EngineStateAttribute), false)) return false;
+            if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) return false;
+            return serializableType(f.FieldType);
+        }
+
+        static bool serializableType(Type t)
+        {
+            if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
+            if (t.IsArray) return t.GetArrayRank() == 1 && serializableType(t.GetElementType());
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return serializableType(t.GetGenericArguments()[0]);
+            if (t.IsAbstract || t.IsInterface || typeof(Delegate).IsAssignableFrom(t)) return false;
+            return t.Assembly == engine ? (t.IsValueType || typeof(Events.UnityEventBase).IsAssignableFrom(t) || t.IsSerializable) : t.IsSerializable;
+        }
+
+        /// <summary>Copies a component's state: every field of the engine's own classes, the serialized fields of the program's.</summary>
         static void copyFields(object src, object dst, Dictionary<object, object> map)
         {
             foreach (var f in fields(src.GetType()))
             {
-                if (f.IsDefined(typeof(EngineStateAttribute), false))
-                {
-                    if (f.Name == "m_parent" || f.Name == "m_children" || f.Name == "m_gameObject" || f.Name == "m_instanceId") continue;
-                    if (f.FieldType.IsValueType) continue;
-                    continue;
-                }
-                if (f.IsInitOnly && f.FieldType.IsValueType) { f.SetValue(dst, f.GetValue(src)); continue; }
-                f.SetValue(dst, remap(f.GetValue(src), map));
+                if (f.IsDefined(typeof(EngineStateAttribute), false) || f.IsLiteral) continue;
+                if (f.DeclaringType.Assembly == engine) f.SetValue(dst, copyValue(f.GetValue(src), map, 0));
+                else if (serialized(f)) f.SetValue(dst, copyValue(f.GetValue(src), map, 0));
             }
         }
 
-        static object remap(object value, Dictionary<object, object> map)
+        /// <summary>A serialized value as Unity copies it: objects of the copied tree remapped, collections and [Serializable] classes copied (to depth 10).</summary>
+        static object copyValue(object value, Dictionary<object, object> map, int depth)
         {
             if (value == null) return null;
             if (value is Object o) return map.TryGetValue(o, out var m) ? m : value;
             if (value is Events.UnityEventBase ev) return ev.cloneWithoutRuntimeListeners();
             var t = value.GetType();
-            if (t.IsArray && typeof(Object).IsAssignableFrom(t.GetElementType()))
+            if (t.IsPrimitive || t.IsEnum || value is string || t.IsValueType) return value;
+            if (depth >= 10) return null;
+            if (t.IsArray && t.GetArrayRank() == 1)
             {
                 var a = (Array)value;
                 var copy = Array.CreateInstance(t.GetElementType(), a.Length);
-                for (int i = 0; i < a.Length; i++) copy.SetValue(remap(a.GetValue(i), map), i);
+                for (int i = 0; i < a.Length; i++) copy.SetValue(copyValue(a.GetValue(i), map, depth + 1), i);
                 return copy;
             }
-            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && typeof(Object).IsAssignableFrom(t.GetGenericArguments()[0]))
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
             {
                 var copy = (IList)Activator.CreateInstance(t);
-                foreach (var e in (IList)value) copy.Add(remap(e, map));
+                foreach (var e in (IList)value) copy.Add(copyValue(e, map, depth + 1));
+                return copy;
+            }
+            if (t.IsSerializable && t.Assembly != engine && !(value is IEnumerable) && !typeof(Delegate).IsAssignableFrom(t))
+            {
+                var copy = newInstance(t);
+                foreach (var f in fields(t))
+                    if (serialized(f)) f.SetValue(copy, copyValue(f.GetValue(value), map, depth + 1));
                 return copy;
             }
             return value;

@@ -39,7 +39,15 @@ namespace UnityEngine
         public static void LogError(object message, Object context) { LogError(message); }
         public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
         public static void LogErrorFormat(Object context, string format, params object[] args) { LogError(string.Format(format, args)); }
-        public static void LogException(Exception exception) { write(LogType.Exception, exception.GetType().FullName + ": " + exception.Message, exception.StackTrace); }
+        public static void LogException(Exception exception) { write(LogType.Exception, exception.GetType().FullName + ": " + exception.Message, trimmed(exception.StackTrace)); }
+
+        /// <summary>The stack trace without the frames of the engine's reflective call into a script.</summary>
+        static string trimmed(string stackTrace)
+        {
+            if (stackTrace == null) return "";
+            var lines = stackTrace.Split('\n');
+            return string.Join("\n", Array.FindAll(lines, l => !l.Contains("(wrapper managed-to-native)") && !l.Contains("System.Reflection.") && !l.Contains("UnityEngine.Lifecycle.")));
+        }
         public static void LogException(Exception exception, Object context) { LogException(exception); }
         public static void LogAssertion(object message) { write(LogType.Assert, str(message), ""); }
         public static void Assert(bool condition) { if (!condition) LogAssertion("Assertion failed"); }

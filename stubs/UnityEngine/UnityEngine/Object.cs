@@ -67,7 +67,7 @@ namespace UnityEngine
                 if (!includeInactive && !go.activeInHierarchy) continue;
                 if (type.IsInstanceOfType(go)) result.Add(go);
                 foreach (var c in go.componentList())
-                    if (type.IsInstanceOfType(c) && (includeInactive || !(c is Behaviour b) || b.enabled)) result.Add(c);
+                    if (type.IsInstanceOfType(c) && !c.m_destroyed) result.Add(c);
             }
             return result.ToArray();
         }
