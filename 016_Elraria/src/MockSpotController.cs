@@ -9,7 +9,6 @@ using JallaRex;
 using JallaRex.SpotAPI;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
-using ActionServiceClient = Elraria.Api.ActionService.ActionServiceClient;
 
 public class MockSpotController : ISpotController
 {

@@ -98,4 +98,13 @@ public class SpotIPAddresses
         "10.10.61.241",
         "10.10.61.243",
     };
+    /// <summary>
+    /// The robot addresses discovery dials: the ROBOT_ADDRESS setting (environment, comma-separated
+    /// addresses) when set, so a run can point it at this machine, else the fleet list above.
+    /// </summary>
+    public static string[] addresses()
+    {
+        string setting = System.Environment.GetEnvironmentVariable("ROBOT_ADDRESS");
+        return string.IsNullOrEmpty(setting) ? spotsAddresses : setting.Split(',');
+    }
 }

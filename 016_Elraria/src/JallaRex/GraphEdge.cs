@@ -1,27 +1,16 @@
 using Elraria.Api.GraphNav;
 using System.Threading.Tasks;
 using TaltaVia;
-using UC.SceneUtility;
-using RenraVo.SimpleUi.Popup;
-using RenraVo.SimpleUi.Popup.DefaultPrompts;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using RenraVo.SimpleUi;
-using UcHoloMenuLib;
-using RenraVo.SimpleUi.Theme;
 using System;
-using UC;
 using SimpleUi.UI;
 using Tex = SimpleUi.Util.Tex;
-using GoogleARCore;
-using HoloToolkit.Unity.InputModule;
 using RenraVo.SimpleUi.Util;
-using UcNetworkingHlapiLib;
 using Elraria.Api;
-using Empty = Elraria.Api.Empty;
 using DateTime = System.DateTime;
-using UcHoloLensAppLib;
 
 namespace JallaRex {
 	/// <summary>

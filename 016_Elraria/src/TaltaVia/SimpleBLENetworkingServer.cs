@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using UnityEngine;
-using Shatalmic.Networking;
+using static Shatalmic.Networking;
 using TaltaVia;
 using SimpleUi.UI;
 

@@ -79,7 +79,7 @@ namespace JallaRex.RemoteControl
 				go => {
 					// createIfNotExists is false so that Reset does not create an instance just to
 					// destroy it.
-					SimpleBLENetworkingServer.instance(this, createIfNotExists: false).aEx_destroyGameObject();
+					SimpleBLENetworkingServer.instance(this, createIfNull: false).aEx_destroyGameObject();
 					SimpleBLENetworkingClient.instance(this, createIfNotExists: false).aEx_destroyGameObject();
 				});
 		}

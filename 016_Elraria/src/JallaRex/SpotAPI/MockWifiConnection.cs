@@ -7,7 +7,6 @@ using UnityEngine;
 using RenraVo.SimpleUi;
 using Elraria.Api;
 using System.Collections.Concurrent;
-using JallaRex.SpotAPI.Clients;
 using Google.Protobuf;
 
 namespace JallaRex.SpotAPI

@@ -1,6 +1,5 @@
 using System;
 using Elraria.Api;
-using JallaRex.SpotAPI.Clients;
 using Google.Protobuf;
 using System.Threading.Tasks;
 

@@ -289,9 +289,9 @@ namespace JallaRex.SpotAPI
             var discoveredRobots = new HashSet<RobotId>();
             async Task discoverRobots()
             {
-                for (int i = 0; i < SpotIPAddresses.spotsAddresses.Length; i++)
+                for (int i = 0; i < SpotIPAddresses.addresses().Length; i++)
                 {
-                    var address = SpotIPAddresses.spotsAddresses[i];
+                    var address = SpotIPAddresses.addresses()[i];
                     var robotId = await discoverRobot(address);
                     if (robotId != null)
                     {
