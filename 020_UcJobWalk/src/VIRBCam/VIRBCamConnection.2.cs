@@ -1,10 +1,11 @@
 using System;
 using System.Threading.Tasks;
+using UcJobWalk.Osc;
 
 namespace VIRBCam
 {
     using GalroLia.Osc;
-    using OscV2 = GalroLia.Osc.OscV2;
+    using OscV2 = UcJobWalk.Osc.OscV2;
     using UnityEngine;
     using UnityEngine.Networking;
     using UcGoogleAnalytics;

@@ -1,12 +1,9 @@
 using UcJobWalk.Osc.OscV2;
 using RenraVo.SimpleUi.Util;
 using System.Collections.Generic;
-using UcHoloUtils;
 using System;
 using UcGoogleAnalytics;
 using System.Threading.Tasks;
-using UcJobWalk.Osc.Util;
-using UcGUI;
 using UnityEngine;
 
 namespace UcJobWalk.Osc
