@@ -217,7 +217,7 @@ public class MockSpotController : ISpotController
         return null;
     }
 
-    public void setBodyOrientation(Quaternion rotation, float height, Action<BotError> completion)
+    public void setBodyOrientation(UnityEngine.Quaternion rotation, float height, Action<BotError> completion)
     {
         LogRobot(MethodBase.GetCurrentMethod());
     }

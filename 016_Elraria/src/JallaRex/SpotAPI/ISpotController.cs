@@ -46,7 +46,7 @@ namespace JallaRex.SpotAPI
         void stopListenRobotState();
         
         Task<BotError> powerOnOff(bool isOn);
-        void setBodyOrientation(Quaternion rotation, float height, Action<BotError> completion);
+        void setBodyOrientation(UnityEngine.Quaternion rotation, float height, Action<BotError> completion);
 
         Task<BotError> setBodyVelocity(Vector2 velocity, float anglularVel, bool stairHint);
         

@@ -2215,7 +2215,7 @@ namespace JallaRex.SpotAPI
                     };
                     LogRobot("Playing mission Request: " + playMissionRequest);
                     PlayMissionResponse playMissionResponse =
-                        await missionClient.PlayMissionAsync(playMissionRequest, cancellationToken: cancellationToken,headers: Metadata.Empty);
+                        await missionClient.PlayMissionAsync(playMissionRequest, cancellationToken: cancellationToken,headers: Grpc.Core.Metadata.Empty);
                     // The lease is advanced after each play, so the next request carries a higher
                     // sequence.
                     advanceLease();
