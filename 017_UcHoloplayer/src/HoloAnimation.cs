@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using UC_aEx;
 using UcHoloplayer;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UC_aEx;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;

@@ -4,7 +4,6 @@ using Ionic.Zip;
 using UcHoloplayer;
 using UcHoloplayer.Controller;
 using UcHoloplayer.Controller.FixLogic;
-using UcHoloplayer.Controller.Importer.Util;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using ZentaFen;
@@ -22,10 +21,8 @@ using System.Threading.Tasks;
 using ExifLib;
 using static HoloUpload;
 using Newtonsoft.Json;
-using RenraVo.SimpleUi.Api;
 using UnityEngine.UI;
 using Premium = UcHoloplayer.DataModel.Premium;
-using RenraVo_ExternalLibs.ExtensionMethods;
 using CaldaDor.DataModel;
 
 #pragma warning disable CS0618 // Type or member is obsolete
@@ -2857,7 +2854,7 @@ public static partial class HoloModelExtensions
     /// Heading becomes y, pitch x and roll z. Missing tags leave 0. A missing file gives
     /// Vector3.zero.
     /// </summary>
-    public static Vector3 getHeadPitchRollFromXMP(FileX imageFile, bool useRad = true)
+    public static Vector3 getHeadPitchRollFromXMP(this FileX imageFile, bool useRad = true)
     {
         if (!imageFile.isNotNullAndExists())
         {

@@ -7,7 +7,6 @@ using Newtonsoft.Json;
 using RenraVo;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
-using UcAnimationGoKit;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.Util;

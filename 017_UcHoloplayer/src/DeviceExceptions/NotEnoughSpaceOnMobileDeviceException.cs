@@ -1,4 +1,5 @@
 using System;
+using RenraVo.SimpleUi.Util;
 
 namespace DeviceExceptions
 {

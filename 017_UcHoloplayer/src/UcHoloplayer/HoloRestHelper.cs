@@ -10,7 +10,6 @@ using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using UcHttp;
 using UcRest;
-using UcSentryScripts;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using com.zenterio.model;
 using JsonFx.Json;
-using JsonFx.Model;
 using UcRest;
 using RenraVo.SimpleUi;
 using UnityEngine;

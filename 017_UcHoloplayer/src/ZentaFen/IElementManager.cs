@@ -5,7 +5,6 @@ namespace ZentaFen
     using System.Collections.Generic;
     using System.IO;
     using System.Threading.Tasks;
-    using UcAnimationGoKit;
     using UcHoloplayer.DataModel;
     using UcHoloplayer.UI;
     using UcRest;

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using RenraVo;
 using UcRest;
-using UcUtils;
 using UcHoloplayer.DataModel;
 using UnityEngine.Networking;
 using UnityEngine;

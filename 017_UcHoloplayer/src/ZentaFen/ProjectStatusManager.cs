@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using SimpleUi.Util;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using UcRest;

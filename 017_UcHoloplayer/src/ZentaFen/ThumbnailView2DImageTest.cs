@@ -106,45 +106,45 @@ namespace ZentaFen
                 fileUrl = "test"
             }; // needed to satisfy saving etc.
 
-            var sc = new com.zenterio.model.SlideContainer();
+            var sc = new SlideContainer();
             var floor = createTestFloorplan(sc);
             // The container's top-level slide list holds only the floor plan. The sphere slide can
             // be reached only through floor.slideNodesV2.
-            sc.setSlides(new List<com.zenterio.model.Slide>() { floor });
+            sc.setSlides(new List<Slide>() { floor });
 
-            var slide = new com.zenterio.model.Slide(sc)
+            var slide = new Slide(sc)
             {
                 sId = 123,
                 slideName = "Test2DImageSphere",
-                childrenUUIDs = new com.zenterio.model.ChildrenElements
+                childrenUUIDs = new ChildrenElements
                 {
-                    elements = new List<com.zenterio.model.ChildrenElement>
+                    elements = new List<ChildrenElement>
                     {
-                        new com.zenterio.model.ChildrenElement("16x9_cross", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("16x9_top", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("1x10_top", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("1x10_cross", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("1x1", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("16x9_cross_2", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("16x9_top_2", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("1x10_top_2", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("1x10_cross_2", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("1x1_2", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("16x9_cross_3", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("16x9_top_3", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("1x10_top_3", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("1x10_cross_3", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("1x1_3", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("16x9_cross_4", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("16x9_top_4", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("1x10_top_4", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("1x10_cross_4", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("1x1_4", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("16x9_cross_5", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("16x9_top_5", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("1x10_top_5", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("1x10_cross_5", "Image2d"),
-                        new com.zenterio.model.ChildrenElement("1x1_5", "Image2d")
+                        new ChildrenElement("16x9_cross", "Image2d"),
+                        new ChildrenElement("16x9_top", "Image2d"),
+                        new ChildrenElement("1x10_top", "Image2d"),
+                        new ChildrenElement("1x10_cross", "Image2d"),
+                        new ChildrenElement("1x1", "Image2d"),
+                        new ChildrenElement("16x9_cross_2", "Image2d"),
+                        new ChildrenElement("16x9_top_2", "Image2d"),
+                        new ChildrenElement("1x10_top_2", "Image2d"),
+                        new ChildrenElement("1x10_cross_2", "Image2d"),
+                        new ChildrenElement("1x1_2", "Image2d"),
+                        new ChildrenElement("16x9_cross_3", "Image2d"),
+                        new ChildrenElement("16x9_top_3", "Image2d"),
+                        new ChildrenElement("1x10_top_3", "Image2d"),
+                        new ChildrenElement("1x10_cross_3", "Image2d"),
+                        new ChildrenElement("1x1_3", "Image2d"),
+                        new ChildrenElement("16x9_cross_4", "Image2d"),
+                        new ChildrenElement("16x9_top_4", "Image2d"),
+                        new ChildrenElement("1x10_top_4", "Image2d"),
+                        new ChildrenElement("1x10_cross_4", "Image2d"),
+                        new ChildrenElement("1x1_4", "Image2d"),
+                        new ChildrenElement("16x9_cross_5", "Image2d"),
+                        new ChildrenElement("16x9_top_5", "Image2d"),
+                        new ChildrenElement("1x10_top_5", "Image2d"),
+                        new ChildrenElement("1x10_cross_5", "Image2d"),
+                        new ChildrenElement("1x1_5", "Image2d")
                     }
                 }
             };
@@ -156,7 +156,7 @@ namespace ZentaFen
             slide.slideType = "ar";
             slide.markerType = "TYPE_SPHERE";
            
-            var project2DImage = new com.zenterio.model.Slide(sc)
+            var project2DImage = new Slide(sc)
             {
                 sId = 456,
                 slideName = "Test2DImageTT"
@@ -198,17 +198,17 @@ namespace ZentaFen
         /// <summary>
         /// Floor plan slide with one hotspot at (1, 1). Its sId 123 matches the sphere slide's sId.
         /// </summary>
-        private static com.zenterio.model.Slide createTestFloorplan (com.zenterio.model.SlideContainer sc)
+        private static Slide createTestFloorplan (SlideContainer sc)
         {
-            var preparedSlide = new com.zenterio.model.Slide(sc)
+            var preparedSlide = new Slide(sc)
             {
-                floorplanDetails = new com.zenterio.model.Floorplan(),
+                floorplanDetails = new Floorplan(),
                 sId = 789,
                 slideName = "TestFloorplan",
                 slideType = "floorplan"
             };
-            var floorplanItem = new com.zenterio.model.FloorplanItem() { sId = 123, x = 1, y = 1 };
-            preparedSlide.floorplanDetails.hotspotsV2 = new List<com.zenterio.model.FloorplanItem>() { floorplanItem };
+            var floorplanItem = new FloorplanItem() { sId = 123, x = 1, y = 1 };
+            preparedSlide.floorplanDetails.hotspotsV2 = new List<FloorplanItem>() { floorplanItem };
 
             return preparedSlide;
         }

@@ -5,7 +5,6 @@ using RenraVo.SimpleUi.Util;
 using System.Linq;
 using LiteDB;
 
-using UcUnity2018_3;
 using RenraVo.SimpleUi.UI.ListUi;
 using UcHoloplayer.DataModel;
 

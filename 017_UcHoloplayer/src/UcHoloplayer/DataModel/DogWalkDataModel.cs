@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using SimpleUi.Util;
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using ZentaFen;
 using CaldaDor.DataModel;

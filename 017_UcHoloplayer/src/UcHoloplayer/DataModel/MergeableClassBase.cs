@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UcRest;
-using replaybean.Controller;
 using UcHoloplayer;
 using CaldaDor.DataModel;
 

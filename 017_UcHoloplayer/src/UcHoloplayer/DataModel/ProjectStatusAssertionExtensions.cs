@@ -1,5 +1,4 @@
 using ZentaFen;
-using RenraVo.SimpleUi.Exceptions;
 using System;
 using CaldaDor.DataModel;
 

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using ZentaFen;
 using UcHoloplayer.Controller.FixLogic;
-using RenraVo.SimpleUi.Exceptions;
+using CaldaDor.Controller.FixLogic;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using CaldaDor.DataModel;

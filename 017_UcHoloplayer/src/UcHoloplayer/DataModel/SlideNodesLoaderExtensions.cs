@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SimpleUi.Util;
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using ZentaFen;
 using UcHoloplayer.DataModel;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using SimpleUi.UI;
 using ZentaFen.BusinessLogic;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;

@@ -1,6 +1,5 @@
 using ZentaFen.DataModel;
 using UcRest;
-using UcUtils;
 using ZentaFen;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;

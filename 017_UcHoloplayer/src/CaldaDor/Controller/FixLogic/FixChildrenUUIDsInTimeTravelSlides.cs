@@ -2,7 +2,6 @@ namespace CaldaDor.Controller.FixLogic {
     using RenraVo.SimpleUi;
     using System.Collections.Generic;
     using JetBrains.Annotations;
-    using RenraVo.SimpleUi.Extensions.coreExtensions;
     using UcHoloplayer.DataModel;
 
     /// <summary>

@@ -3,7 +3,6 @@ namespace CaldaDor.Controller.FixLogic {
     using System.Collections.Generic;
     using System.Linq;
     using JetBrains.Annotations;
-    using RenraVo.SimpleUi.Extensions.coreExtensions;
     using UcHoloplayer.DataModel;
 
     public static class FixEmptySlides {

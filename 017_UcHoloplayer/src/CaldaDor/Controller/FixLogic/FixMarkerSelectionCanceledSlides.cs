@@ -3,7 +3,7 @@ namespace CaldaDor.Controller.FixLogic {
     using JetBrains.Annotations;
     using UcHoloplayer.Controller;
     using RenraVo.SimpleUi;
-    using RenraVo.SimpleUi.Extensions.coreExtensions;
+    using UcHoloplayer.Controller.FixLogic;
     using UcHoloplayer.DataModel;
     /// <summary>
     /// Corrects slide marker types and removes or clears marker data that does not fit the slide.

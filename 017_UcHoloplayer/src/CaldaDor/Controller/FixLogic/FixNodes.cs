@@ -3,7 +3,6 @@ namespace CaldaDor.Controller.FixLogic {
     using UcHoloplayer.Controller;
     using RenraVo.SimpleUi;
     using System.Collections.Generic;
-    using RenraVo.SimpleUi.Extensions.coreExtensions;
     using UcHoloplayer.DataModel;
 
     /// <summary>

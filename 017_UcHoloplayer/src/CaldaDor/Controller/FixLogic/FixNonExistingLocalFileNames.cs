@@ -2,7 +2,6 @@ namespace CaldaDor.Controller.FixLogic {
     using JetBrains.Annotations;
     using UcHoloplayer.Controller;
     using RenraVo.SimpleUi;
-    using RenraVo.SimpleUi.Extensions.coreExtensions;
     using RenraVo.SimpleUi.Util;
     using UcHoloplayer.DataModel;
 

@@ -2,7 +2,6 @@ namespace CaldaDor.Controller.FixLogic {
     using UcHoloplayer.Controller;
     using RenraVo.SimpleUi;
     using System.Linq;
-    using RenraVo.SimpleUi.Extensions.coreExtensions;
     using UcHoloplayer.DataModel;
 
     /// <summary>
