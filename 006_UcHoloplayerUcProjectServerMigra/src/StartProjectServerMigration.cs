@@ -1,15 +1,11 @@
 using ZentaFen;
 using System;
 
-using UC_aEx;
 
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 
-using SimpleUi;
-using SimpleUi.Abstracts;
-using SimpleUi.Util;
 using SimpleUi.UI;
 
 using RenraVo.SimpleUi;
@@ -17,13 +13,8 @@ using RenraVo.SimpleUi.Util;
 
 using UcHoloplayer.DataModel;
 using CaldaDor.DataModel;
-using UcHoloplayer.Helper;
-using UcHoloplayer.MapRendererHolo;
 using UcHoloplayer.UI;
 
-using RenraVo.Loading.GeometryLoader;
-using RenraVo.Abstracts;
-using RenraVoUnity.Scripts;
 
 namespace UcHoloplayer.UcProjectServerMigration
 {

@@ -2,6 +2,7 @@ using System.Runtime.CompilerServices;
 using UcHoloplayer.DataModel;
 
 using UnityEngine;
+using RenraVo.SimpleUi.Util;
 
 public class ARMOB_5031 : MonoBehaviour
 {
@@ -27,7 +28,7 @@ public class ARMOB_5031 : MonoBehaviour
 	{
 		cm = new MergeManager();
 
-		UcHoloplayer.AnalyticsPlugins.LoadProjectExtension.getTempFileCacheFolder();
+		LoadProjectExtension.getTempFileCacheFolder();
 
 		// The named subfolder must already exist and hold base.json, local.json and online.json.
 		var folder
@@ -63,6 +64,7 @@ public class ARMOB_5031 : MonoBehaviour
 		baseMergeable = new SlideContainerMergeable(baseSlideContainer);
 		localMergeable = new SlideContainerMergeable(localSlideContainer);
 		onlineMergeable = new SlideContainerMergeable(onlineSlideContainer);
+		baseMergeable.merge(localMergeable, onlineMergeable, x => baseMergeable = x, cm);
 	}
 
 	// Start is called before the first frame update

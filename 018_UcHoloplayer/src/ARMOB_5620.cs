@@ -1,4 +1,3 @@
-using Holoplayer;
 
 
 using UcHoloplayer.DataModel;

@@ -31,6 +31,7 @@ public class ARMOB_5687 : MonoBehaviour
 			var baseMergeable = new SlideContainerMergeable(baseSlideContainer);
 			var onlineMergeable = new SlideContainerMergeable(onlineSlideContainer);
 			var localMergeable = new SlideContainerMergeable(localSlideContainer);
+			baseMergeable.merge(localMergeable, onlineMergeable, x => baseMergeable = x, cm);
 
 			// Every conflict is left unresolved, so the result shows the merge's default handling.
 			var mergeResult = MergeExtensions.finalizeSCMerge(baseMergeable);

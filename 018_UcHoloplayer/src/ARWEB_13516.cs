@@ -38,6 +38,7 @@ public class ARWEB_13516 : MonoBehaviour
 			var baseMergeable = new SlideContainerMergeable(baseSlideContainer);
 			var localMergeable = new SlideContainerMergeable(localSlideContainer);
 			var onlineMergeable = new SlideContainerMergeable(onlineSlideContainer);
+			baseMergeable.merge(localMergeable, onlineMergeable, x => baseMergeable = x, cm);
 
 			var conflict = cm.getAllMergeConflicts()[0];
 			//---
@@ -66,6 +67,7 @@ public class ARWEB_13516 : MonoBehaviour
 			var baseMergeable = new SlideContainerMergeable(baseSlideContainer);
 			var localMergeable = new SlideContainerMergeable(localSlideContainer);
 			var onlineMergeable = new SlideContainerMergeable(onlineSlideContainer);
+			baseMergeable.merge(localMergeable, onlineMergeable, x => baseMergeable = x, cm);
 
 			// Assumes the sample data yields at least one conflict; an empty list throws here.
 			var conflict = cm.getAllMergeConflicts()[0];

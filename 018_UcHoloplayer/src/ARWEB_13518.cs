@@ -33,6 +33,7 @@ public class ARWEB_13518 : MonoBehaviour
 			var baseMergeable = new SlideContainerMergeable(baseSlideContainer);
 			var localMergeable = new SlideContainerMergeable(localSlideContainer);
 			var onlineMergeable = new SlideContainerMergeable(onlineSlideContainer);
+			baseMergeable.merge(localMergeable, onlineMergeable, x => baseMergeable = x, cm);
 
 			// Conflicts are left unresolved, and the result replaces only the local variable, not
 			// the loaded file.
@@ -58,6 +59,7 @@ public class ARWEB_13518 : MonoBehaviour
 			var baseMergeable = new SlideContainerMergeable(baseSlideContainer);
 			var localMergeable = new SlideContainerMergeable(localSlideContainer);
 			var onlineMergeable = new SlideContainerMergeable(onlineSlideContainer);
+			baseMergeable.merge(localMergeable, onlineMergeable, x => baseMergeable = x, cm);
 
 			// Reassigning the captured local only affects this method; the JSON files on disk stay
 			// unchanged.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UcHoloplayer.DataModel;
 using CaldaDor.DataModel;
-using UcHoloplayer.Services;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

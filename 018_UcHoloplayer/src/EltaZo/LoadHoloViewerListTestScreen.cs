@@ -20,10 +20,10 @@ namespace EltaZo
             getMainScreen().show(new HoloViewerTestScreen(), false);
         }
 
-        public static SimpleUi.SimpleUiScreen getMainScreen()
+        public static SimpleUiScreen getMainScreen()
         {
             // Gets the screen named "MainScreen", adding it if it is not there yet.
-            return SimpleUi.SimpleUiScreen.getOrAddScreen("MainScreen");
+            return SimpleUiScreen.getOrAddScreen("MainScreen");
         }
     }
 

@@ -3,7 +3,6 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using ZentaFen;
-using UcHoloplayer.Model;
 using UcHoloplayer.Util;
 using UnityEngine;
 

@@ -9,7 +9,6 @@ using ZentaFen;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.Controller;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.Model;
 using UcHoloplayer.Util;
 
 namespace UcHoloplayer

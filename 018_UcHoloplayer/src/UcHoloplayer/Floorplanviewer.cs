@@ -3,7 +3,6 @@ using RenraVo.SimpleUi.Controls;
 using RenraVo.SimpleUi.UI;
 using UcHoloplayer.Controller;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.Model;
 using UcHoloplayer.Util;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,11 +1,9 @@
-using UC_aEx;
 using RenraVo.SimpleUi;
 using UnityEngine;
 using UnityEngine.UI;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI.Helper;
-using UcHoloModel;
 
 namespace UcHoloplayer {
     static class HoloCommandShowFileHelper {

@@ -16,7 +16,6 @@ namespace UcHoloplayer {
     using RenraVo.SimpleUi.Controls;
     using RenraVo.SimpleUi.UI.Helper;
     using RenraVo.SimpleUi.UI.ListUi;
-    using RenraVo.SimpleUi.UI.ListUi.preview;
     using RenraVo.SimpleUi.Util;
 
     using static RenraVo.SimpleUi.UI.ListUi.CrudListFactory;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using UcInput;
 
 using RenraVo.SimpleUi.Util;
-using SimpleUi;
 using RenraVo.SimpleUi.Controls;
 using UcHoloplayer.DataModel;
 using CaldaDor.DataModel;

@@ -35,7 +35,7 @@ namespace UcHoloplayer
         public Sprite hotspotSprite { get; private set; }
         public Sprite hotspotSpriteActive { get; private set; }
 
-        public DataModel.Project project = null;
+        public Project project = null;
         public SlideContainer slideContainer = null;
 
         public Slide activeSlide { get; private set; }
@@ -48,7 +48,7 @@ namespace UcHoloplayer
         public bool alwaysUseHandsfreeClick = false;
         Stack<Slide> slideHistory = new Stack<Slide>();
         ModelLoader modelLoader = new ModelLoader();
-        public DataModel.HoloConfig config = null;
+        public HoloConfig config = null;
         TaskQueueV3<bool> downloadSlidesTasks = new TaskQueueV3<bool>(2);
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace UcHoloplayer
         /// completes leaves the progress screen at 0.
         /// </summary>
         [Obsolete]
-        public bool showHoloFromWeb(DataModel.Project p, FileX folderToExtractTo, Action<bool> onProjectLoaded = null)
+        public bool showHoloFromWeb(Project p, FileX folderToExtractTo, Action<bool> onProjectLoaded = null)
         {
             string taskName = "downloadHoloFile";
             ProgressScreen.showProgress(taskName, 0);
@@ -160,7 +160,7 @@ namespace UcHoloplayer
         /// Loads the holo.
         /// </summary>
         [Obsolete]
-        public bool showHoloProject(FileX zippedHoloFilePath, FileX folderForAllCachedHolos, DataModel.Project p)
+        public bool showHoloProject(FileX zippedHoloFilePath, FileX folderForAllCachedHolos, Project p)
         {
             // The project is assigned before the zip check, so even a failed load leaves
             // this.project pointing at p.
@@ -214,7 +214,7 @@ namespace UcHoloplayer
             // A new config with its own download queue is created on every first-slide show. Every
             // slide loaded afterwards shares this config, including the node command factory
             // assigned on the next line.
-            config = new DataModel.HoloConfig(modelLoader, newDownloadQueue());
+            config = new HoloConfig(modelLoader, newDownloadQueue());
             config.onCreateCommandForNode = this.createCommandDelegate;
 
             // showSlide runs before the menu and HUD setup, so those parts see the new activeSlide
@@ -263,7 +263,7 @@ namespace UcHoloplayer
         /// Load the ProjectJson
         /// </summary>
         /// fills all models with json data   
-        private bool loadSlideJson(DataModel.Project p, FileX targetProjectFolder)
+        private bool loadSlideJson(Project p, FileX targetProjectFolder)
         {
             // If updateToLatestDatamodel upgraded the loaded container, it is written back to
             // slides.json, so the next open skips the migration.
@@ -281,7 +281,7 @@ namespace UcHoloplayer
         /// This relies on slideContainer having been filled beforehand; it does not load anything
         /// from disk.
         /// </summary>
-        internal void showHoloProjectV2(DataModel.Project project)
+        internal void showHoloProjectV2(Project project)
         {
             this.project = project;
 

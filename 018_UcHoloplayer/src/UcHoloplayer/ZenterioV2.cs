@@ -6,7 +6,6 @@ using UcCamera;
 using UcInput;
 using RenraVo.SimpleUi.Util;
 using ZentaFen;
-using UcHoloModel;
 using UnityEngine.Events;
 using SFB;
 using UcHoloplayer.DataModel;
@@ -158,8 +157,8 @@ namespace UcHoloplayer {
         internal void initHoloplayer(SimpleUiScreen ui, Project proj, bool isFreshDownloaded) {
             project = proj;
 
-            hotspotSprite = Util.IO.loadAsset<Sprite>("UcHoloplayer/Icons/white/ic_waypoint");
-            hotspotSpriteActive = Util.IO.loadAsset<Sprite>("UcHoloplayer/Icons/white/ic_waypoint_block_selected");
+            hotspotSprite = IO.loadAsset<Sprite>("UcHoloplayer/Icons/white/ic_waypoint");
+            hotspotSpriteActive = IO.loadAsset<Sprite>("UcHoloplayer/Icons/white/ic_waypoint_block_selected");
 
             mainZenterio = new SceneController(proj.name);
 

@@ -15,7 +15,7 @@ namespace RenraVo.Networking {
         readonly SimpleNetworkDispatcher dispatcher;
         readonly TcpListener listener;
         readonly List<SimpleNetworkConnection> clients = new List<SimpleNetworkConnection>();
-        Timer discoveryTimer;
+        System.Threading.Timer discoveryTimer;
         UdpClient discoverySender;
         Action<SimpleNetworkConnection> onFirstClientConnected;
         Action<SimpleNetworkConnection> onClientConnected;
@@ -30,7 +30,7 @@ namespace RenraVo.Networking {
             var beacon = Encoding.UTF8.GetBytes(version + "|" + sessionName + "|" + port);
             discoverySender = new UdpClient { EnableBroadcast = true };
             var target = new IPEndPoint(IPAddress.Broadcast, discoveryPort);
-            discoveryTimer = new Timer(_ => {
+            discoveryTimer = new System.Threading.Timer(_ => {
                 try {
                     discoverySender?.Send(beacon, beacon.Length, target);
                 } catch (Exception) {

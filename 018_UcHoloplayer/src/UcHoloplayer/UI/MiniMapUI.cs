@@ -11,6 +11,7 @@ using UcInput;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.DropdownExt;
 using UcHoloplayer.UI;
+using UcHoloplayer.DataModel;
 
 namespace UcHoloplayer.UI
 {

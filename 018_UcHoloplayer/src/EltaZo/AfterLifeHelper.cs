@@ -87,54 +87,47 @@ namespace EltaZo {
         /// shows the progress, then marks the download completed on the server and opens the
         /// viewer.
         /// </summary>
-        public static void continueDownloadAssets(this SimpleUiScreen ui, Project proj) {
+        public static async void continueDownloadAssets(this SimpleUiScreen ui, Project proj) {
             if (!runningDownloads.Add(proj.id)) {
                 return;
             }
 
-            var projFolder = proj.getProjectFolder();
             var downloadQueue = new TaskQueueV3<bool>(5);
             Action closeDownloadScreen = null;
             ui.show(new DownloadUIScreenV2(proj, downloadQueue, close => closeDownloadScreen = close), false);
 
-            Action<Exception> onFailed = e => {
-                Log.e(e);
-                runningDownloads.Remove(proj.id);
-                proj.setStatus(HoloStatus.IsNotFullyDownloaded, null, null);
-                closeDownloadScreen.InvokeIfNotNull();
-                TransparentOverlay.showOverlay(OnDownloadFailed);
-            };
-
             try {
-                projFolder.createDirIfNeeded();
+                var projFolder = proj.getProjectFolder();
                 proj.saveProjectToJson(projFolder);
                 ProjectStatusManager.addOrReplaceProject(proj);
-                proj.setStatus(HoloStatus.Downloading, null, null);
+                proj.setStatus(HoloStatus.Downloading, Tex.t("Downloading..."));
 
-                SyncExtensions.downloadNeededSlideJsonV2(proj, projFolder, downloadQueue, sc => {
-                    projFolder.getChild("slides.json", true).saveToJsonFile(sc);
-                    proj._jwSlideContainer = sc;
-                    SyncExtensions.downloadSelectedAssetsProject(proj, downloadQueue, assetError => {
-                        Log.e(assetError);
-                    }, true, async () => {
-                        runningDownloads.Remove(proj.id);
-                        proj.setStatus(HoloStatus.Synced, "Project downloaded", null);
-                        proj.saveProjectToJson(projFolder);
-                        try {
-                            await HoloRestHelper.setProjToDownloadCompleted(proj);
-                        }
-                        catch (Exception e) {
-                            Log.e(e);
-                        }
-
-                        closeDownloadScreen.InvokeIfNotNull();
-                        ui.openZenteRioViewer(proj, true);
-                    });
-                });
+                var slideContainer = await proj.downloadNeededSlideJsonV3(projFolder, downloadQueue);
+                proj.setSlideContainer(slideContainer);
+                await proj.downloadSelectedAssetsProjectV2(downloadQueue);
+                proj.lastDownloadedAt = DateTime.UtcNow.toUnixTimestamp();
+                proj.setStatusToSynced();
+                proj.saveProjectToJson(projFolder);
             }
             catch (Exception e) {
-                onFailed(e);
+                Log.e(e);
+                runningDownloads.Remove(proj.id);
+                proj.setStatusToDownloadError(Tex.t("Project was not fully downloaded"));
+                closeDownloadScreen.InvokeIfNotNull();
+                TransparentOverlay.showOverlay(OnDownloadFailed);
+                return;
             }
+
+            runningDownloads.Remove(proj.id);
+            try {
+                await HoloRestHelper.setProjToDownloadCompleted(proj);
+            }
+            catch (Exception e) {
+                Log.e(e);
+            }
+
+            closeDownloadScreen.InvokeIfNotNull();
+            ui.openZenteRioViewer(proj, true);
         }
     }
 }
