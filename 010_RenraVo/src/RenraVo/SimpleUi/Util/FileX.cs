@@ -24,7 +24,7 @@ namespace RenraVo.SimpleUi.Util
 
         public FileX(string parentFolder, string name) : this(Path.Combine(parentFolder, name)) { }
 
-        public FileX(FileX parentFolder, string name, bool mustExist = false) : this(Path.Combine(parentFolder.path, name)) { }
+        public FileX(FileX parentFolder, string name, bool mustExist = false) : this(Path.Combine(parentFolder.path, name.TrimStart('/'))) { }
 
         public bool exists { get { return File.Exists(path) || Directory.Exists(path); } }
 
@@ -51,7 +51,7 @@ namespace RenraVo.SimpleUi.Util
 
         public bool hasFileExtension(string ext) { return string.Equals(extension, ext.TrimStart('.'), StringComparison.OrdinalIgnoreCase); }
 
-        public FileX getChild(string relativePath, bool mustExist = false) { return new FileX(this, relativePath, mustExist); }
+        public FileX getChild(string relativePath, bool mustPreExist_b = false) { return new FileX(this, relativePath, mustPreExist_b); }
 
         public List<FileX> getChildren()
         {
