@@ -34,7 +34,7 @@ namespace RenraVo.SimpleUi
                 direction.y = Mathf.Max(0f, direction.y);
                 direction = direction.sqrMagnitude > 0f ? direction.normalized : Vector2.zero;
             }
-            inputDirection = Vector2.ClampMagnitude(direction, 1f);
+            inputDirection = direction.magnitude > 1f ? direction.normalized : direction;
         }
 
         public void OnPointerUp(PointerEventData eventData)
