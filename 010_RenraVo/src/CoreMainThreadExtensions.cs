@@ -43,4 +43,14 @@ public static class CoreMainThreadExtensions
     {
         MonoCommandFactory.execOnNextUpdate(self.gameObject, action);
     }
+
+    public static void execOnNextUpdate(this GameObject self, Action action, int skipUpdates = 0, int times = 1)
+    {
+        MonoCommandFactory.execOnNextUpdate(self, action, skipUpdates, times);
+    }
+
+    public static Coroutine execOnNextFrame(this GameObject self, Action action, int repetitions = 1, float fps = -1)
+    {
+        return self.aEx_GetOrAddComponent<MonoCommandFactory.NextUpdateCommands>().execOnNextFrame(action, repetitions, fps);
+    }
 }

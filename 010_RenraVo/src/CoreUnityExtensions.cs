@@ -132,9 +132,17 @@ public static class CoreUnityExtensions
         return self.GetComponentInParent<T>();
     }
 
-    public static T[] aEx_getComponentsInParents<T>(this GameObject self)
+    /// The nearest GameObject (self or a parent) that has components T, with those components;
+    /// null if there is none.
+    public static Pair<GameObject, T[]> aEx_getComponentsInParents<T>(this GameObject self)
     {
-        return self.GetComponentsInParent<T>();
+        for (var t = self == null ? null : self.transform; t != null; t = t.parent) {
+            var found = t.GetComponents<T>();
+            if (found.Length > 0) {
+                return new Pair<GameObject, T[]>(t.gameObject, found);
+            }
+        }
+        return null;
     }
 
     /// The component T of the (direct or deeper) child with the given name.
@@ -187,14 +195,16 @@ public static class CoreUnityExtensions
 
     // ---- destroying ----
 
-    public static void aEx_destroy(this GameObject self, bool immediately = false)
+    /// Destroys the object; false if there was none.
+    public static bool aEx_destroy(this GameObject self, bool immediately = false)
     {
-        if (self == null) return;
+        if (self == null) return false;
         if (immediately) {
             Object.DestroyImmediate(self);
         } else {
             Object.Destroy(self);
         }
+        return true;
     }
 
     public static void aEx_destroy(this Component self, bool immediately = false)

@@ -29,7 +29,7 @@ namespace rollbar
 		public Rollbar(string accessToken, string appVersion) {
 			this.accessToken = accessToken;
 			this.appVersion = appVersion;
-			dllVersion = System.IO.IO.getDllVersion();
+			dllVersion = RenraVo.SimpleUi.Util.IO.getDllVersion();
 			// Starts the lookup early so the cached address may be ready by the first report.
 			getCurrentExternalIp();
 		}

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using RenraVo.EditorImprovements;
 using System.Collections;
 using System.Collections.Generic;
 using RenraVo.SimpleUi.UI.Transitions;

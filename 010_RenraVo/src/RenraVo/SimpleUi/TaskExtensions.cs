@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 
 namespace RenraVo.SimpleUi

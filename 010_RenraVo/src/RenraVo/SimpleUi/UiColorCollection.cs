@@ -5,6 +5,7 @@ using Newtonsoft.Json.Linq;
 using System.Diagnostics;
 using RenraVo.EditorImprovements;
 using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.Util;
 
 namespace RenraVo.SimpleUi
 {

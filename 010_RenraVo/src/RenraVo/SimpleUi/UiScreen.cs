@@ -10,10 +10,15 @@ namespace RenraVo.SimpleUi
 
     public static class UiScreenExtensions
     {
-        /// The screen's name: its type name unless the screen names itself.
+        /// The screen's name: what its own getScreenName() gives, else its type name.
         public static string getScreenName(this UiScreen self)
         {
-            return self == null ? "null" : self.GetType().Name;
+            if (self == null) return "null";
+            var own = self.GetType().GetMethod("getScreenName", System.Type.EmptyTypes);
+            if (own != null && own.ReturnType == typeof(string)) {
+                return (string)own.Invoke(self, null);
+            }
+            return self.GetType().Name;
         }
     }
 }

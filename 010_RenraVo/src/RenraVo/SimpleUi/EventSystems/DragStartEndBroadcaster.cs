@@ -1,4 +1,5 @@
 using UcInput;
+using RenraVo.SimpleUi.Util;
 using UnityEngine.EventSystems;
 
 namespace RenraVo.SimpleUi.EventSystems {

@@ -1,5 +1,6 @@
 using UnityEngine.EventSystems;
 using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.Util;
 
 namespace RenraVo.SimpleUi.EventSystems {
     /// <summary>

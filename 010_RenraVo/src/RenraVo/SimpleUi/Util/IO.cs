@@ -160,5 +160,11 @@ namespace RenraVo.SimpleUi.Util
         {
             return new Uri(fileUri).LocalPath;
         }
+    
+        /// The version of the program's scripts assembly, e.g. "1.0.0.0".
+        public static string getDllVersion()
+        {
+            return typeof(IO).Assembly.GetName().Version.ToString();
+        }
     }
 }

@@ -39,6 +39,11 @@ namespace RenraVo.SimpleUi.Util
                 commands.Add(new Command { action = action, skip = skipUpdates, times = times });
             }
 
+            public Coroutine execOnNextFrame(Action action, int repetitions, float fps)
+            {
+                return CoreMainThreadExtensions.execOnNextFrame(this, action, repetitions, fps);
+            }
+
             private void Update()
             {
                 foreach (var c in commands.ToArray()) {

@@ -1,0 +1,70 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+/// Event and look helpers for UI components.
+public static class CoreUiExtensions
+{
+    /// Makes action the only click handler of the button; it gets the button's GameObject.
+    public static void setOnClickAction(this Button self, UnityAction<GameObject> action)
+    {
+        self.onClick.RemoveAllListeners();
+        if (action != null) {
+            self.onClick.AddListener(() => action(self.gameObject));
+        }
+    }
+
+    /// Makes action the only change handler of the toggle; if it returns false the change is undone.
+    public static void setOnValueChangedAction(this Toggle self, Func<bool, bool> action)
+    {
+        self.onValueChanged.RemoveAllListeners();
+        if (action == null) return;
+        var reverting = false;
+        self.onValueChanged.AddListener(newValue => {
+            if (reverting) return;
+            if (!action(newValue)) {
+                reverting = true;
+                self.isOn = !newValue;
+                reverting = false;
+            }
+        });
+    }
+
+    public static void setTransitionColors(this Selectable self, Color normal, Color highlighted)
+    {
+        var colors = self.colors;
+        colors.normalColor = normal;
+        colors.highlightedColor = highlighted;
+        colors.pressedColor = highlighted;
+        colors.selectedColor = highlighted;
+        self.colors = colors;
+    }
+
+    public static void setPadding(this LayoutGroup self, int padding)
+    {
+        self.padding = new RectOffset(padding, padding, padding, padding);
+    }
+
+    /// Scales the canvas (its CanvasScaler) to the screen's dpi times scaleFactor; false if the
+    /// canvas has no CanvasScaler.
+    public static bool initCanvasScalerBasedOnScreenSizeAndDpi(this Canvas self, float scaleFactor)
+    {
+        var scaler = self.GetComponent<CanvasScaler>();
+        if (scaler == null) return false;
+        var dpi = Screen.dpi > 0 ? Screen.dpi : 160f;
+        scaler.uiScaleMode = CanvasScaler.ScaleMode.ConstantPixelSize;
+        scaler.scaleFactor = dpi / 160f * scaleFactor;
+        return true;
+    }
+}
+
+/// Collection helpers of the SimpleUi core.
+public static class CoreCollectionExtensions
+{
+    public static bool isInRange(this IList self, int index)
+    {
+        return self != null && index >= 0 && index < self.Count;
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using UnityEngine;
+
+/// Size helpers for RectTransforms (size set through sizeDelta, read from the rect).
+public static class RectTransformExtensions
+{
+    public static Vector2 GetSize(this RectTransform self) { return self.rect.size; }
+
+    public static float GetWidth(this RectTransform self) { return self.rect.width; }
+
+    public static float GetHeight(this RectTransform self) { return self.rect.height; }
+
+    public static RectTransform SetSize(this RectTransform self, Vector2 size)
+    {
+        self.SetWidth(size.x);
+        self.SetHeight(size.y);
+        return self;
+    }
+
+    public static RectTransform SetWidth(this RectTransform self, float width)
+    {
+        self.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, width);
+        return self;
+    }
+
+    public static RectTransform SetHeight(this RectTransform self, float height)
+    {
+        self.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, height);
+        return self;
+    }
+
+    /// Calls onChange whenever the size of the RectTransform changes.
+    public static void setOnRectTransformDimensionsChangeListener(RectTransform target, Action onChange)
+    {
+        target.gameObject.aEx_GetOrAddComponent<DimensionsChangeListener>().onChange = onChange;
+    }
+
+    public class DimensionsChangeListener : MonoBehaviour
+    {
+        public Action onChange;
+
+        private void OnRectTransformDimensionsChange()
+        {
+            if (onChange != null) onChange();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace RenraVo.SimpleUi.UI
+{
+    /// Marks an InputField built by SimpleUiFactory.
+    public class InputFieldConfig : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace RenraVo.SimpleUi.UI.ListUi
+{
+    /// The models of a list UI: all items (the list itself) plus the filtered view the UI shows.
+    /// refreshList() applies the filter and tells the listeners (new view, old view, count).
+    public class FilterableList<T> : List<T>
+    {
+        private Func<T, bool> filter;
+        private List<T> filtered = new List<T>();
+        private readonly List<Action<List<T>, List<T>, int>> refreshListeners = new List<Action<List<T>, List<T>, int>>();
+
+        public Action onNowScrollingDown;
+        public Action onNowScrollingUp;
+
+        public FilterableList() { }
+
+        public FilterableList(IEnumerable<T> items) : base(items ?? new List<T>())
+        {
+            filtered = new List<T>(this);
+        }
+
+        public T get(int index)
+        {
+            return this[index];
+        }
+
+        public void setFilter(Func<T, bool> newFilter)
+        {
+            filter = newFilter;
+            refreshList();
+        }
+
+        public List<T> getFilteredList()
+        {
+            return filtered;
+        }
+
+        public void addRefreshRequestListener(Action<List<T>, List<T>, int> listener)
+        {
+            refreshListeners.Add(listener);
+        }
+
+        public void refreshList()
+        {
+            var old = filtered;
+            filtered = filter == null ? new List<T>(this) : this.Where(filter).ToList();
+            foreach (var l in refreshListeners.ToArray()) {
+                l(filtered, old, filtered.Count);
+            }
+        }
+    }
+}
