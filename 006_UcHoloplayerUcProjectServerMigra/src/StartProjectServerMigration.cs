@@ -10,7 +10,7 @@ using UnityEngine.UI;
 using SimpleUi;
 using SimpleUi.Abstracts;
 using SimpleUi.Util;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;

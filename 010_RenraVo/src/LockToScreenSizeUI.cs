@@ -1,5 +1,5 @@
 using UnityEngine;
-using static aeEx.CoreUnityExtensions;
+using static CoreUnityExtensions;
 using System;
 
 /// <summary>

@@ -1,9 +1,8 @@
 using System;
 using System.Threading;
-using aeEx;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
-using static aeEx.CoreMainThreadExtensions;
+using static CoreMainThreadExtensions;
 
 [Obsolete("Use TaskQueueV3 instead!", true)]
 public class TaskQueueV2Test2 : MonoBehaviour {

@@ -1,9 +1,8 @@
 using System;
 using System.Threading;
-using aeEx;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
-using static aeEx.CoreMainThreadExtensions;
+using static CoreMainThreadExtensions;
 using Debug = UnityEngine.Debug;
 
 [Obsolete("Use TaskQueueV3 instead!", true)]

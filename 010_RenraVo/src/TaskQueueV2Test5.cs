@@ -1,10 +1,9 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using aeEx;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
-using static aeEx.CoreMainThreadExtensions;
+using static CoreMainThreadExtensions;
 
 [Obsolete("Use TaskQueueV3 instead!", true)]
 public class TaskQueueV2Test5 : MonoBehaviour {

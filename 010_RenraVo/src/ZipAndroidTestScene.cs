@@ -14,7 +14,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.Util.CoreUnity;
 using RenraVo.SimpleUi.UI;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using DG.Tweening;
 
 using TMPro;

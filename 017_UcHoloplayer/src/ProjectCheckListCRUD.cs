@@ -12,7 +12,7 @@ using UnityEngine;
 using static UcGoogleAnalytics.AnalyticsHelper;
 using static RenraVo.SimpleUi.Util.ProgressScreen;
 using static RenraVo.SimpleUi.UI.ListUi.CrudListFactory;
-using static RenraVo.SimpleUi.UI.Toast;
+using static RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast;
 using CaldaDor.DataModel;
 
 /// <summary>

@@ -12,7 +12,7 @@ using RenraVo.SimpleUi.UI.ListUi;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
     
 public class FeedbackUI : UiScreen {

@@ -2,7 +2,7 @@ using UcGoogleAnalytics;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.Lang;
-using static RenraVo.SimpleUi.CoreUnityExtensions;
+using static CoreUnityExtensions;
 using UC.WorkInSpeedMode;
 using UcHoloplayer.UI;
 using UcBLEProtos;

@@ -6,7 +6,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 public class VideoRecordingTest : MonoBehaviour
 {

@@ -13,7 +13,7 @@ using RenraVo;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using UnityEngine.UI;
 using Debug = UnityEngine.Debug;
 

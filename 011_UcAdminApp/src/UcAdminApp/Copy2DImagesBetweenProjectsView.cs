@@ -1,6 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Model;
 using RenraVo.SimpleUi.Util;

@@ -5,7 +5,7 @@ using ZentaFen;
 using UcRest;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using System;
 using UnityEngine;
 using Rollbar;

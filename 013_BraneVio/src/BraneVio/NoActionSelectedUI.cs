@@ -11,7 +11,7 @@ using UcSentryScripts;
 using RenraVo.SimpleUi.UI.Helper;
 using BraneVio;
 using UC_aEx;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace BraneVio
 {

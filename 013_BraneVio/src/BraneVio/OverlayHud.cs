@@ -396,7 +396,7 @@ namespace BraneVio {
             // The two-point alignment needs exactly four picks. Any other count shows a toast and
             // leaves the sheet where the load placed it.
             if (this.allUserSelectedPoints.Count != 4) {
-                SimpleUi.UI.Toast.show("4 selected points necessary for the two-point alignment!", 16, 1.5f, false);
+                global::RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast.show("4 selected points necessary for the two-point alignment!", 16, 1.5f, false);
                 return;
             }
 

@@ -12,7 +12,7 @@ using RenraVo.SimpleUi.SimpleUiMessageOverlay;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace BraneVio
 {

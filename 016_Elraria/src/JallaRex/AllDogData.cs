@@ -12,7 +12,6 @@ using UcHoloMenuLib;
 using RenraVo.SimpleUi.Theme;
 using System;
 using UC;
-using SimpleUi.UI;
 using Tex = SimpleUi.Util.Tex;
 using GoogleARCore;
 using HoloToolkit.Unity.InputModule;

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using UnityEngine;
 using Shatalmic.Networking;
 using TaltaVia;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace TaltaVia {
 	/// <summary>

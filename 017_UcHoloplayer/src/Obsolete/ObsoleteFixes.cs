@@ -5,7 +5,7 @@ using Newtonsoft.Json;
 using SimpleUi;
 using RenraVo.SimpleUi.Controls;
 using RenraVo.SimpleUi;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi.Util;
 using UcCamera;
 using UcHoloplayer;

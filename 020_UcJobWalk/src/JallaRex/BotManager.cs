@@ -7,7 +7,7 @@ using Elraria.Api;
 using Elraria.Api.GraphNav;
 using Newtonsoft.Json;
 using SimpleUi.Abstraction;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using SimpleUi.UI.Helper;
 using UcAnimationGoKit;
 using JallaRex.SpotAPI;

@@ -1,11 +1,10 @@
 using System;
 using System.Linq;
-using aEx;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.Helper;
 using UnityEngine;
 using static UcJobWalk.TextLib;
-using static aEx.CoreUnityExtensions;
+using static CoreUnityExtensions;
 using static System.Math;
 using UnityEngine.UI;
 using UcArFoundationExtensions;

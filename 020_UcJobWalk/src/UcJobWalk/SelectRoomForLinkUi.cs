@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;

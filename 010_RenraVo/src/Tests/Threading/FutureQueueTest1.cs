@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using aeCommon.Win.Dialogs;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
-using static aeEx.CoreMainThreadExtensions;
+using static CoreMainThreadExtensions;
 
 namespace Tests.Threading {
 	[Obsolete("FutureQueue is obsolete")]

@@ -1,4 +1,3 @@
-using SimpleUi.UI;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

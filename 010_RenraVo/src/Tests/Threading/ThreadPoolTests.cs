@@ -1,4 +1,4 @@
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using System;
 using System.Collections.Generic;
 using System.Threading;

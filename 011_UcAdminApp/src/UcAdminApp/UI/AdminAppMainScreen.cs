@@ -16,7 +16,7 @@ using UI.Dates;
 using RenraVo.SimpleUi.UI.Helper.MessageBox;
 using UnityEngine.UIElements;
 using UnityEngine.UI;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcAdminApp.UI
 {

@@ -8,7 +8,7 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Repository;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.UI.ListUi;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi.Editor;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.Third_Party_Helper.unity_native_file_browser;
@@ -75,7 +75,7 @@ namespace UcAdminApp.UI
                     // Pops screens until one that is not a file browser is reached, returning the
                     // user to the screen that opened it.
                     sui.clearHistoryUntilScreenFound(true, x => !(x is FileBrowserUiV2<FileXitem>));
-                    SimpleUi.UI.Toast.show("Loaded json file " + thisListOfProject.getFileName());
+                    global::RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast.show("Loaded json file " + thisListOfProject.getFileName());
                     return true;
                 }), false);
             });

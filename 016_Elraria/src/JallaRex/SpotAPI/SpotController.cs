@@ -13,7 +13,7 @@ using Google.Protobuf.WellKnownTypes;
 using Grpc.Core;
 using Grpc.Core.Utils;
 using SimpleUi.Util;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using UnityEngine;
 
 namespace JallaRex.SpotAPI

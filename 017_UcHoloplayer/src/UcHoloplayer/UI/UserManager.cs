@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using HTTP;
 using LiteDB;
 using Newtonsoft.Json;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using UcAnalyticsPlugins;
 using UcGoogleAnalytics;
 using UcHoloplayer.Controller;

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using ZentaFen.BusinessLogic;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;

@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 
 using System.Linq;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi;
 

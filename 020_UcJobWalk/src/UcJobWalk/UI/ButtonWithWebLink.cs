@@ -1,4 +1,3 @@
-using aEx;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer;

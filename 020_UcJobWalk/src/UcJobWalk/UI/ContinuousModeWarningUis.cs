@@ -6,7 +6,6 @@ using UcGoogleAnalytics;
 using UnityEngine;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
-using aEx;
 using System;
 using System.Dynamic;
 using UcHoloplayer;

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using SimpleUi.Util;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UcJobWalk.Dogwalk;

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Elraria.Api;
 using Google.Protobuf.Collections;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using ThisOtherThing.UI.Shapes;
 using UcGoogleAnalytics;
 using JallaRex;

@@ -11,7 +11,6 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
 using UcTransformTools;
-using UcaEx;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

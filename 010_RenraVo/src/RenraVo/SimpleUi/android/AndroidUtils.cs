@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Networking;
@@ -183,7 +183,7 @@ namespace RenraVo.SimpleUi.android
 				// logged and does not stop the path lookup.
 				if (MainThread.isMainThread && isStorageAccessBlocked(true))
 				{
-					global::SimpleUi.UI.Toast.show(Tex.t("ERROR: Please enable the storage permission"));
+					global::RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast.show(Tex.t("ERROR: Please enable the storage permission"));
 				}
 			}
 			catch (Exception e)

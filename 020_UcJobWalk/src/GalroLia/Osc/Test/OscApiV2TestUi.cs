@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo;
 using RenraVo.SimpleUi;
 using UnityEngine;

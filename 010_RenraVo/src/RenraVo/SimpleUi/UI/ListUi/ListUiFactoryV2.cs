@@ -18,7 +18,7 @@ namespace RenraVo.SimpleUi.UI.ListUi
                 }
             };
             items.addRefreshRequestListener((newList, oldList, count) => rebuild());
-            rebuild();
+            items.refreshList();
         }
     }
 }

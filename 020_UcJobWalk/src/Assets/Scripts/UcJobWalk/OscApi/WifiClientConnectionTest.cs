@@ -1,7 +1,7 @@
 using System;
 using RenraVo.SimpleUi;
 using UnityEngine;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using System.Linq;
 using System.Collections.Generic;
 using System.Threading.Tasks;

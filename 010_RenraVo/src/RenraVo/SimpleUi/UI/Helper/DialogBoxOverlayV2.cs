@@ -1,0 +1,78 @@
+using System;
+using RenraVo.SimpleUi.Util;
+using UnityEngine;
+
+namespace RenraVo.SimpleUi.UI.Helper
+{
+    /// Modal message boxes: a title, a message and one or two buttons, shown on their own screen
+    /// host above the other screens. A button closes the box, then runs its action.
+    public static class DialogBoxOverlayV2
+    {
+        public const string DEFAULT_DIALOG_BOX_NAME = "DialogBoxOverlay";
+
+        public static SimpleUiScreen show(string title, string message, string positiveText, Action positiveAction,
+            Action negativeAction = null, bool setListener = false, string dialogBoxName = DEFAULT_DIALOG_BOX_NAME,
+            bool isTopMost = false, string negativeText = null)
+        {
+            return showDialog(title, message, positiveText, positiveAction, negativeText ?? (negativeAction != null ? Tex.t("CANCEL") : null),
+                negativeAction, setListener, dialogBoxName, isTopMost);
+        }
+
+        public static SimpleUiScreen showWithTwoOptions(string title, string message, string positiveText, Action positiveAction,
+            string negativeText, Action negativeAction, string dialogBoxName = DEFAULT_DIALOG_BOX_NAME, bool isTopMost = false)
+        {
+            return showDialog(title, message, positiveText, positiveAction, negativeText, negativeAction, true, dialogBoxName, isTopMost);
+        }
+
+        /// The same choice as showWithTwoOptions, laid out as an action sheet.
+        public static SimpleUiScreen showActionSheetWithTwoOptions(string title, string message, string positiveText, Action positiveAction,
+            string negativeText, Action negativeAction, string dialogBoxName = DEFAULT_DIALOG_BOX_NAME, bool isTopMost = false)
+        {
+            return showDialog(title, message, positiveText, positiveAction, negativeText, negativeAction, true, dialogBoxName, isTopMost);
+        }
+
+        public static SimpleUiScreen showInfo(string title, string message, string buttonText, Action onButton)
+        {
+            return showDialog(title, message, buttonText, onButton, null, null, false, DEFAULT_DIALOG_BOX_NAME, false);
+        }
+
+        public static SimpleUiScreen showError(string title, string message, string buttonText, Action onButton)
+        {
+            return showDialog(title, message, buttonText, onButton, null, null, false, DEFAULT_DIALOG_BOX_NAME, true);
+        }
+
+        private static SimpleUiScreen showDialog(string title, string message, string positiveText, Action positiveAction,
+            string negativeText, Action negativeAction, bool cancelRunsNegativeAction, string dialogBoxName, bool isTopMost)
+        {
+            var host = SimpleUiScreen.getOrAddScreen(dialogBoxName);
+            host.killAppOnLastScreenClosed = false;
+            Action<Action> closeThen = action => {
+                host.clearHistory();
+                host.aEx_destroyGameObject();
+                if (action != null) action();
+            };
+            host.show(new UiModifier((ui, f, target) => {
+                var box = f.newDefaultDialogBox(target);
+                box.name = "DialogBox";
+                if (!string.IsNullOrEmpty(title)) box.aEx_addChild(f.newTextCaption(title));
+                if (!string.IsNullOrEmpty(message)) box.aEx_addChild(f.newText(message));
+                var buttons = box.aEx_addChild(f.newHorizontalPanel());
+                if (negativeText != null) {
+                    buttons.aEx_addChild(f.newBorderlessButton(negativeText, go => closeThen(negativeAction)));
+                }
+                buttons.aEx_addChild(f.newButton(positiveText, go => closeThen(positiveAction)));
+                if (cancelRunsNegativeAction) {
+                    target.aEx_GetOrAddComponent<OnCancelListener>().onCancel = () => {
+                        if (negativeAction != null) negativeAction();
+                        return true;
+                    };
+                }
+            }, dialogBoxName));
+            if (isTopMost) {
+                var canvas = host.getCurrentUi() == null ? null : host.getCurrentUi().GetComponent<Canvas>();
+                if (canvas != null) canvas.sortingOrder = short.MaxValue - 1;
+            }
+            return host;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+
+namespace RenraVo.SimpleUi.UI.ListUi
+{
+    /// A list UI with one row object per model of the filtered list (no pooling), rebuilt in the
+    /// given container whenever the list is refreshed.
+    public static class NonPooledFilterableListUi
+    {
+        public static void createNonPooledListUi<T, V>(FilterableList<T> items, SimpleUiScreen ui, SimpleUiFactory f, GameObject container) where V : ListUiItem<T>
+        {
+            var itemUi = (V)Activator.CreateInstance(typeof(V));
+            Action rebuild = () => {
+                if (container == null) return;
+                container.aEx_destroyAllChildren();
+                foreach (var model in items.getFilteredList()) {
+                    container.aEx_addChild(itemUi.setupUi(null, ui, f, model));
+                }
+            };
+            items.addRefreshRequestListener((newList, oldList, count) => rebuild());
+            items.refreshList();
+        }
+    }
+}
