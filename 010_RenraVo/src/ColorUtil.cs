@@ -50,12 +50,12 @@ public static class ColorUtil{
     /// Expects RRGGBB or RRGGBBAA after an optional leading hash; "#FFA4D0" gives 255, 164, 208
     /// with alpha 255.
     /// </summary>
-    public static Color HexToColor(string hexString)
+    public static Color HexToColor(string hex)
     {
         //Remove a leading hash if present
-        if (hexString.StartsWith("#"))
+        if (hex.StartsWith("#"))
         {
-            hexString = hexString.Substring(1);
+            hex = hex.Substring(1);
         }
 
         //The following methodology could be accomplished in one line
@@ -68,26 +68,26 @@ public static class ColorUtil{
         //Notice: No error checking... if the string is not valid, things may get ugly
         //(Additional code could be added to trim the hash tag "#" if present
         //and make sure the string is at least 6 characters prior to processing)
-        string byteString = hexString.Substring(startingPosition,2);
+        string byteString = hex.Substring(startingPosition,2);
 
         //Convert the hex string to decimal representation
         byte R = byte.Parse(byteString, System.Globalization.NumberStyles.HexNumber);
 
         //Repeat the process for the other two colors
         startingPosition += 2;
-        byteString = hexString.Substring(startingPosition,2);
+        byteString = hex.Substring(startingPosition,2);
         byte G = byte.Parse(byteString, System.Globalization.NumberStyles.HexNumber);
 
         startingPosition += 2;
-        byteString = hexString.Substring(startingPosition,2);
+        byteString = hex.Substring(startingPosition,2);
         byte B = byte.Parse(byteString, System.Globalization.NumberStyles.HexNumber);
 
         byte A = 255;//default to non-transparent
 
         // Any string of 8 or more characters reads its seventh and eighth as alpha.
-        if (hexString.Length>=8){ //Alpha portion (optional)
+        if (hex.Length>=8){ //Alpha portion (optional)
             startingPosition += 2;
-            byteString = hexString.Substring(startingPosition,2);
+            byteString = hex.Substring(startingPosition,2);
             A = byte.Parse(byteString, System.Globalization.NumberStyles.HexNumber);
         }
 

@@ -67,4 +67,40 @@ public static class CoreCollectionExtensions
     {
         return self != null && index >= 0 && index < self.Count;
     }
+
+    public static bool InvokeIfNotNull(this UnityAction self)
+    {
+        if (self == null) return false;
+        self();
+        return true;
+    }
+
+    public static bool InvokeIfNotNull<A, B, C, D>(this Action<A, B, C, D> self, A a, B b, C c, D d)
+    {
+        if (self == null) return false;
+        self(a, b, c, d);
+        return true;
+    }
+
+    /// Removes and returns the first item.
+    public static T Dequeue<T>(this System.Collections.Generic.List<T> self)
+    {
+        var first = self[0];
+        self.RemoveAt(0);
+        return first;
+    }
+
+    public static bool NextBool(this System.Random self)
+    {
+        return self.Next(2) == 1;
+    }
+
+    /// A random id of length characters (letters and digits).
+    public static string NextId(this System.Random self, int length)
+    {
+        const string chars = "abcdefghijklmnopqrstuvwxyz0123456789";
+        var id = new char[length];
+        for (var i = 0; i < length; i++) id[i] = chars[self.Next(chars.Length)];
+        return new string(id);
+    }
 }

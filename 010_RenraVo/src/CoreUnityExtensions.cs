@@ -471,4 +471,33 @@ public static class CoreUnityExtensions
     {
         self.CopyTo(target);
     }
+
+    // ---- children ----
+
+    public static void ForEachChild(this GameObject self, Action<GameObject> action)
+    {
+        foreach (Transform child in self.transform.Cast<Transform>().ToList()) {
+            action(child.gameObject);
+        }
+    }
+
+    public static IEnumerable<GameObject> WhereChild(this Transform self, Func<GameObject, bool> predicate)
+    {
+        return self.Cast<Transform>().Select(t => t.gameObject).Where(predicate).ToList();
+    }
+
+    /// Activates the child at index and deactivates all others; false if there is no such child.
+    public static bool setChildActiveXor(this Transform self, int index)
+    {
+        if (index < 0 || index >= self.childCount) return false;
+        for (var i = 0; i < self.childCount; i++) {
+            self.GetChild(i).gameObject.SetActive(i == index);
+        }
+        return true;
+    }
+
+    public static T As<T>(this Transform self) where T : Transform
+    {
+        return self as T;
+    }
 }

@@ -1,4 +1,3 @@
-using RenraVo.SimpleUi.Util.CoreUnity;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;

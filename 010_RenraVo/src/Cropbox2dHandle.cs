@@ -1,5 +1,4 @@
 using DynamicPanels;
-using RenraVo.SimpleUi.Util.CoreUnity;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;

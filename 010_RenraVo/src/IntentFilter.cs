@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using RenraVo.SimpleUi.Util;
 
 /// <summary>
 /// Broadcasts each command-line argument when the focus event fires. Awake renames the object to

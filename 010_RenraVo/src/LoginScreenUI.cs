@@ -64,7 +64,7 @@ public class LoginScreenUI : UiScreen {
 	public void createUi(SimpleUiScreen ui, SimpleUiFactory f, GameObject target) {
 		
 		// create the ui
-		uiGo = target.aEx_addChild(Util.IO.loadPrefab("LoginScreenUiV2"));
+		uiGo = target.aEx_addChild(IO.loadPrefab("LoginScreenUiV2"));
 		uiMap = uiGo.createUiInjectionLinkMap();
 
 		emailColorEnforcer = uiMap.getTargetComp<ThemeColorEnforcer>("email-border");

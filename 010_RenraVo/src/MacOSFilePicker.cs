@@ -1,5 +1,4 @@
 using UnityEngine;
-using aeCommon.Win.Dialogs;
 
 /// <summary>
 /// This class has no members, so attaching it changes nothing.

@@ -1,6 +1,5 @@
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
-using RenraVo.SimpleUi.Util.CoreUnity;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,5 +1,4 @@
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.Util.CoreUnity;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;
 using UnityEngine.UI;

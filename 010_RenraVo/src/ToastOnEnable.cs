@@ -4,6 +4,7 @@ using RenraVo.SimpleUi.Controls;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;
 using UnityEngine.Events;
+using RenraVo.SimpleUi.Util;
 
 /// <summary>
 /// Shows a screen with a toast button and logs when the singleton container or the screen gets
@@ -18,7 +19,7 @@ public class ToastOnEnable : MonoBehaviour
         // screen it holds.
         Singleton.getSingletonsMasterGo()
             .AddComponent<LifecycleListener>()
-            .setup(onDisable: () => {
+            .setup(taskOnEnable: null, taskOnDisable: () => {
                 Log.e("singletonsContainer was DISABLED!");
             });
 
@@ -48,9 +49,9 @@ public class ToastOnEnable : MonoBehaviour
             // Logs activeSelf next to activeInHierarchy so you can see whether the target or one
             // of its parents changed state.
             target.AddComponent<LifecycleListener>()
-                .setup(onEnable: () => {
+                .setup(taskOnEnable: () => {
                     Log.e("OnEnable " + target.aEx_getPathInScene() + ", target.activeSelf=" + target.activeSelf + ", target.activeInHierarchy=" + target.activeInHierarchy);
-                }, onDisable: () => {
+                }, taskOnDisable: () => {
                     Log.e("OnDisable " + target.aEx_getPathInScene() + ", target.activeSelf=" + target.activeSelf + ", target.activeInHierarchy=" + target.activeInHierarchy);
                 });
         }

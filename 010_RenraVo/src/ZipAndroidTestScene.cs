@@ -1,4 +1,3 @@
-using Ookii.Dialogs;
 using SFB;
 using System.Diagnostics;
 
@@ -6,18 +5,14 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 
 
-using System.Threading.Tasks.Dataflow;
 
 using UnityEngine;
 using static RenraVo.SimpleUi.Util.IO;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
-using RenraVo.SimpleUi.Util.CoreUnity;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
-using DG.Tweening;
 
-using TMPro;
 using UnityEngine.Networking;
 
 

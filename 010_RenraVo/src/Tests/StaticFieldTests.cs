@@ -1,4 +1,4 @@
-using Lib_MaterialUi.SimpleUi.Components;
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 
 

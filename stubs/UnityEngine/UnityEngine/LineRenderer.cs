@@ -18,5 +18,6 @@ namespace UnityEngine
         public int GetPositions(Vector3[] positions) { System.Array.Copy(m_positions, positions, System.Math.Min(positions.Length, m_positions.Length)); return m_positions.Length; }
         public void SetVertexCount(int count) { positionCount = count; }
         public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
+        public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
     }
 }

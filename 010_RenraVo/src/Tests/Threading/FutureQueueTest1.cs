@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using aeCommon.Win.Dialogs;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using static CoreMainThreadExtensions;

@@ -1,6 +1,4 @@
 using System;
-using aeCommon.Win.Dialogs;
-using aeExPrefs;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using Random = System.Random;

@@ -1,6 +1,7 @@
 using UnityEngine.UI;
 using System;
 using UnityEngine;
+using RenraVo.SimpleUi.Util;
 
 namespace RenraVo.SimpleUi.Controls {
     public class FadeInViaAlphaAnimationV2 : FadeInAnimation {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using RenraVo.SimpleUi.Util;
 
 namespace RenraVo.SimpleUi.Controls {
     public class ShowHideEventListener : MonoBehaviour {

@@ -1,6 +1,5 @@
 using RenraVo.SimpleUi.Controls;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.UI;
 
 namespace RenraVo.SimpleUi.UI

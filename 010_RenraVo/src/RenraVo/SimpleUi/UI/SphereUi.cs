@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using RenraVo.SimpleUi.Util;
 
 namespace RenraVo.SimpleUi.UI
 {

@@ -6,14 +6,12 @@ using System.Threading.Tasks;
 using JetBrains.Annotations;
 using Newtonsoft.Json;
 using RenraVo.SimpleUi.UI.Helper;
-using JalmeRia;
-using RenraVo.SimpleUi.extensions_and_data_classes;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.Events;
 using UnityEngine.Networking;
 using Debug = System.Diagnostics.Debug;
 using Version = System.Version;
+using UcRest;
 
 namespace RenraVo.SimpleUi.Util
 {

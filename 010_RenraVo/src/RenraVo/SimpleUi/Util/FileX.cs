@@ -16,8 +16,8 @@ namespace RenraVo.SimpleUi.Util
 
         public FileX() { }
 
-        /// The flag is accepted for callers that mark expected files; the path is taken as given.
-        public FileX(string path, bool mustExist = false)
+        /// The path is taken as given (useExactFilePath is what every caller asks for).
+        public FileX(string path, bool useExactFilePath = false)
         {
             this.path = path == null ? null : path.Replace('\\', '/');
         }
@@ -76,14 +76,15 @@ namespace RenraVo.SimpleUi.Util
             return this;
         }
 
-        public bool delete()
+        /// Deletes the file, or the folder (with its content unless recursive is false).
+        public bool delete(bool recursive = true)
         {
             if (File.Exists(path)) {
                 File.Delete(path);
                 return true;
             }
             if (Directory.Exists(path)) {
-                Directory.Delete(path, true);
+                Directory.Delete(path, recursive);
                 return true;
             }
             return false;
@@ -216,6 +217,21 @@ namespace RenraVo.SimpleUi.Util
                 if (!safeDeleteMode) throw;
                 Log.e("Could not delete " + self, e);
                 return false;
+            }
+        }
+
+        /// Copies all files below self to the same place below target, one queued task per file
+        /// (each added to tasks).
+        public static void CopyDirectory(this FileX self, FileX target, TaskQueueV3<bool> queue, List<System.Threading.Tasks.Task<bool>> tasks)
+        {
+            target.createDir();
+            foreach (var child in self.getChildren()) {
+                var targetChild = target.getChild(child.getFileName());
+                if (child.isDirectory()) {
+                    child.CopyDirectory(targetChild, queue, tasks);
+                } else {
+                    tasks.Add(queue.addTask(() => child.copyTo(targetChild, true)));
+                }
             }
         }
 

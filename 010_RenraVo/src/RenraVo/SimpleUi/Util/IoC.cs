@@ -70,7 +70,12 @@ namespace RenraVo.SimpleUi.Util
 
         /// Asks the providers of T (newest first), then the default singleton; with optional or
         /// faultTolerant false a missing instance throws.
-        public static T inject<T>(object requester = null, bool createIfNull = false, bool optional = true, bool faultTolerant = true)
+        public static T inject<T>()
+        {
+            return inject<T>(null);
+        }
+
+        public static T inject<T>(this object requester, bool createIfNull = false, bool optional = true, bool faultTolerant = true)
         {
             Provider[] list;
             object singleton;
@@ -89,6 +94,12 @@ namespace RenraVo.SimpleUi.Util
             if (singleton != null) {
                 return (T)singleton;
             }
+            if (typeof(Component).IsAssignableFrom(typeof(T))) {
+                var comp = typeof(Singleton).GetMethod("instance").MakeGenericMethod(typeof(T)).Invoke(null, new object[] { createIfNull });
+                if (comp != null) {
+                    return (T)comp;
+                }
+            }
             if (!optional || !faultTolerant) {
                 throw Log.e("IoC: no instance of " + typeof(T).Name + " for requester " + requester);
             }
@@ -98,11 +109,7 @@ namespace RenraVo.SimpleUi.Util
         /// inject for components: falls back to the scene singleton (created if createIfNull).
         public static T injectComp<T>(object requester, bool createIfNull = false) where T : Component
         {
-            var result = inject<T>(requester, createIfNull);
-            if (result != null) {
-                return result;
-            }
-            return Singleton.instance<T>(createIfNull);
+            return inject<T>(requester, createIfNull);
         }
 
         public static T getOrAddSingleton<T>() where T : Component

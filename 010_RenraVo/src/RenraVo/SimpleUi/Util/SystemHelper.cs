@@ -13,7 +13,7 @@ namespace RenraVo.SimpleUi.Util
 
         public static bool isRunningInUnityEditor() { return Application.isEditor; }
 
-        public static bool isExecutingScriptInEditMode() { return !Application.isPlaying; }
+        public static bool isExecutingScriptInEditMode(bool onlyInEditor = false) { return !Application.isPlaying && (!onlyInEditor || Application.isEditor); }
 
         public static bool isAndroid() { return Application.platform == RuntimePlatform.Android; }
 

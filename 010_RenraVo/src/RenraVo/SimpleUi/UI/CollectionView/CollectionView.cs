@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RenraVo.SimpleUi.Util;
-using RenraVo.SimpleUi.UI.Button;
-using RenraVo.SimpleUi.UI.Image;
-using RenraVo.SimpleUi.UI.Extensions;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;

@@ -1,7 +1,5 @@
 using System;
-using RenraVo.SimpleUi.UI.ButtonUi;
 using RenraVo.SimpleUi.UI.ListUi;
-using RenraVo.SimpleUi.UI.PanelUi.LayoutPanelUi;
 using UnityEngine;
 using UnityEngine.UI;
 using RenraVo.SimpleUi.Controls;

@@ -7,7 +7,7 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using static RenraVo.SimpleUi.UI.Logcat.Log;
+using static RenraVo.SimpleUi.Util.Log;
 using static UnityEngine.Object;
 using Object = UnityEngine.Object;
 
@@ -316,7 +316,7 @@ namespace RenraVo.SimpleUi.UI.ListUi {
                     // Multi-select rows get a checkbox. Single-select rows with delete allowed get
                     // a delete icon instead, so they have no checkbox.
                     if (crudListConfig.allowMultiSelect) {
-                        var cb = f.newCheckboxV2(null, isSelected, onChangeListener: newOnToggleListener(ui, m, crudListEvents, onToggleSuccess));
+                        var cb = f.newCheckboxV2(null, isSelected, null, onValueChanged: newOnToggleListener(ui, m, crudListEvents, onToggleSuccess));
                         pickTggle = reusableObj.aEx_addChild(cb).GetComponentInChildren<Toggle>();
                     } else if (crudListConfig.allowDelete) {
                         onDeleteItemListener = ui.getCurrentUi().aEx_getUserValue<Action<Pair<T ,bool>>>(KEY_ON_ITEM_DELETED_ACTION);

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using RenraVo.SimpleUi.Controls;
-using RenraVo.SimpleUi.Internal;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.UI;
 
 namespace RenraVo.SimpleUi.UI.ListUi {

@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace RenraVo.SimpleUi.Commands
+{
+    /// Runs onClick when its object (a UI element or a collider) is clicked.
+    public class OnClickCommand : MonoBehaviour, IPointerClickHandler
+    {
+        public UnityAction<PointerEventData> onClick;
+
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            if (onClick != null) onClick(eventData);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace RenraVo.SimpleUi
+{
+    /// Keeps the object turned towards the main camera.
+    public class LookAtCam : MonoBehaviour
+    {
+        private void Update()
+        {
+            var cam = Camera.main;
+            if (cam != null) {
+                transform.LookAt(cam.transform);
+            }
+        }
+    }
+}
