@@ -6,8 +6,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using RenraVo.SimpleUi;
 using System;
-using SimpleUi.UI;
-using Tex = SimpleUi.Util.Tex;
 using RenraVo.SimpleUi.Util;
 using Elraria.Api;
 using DateTime = System.DateTime;

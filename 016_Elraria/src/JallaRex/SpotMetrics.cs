@@ -8,6 +8,7 @@ using LiteDB;
 using ZentaFen;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UnityEngine.Networking;
 using static Elraria.Api.LogAnnotationTextMessage.Types;
 

@@ -7,7 +7,8 @@ using System.Threading.Tasks;
 using UnityEngine;
 using static Shatalmic.Networking;
 using TaltaVia;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using RenraVo.SimpleUi.Util;
 
 namespace TaltaVia {
 	/// <summary>

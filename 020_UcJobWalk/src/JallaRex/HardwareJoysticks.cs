@@ -4,11 +4,15 @@ using UnityEngine;
 namespace JallaRex
 {
     /// <summary>
-    /// Reads a connected game controller: the left stick drives, the right stick turns and tilts.
+    /// Reads a connected gamepad for driving the robot: the left stick moves, the right stick turns.
+    /// Without a gamepad hasHardwareJoystick is false and the on-screen joysticks are used.
     /// </summary>
     public class HardwareJoysticks : MonoBehaviour
     {
-        public bool hasHardwareJoystick => Input.GetJoystickNames().Any(name => !string.IsNullOrEmpty(name));
+        public bool hasHardwareJoystick
+        {
+            get { return Input.GetJoystickNames().Any(name => !string.IsNullOrEmpty(name)); }
+        }
 
         public Vector2 getLeftJoystick()
         {

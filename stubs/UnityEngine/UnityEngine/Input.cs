@@ -39,5 +39,6 @@ namespace UnityEngine
         public static Compass compass { get { return m_compass; } }
         public static LocationService location { get { return m_location; } }
         public static bool compensateSensors { get; set; }
+        public static string[] GetJoystickNames() { return new string[0]; }
     }
 }

@@ -1,4 +1,4 @@
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using TaltaVia;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;

@@ -5,6 +5,7 @@ using JallaRex;
 using JallaRex.SpotAPI;
 using UnityEngine;
 using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.Util;
 using Elraria.Api;
 using System.Collections.Concurrent;
 using Google.Protobuf;

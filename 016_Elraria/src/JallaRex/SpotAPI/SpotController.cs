@@ -12,8 +12,8 @@ using Google.Protobuf;
 using Google.Protobuf.WellKnownTypes;
 using Grpc.Core;
 using Grpc.Core.Utils;
-using SimpleUi.Util;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.Util;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using UnityEngine;
 
 namespace JallaRex.SpotAPI

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Elraria.Api;
 using Elraria.Api.GraphNav;
 using UnityEngine;
+using RenraVo.SimpleUi.Util;
 using UnityEngine.UI;
 
 namespace JallaRex.SpotAPI
