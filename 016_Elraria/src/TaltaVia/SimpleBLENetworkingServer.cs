@@ -8,6 +8,7 @@ using UnityEngine;
 using static Shatalmic.Networking;
 using TaltaVia;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using RenraVo.SimpleUi.Util;
 
 namespace TaltaVia {
 	/// <summary>
