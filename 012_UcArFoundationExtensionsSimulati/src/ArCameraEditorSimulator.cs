@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SpatialTracking;
 using UnityEngine.XR.ARFoundation;
 using static CoreUnityExtensions;
-using static UnityEngine.CoreSystemHelper;
+using static RenraVo.SimpleUi.Util.SystemHelper;
 
 namespace UcArFoundationExtensions.Simulation
 {

@@ -49,7 +49,7 @@ namespace rollbar
 				return;
 			}
 			if(DebugBuild.isDebugBuild || showErrorToUser) {
-				com.zenterio.Log.printStacktrace(e);
+				RenraVo.SimpleUi.Util.Log.printStacktrace(e);
 			}
 			// An exception that was never thrown has no StackTrace, so the current call stack is
 			// used instead.
@@ -184,7 +184,7 @@ namespace rollbar
 						se.lineOfCode = row;
 					}
 				}catch(Exception e) {
-					com.zenterio.Log.printStacktrace (e);
+					RenraVo.SimpleUi.Util.Log.printStacktrace (e);
 				}
 			}
 			return resultStack;
@@ -199,7 +199,7 @@ namespace rollbar
 					f.lineno = l.lineNr;
 					resultList.Add (f);
 				}catch(Exception e) {
-					com.zenterio.Log.printStacktrace (e);
+					RenraVo.SimpleUi.Util.Log.printStacktrace (e);
 				}
 			}
 			return resultList;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using RenraVo.SimpleUi.Util;
 using UnityEngine.Events;
 
 namespace UcInput {

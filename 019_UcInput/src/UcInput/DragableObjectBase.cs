@@ -1,4 +1,5 @@
 using UnityEngine;
+using RenraVo.SimpleUi.Util;
 
 namespace UcInput {
     [System.Obsolete("will be integrated in DraggableV3")]

@@ -1,6 +1,6 @@
 using System;
-using UC_aEx;
 using UnityEngine;
+using RenraVo.SimpleUi.Util;
 
 namespace UcInput
 {

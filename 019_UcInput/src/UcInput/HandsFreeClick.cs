@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using UC_aEx;
 using RenraVo.SimpleUi.Commands;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;

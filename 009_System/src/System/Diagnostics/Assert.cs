@@ -113,7 +113,7 @@ namespace System.Diagnostics
 				panel.addHorizontalPanel().addLabel(failedTests.Count() + " test(s) FAILED!", 1.5f);
 				foreach(var t in failedTests) {
 					panel.addHorizontalPanel().addButton("(FAILED) " + t.methodToTest + t.durationInMs(), (a) => {
-						Log.printStacktrace(t.errorResult);
+						RenraVo.SimpleUi.Util.Log.printStacktrace(t.errorResult);
 					});
 				}
 			}

@@ -20,7 +20,7 @@ namespace UcModelLoader.LasLoader {
     class LASContainer {
 			/// <summary>
 			/// Returns a reader for LAS point formats 0 to 3 that gives position (raw integers),
-			/// intensity and classification. Formats 2 and 3 also read colour at bytes 28..33. Any
+			/// intensity and classification. Formats 2 and 3 also read colour, at bytes 20..25 and 28..33. Any
 			/// other index throws KeyNotFoundException.
 			/// </summary>
 			public static Func<DataViewer, object> pointFormatReaders(byte index){
@@ -44,7 +44,7 @@ namespace UcModelLoader.LasLoader {
 					a.Add("position", new int[] { dv.GetInt32(0), dv.GetInt32(4), dv.GetInt32(8) });
 					a.Add("intensity", dv.GetUInt16(12));
 					a.Add("classification", dv.GetUInt8(15));
-					a.Add("color", new uint[] { dv.GetUInt16(28), dv.GetUInt16(30), dv.GetUInt16(32)});
+					a.Add("color", new uint[] { dv.GetUInt16(20), dv.GetUInt16(22), dv.GetUInt16(24)});
 					return a;
 				});
 				funcs.Add(3, (dv) => {

@@ -99,7 +99,7 @@ namespace System.Windows.Forms {
 				try {
 					onClick(b);
 				} catch(Exception ex) {
-					com.zenterio.Log.printStacktrace(ex);
+					RenraVo.SimpleUi.Util.Log.printStacktrace(ex);
 				}
 			};
 			return b;
