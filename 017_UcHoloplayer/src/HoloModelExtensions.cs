@@ -24,6 +24,7 @@ using Newtonsoft.Json;
 using UnityEngine.UI;
 using Premium = UcHoloplayer.DataModel.Premium;
 using CaldaDor.DataModel;
+using CaldaDor.Controller.FixLogic;
 
 #pragma warning disable CS0618 // Type or member is obsolete
 
@@ -2983,7 +2984,7 @@ public static partial class HoloModelExtensions
     /// Formats the unix time as local time with the en-US culture, so month names do not depend on
     /// the device language.
     /// </summary>
-    public static string toReadableDateTimeString(long unixTimeStamp, string format = "MMM dd, yyyy HH:mm")
+    public static string toReadableDateTimeString(this long unixTimeStamp, string format = "MMM dd, yyyy HH:mm")
     {
         var dt = toDateTime(unixTimeStamp);
         dt = dt.ToLocalTime(); // utc to local time

@@ -15,7 +15,7 @@ using CaldaDor.DataModel;
 /// </summary>
 public class HoloUploadHelper : MonoBehaviour
 {
-    public static HoloUploadHelper instance(bool createIfNull)
+    public static HoloUploadHelper instance(bool createIfNull = true)
     {
         return Singleton.instance<HoloUploadHelper>(createIfNull);
     }

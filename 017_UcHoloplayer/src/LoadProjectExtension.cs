@@ -1439,7 +1439,7 @@ public static class LoadProjectExtension
 		return self != null && "not_found_error".Equals(self.error);
 	}
 
-	public static string getCompleteUrl(string url)
+	public static string getCompleteUrl(this string url)
 	{
 		Uri uriResult;
 		string resultUrl = null;

@@ -2,6 +2,7 @@ using System;
 using ZentaFen;
 using UcHoloplayer.DataModel;
 using CaldaDor.DataModel;
+using RenraVo.SimpleUi.Util;
 
 /// <summary>
 /// Clears loaded project data so closed or replaced projects release references and read as

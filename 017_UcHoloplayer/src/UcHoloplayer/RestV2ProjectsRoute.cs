@@ -8,6 +8,7 @@ using UcHoloplayer.UI;
 using UnityEngine;
 using UnityEngine.Networking;
 using CaldaDor.DataModel;
+using RenraVo.SimpleUi.Util;
 
 namespace UcHoloplayer {
 	/// <summary>

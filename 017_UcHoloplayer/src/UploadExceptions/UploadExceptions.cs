@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UcHoloplayer.DataModel;
 using UnityEngine;
 using CaldaDor.DataModel;
+using RenraVo.SimpleUi.Util;
 
 namespace UploadExceptions
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
+using RenraVo.SimpleUi.Util;
 
 namespace ZentaFen {
     public static class FixDuplicateLabels {

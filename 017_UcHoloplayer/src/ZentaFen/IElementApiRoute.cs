@@ -8,6 +8,7 @@ using RenraVo.SimpleUi;
 using UnityEngine;
 using UnityEngine.Networking;
 using Object = UnityEngine.Object;
+using RenraVo.SimpleUi.Util;
 
 namespace ZentaFen
 {

@@ -8,6 +8,7 @@ using UcHoloplayer.DataModel;
 using UnityEngine.Networking;
 using UnityEngine;
 using UcHoloplayer.UI;
+using RenraVo.SimpleUi.Util;
 
 namespace ZentaFen
 {

@@ -14,7 +14,7 @@ namespace CaldaDor.DataModel
         /// <summary>
         /// Whichever argument is null takes the other's value. If both are null, both stay null.
         /// </summary>
-        public DifferenceString(string description, string value)
+        public DifferenceString(string description, string value = null)
         {
             this.description = description == null ? value : description;
             this.value = value == null ? description : value;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using CaldaDor;
 using UcHoloplayer.DataModel;
 using Version = UcHoloplayer.DataModel.Version;
+using RenraVo.SimpleUi.Util;
 
 namespace CaldaDor.DataModel
 {
@@ -139,11 +140,11 @@ public class SlideMergeable : MergeableChildBase<long, SlideMergeable, SlideCont
 		{
 			if (waypoint != null)
 			{
-				setPositionOnFp(new Float4(waypoint.x, waypoint.y, 0f, 0f), parentSlide);
+				this.setPositionOnFp(new Float4(waypoint.x, waypoint.y, 0f, 0f), parentSlide);
 			}
 			else
 			{
-				removeFloorplanItemOfSlide();
+				this.removeFloorplanItemOfSlide();
 			}
 		}
 	}
@@ -171,13 +172,13 @@ public class SlideMergeable : MergeableChildBase<long, SlideMergeable, SlideCont
 	/// </summary>
 	public FloorplanItem getWaypoint()
 	{
-		if (getParentFloorplan() == null)
+		if (this.getParentFloorplan() == null)
 		{
 			return null;
 		}
 		else
 		{
-			return getFloorplanItem();
+			return this.getFloorplanItem();
 		}
 	}
 
@@ -554,7 +555,7 @@ public class SlideMergeable : MergeableChildBase<long, SlideMergeable, SlideCont
 		// The isLocationMarkerSlide check is made on this (the base), while the 360 and markerV3
 		// checks are made on both copies. If any of them fails, the attribute-by-attribute merge
 		// below runs instead.
-		if (isLocationMarkerSlide() && onlineElement.is360Slide() && onlineElement.markerV3 != null && localElement.is360Slide() && localElement.markerV3 != null && !onlineElement.Equals(localElement))
+		if (this.isLocationMarkerSlide() && onlineElement.is360Slide() && onlineElement.markerV3 != null && localElement.is360Slide() && localElement.markerV3 != null && !onlineElement.Equals(localElement))
 		{
 			// local and online version differ on a location marker (real 360)
 			// always use the newer version of this 360 location marker
@@ -609,13 +610,12 @@ public class SlideMergeable : MergeableChildBase<long, SlideMergeable, SlideCont
 
 		localElement.slideName.mergeAttribute(this.slideName, onlineElement.slideName, mM, Tex.t("Name"), (string x) => { slideName = x; });
 		localElement.slideDescription.mergeAttribute(this.slideDescription, onlineElement.slideDescription, mM, Tex.t("Description"), (string x) => { slideDescription = x; });
-		// Only the thumbnail passes setLocalVersion: true, so it may also update the local copy.
-		localElement.thumbnailUrl.mergeAttribute(this.thumbnailUrl, onlineElement.thumbnailUrl, mM, "Thumbnail URL", (string x) => { thumbnailUrl = x; }, checkForValidity: true, setLocalVersion: true);
+		localElement.thumbnailUrl.mergeAttribute(this.thumbnailUrl, onlineElement.thumbnailUrl, mM, "Thumbnail URL", (string x) => { thumbnailUrl = x; }, isImageURL: true);
 		localElement.camera.mergeAttribute(this.camera, onlineElement.camera, mM, Tex.t("Default view"), (SlideCam x) => { camera = x; });
 		localElement.savedCamRot.mergeAttribute(this.savedCamRot, onlineElement.savedCamRot, mM, Tex.t("Default view"), (Float4 x) => { savedCamRot = x; });
 		localElement.timeStamp.mergeAttribute(this.timeStamp, onlineElement.timeStamp, mM, Tex.t("Date"), (long x) => { timeStamp = x; });
 		localElement.marker.mergeAttribute(this.marker, onlineElement.marker, mM, Tex.t("Sphere"), (string x) => { marker = x; });
-		localElement.markerUrl.mergeAttribute(this.markerUrl, onlineElement.markerUrl, mM, Tex.t("Sphere image"), (string x) => { markerUrl = x; }, checkForValidity: true);
+		localElement.markerUrl.mergeAttribute(this.markerUrl, onlineElement.markerUrl, mM, Tex.t("Sphere image"), (string x) => { markerUrl = x; }, isImageURL: true);
 		localElement.htmlPath.mergeAttribute(this.htmlPath, onlineElement.htmlPath, mM, "htmlPath", (string x) => { this.htmlPath = x; });
 		localElement.origFile.mergeAttribute(this.origFile, onlineElement.origFile, mM, "origFile", (string x) => { origFile = x; });
 		// Height and width are merged as one pair, so a conflict keeps both values from the same
@@ -712,12 +712,12 @@ public class SlideMergeable : MergeableChildBase<long, SlideMergeable, SlideCont
 			if (parent != null && parent.isFloorplanSlide() && MergeExtensions.sameParent<long, SlideMergeable, SlideContainerMergeable>(this, online))
 			{
                 FloorplanItem onlineItem = online.getFloorplanItem();
-                setPositionOnFp(onlineItem.GetPositionF4(), parent);
+                this.setPositionOnFp(onlineItem.GetPositionF4(), parent);
             }
             else
             {
                 FloorplanItem onlineItem = online.getFloorplanItem();
-                enforceRemoveSlideFromHolo();
+                this.enforceRemoveSlideFromHolo();
 
                 if (parent != null)
                 {
@@ -736,7 +736,7 @@ public class SlideMergeable : MergeableChildBase<long, SlideMergeable, SlideCont
     /// </summary>
     public override bool hasMoved(SlideMergeable baseNode)
 	{
-		return !MergeExtensions.sameParent<long, SlideMergeable, SlideContainerMergeable>(this, baseNode) || !sameWaypoint(baseNode);
+		return !MergeExtensions.sameParent<long, SlideMergeable, SlideContainerMergeable>(this, baseNode) || !this.sameWaypoint(baseNode);
 	}
 
 	/// <summary>
@@ -766,7 +766,7 @@ public class SlideMergeable : MergeableChildBase<long, SlideMergeable, SlideCont
 	/// </summary>
 	public void addToNode(SlideMergeable parent)
 	{
-		FloorplanItem fpItem = getFloorplanItem();
+		FloorplanItem fpItem = this.getFloorplanItem();
 
 		// Add to the new parent
 		if (parent != null)
@@ -784,7 +784,7 @@ public class SlideMergeable : MergeableChildBase<long, SlideMergeable, SlideCont
 		// Special handling for floorplan slides
 		// We don't want to add the old hotspots as slides to the floorplan - they are panoramas
 		// which will be added as actual new slides.
-		if (isFloorplanSlide() && floorplanDetails != null)
+		if (this.isFloorplanSlide() && floorplanDetails != null)
 		{
 			floorplanDetails.hotspotsV2 = new List<FloorplanItem>();
 		}

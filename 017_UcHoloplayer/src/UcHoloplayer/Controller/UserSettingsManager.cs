@@ -11,7 +11,7 @@ namespace UcHoloplayer.Controller
     // singleton which manages the UserSettings
     public class UserSettingsManager : MonoBehaviour
     {
-        public static UserSettingsManager instance(bool createIfNull)
+        public static UserSettingsManager instance(bool createIfNull = true)
         {
             return Singleton.instance<UserSettingsManager>(createIfNull);
         }

@@ -18,14 +18,14 @@ namespace UcHoloplayer.Controller
         /// siblings. warnIfVisitIsStopped is only passed along.
         /// </summary>
         [Obsolete("Use more specific methods like slideContainer.collectAllLoadedSlidesRecursively() if possible!")]
-        public static bool visit(this SlideContainer self, Func<object, bool> visitor, bool warnIfVisitIsStopped = true)
+        public static bool visit(this SlideContainer self, Func<object, bool> visitor, bool warnIfVisitIsStopped = true, bool visitTimeTravelSlides = true)
         {
             bool shouldContinue = visitor(self);
             if (shouldContinue)
             {
                 foreach (var slide in self.slides)
                 {
-                    if (!slide.visit(visitor, warnIfVisitIsStopped))
+                    if (!slide.visit(visitor, warnIfVisitIsStopped, visitTimeTravelSlides))
                     {
                         return false;
                     }
@@ -51,7 +51,7 @@ namespace UcHoloplayer.Controller
             return shouldContinue;
         }
 
-        public static bool visit(this Slide self, Func<object, bool> visitor, bool warnIfVisitIsStopped = true)
+        public static bool visit(this Slide self, Func<object, bool> visitor, bool warnIfVisitIsStopped = true, bool visitTimeTravelSlides = true)
         {
             bool shouldContinue = visitor(self);
             // The marker and floorplan are visited even after the slide's own visitor returned
@@ -61,7 +61,7 @@ namespace UcHoloplayer.Controller
 
             // Only child slides already in memory are visited, so unloaded children are never
             // reached.
-            if (shouldContinue && self.hasLoadedSlideNodes())
+            if (shouldContinue && visitTimeTravelSlides && self.hasLoadedSlideNodes())
             {
                 foreach (var slideNode in self.slideNodesV2)
                 {

@@ -100,8 +100,8 @@ namespace UcHoloplayer.DataModel {
             // Positions are compared with isWithinMargin rather than exact float equality.
             return other != null
                    && this.sId.Equals(other.sId)
-                   && this.x.isWithinMargin(other.x)
-                   && this.y.isWithinMargin(other.y);
+                   && Float4.isWithinMargin(this.x, other.x)
+                   && Float4.isWithinMargin(this.y, other.y);
         }
 
         public Vector2 GetPosition() {

@@ -4,6 +4,8 @@ using System.Linq;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
 using UnityEngine;
+using RenraVo.SimpleUi.Util;
+using CaldaDor.DataModel;
 
 namespace UcHoloplayer.DataModel
 {

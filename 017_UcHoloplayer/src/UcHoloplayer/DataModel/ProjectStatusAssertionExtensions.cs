@@ -1,6 +1,7 @@
 using ZentaFen;
 using System;
 using CaldaDor.DataModel;
+using RenraVo.SimpleUi.Util;
 
 namespace UcHoloplayer.DataModel
 {

@@ -4,6 +4,7 @@ using Newtonsoft.Json;
 using UcHoloplayer.Util;
 using UnityEngine;
 using CaldaDor.DataModel;
+using RenraVo.SimpleUi.Util;
 
 namespace UcHoloplayer.DataModel {
     /// <summary>

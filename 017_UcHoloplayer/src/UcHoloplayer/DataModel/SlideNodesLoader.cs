@@ -88,7 +88,7 @@ namespace UcHoloplayer.DataModel
         
         wasFixed = FixNonExistingLocalFileNames.fixNonExistingLocalFileNames(s);
         anyFixed = anyFixed || wasFixed;
-        wasFixed = FixNodes.fixNodes(s, keepOnlyBrokenUrlsAsNodes: true);
+        wasFixed = FixNodes.fixNodes(s, true);
         anyFixed = anyFixed || wasFixed;
         wasFixed = FixMarkerSelectionCanceledSlides.fixMarkerSelectionCanceled(s);
         anyFixed = anyFixed || wasFixed;
@@ -145,7 +145,7 @@ namespace UcHoloplayer.DataModel
       foreach (var slide in sc.slides)
       {
         // Slides without enabled nodes or without a URL have nothing external to fetch.
-        if (slide.slideNodesCount(notEnabled: false) == 0 || slide.slideNodesUrl.isNullOrEmpty())
+        if (slide.slideNodesCount(false) == 0 || slide.slideNodesUrl.isNullOrEmpty())
           continue;
         var slideNodesFile = slide.getExtractedSlideNodesFile(p.getProjectFolder());
         downloadTasks.Add(downloadQueue.addBackgroundTask(async () => {

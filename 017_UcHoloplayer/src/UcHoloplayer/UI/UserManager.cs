@@ -43,7 +43,7 @@ namespace UcHoloplayer.UI
         public static UserManager Instance => Singleton.instance<UserManager>(true);
 
 
-        public static UserManager InstanceV2(object caller)
+        public static UserManager InstanceV2(object caller = null)
         {
             return IoC.injectComp<UserManager>(caller);
         }

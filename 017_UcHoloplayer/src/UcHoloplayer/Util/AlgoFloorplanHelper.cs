@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using RenraVo.SimpleUi.Util;
 
 namespace UcHoloplayer.Util
 {

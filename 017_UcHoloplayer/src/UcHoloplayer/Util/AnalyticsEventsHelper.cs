@@ -13,7 +13,7 @@ namespace UcHoloplayer.Util
         private const string Photo2DType = "2DPhoto";
         private const string Sphere360Type = "360Sphere";
 
-        public static void addProjectGlobalDimensions(CaldaDor.DataModel.Project holoProj)
+        public static void addProjectGlobalDimensions(this CaldaDor.DataModel.Project holoProj)
         {
             AnalyticsHelper.addGlobalDimensions("projectId", holoProj.id);
             // An empty company id is sent as null rather than an empty string.

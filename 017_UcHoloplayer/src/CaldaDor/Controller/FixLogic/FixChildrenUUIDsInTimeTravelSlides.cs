@@ -3,6 +3,7 @@ namespace CaldaDor.Controller.FixLogic {
     using System.Collections.Generic;
     using JetBrains.Annotations;
     using UcHoloplayer.DataModel;
+    using RenraVo.SimpleUi.Util;
 
     /// <summary>
     /// Moves childrenUUIDs from time travel children up to their parent.

@@ -4,6 +4,7 @@ namespace CaldaDor.Controller.FixLogic {
     using System.Linq;
     using JetBrains.Annotations;
     using UcHoloplayer.DataModel;
+    using RenraVo.SimpleUi.Util;
 
     public static class FixEmptySlides {
          public static bool fixEmptySlides(this SlideContainer self) {

@@ -5,6 +5,7 @@ namespace CaldaDor.Controller.FixLogic {
     using RenraVo.SimpleUi;
     using UcHoloplayer.Controller.FixLogic;
     using UcHoloplayer.DataModel;
+    using RenraVo.SimpleUi.Util;
     /// <summary>
     /// Corrects slide marker types and removes or clears marker data that does not fit the slide.
     /// </summary>

@@ -4,6 +4,7 @@ namespace CaldaDor.Controller.FixLogic {
     using RenraVo.SimpleUi;
     using System.Collections.Generic;
     using UcHoloplayer.DataModel;
+    using RenraVo.SimpleUi.Util;
 
     /// <summary>
     /// Gives nodes unique ids and fills in missing GoTo file URLs, marker texture sides and ids.

@@ -3,6 +3,7 @@ namespace CaldaDor.Controller.FixLogic {
     using RenraVo.SimpleUi;
     using System.Linq;
     using UcHoloplayer.DataModel;
+    using RenraVo.SimpleUi.Util;
 
     /// <summary>
     /// Removes null entries from slide lists and slice sources; every method reports whether it
