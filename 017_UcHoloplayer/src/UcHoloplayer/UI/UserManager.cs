@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using HTTP;
 using LiteDB;
 using Newtonsoft.Json;
-using RenraVo.SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using UcGoogleAnalytics;
 using UcHoloplayer.Controller;
 using UcHoloplayer.DataModel;
