@@ -160,4 +160,61 @@ public static class CollectionExtensions {
         }
         return a.SequenceEqual(b);
     }
+
+    public static void removeAllNullEntries<T>(this List<T> self) {
+        self?.RemoveAll(x => x == null);
+    }
+
+    public static bool isNotNullOrEmpty<T>(this IEnumerable<T> self) {
+        return !self.isNullOrEmpty();
+    }
+
+    public static List<T> Copy<T>(this List<T> self) {
+        return new List<T>(self);
+    }
+
+    /// The value stored for key, or defaultValue when there is none.
+    public static V getValue<K, V>(this IDictionary<K, V> self, K key, V defaultValue = default(V)) {
+        return self.TryGetValue(key, out var value) ? value : defaultValue;
+    }
+
+    public static V GetValue<K, V>(this Dictionary<K, V> self, K key) {
+        return self.getValue(key);
+    }
+
+    public static bool containsAtLeastOneEqualItem<T>(this IEnumerable<T> self, IEnumerable<T> other) {
+        return self != null && other != null && self.Any(other.Contains);
+    }
+
+    /// Puts newItem where oldItem stands; false when oldItem is not in the list.
+    public static bool Replace<T>(this List<T> self, T oldItem, T newItem) {
+        var index = self.IndexOf(oldItem);
+        if (index < 0) return false;
+        self[index] = newItem;
+        return true;
+    }
+
+    /// Removes the first item and returns it.
+    public static T Dequeue<T>(this List<T> self) {
+        var first = self[0];
+        self.RemoveAt(0);
+        return first;
+    }
+
+    /// [1,2,3,4,5] by 2 gives [[1,2],[3,4],[5]].
+    public static List<List<T>> ChunkBy<T>(this List<T> self, int chunkSize) {
+        var chunks = new List<List<T>>();
+        for (var i = 0; i < self.Count; i += chunkSize) {
+            chunks.Add(self.GetRange(i, Math.Min(chunkSize, self.Count - i)));
+        }
+        return chunks;
+    }
+
+    /// The middle value, or the mean of the two middle values for an even count.
+    public static float getMedian(this IEnumerable<float> self) {
+        var sorted = self.OrderBy(x => x).ToList();
+        if (sorted.Count == 0) return 0;
+        var mid = sorted.Count / 2;
+        return sorted.Count % 2 == 1 ? sorted[mid] : (sorted[mid - 1] + sorted[mid]) / 2f;
+    }
 }

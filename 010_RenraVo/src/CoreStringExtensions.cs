@@ -27,4 +27,34 @@ public static class CoreStringExtensions
             return sb.ToString();
         }
     }
+
+    public static bool isNullOrEmpty(this string self)
+    {
+        return string.IsNullOrEmpty(self);
+    }
+
+    public static bool isNotNullAndNotEmpty(this string self)
+    {
+        return !string.IsNullOrEmpty(self);
+    }
+
+    /// How often part occurs in the string: "1.2.3" and "." give 2.
+    public static int CountContains(this string self, string part)
+    {
+        var count = 0;
+        for (var i = self.IndexOf(part); i >= 0; i = self.IndexOf(part, i + part.Length)) count++;
+        return count;
+    }
+
+    /// The query parameters of the url, e.g. "holo://login?jsession=X" gives {jsession: X}.
+    public static System.Collections.Generic.Dictionary<string, string> getQueryParams(this System.Uri self)
+    {
+        var result = new System.Collections.Generic.Dictionary<string, string>();
+        foreach (var pair in self.Query.TrimStart('?').Split(new[] { '&' }, System.StringSplitOptions.RemoveEmptyEntries))
+        {
+            var keyValue = pair.Split(new[] { '=' }, 2);
+            result[System.Uri.UnescapeDataString(keyValue[0])] = keyValue.Length > 1 ? System.Uri.UnescapeDataString(keyValue[1]) : "";
+        }
+        return result;
+    }
 }

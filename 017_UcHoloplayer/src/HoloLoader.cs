@@ -14,7 +14,7 @@ public class HoloLoader {
             }
         });
         // Sorting by modification time and then reversing puts the newest slides file first.
-        foundSlidesJson.Sort(FileX.compareBylastModified);
+        foundSlidesJson.Sort((a, b) => a.lastModifiedUtc.CompareTo(b.lastModifiedUtc));
         foundSlidesJson.Reverse();
         return foundSlidesJson;
     }

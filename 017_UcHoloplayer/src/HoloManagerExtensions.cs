@@ -397,7 +397,7 @@ public static class HoloManagerExtensions
         });
 
         // Newest first after the reverse, so index 0 is the most recent file.
-        foundSlidesJson.Sort(FileX.compareBylastModified);
+        foundSlidesJson.Sort((a, b) => a.lastModifiedUtc.CompareTo(b.lastModifiedUtc));
         foundSlidesJson.Reverse();
         return foundSlidesJson;
     }
@@ -491,7 +491,7 @@ public static class HoloManagerExtensions
         }
 
         // The freshly written temp file becomes the new slides.json.
-        if (!tempSlidesFile.renameFile(slidesJson.getFileName(), true))
+        if (tempSlidesFile.renameFile(slidesJson.getFileName(), true) == null)
         {
             Log.e("The tempSlidesJsonFile could not be renamed to " + slidesJson);
         }

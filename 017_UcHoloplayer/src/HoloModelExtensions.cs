@@ -318,7 +318,7 @@ public static partial class HoloModelExtensions
             {
                 if (holoTargetFile.isNotNullAndExists())
                 {
-                    holoTargetFile.fileInfos.Attributes = fileAttribute;
+                    new FileInfo(holoTargetFile.path).Attributes = fileAttribute;
 
                     // The cast assumes getAsZipFileIfPossible returns a ZipFileX for a freshly
                     // written archive.
@@ -4461,7 +4461,7 @@ public static partial class HoloModelExtensions
             {
                 if (videoFile.isNotNullAndExists())
                 {
-                    videoFile.delete(true);
+                    videoFile.delete();
                 }
             }
 
@@ -4556,7 +4556,7 @@ public static partial class HoloModelExtensions
     public static void RemoveBackupFile(this VideoToUpload self, FileX chunkFolder, FileX localVideoFile)
     {
         // delete from directory;
-        GetBackupSignedUrlFile(self, chunkFolder, localVideoFile).delete(true);
+        GetBackupSignedUrlFile(self, chunkFolder, localVideoFile).delete();
     }
 
     /// <summary>

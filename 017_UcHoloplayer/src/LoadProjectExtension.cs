@@ -21,6 +21,8 @@ using UnityEngine.EventSystems;
 using UnityEngine.Networking;
 using UnityEngine.UI;
 using CaldaDor.DataModel;
+using UcHoloplayer;
+using UcHoloplayer.Util;
 
 /// <summary>
 /// contains all the extension methods for projects, these methods consist entirely of the async methods towards the core api.

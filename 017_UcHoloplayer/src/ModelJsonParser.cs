@@ -953,7 +953,7 @@ public class Float4 : IEquatable<Float4> {
 
 	public Float4() { }
 
-	public Float4( float x, float y, float z, float t ) {
+	public Float4( float x, float y, float z, float t = 0 ) {
 		this.x = x;
 		this.y = y;
 		this.z = z;

@@ -443,7 +443,7 @@ public class Slide: IEquatable<Slide>
 		throwExceptionWhenDestroyed ();
 		// True also when children are only summarized and not yet loaded, so it does not trigger
 		// the lazy load.
-		return hasLoadedSlideNodes () || !CoreCollectionExtensions.isNullOrEmpty(slideNodesSummary);
+		return hasLoadedSlideNodes () || !CollectionExtensions.isNullOrEmpty(slideNodesSummary);
 	}
 
 	public bool hasLoadedSlideNodes(){
@@ -459,7 +459,7 @@ public class Slide: IEquatable<Slide>
 		if (result) {
 			// Loaded children alongside a url or summary is logged as an invalid format, but the
 			// result is still returned.
-			if (slideNodesUrl != null || !CoreCollectionExtensions.isNullOrEmpty(slideNodesSummary)) {
+			if (slideNodesUrl != null || !CollectionExtensions.isNullOrEmpty(slideNodesSummary)) {
 				Log.e ("internalIsSlideNodesNotNull: Slide has an invalid format. SlideID: " + sId);
 			}
 		}

@@ -5,7 +5,7 @@ using ZentaFen;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
-using RenraVo.SimpleUi.UI.DropdownExt;
+using static RenraVo.SimpleUi.UI.DropdownExt;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;

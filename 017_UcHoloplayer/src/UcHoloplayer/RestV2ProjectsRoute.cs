@@ -224,7 +224,7 @@ namespace UcHoloplayer {
 					fileUrl = p.project.fileUrl,
 					thumbnailUrl = p.project.thumbnailUrl,
 					tags = p.project.tags,
-					lastModifiedInDB = p.project.lastCapturedAt ?? default(DateTime),
+					lastModifiedInDB = p.project.lastCapturedAt ?? 0,
 					currentUserRights = new CurrentUserRights {
 						permissions = p.permissions,
 						userId = UserManager.Instance?.loggedInUser?.userId ?? ""

@@ -94,12 +94,12 @@ namespace ZentaFen {
             // "/storage/emulated/0/" replaced by "/" exists, e.g. "/storage/emulated/0/a.jpg"
             // becomes "/a.jpg".
             if (!localFile.isNotNullAndExists()) {
-                var newPath = localFile._path.Replace(OLD_ANDROID_PATH_PREFIX,
+                var newPath = localFile.path.Replace(OLD_ANDROID_PATH_PREFIX,
                     "/");
                 if (new FileX(newPath, true).isNotNullAndExists()) {
                     // The FileX object is changed in place, so the owning element sees the new
                     // path without being reassigned.
-                    localFile._path = newPath;
+                    localFile.path = newPath;
                     return true;
                 }
             }

@@ -9,6 +9,7 @@ using UnityEngine;
 using UnityEngine.Networking;
 using Object = UnityEngine.Object;
 using RenraVo.SimpleUi.Util;
+using UcHoloplayer.Util;
 
 namespace ZentaFen
 {

@@ -3,6 +3,8 @@ namespace ZentaFen
     using com.zenterio.model;
     using JsonFx.Json;
     using LiteDB;
+    using JsonReader = JsonFx.Json.JsonReader;
+    using JsonWriter = JsonFx.Json.JsonWriter;
     using System;
     using System.Collections.Generic;
     using System.IO;

@@ -215,7 +215,7 @@ namespace ZentaFen
             return this.liteDBWrapper.updateIElement(updatedIElement);
         }
 
-        public FileX getIElementFileX(IElement iElement, bool thumbnail, bool useDefaultFileName = false)
+        public FileX getIElementFileX(IElement iElement, bool thumbnail = false, bool useDefaultFileName = false)
         {
             // Thumbnails share the image's base name with ".thm" in place of ".jpg".
             var extension = thumbnail ? ".thm" : ".jpg";
@@ -383,7 +383,7 @@ namespace ZentaFen
             {
                 // The photo is renamed in place to "<uuid>.jpg"; if that returns false it is
                 // copied with overwrite, and if renaming throws it is copied without overwrite.
-                if (!imageToSave.renameFile(imageUuid + ".jpg", false))
+                if (imageToSave.renameFile(imageUuid + ".jpg", false) == null)
                 {
                     imageToSave.copyTo(imageToSave.parentDir.getChild(imageUuid + ".jpg", true), true);
                 }

@@ -6,6 +6,7 @@ using UcHoloplayer;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
+using CaldaDor.DataModel;
 
 namespace ZentaFen {
     public static class MoveOldTours {

@@ -285,7 +285,7 @@ namespace ZentaFen
 				{
 					// The folder is deleted before the project is destroyed, since
 					// getProjectFolder is called on the project itself.
-					projectToDelete.getProjectFolder(true).delete(true);
+					projectToDelete.getProjectFolder(true).delete();
 				}
 				projectToDelete.destroyCurrentSlideContainer();
 				projectToDelete.Destroy();

@@ -4,6 +4,7 @@ using RenraVo.SimpleUi.Util;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using Project = CaldaDor.DataModel.Project;
+using CaldaDor.DataModel;
 
 namespace ZentaFen
 {

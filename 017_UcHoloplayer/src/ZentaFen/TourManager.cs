@@ -524,7 +524,7 @@ namespace ZentaFen
                     {
                         if (dir.getChildren().Count == 0)
                         {
-                            dir.delete(true);
+                            dir.delete();
                         }
                         else
                         {

@@ -115,7 +115,7 @@ namespace UcHoloplayer.DataModel
 				getDogWalkZipFilename(map, projectFolder).downloadFileAsync(map.url, false,
 					downloadedZipFile =>
 					{
-						downloadedZipFile.unzipAsync(getDogWalkMapFolder(map, projectFolder), new FutureCallback<FileX>(unzipFolder =>
+						ZipHelperV2.unzipAsync(downloadedZipFile, getDogWalkMapFolder(map, projectFolder), new FutureCallback<FileX>(unzipFolder =>
 						{
 							downloadedZipFile.aEx_delete();
 							done = true;
@@ -174,7 +174,7 @@ namespace UcHoloplayer.DataModel
 			var sourceFolder = getDogWalkMapFolder(dwMap, projectFolder);
 
 			var zipFile = getDogWalkZipFilename(dwMap, projectFolder);
-			sourceFolder.zipFolder(zipFile);
+			ZipHelperV2.zipFolder(sourceFolder, zipFile);
 			return zipFile;
 		}
 

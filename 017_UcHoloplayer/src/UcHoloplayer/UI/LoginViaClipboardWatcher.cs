@@ -5,6 +5,7 @@ using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi;
 using UnityEngine;
 using CaldaDor.DataModel;
+using RenraVo.SimpleUi.Util;
 
 namespace UcHoloplayer.UI
 {

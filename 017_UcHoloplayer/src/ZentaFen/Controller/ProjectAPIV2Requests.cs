@@ -8,6 +8,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Networking;
+using UcHoloplayer.Util;
  
 namespace ZentaFen.Controller
 {

@@ -12,6 +12,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using static UnityEngine.UI.Dropdown;
+using CaldaDor.DataModel;
 
 namespace ZentaFen.UI
 {

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
-using RenraVo.SimpleUi.UI.DropdownExt;
+using static RenraVo.SimpleUi.UI.DropdownExt;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
 

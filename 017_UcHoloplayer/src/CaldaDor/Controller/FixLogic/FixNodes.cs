@@ -5,6 +5,7 @@ namespace CaldaDor.Controller.FixLogic {
     using System.Collections.Generic;
     using UcHoloplayer.DataModel;
     using RenraVo.SimpleUi.Util;
+    using UcHoloplayer;
 
     /// <summary>
     /// Gives nodes unique ids and fills in missing GoTo file URLs, marker texture sides and ids.
