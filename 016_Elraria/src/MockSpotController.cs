@@ -9,7 +9,6 @@ using JallaRex;
 using JallaRex.SpotAPI;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
-using ActionServiceClient = Elraria.Api.ActionService.ActionServiceClient;
 
 public class MockSpotController : ISpotController
 {
@@ -218,7 +217,7 @@ public class MockSpotController : ISpotController
         return null;
     }
 
-    public void setBodyOrientation(Quaternion rotation, float height, Action<BotError> completion)
+    public void setBodyOrientation(UnityEngine.Quaternion rotation, float height, Action<BotError> completion)
     {
         LogRobot(MethodBase.GetCurrentMethod());
     }
