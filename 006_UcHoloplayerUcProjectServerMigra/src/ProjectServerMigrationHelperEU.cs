@@ -209,7 +209,7 @@ public static class ProjectServerMigrationHelperEU {
 		}
 	}
 	private static async Task backgroundTaskForFloorplan(FileX targetFolder, Project euTargetProject, Floorplan f) {
-		var downloadedFile = await f.downloadFloorplan(targetFolder);
+		var downloadedFile = await f.downloadFloorplan(targetFolder, 60);
 		var newFileJson = await uploadWrapperV2(euTargetProject, downloadedFile);
 		f.url = newFileJson.uploadUrl;
 	}

@@ -110,7 +110,7 @@ namespace EltaZo
 
                     else
                     {
-                        SimpleUi.UI.Toast.show("Can't setup proxy. Please check again your input!", 16, 1.5f);
+                        global::RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast.show("Can't setup proxy. Please check again your input!", 16, 1.5f);
                     }
                 });
 

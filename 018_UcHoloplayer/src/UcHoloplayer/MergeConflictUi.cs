@@ -1,7 +1,7 @@
 namespace UcHoloplayer
 {
     using System;
-    using SimpleUi.UI;
+    using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
     using EltaZo;
     using UcGoogleAnalytics;
     using UcHoloplayer.DataModel;

@@ -3,7 +3,7 @@ namespace UcHoloplayer {
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using SimpleUi.UI;
+    using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
     using EltaZo;
     using ZentaFen;
     using UcHoloplayer.DataModel;

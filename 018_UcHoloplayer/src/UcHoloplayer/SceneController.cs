@@ -187,7 +187,7 @@ namespace UcHoloplayer
             var slideToStartWith = ZenterioV2Helper.getSlideToStartWith(slideContainer);
             if (slideToStartWith == null)
             {
-                SimpleUi.UI.Toast.show("no image can be loaded", 16, 1.5f);
+                global::RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast.show("no image can be loaded", 16, 1.5f);
                 return false;
             }
 

@@ -8,7 +8,7 @@ namespace UcHoloplayer.UI {
 	using RenraVo.SimpleUi.Controls;
 	using RenraVo.SimpleUi.UI.ListUi;
 	using RenraVo.SimpleUi.Util;
-	using SimpleUi.UI;
+	using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 	using System;
     using UnityEngine.Events;
 

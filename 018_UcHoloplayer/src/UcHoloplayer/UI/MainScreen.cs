@@ -253,7 +253,7 @@ namespace UcHoloplayer.UI
                                             {
                                                 Debug.LogWarning(t);
                                             }
-                                            SimpleUi.UI.Toast.show("Framerate=" + newValue + " is not a valid number");
+                                            global::RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast.show("Framerate=" + newValue + " is not a valid number");
                                             // Returning false signals that the entered value was
                                             // not accepted.
                                             return false;
@@ -950,7 +950,7 @@ namespace UcHoloplayer.UI
                {
                    if (loadedProject == null)
                    {
-                       SimpleUi.UI.Toast.show("Could not load Holo-Project from URL " + url);
+                       global::RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast.show("Could not load Holo-Project from URL " + url);
                    }
                    else
                    {
@@ -968,7 +968,7 @@ namespace UcHoloplayer.UI
             }
             else
             {
-                SimpleUi.UI.Toast.show("Invalid URL " + url);
+                global::RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast.show("Invalid URL " + url);
                 return false;
             }
         }
