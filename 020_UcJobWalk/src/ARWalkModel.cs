@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using UcHoloModel;
 using UcJobWalk.Osc;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;

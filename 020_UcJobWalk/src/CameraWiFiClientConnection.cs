@@ -5,6 +5,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using UcJobWalk.Osc.OscV2;
+using UcJobWalk.Osc;
 using UcRest;
 using UnityEngine;
 using UnityEngine.Networking;

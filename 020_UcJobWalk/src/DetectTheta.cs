@@ -12,7 +12,6 @@ using UnityEngine.Events;
 using System;
 using RenraVo.SimpleUi;
 using System.Linq;
-using UcAnalyticsPlugins;
 
 public class DetectTheta : MonoBehaviour
 {

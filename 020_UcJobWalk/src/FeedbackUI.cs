@@ -1,10 +1,5 @@
-using UC_SOP;
-using UC_aEx;
-using UcAnimationGoKit;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.DataModel.JsonDataModel;
 using UcJobWalk.UI;
-using UcLogin;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
@@ -12,7 +7,6 @@ using RenraVo.SimpleUi.UI.ListUi;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using SimpleUi.UI;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
     
 public class FeedbackUI : UiScreen {

@@ -1,9 +1,7 @@
 using System;
 using ZentaFen;
-using UcHoloModel;
 using UcJobWalk.Algorithms;
 using UcJobWalk.Osc;
-using RenraVo.ExtensionsMethods;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;

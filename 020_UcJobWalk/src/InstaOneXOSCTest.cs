@@ -1,12 +1,10 @@
 using System;
 using UcJobWalk.Osc;
 using UcJobWalk.Osc.OscV2;
-using UC_aEx;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
-using SimpleUi.UI;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 public class InstaOneXOSCTest : MonoBehaviour

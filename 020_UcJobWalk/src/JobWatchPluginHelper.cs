@@ -7,7 +7,6 @@ using UcHoloplayer.UI;
 using UcJobWalk;
 using static UcJobWalk.FloorplanManagerV2;
 using RenraVo.SimpleUi.UI;
-using SimpleUi.UI;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 public static class JobWatchPluginHelper {

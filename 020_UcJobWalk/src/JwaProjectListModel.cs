@@ -13,7 +13,6 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
-using UnityEngine.Android;
 using UnityEngine.UI;
 using static ZentaFen.ProjectStatusManager;
 using static UcHoloplayer.RestV2ProjectsRoute;

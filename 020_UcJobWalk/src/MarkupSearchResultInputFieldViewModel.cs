@@ -1,12 +1,10 @@
 using System;
 using UcHoloplayer.UI;
-using UcPlatformFoundation;
 using RenraVo.SimpleUi.UI.CollectionView;
 using RenraVo.SimpleUi.UI.Helper;
 using UnityEngine;
 using System.Threading.Tasks;
 using RenraVo.SimpleUi;
-using UcPlatformFoundation.DebugReadout;
 using UcHoloplayer.Util;
 using Toast = RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;

@@ -1,6 +1,5 @@
 using System;
 using UcJobWalk.Osc;
-using UC_aEx;
 using UnityEngine;
 using UnityEngine.UI;
 using RenraVo.SimpleUi;

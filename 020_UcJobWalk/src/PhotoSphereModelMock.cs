@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.Api.Model;
-using UcPlatformFoundation.DebugReadout;
 using UcHoloplayer.Util;
 using UnityEngine;
 using System.Threading.Tasks;

@@ -2,7 +2,6 @@ using System;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.Api.Model;
 using UcHoloplayer.Util;
 using UnityEngine;
 using UcJobWalk;

@@ -1,11 +1,9 @@
 using UcGoogleAnalytics;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
-using UcHoloplayer.Lang;
 using static RenraVo.SimpleUi.CoreUnityExtensions;
 using UC.WorkInSpeedMode;
 using UcHoloplayer.UI;
-using UcBLEProtos;
 using UcHoloplayer;
 
 public class RateAppManager

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using UC_SOP;
-using UC_aEx;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.DataModel.JsonDataModel;
 using UcHoloplayer.UI;
 using UnityEngine;
 using RenraVo.SimpleUi;

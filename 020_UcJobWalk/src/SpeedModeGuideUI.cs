@@ -2,17 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 using UcHoloplayer;
 using UcHoloplayer.UI;
 using UcHoloplayer.Util;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
-using UltimateClean;
 using static UcGoogleAnalytics.AnalyticsHelper;
 
 public class SpeedModeGuideUI

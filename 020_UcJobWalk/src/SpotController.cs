@@ -1,7 +1,6 @@
 using UcHoloplayer.Util;
 using UcJobWalk.Osc;
 using UnityEngine;
-using RenraVo.ExtensionsMethods;
 using RenraVo.SimpleUi;
 using UcHoloplayer.DataModel;
 using JallaRex;

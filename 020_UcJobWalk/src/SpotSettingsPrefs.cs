@@ -1,6 +1,5 @@
 using JallaRex;
 using UcHoloplayer.DataModel;
-using DalvaVio.ArFoundationExtensions;
 using UnityEngine;
 
 public class SpotSettingsPrefs

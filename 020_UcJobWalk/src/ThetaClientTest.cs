@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine.Events;
 using RenraVo.SimpleUi.Controls;

@@ -4,7 +4,6 @@ using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi;
-using HoloLib.JobWalk;
 using UcJobWalk;
 
 namespace GalroLia

@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
 using System;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.Gps;
-using UcHoloplayer.Model;
 using UcHoloplayer.Util;
 using GalroLia.UI;
 using UnityEngine;

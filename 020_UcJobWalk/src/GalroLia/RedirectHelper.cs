@@ -1,7 +1,6 @@
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
-using UcTools;
 using UnityEngine;
 using CaldaDor.DataModel;
 using UcJobWalk;

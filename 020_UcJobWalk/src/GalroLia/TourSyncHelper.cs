@@ -1,4 +1,3 @@
-using HoloLib.JobWalk;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using JallaRex;
@@ -6,7 +5,6 @@ using ZentaFen;
 using UcHoloplayer.DataModel;
 using System;
 using UnityEngine;
-using UcTools;
 using UcHoloplayer.UI;
 using UcRest;
 using UcHoloplayer;

@@ -6,7 +6,6 @@ using UcRest;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
-using UcTools;
 using UnityEngine;
 using CaldaDor.DataModel;
 

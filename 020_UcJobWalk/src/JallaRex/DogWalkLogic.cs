@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Elraria.Api;
-using UcHoloModel;
 using UnityEngine;
 using static HoloModelExtensions;
 using static CoreStringExtensions;

@@ -1,9 +1,6 @@
-using UcAnimationGoKit;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.Extensions;
 using UcHoloplayer.UI;
 using RenraVo;
-using RenraVo.ExtensionsMethods;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UcJobWalk.SpeedMode;

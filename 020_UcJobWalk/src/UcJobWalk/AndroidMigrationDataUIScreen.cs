@@ -1,16 +1,12 @@
 using System;
-using UcAnimationGoKit;
-using UcExtensions;
 using UcGoogleAnalytics;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Controls;
-using RenraVo.SimpleUi.Helpers;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
-using ucPlatformExt;
 using System.Threading.Tasks;
 using RenraVo.SimpleUi.android;
 

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
-using UcAnimationGoKit;
-using UcExtensions;
 using UcGoogleAnalytics;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Controls;
-using RenraVo.SimpleUi.Helpers;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;

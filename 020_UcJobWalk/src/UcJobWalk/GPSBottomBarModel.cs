@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using UcAnalyticsPlugins;
 using UcCamera.TakePhoto;
 using ZentaFen;
 using UcHoloplayer.DataModel;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using aEx;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.Helper;
 using UnityEngine;
@@ -9,8 +8,6 @@ using static aEx.CoreUnityExtensions;
 using static System.Math;
 using UnityEngine.UI;
 using UcArFoundationExtensions;
-using UcAnalytics;
-using UcAnimationGoKit;
 
 namespace UcJobWalk {
   /// <summary>

@@ -1,25 +1,17 @@
 using System;
 using System.Collections.Generic;
-using UcAnalyticsPlugins;
-using UcExtensions;
 using UcGoogleAnalytics;
 using ZentaFen;
-using UcHoloModel;
 using UcHoloplayer.DataModel;
-using UcMaps;
-using UcMapsScripts;
 using UcRest;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Controls;
-using RenraVo.SimpleUi.Helpers;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.android;
-using RenraVo.SimpleUi.Util.Permissions;
 using UnityEngine;
 using UnityEngine.UI;
-using ucPlatformExt;
 
 
 

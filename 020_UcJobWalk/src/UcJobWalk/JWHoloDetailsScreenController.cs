@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using UcAnalyticsPlugins;
 using ZentaFen.Controller;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi;

@@ -1,5 +1,4 @@
 namespace UcJobWalk {
-    using HoloToolkit.Unity.SpatialMapping;
     using UcHoloplayer.DataModel;
     using RenraVo.SimpleUi;
     using UnityEngine;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using DataModel;
 using UcHoloplayer.DataModel;
 using UcJobWalk.Osc;
 using UcModelLoader;

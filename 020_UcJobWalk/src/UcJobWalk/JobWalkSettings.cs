@@ -1,4 +1,3 @@
-using Dropbox.Api;
 using UnityEngine;
 using UcJobWalk.Osc;
 using RenraVo.SimpleUi.Util;

@@ -7,7 +7,6 @@ using UcJobWalk.Algorithms;
 using UcJobWalk.Osc;
 using RenraVo;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.Commands;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;

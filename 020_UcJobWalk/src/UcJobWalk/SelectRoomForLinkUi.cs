@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SimpleUi.UI;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;

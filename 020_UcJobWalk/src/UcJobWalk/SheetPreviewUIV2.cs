@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using UcAnimationGoKit;
 using UcHoloplayer.DataModel;
 using ZentaFen;
 using UcInput;

@@ -1,4 +1,3 @@
-using SimpleUi.UI;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System;
-using aEx;
 using UnityEngine;
 using UcJobWalk.Osc;
 using UcJobWalk.OscApi;

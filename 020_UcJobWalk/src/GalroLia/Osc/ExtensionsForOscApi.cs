@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using System.Timers;
-using aEx;
 using VIRBCam;
 using UnityEngine;
 using UnityEngine.Networking;

@@ -1,17 +1,11 @@
-using UcAnimationGoKit._extensions.Scripts;
 using ZentaFen;
 using ZentaFen.BusinessLogic;
-using UcHoloNetworking;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.Util;
 using UcHoloplayer.UI;
 using RenraVo.SimpleUi.Util;
-using UcHoloPlayer;
-using RenraVo.SimpleUi.Base._extensions.Scripts;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
-using RenraVo.SimpleUi.UI._extensions.Scripts;
-using RenraVo.SimpleUi._extensions.Scripts;
 using UnityEngine;
 using UnityEngine.UI;
 using CaldaDor.DataModel;

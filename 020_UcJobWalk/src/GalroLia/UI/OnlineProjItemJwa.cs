@@ -1,15 +1,9 @@
-using UcHoloModel._extensions.Scripts;
-using UcHoloModel.DataModel;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.Util;
 using UcHoloplayer.UI;
 using RenraVo.SimpleUi.Util;
-using UcHoloPlayer;
-using RenraVo.SimpleUi.Base._extensions.Scripts;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
-using RenraVo.SimpleUi.UI._extensions.Scripts;
-using RenraVo.SimpleUi._extensions.Scripts;
 using UnityEngine;
 using UnityEngine.UI;
 using CaldaDor.DataModel;

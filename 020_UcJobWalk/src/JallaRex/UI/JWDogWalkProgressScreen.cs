@@ -1,12 +1,10 @@
 using UnityEngine;
 
-using UcHoloModel;
 
 using System;
 using System.Collections.Generic;
 
 using System.Linq;
-using SimpleUi.UI;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi;
 
@@ -15,13 +13,11 @@ using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi.Util;
 using TaltaVia;
 using UnityEngine.UI;
-using UcSentryScripts;
 using static ColorExtensions;
 using static System.CoreSystemExtensions;
 using static UiInjectionsExtensions;
 using static CoreUnityExtensions;
 using static GameObjectExtensions;
-using UcAnimationGoKit;
 using CaldaDor.DataModel;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 

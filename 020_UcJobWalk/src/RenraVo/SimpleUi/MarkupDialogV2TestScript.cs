@@ -1,4 +1,3 @@
-using RenraVo.SimpleUi.UI.DropdownExt;
 using UnityEngine;
 using UI = UnityEngine.UI;
 using RenraVo.SimpleUi.Util;

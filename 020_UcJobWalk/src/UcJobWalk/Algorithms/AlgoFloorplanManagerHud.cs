@@ -6,9 +6,7 @@ using PhotoList = System.Collections.Generic.List<Photo360>;
 
 using UnityEngine;
 using RenraVo;
-using RenraVo.ExtensionsMethods;
 using RenraVo.SimpleUi.Util;
-using UcAnimationGoKit;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.Util;
 using UcJobWalk.Osc;

@@ -5,7 +5,6 @@ using UcHoloplayer.UI;
 using UcJobWalk.Osc;
 using UcJobWalk.SiteStream;
 using RenraVo;
-using RenraVo.ExtensionsMethods;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using RenraVo.SimpleUi;

@@ -1,5 +1,4 @@
 using System;
-using UcAEx;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.Networking;
-using UnityEngine.Assertions;
-using UcAEx;
 using Newtonsoft.Json;
 
 namespace UcJobWalk.Osc

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Net.Sockets;
-using ExternalPlugins.SimpleAndroidNotifications;
 using UcCamera;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;

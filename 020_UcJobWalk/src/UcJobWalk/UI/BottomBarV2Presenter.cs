@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using com.zenterio.model;
-using SimpleUi.UI;
 using UcCamera.TakePhoto;
 using UcGoogleAnalytics;
 using ZentaFen;

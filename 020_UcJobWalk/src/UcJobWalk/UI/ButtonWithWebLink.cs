@@ -1,9 +1,7 @@
-using aEx;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer;
 using UcHoloplayer.UI;
-using UcMapsScripts;
 using RenraVo.SimpleUi;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,12 +1,9 @@
 using System.Threading.Tasks;
 using Google.XR.ARCoreExtensions;
-using UcAnimationGoKit;
 using UcDropbox;
 using UcGoogleAnalytics;
 using UnityEngine;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
-using aEx;
 using System;
 using System.Dynamic;
 using UcHoloplayer;
@@ -17,7 +14,6 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
-using UcMapsScripts;
 using UcHoloplayer.UI;
 
 namespace UcJobWalk.UI

@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
-using RenraVo.SimpleUi.UI.DropdownExt;
 using UnityEngine.UI;
 using RenraVo.SimpleUi.Util;
 

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using SimpleUi.Util;
-using SimpleUi.UI;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UcJobWalk.Dogwalk;

@@ -1,5 +1,4 @@
 using System;
-using SimpleUi.Util;
 using UcJobWalk.Dogwalk;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;

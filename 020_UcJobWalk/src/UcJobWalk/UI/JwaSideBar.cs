@@ -7,7 +7,6 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
-using aEx;
 using System.Threading.Tasks;
 using ZentaFen;
 using UcHoloplayer;

@@ -10,7 +10,6 @@ using UcHoloplayer.UI;
 using ZentaFen;
 using UcJobWalk.Osc;
 using UcJobWalk.Osc.OscModel;
-using UC_aEx;
 using UcModelLoader;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;

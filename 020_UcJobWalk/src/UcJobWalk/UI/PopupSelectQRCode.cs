@@ -1,17 +1,12 @@
 using System;
 using System.Collections.Generic;
-using UcAnalytics;
 using JallaRex;
-using UcGeneric;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Controls;
-using RenraVo.SimpleUi.QRCode;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
-using UcTransformTools;
-using UcaEx;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

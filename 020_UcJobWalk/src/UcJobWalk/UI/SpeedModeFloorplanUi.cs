@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using UC_aEx;
-using UcAnalyticsPlugins;
 using UcArFoundationExtensions;
 using UcCamera.TakePhoto;
 using UcGoogleAnalytics;
@@ -14,9 +12,7 @@ using UcInput;
 using UcJobWalk.Algorithms;
 using UcJobWalk.Osc;
 using UcJobWalk.SpeedMode;
-using UcMapsScripts;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.Commands;
 using RenraVo.SimpleUi.UI.Helper;
 using UnityEngine;
 using UnityEngine.Events;

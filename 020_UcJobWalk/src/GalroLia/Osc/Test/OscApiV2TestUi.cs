@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using SimpleUi.UI;
 using RenraVo;
 using RenraVo.SimpleUi;
 using UnityEngine;

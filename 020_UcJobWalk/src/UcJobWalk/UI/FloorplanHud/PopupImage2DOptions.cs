@@ -10,7 +10,6 @@ using RenraVo.SimpleUi.UI.Helper;
 using UnityEngine;
 using UcHoloplayer.Util;
 using UnityEngine.UI;
-using UcHoloModel;
 using CaldaDor.DataModel;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 

@@ -1,7 +1,6 @@
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
-using UcAEx;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;

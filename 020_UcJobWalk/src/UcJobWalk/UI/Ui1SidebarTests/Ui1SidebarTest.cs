@@ -2,7 +2,6 @@ using com.zenterio.model;
 using UcJobWalk.JWUi;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
-using UcAEx;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UcRest;
-using UcAnimationGoKit;
 using UcJobWalk.Osc;
 using UcJobWalk.UI.UiVideoWalk;
 using RenraVo.SimpleUi.UI.Tooltips;
@@ -14,7 +13,6 @@ using UcHoloplayer.Util;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
-using RenraVo.SimpleUi.Commands;
 using CaldaDor.DataModel;
 
 

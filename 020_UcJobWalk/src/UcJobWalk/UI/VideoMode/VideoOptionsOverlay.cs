@@ -1,8 +1,7 @@
 using System;
 using System.Threading.Tasks;
-using Ucsh;
 using UcGoogleAnalytics;
-using ZentaFen.Controller.ProjectAPIV2Requests;
+using static ZentaFen.Controller.ProjectAPIV2Requests;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.Util;

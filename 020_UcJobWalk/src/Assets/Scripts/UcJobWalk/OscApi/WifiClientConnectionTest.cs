@@ -1,7 +1,6 @@
 using System;
 using RenraVo.SimpleUi;
 using UnityEngine;
-using SimpleUi.UI;
 using System.Linq;
 using System.Collections.Generic;
 using System.Threading.Tasks;
