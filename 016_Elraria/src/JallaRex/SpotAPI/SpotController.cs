@@ -289,9 +289,9 @@ namespace JallaRex.SpotAPI
             var discoveredRobots = new HashSet<RobotId>();
             async Task discoverRobots()
             {
-                for (int i = 0; i < SpotIPAddresses.spotsAddresses.Length; i++)
+                for (int i = 0; i < SpotIPAddresses.addresses().Length; i++)
                 {
-                    var address = SpotIPAddresses.spotsAddresses[i];
+                    var address = SpotIPAddresses.addresses()[i];
                     var robotId = await discoverRobot(address);
                     if (robotId != null)
                     {
@@ -2215,7 +2215,7 @@ namespace JallaRex.SpotAPI
                     };
                     LogRobot("Playing mission Request: " + playMissionRequest);
                     PlayMissionResponse playMissionResponse =
-                        await missionClient.PlayMissionAsync(playMissionRequest, cancellationToken: cancellationToken,headers: Metadata.Empty);
+                        await missionClient.PlayMissionAsync(playMissionRequest, cancellationToken: cancellationToken,headers: Grpc.Core.Metadata.Empty);
                     // The lease is advanced after each play, so the next request carries a higher
                     // sequence.
                     advanceLease();
