@@ -1,7 +1,6 @@
 using System;
 using ZentaFen;
 using UcHoloplayer;
-using UcHoloplayer.Common;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 

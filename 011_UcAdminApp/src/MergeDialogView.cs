@@ -1,8 +1,6 @@
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using UcAdminApp.Editor.UserStorage;
 using UcHoloplayer;
-using UcHoloplayer.Common;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;

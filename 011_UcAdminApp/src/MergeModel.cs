@@ -1,6 +1,5 @@
 using ZentaFen;
 using UcHoloplayer;
-using UcHoloplayer.Common;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
-using UcSentry.Scripts;
-using RenraVo.SimpleUi.CloudData;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 

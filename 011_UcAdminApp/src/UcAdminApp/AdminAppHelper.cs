@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using ZentaFen;
-using UcHoloModels;
 using UcHoloplayer;
 using UcHoloplayer.Controller;
 using UcHoloplayer.Controller.FixLogic;

@@ -1,16 +1,13 @@
 using System;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using UcAdminApp.Editor.UserStorage;
 using UcHoloplayer;
-using UcHoloplayer.Common;
 using UcHoloplayer.Controller;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
-using RenraVo.SimpleUi.Util.UploadV3;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Serialization;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using UcAdminApp.Editor;
-using UcAdminApp.Editor.UserStorage;
 using UcHoloplayer;
 using UcHoloplayer.Controller;
 using UnityEngine;
@@ -13,7 +11,6 @@ using com.zenterio.model;
 
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
-using RenraVo.SimpleUi.Util.UploadV3;
 using UnityEngine.UI.Extensions;
 using ZentaFen;
 using static ZentaFen.IElementApiRoute;

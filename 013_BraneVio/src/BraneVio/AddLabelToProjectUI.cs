@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using UcAutodeskp;
 using ZentaFen;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using UcSentryScripts;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;

@@ -1,7 +1,6 @@
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
-using UcSentryScripts;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 

@@ -7,10 +7,8 @@ using UcHoloplayer.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using RenraVo.SimpleUi.Controls;
-using UcSentryScripts;
 using RenraVo.SimpleUi.UI.Helper;
 using BraneVio;
-using UC_aEx;
 using SimpleUi.UI;
 
 namespace BraneVio

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Sentry.Unity;
-using UC_aEx;
 using UEImage = UnityEngine.UI.Image;
 using UELayout = UnityEngine.UI.LayoutGroup;
 using UEButton = UnityEngine.UI.Button;

@@ -1,6 +1,5 @@
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
-using UcSentryScripts;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Controls;
 using RenraVo.SimpleUi.UI;

@@ -8,7 +8,6 @@ using ZentaFen;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.SimpleUiMessageOverlay;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;

@@ -8,8 +8,6 @@ using UcHoloplayer.UI;
 using UcHoloplayer.Util;
 using UcRest;
 using RenraVo;
-using RenraVo.SimpleUi.Commands;
-using RenraVo.SimpleUi.Container;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.UI.ListUi;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
-using UcSentryScripts;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Controls;
 using RenraVo.SimpleUi.UI;
@@ -12,8 +11,6 @@ using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI.Helper;
 using UnityEngine;
-using UcAutodesk;
-using UC_aEx;
 
 namespace BraneVio
 {

@@ -1,14 +1,10 @@
 using System;
-using UcAutodesk;
 using ZentaFen;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using UcHoloplayer.Util;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.BottomNavigation;
 using RenraVo.SimpleUi.Util;
-using RenraVo.ui;
-using RenraVo.workarounds;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Networking;

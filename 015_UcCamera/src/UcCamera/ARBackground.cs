@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using UC_aEx;
 using UcCamera;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
@@ -115,7 +114,7 @@ namespace UcCamera {
         /// Without createIfNull this returns null when no background object exists yet, and never
         /// creates one.
         /// </summary>
-        public static ARBackground instance(bool createIfNull) {
+        public static ARBackground instance(bool createIfNull = true) {
             if (createIfNull == false) {
                 if (UserHead.hasArBackgroundCreated()) {
                     return UserHead.arBackground.GetComponent<ARBackground>();

@@ -1,5 +1,4 @@
 using System;
-using UC_aEx;
 using UcCamera;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;

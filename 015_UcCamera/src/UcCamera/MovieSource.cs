@@ -1,6 +1,6 @@
 using System;
-using UC_aEx;
 using UcCamera;
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 
 namespace UcCamera {

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Rendering;
 using Debug = UnityEngine.Debug;

@@ -16,7 +16,7 @@ namespace UcCamera
         /// Without createIfNull this returns null when no AR background exists yet, instead of
         /// creating a component.
         /// </summary>
-        public static WebCamSource instance(bool createIfNull)
+        public static WebCamSource instance(bool createIfNull = true)
         {
             if (!createIfNull)
                 return UserHead.hasArBackgroundCreated() ? UserHead.arBackground.GetComponent<WebCamSource>() : null;

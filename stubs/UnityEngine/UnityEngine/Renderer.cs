@@ -15,5 +15,6 @@ namespace UnityEngine
         public string sortingLayerName { get; set; } = "Default";
         public bool receiveShadows { get; set; } = true;
         public Rendering.ReflectionProbeUsage reflectionProbeUsage { get; set; }
+        public bool useLightProbes { get; set; }
     }
 }

@@ -1,16 +1,13 @@
 using RenraVo.SimpleUi;
-using UnityHoloGram;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI.ListUi;
 using UnityEngine;
 using UcHoloplayer.UI;
 using UI.Dates;
 using RenraVo.SimpleUi.UI.Helper;
-using RenraVo.SimpleUi.UI.ListUi.CrudListFactory;
+using static RenraVo.SimpleUi.UI.ListUi.CrudListFactory;
 using UcHoloplayer.Util;
-using UcHoloplayer.Json;
 using UcHoloplayer.DataModel;
-using UCEA.DirectLinking;
 
 namespace UcAdminApp.UI
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.UI.ListUi;
-using RenraVo.SimpleUi.UI.ListUi.CrudListFactory;
+using static RenraVo.SimpleUi.UI.ListUi.CrudListFactory;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.Util;
 using UnityEngine;

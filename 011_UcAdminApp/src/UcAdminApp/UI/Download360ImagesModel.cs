@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using System;
 using RenraVo.SimpleUi.Util;
 using System.Collections.Generic;
-using UcHoloplayer.Json;
 using UcHoloplayer.DataModel;
 using UnityEngine;
 using UcHoloplayer.Util;

@@ -1,15 +1,12 @@
 using System;
 using System.Threading.Tasks;
 using SimpleUi.UI;
-using RenraVo.SimpleUi.Model;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using UcHoloplayer;
 using UcHoloplayer.Controller.FixLogic;
-using UcHoloplayer.Controller.UI_Control.aR_Control;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.Model;
 using UcHoloplayer.UI;
 using UcHoloplayer.Util;
 using UnityEngine;

@@ -5,16 +5,12 @@ using UnityEngine;
 using UnityEngine.UI;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
-using RenraVo.SimpleUi.Repository;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.UI.ListUi;
 using SimpleUi.UI;
-using RenraVo.SimpleUi.Editor;
 using RenraVo.SimpleUi.Util;
-using RenraVo.SimpleUi.Third_Party_Helper.unity_native_file_browser;
 using static RenraVo.SimpleUi.Util.IO;
 using static UcAdminApp.AdminDefaultData;
-using UcHoloModel;
 
 namespace UcAdminApp.UI
 {

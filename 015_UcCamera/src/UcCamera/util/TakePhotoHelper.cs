@@ -87,7 +87,7 @@ namespace UcCamera.util
 
             IEnumerable<Color32> rotatedPixels;
             if (rotation == Rotation.Deg180)
-                rotatedPixels = originalPixels.Reverse();
+                rotatedPixels = originalPixels.AsEnumerable().Reverse();
             else
             {
                 var reversedRowStarts = Enumerable.Range(0, texture.height)

@@ -41,7 +41,7 @@ namespace RenraVo.SimpleUi.Util
 
         public static bool isDebugModeEnabled() { return Debug.isDebugBuild; }
 
-        public static void setScreenToNeverSleep() { Screen.sleepTimeout = SleepTimeout.NeverSleep; }
+        public static int setScreenToNeverSleep() { var old = Screen.sleepTimeout; Screen.sleepTimeout = SleepTimeout.NeverSleep; return old; }
 
         /// Window calls of the desktop host; the host here has no window, so they only log.
         public static void MinimizeWindow() { Debug.Log("SystemHelper: minimize window"); }
