@@ -7,11 +7,11 @@ using UcHoloplayer.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using RenraVo.SimpleUi.Controls;
-using UcSentryScripts;
 using RenraVo.SimpleUi.UI.Helper;
 using BraneVio;
 using UC_aEx;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using SimpleUi.UI;
 
 namespace BraneVio
 {
