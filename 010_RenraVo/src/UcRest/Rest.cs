@@ -12,6 +12,9 @@ namespace UcRest
     /// set on the returned factory (or the log).
     public class Rest
     {
+        /// The error text of a request that timed out.
+        public const string REQUEST_TIMEOUT_ERROR = "Request timeout";
+
         public static readonly JSONReader jsonReader = IO.newDefaultJsonReader();
         public static readonly JSONWriter jsonWriter = IO.newDefaultJsonWriter();
 
