@@ -1,12 +1,10 @@
 // Part of the Unity engine stand-in: a pointer event (the Player's click builds one).
-using System.Collections.Generic;
 
 namespace UnityEngine.EventSystems
 {
     public class PointerEventData : BaseEventData
     {
         public enum InputButton { Left = 0, Right = 1, Middle = 2 }
-        public enum FramePressState { Pressed = 0, Released = 1, PressedAndReleased = 2, NotChanged = 3 }
 
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
 
@@ -18,7 +16,6 @@ namespace UnityEngine.EventSystems
         GameObject m_press;
         public RaycastResult pointerCurrentRaycast { get; set; }
         public RaycastResult pointerPressRaycast { get; set; }
-        public List<GameObject> hovered = new List<GameObject>();
         public bool eligibleForClick { get; set; }
         public int pointerId { get; set; }
         public Vector2 position { get; set; }

@@ -14,7 +14,6 @@ namespace UnityEngine.UI
         public delegate char OnValidateInput(string text, int charIndex, char addedChar);
         [Serializable] public class SubmitEvent : UnityEvent<string> { }
         [Serializable] public class OnChangeEvent : UnityEvent<string> { }
-        [Serializable] public class EndEditEvent : UnityEvent<string> { }
 
         [SerializeField] protected Text m_TextComponent;
         [SerializeField] protected Graphic m_Placeholder;

@@ -7,7 +7,6 @@ namespace UnityEngine
     public static class Application
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
-        public delegate void LowMemoryCallback();
 
         static string root;
 
@@ -64,10 +63,7 @@ namespace UnityEngine
 
         public static event LogCallback logMessageReceived;
         public static event LogCallback logMessageReceivedThreaded;
-        public static event LowMemoryCallback lowMemory;
-        public static event Action<bool> focusChanged;
         public static event Action quitting;
-        public static event Func<bool> wantsToQuit;
 
         internal static void raiseLog(string condition, string stackTrace, LogType type)
         {

@@ -12,7 +12,6 @@ namespace UnityEngine
         public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
     }
     public sealed class ExecuteInEditMode : Attribute { }
-    public sealed class ExecuteAlways : Attribute { }
     public sealed class DisallowMultipleComponent : Attribute { }
     public sealed class AddComponentMenu : Attribute
     {
@@ -38,21 +37,4 @@ namespace UnityEngine
         public HeaderAttribute(string header) { this.header = header; }
     }
     public sealed class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public class SpaceAttribute : PropertyAttribute
-    {
-        public SpaceAttribute() { }
-        public SpaceAttribute(float height) { }
-    }
-    public class TextAreaAttribute : PropertyAttribute
-    {
-        public TextAreaAttribute() { }
-        public TextAreaAttribute(int minLines, int maxLines) { }
-    }
-    public sealed class MultilineAttribute : PropertyAttribute
-    {
-        public MultilineAttribute() { }
-        public MultilineAttribute(int lines) { }
-    }
-    public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
 }

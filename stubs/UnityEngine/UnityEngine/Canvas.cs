@@ -3,9 +3,6 @@ namespace UnityEngine
 {
     public sealed class Canvas : Behaviour
     {
-        public static event WillRenderCanvases willRenderCanvases;
-        public delegate void WillRenderCanvases();
-
         public RenderMode renderMode { get; set; }
         public Camera worldCamera { get; set; }
         public float scaleFactor { get; set; } = 1f;

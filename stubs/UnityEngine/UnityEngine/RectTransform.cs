@@ -13,8 +13,6 @@ namespace UnityEngine
         Vector2 m_sizeDelta = new Vector2(100f, 100f);
         Vector2 m_pivot = new Vector2(0.5f, 0.5f);
 
-        public static event Action<RectTransform> reapplyDrivenProperties;
-
         public Vector2 anchorMin { get { return m_anchorMin; } set { m_anchorMin = value; } }
         public Vector2 anchorMax { get { return m_anchorMax; } set { m_anchorMax = value; } }
         public Vector2 pivot { get { return m_pivot; } set { m_pivot = value; } }
