@@ -21,6 +21,8 @@ using UnityEngine.EventSystems;
 using UnityEngine.Networking;
 using UnityEngine.UI;
 using CaldaDor.DataModel;
+using UcHoloplayer;
+using UcHoloplayer.Util;
 
 /// <summary>
 /// contains all the extension methods for projects, these methods consist entirely of the async methods towards the core api.
@@ -1439,7 +1441,7 @@ public static class LoadProjectExtension
 		return self != null && "not_found_error".Equals(self.error);
 	}
 
-	public static string getCompleteUrl(string url)
+	public static string getCompleteUrl(this string url)
 	{
 		Uri uriResult;
 		string resultUrl = null;
