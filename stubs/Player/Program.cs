@@ -1,5 +1,6 @@
 // The host's part: starts one MonoBehaviour of the program in a fresh scene, runs frames and takes commands on stdin.
 // Usage: mono Player.exe <MonoBehaviour class name>; stdin: screen | click <name or text> | type <name> <text> | wait <seconds> | quit
+// (type also picks a Dropdown option by its text or index and sets a Slider's value.)
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -87,7 +88,7 @@ public static class PlayerMain
                     EngineLoop.runFramesFor(s);
                     break;
                 case "quit": Application.Quit(); break;
-                default: Console.WriteLine("commands: screen | click <name or text> | type <name> <text> | wait <seconds> | quit"); break;
+                default: Console.WriteLine("commands: screen | click <name or text> | type <name> <text or option> | wait <seconds> | quit"); break;
             }
         }
         catch (Exception e)
@@ -211,11 +212,34 @@ public static class PlayerMain
         var input = inputs.FirstOrDefault(i => i.name == name)
             ?? inputs.FirstOrDefault(i => string.Equals(i.name, name, StringComparison.OrdinalIgnoreCase))
             ?? inputs.FirstOrDefault(i => i.placeholder is Text ph && string.Equals(ph.text, name, StringComparison.OrdinalIgnoreCase));
-        if (input == null) { Console.WriteLine("type: no input field named '" + name + "'"); return; }
+        if (input == null) { if (!choose(name, text)) Console.WriteLine("type: no input field, dropdown or slider named '" + name + "'"); return; }
         if (!input.IsInteractable()) { Console.WriteLine("type: '" + path(input.transform) + "' is not interactable"); return; }
         Console.WriteLine("type: " + path(input.transform) + " = \"" + text + "\"");
         input.ActivateInputField();
         input.text = text;
         input.endEdit(false);
+    }
+
+    /// <summary>A Dropdown's option (by text, else index) or a Slider's value, by GameObject name.</summary>
+    static bool choose(string name, string value)
+    {
+        var objs = activeObjects().Where(g => string.Equals(g.name, name, StringComparison.OrdinalIgnoreCase)).ToList();
+        var dropdown = objs.Select(g => g.GetComponent<Dropdown>()).FirstOrDefault(d => d != null && d.enabled);
+        if (dropdown != null)
+        {
+            var i = dropdown.options.FindIndex(o => string.Equals(o.text, value, StringComparison.OrdinalIgnoreCase));
+            if (i < 0 && !int.TryParse(value, out i)) { Console.WriteLine("type: '" + name + "' has no option '" + value + "'"); return true; }
+            Console.WriteLine("type: " + path(dropdown.transform) + " = " + i);
+            dropdown.value = i;
+            return true;
+        }
+        var slider = objs.Select(g => g.GetComponent<Slider>()).FirstOrDefault(x => x != null && x.enabled);
+        if (slider != null && float.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var f))
+        {
+            Console.WriteLine("type: " + path(slider.transform) + " = " + f);
+            slider.value = f;
+            return true;
+        }
+        return false;
     }
 }
