@@ -24,7 +24,25 @@ namespace UnityEngine
             {
                 var p = base.CreateProperty(member, memberSerialization);
                 p.Readable = true; p.Writable = true;
+                var t = p.PropertyType;
+                if (t == typeof(string) || t.IsArray || (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>)))
+                    p.ValueProvider = new EmptyForNull(p.ValueProvider, t);
                 return p;
+            }
+        }
+
+        /// <summary>As Unity writes them: a null string as "", a null list or array as [].</summary>
+        class EmptyForNull : IValueProvider
+        {
+            readonly IValueProvider inner; readonly Type type;
+            public EmptyForNull(IValueProvider inner, Type type) { this.inner = inner; this.type = type; }
+            public void SetValue(object target, object value) { inner.SetValue(target, value); }
+            public object GetValue(object target)
+            {
+                var v = inner.GetValue(target);
+                if (v != null) return v;
+                if (type == typeof(string)) return "";
+                return type.IsArray ? Array.CreateInstance(type.GetElementType(), 0) : Activator.CreateInstance(type);
             }
         }
 
