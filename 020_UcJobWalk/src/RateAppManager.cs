@@ -3,9 +3,9 @@ using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.Lang;
 using static CoreUnityExtensions;
+using static RenraVo.SimpleUi.CoreUnityExtensions;
 using UC.WorkInSpeedMode;
 using UcHoloplayer.UI;
-using UcBLEProtos;
 using UcHoloplayer;
 
 public class RateAppManager

@@ -1,7 +1,6 @@
 using System;
 using UcJobWalk.Osc;
 using UcJobWalk.Osc.OscV2;
-using UC_aEx;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;

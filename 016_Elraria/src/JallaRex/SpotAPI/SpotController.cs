@@ -12,7 +12,7 @@ using Google.Protobuf;
 using Google.Protobuf.WellKnownTypes;
 using Grpc.Core;
 using Grpc.Core.Utils;
-using SimpleUi.Util;
+using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using UnityEngine;
 

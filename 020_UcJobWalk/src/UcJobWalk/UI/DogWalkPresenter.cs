@@ -9,7 +9,6 @@ using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using ThisOtherThing.UI.Shapes;
 using UcGoogleAnalytics;
 using JallaRex;
-using ZentaFen.DataModel.DogWalk;
 using UcHoloplayer.DataModel;
 using UcJobWalk.Dogwalk;
 using UcJobWalk.SpeedMode;
