@@ -8,14 +8,17 @@ using UnityEngine;
 public static class CoreMainThreadExtensions
 {
     /// Runs the action after one frame; repetitions -1 repeats it until the coroutine is stopped,
-    /// fps > 0 spaces the runs by 1/fps seconds instead of one frame.
-    public static Coroutine execOnNextFrame(this MonoBehaviour self, Action action, int repetitions = 1, float fps = -1)
+    /// fps > 0 spaces the runs by 1/fps seconds instead of one frame; delayInSec waits before.
+    public static Coroutine execOnNextFrame(this MonoBehaviour self, Action action, int repetitions = 1, float fps = -1, float delayInSec = 0)
     {
-        return self.StartCoroutine(nextFrames(action, repetitions, fps));
+        return self.StartCoroutine(nextFrames(action, repetitions, fps, delayInSec));
     }
 
-    private static IEnumerator nextFrames(Action action, int repetitions, float fps)
+    private static IEnumerator nextFrames(Action action, int repetitions, float fps, float delayInSec)
     {
+        if (delayInSec > 0) {
+            yield return new WaitForSeconds(delayInSec);
+        }
         var count = 0;
         while (repetitions < 0 || count < repetitions) {
             if (fps > 0) {

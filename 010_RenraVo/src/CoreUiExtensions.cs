@@ -82,14 +82,6 @@ public static class CoreCollectionExtensions
         return true;
     }
 
-    /// Removes and returns the first item.
-    public static T Dequeue<T>(this System.Collections.Generic.List<T> self)
-    {
-        var first = self[0];
-        self.RemoveAt(0);
-        return first;
-    }
-
     public static bool NextBool(this System.Random self)
     {
         return self.Next(2) == 1;

@@ -1,6 +1,7 @@
 namespace RestExample {
     using System;
 
+    using RenraVo.SimpleUi.Util;
     using UcRest;
 
     using UnityEngine;

@@ -133,7 +133,7 @@ namespace RenraVo.SimpleUi.Util
     public double getPercentageOfTaskDone()
     {
       var done =
-        tasks.Filter(t => t.IsCompleted || t.Status.Equals(TaskState.Running)).Count();
+        tasks.Filter(t => t.IsCompleted || t.Status.Equals(TaskStatus.Running)).Count();
       return tasks.Count == 0 ? 100.0 : 100.0 * done / tasks.Count;
     }
 

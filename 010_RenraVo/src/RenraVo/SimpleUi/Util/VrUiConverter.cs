@@ -32,7 +32,7 @@ public class VrUiConverter : MonoBehaviour {
     /// </summary>
     void onUiScreenShown(SimpleUiScreen screen, UiScreen m, GameObject ui) {
         if (screen == GetComponent<SimpleUiScreen>()) {
-            screen.uiFactory.placeScreenInWorldSpace(ui, uiScreenSize, pixelScale: fixedPixelSize); 
+            screen.uiFactory.placeScreenInWorldSpace(ui, uiScreenSize, fixedPixelSize: fixedPixelSize); 
             if (enableFollowCameraLogic) {
                 // Using GetOrAdd means repeated shows do not stack controllers.
                 ui.aEx_GetOrAddComponent<FlyingMenuController>();
