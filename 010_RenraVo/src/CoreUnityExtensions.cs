@@ -185,12 +185,14 @@ public static class CoreUnityExtensions
         if (c != null) c.enabled = enabled;
     }
 
-    /// Lets the object (its graphics and canvas groups) receive UI clicks or not.
+    /// Lets the object and its children receive UI clicks or not; allowing overrides a parent's
+    /// canvas group that blocks them.
     public static void aEx_allowUiInteraction(this GameObject self, bool allow)
     {
         var group = self.aEx_GetOrAddComponent<CanvasGroup>();
         group.interactable = allow;
         group.blocksRaycasts = allow;
+        group.ignoreParentGroups = allow;
     }
 
     // ---- destroying ----
