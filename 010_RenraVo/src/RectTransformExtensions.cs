@@ -29,6 +29,12 @@ public static class RectTransformExtensions
         return self;
     }
 
+    /// Where a slide-in starts: one own height below the element's place.
+    public static Vector3 calcFadeDirection(this RectTransform self)
+    {
+        return self.localPosition - new Vector3(0, self.rect.height, 0);
+    }
+
     /// Calls onChange whenever the size of the RectTransform changes.
     public static void setOnRectTransformDimensionsChangeListener(RectTransform target, Action onChange)
     {

@@ -32,7 +32,7 @@ namespace UnityEngine.Networking
                 // The key covers method, URL and Cookie header, so the same URL under a different
                 // cookie gets its own entry.
                 var toSha = request.method + "|" + request.url + "|" + request.GetRequestHeader("Cookie");
-                return StringExtensions.aEx_GetSHA1Hash(toSha);
+                return CoreStringExtensions.aEx_GetSHA1Hash(toSha);
             }
 
             internal bool hasKey(string key)

@@ -140,10 +140,17 @@ namespace RenraVo.SimpleUi.Util
             return Task.Run(() => saveToFile(targetFile, bytes));
         }
 
-        public static void saveTextToFile(string text, FileX targetFile)
+        /// Writes the text; false (logged) if the file can't be written.
+        public static bool saveTextToFile(string text, FileX targetFile)
         {
-            targetFile.parentDir.createDir();
-            File.WriteAllText(targetFile.path, text);
+            try {
+                targetFile.parentDir.createDir();
+                File.WriteAllText(targetFile.path, text);
+                return true;
+            } catch (Exception e) {
+                Log.e("Could not write " + targetFile, e);
+                return false;
+            }
         }
 
         public static Task<byte[]> loadFromFileAsync(FileX file)

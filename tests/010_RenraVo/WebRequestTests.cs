@@ -1,0 +1,111 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using RenraVo.SimpleUi.Util;
+using UnityEngine;
+using UnityEngine.Networking;
+using Xunit;
+
+namespace Tests.RenraVo
+{
+    /// A small HTTP server on this machine answering GET /projects with JSON and counting requests.
+    sealed class LocalJsonServer : IDisposable
+    {
+        private readonly HttpListener listener = new HttpListener();
+        public readonly string baseUrl;
+        public int requests;
+
+        public LocalJsonServer()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            baseUrl = "http://localhost:" + port + "/";
+            listener.Prefixes.Add(baseUrl);
+            listener.Start();
+            new Thread(serve) { IsBackground = true }.Start();
+        }
+
+        private void serve()
+        {
+            while (listener.IsListening) {
+                HttpListenerContext ctx;
+                try { ctx = listener.GetContext(); } catch (Exception) { return; }
+                Interlocked.Increment(ref requests);
+                var found = ctx.Request.Url.AbsolutePath == "/projects";
+                var body = Encoding.UTF8.GetBytes(found ? "{\"name\":\"Tower\",\"count\":3}" : "not found");
+                ctx.Response.StatusCode = found ? 200 : 404;
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+            }
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
+        }
+    }
+
+    public class ProjectInfo
+    {
+        public string name;
+        public int count;
+    }
+
+    [Collection("UnityEngine scene")]
+    public class WebRequestTests
+    {
+        public WebRequestTests()
+        {
+            EngineLoop.reset();
+            MainThread.getInstance();
+        }
+
+        // SendV2: a JSON answer is read into the result type; an HTTP error goes to onError.
+        [Fact]
+        public void sendV2ReadsJsonAndReportsErrors()
+        {
+            using (var server = new LocalJsonServer()) {
+                ProjectInfo result = null;
+                UnityWebRequest.Get(server.baseUrl + "projects").SendV2(5000).onSuccess<ProjectInfo>(p => result = p);
+                Assert.True(EngineLoop.runUntil(() => result != null, 10));
+                Assert.Equal("Tower", result.name);
+                Assert.Equal(3, result.count);
+
+                Exception error = null;
+                var called = false;
+                var resp = UnityWebRequest.Get(server.baseUrl + "missing").SendV2(5000).onSuccess<string>(s => called = true);
+                resp.onError = e => error = e;
+                Assert.True(EngineLoop.runUntil(() => error != null, 10));
+                Assert.False(called);
+            }
+        }
+
+        // 010-27: a GET answer is cached on disk; offline the cached answer comes back without a request.
+        [Fact]
+        public void cachedFactoryAnswersFromTheCacheWhenOffline()
+        {
+            using (var server = new LocalJsonServer()) {
+                var url = server.baseUrl + "projects?" + Guid.NewGuid();
+                ProjectInfo online = null;
+                new CachedUnityWebRequestFactory<ProjectInfo>(5000).get(url, p => online = p);
+                Assert.True(EngineLoop.runUntil(() => online != null, 10));
+                Assert.Equal(1, server.requests);
+
+                Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", "NotReachable");
+                try {
+                    ProjectInfo offline = null;
+                    new CachedUnityWebRequestFactory<ProjectInfo>(5000).get(url, p => offline = p);
+                    Assert.True(EngineLoop.runUntil(() => offline != null, 10));
+                    Assert.Equal("Tower", offline.name);
+                    Assert.Equal(1, server.requests);
+                } finally {
+                    Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", null);
+                }
+            }
+        }
+    }
+}
