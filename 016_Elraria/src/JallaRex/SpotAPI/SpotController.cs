@@ -37,7 +37,7 @@ namespace JallaRex.SpotAPI
         private Dictionary<string, ClientBase> serviceClientsByName = new Dictionary<string, ClientBase>();
         /// <summary>
         /// Directory entries reported by the robot, keyed by the lowercased letters and digits of
-        /// their type name, for example "bosdynapigraphnavgraphnavservice".
+        /// their type name, for example "elrariaapigraphnavgraphnavservice".
         /// </summary>
         private Dictionary<string, ServiceEntry> typeService = new Dictionary<string, ServiceEntry>();
         public static bool VERBOSE_MODE = true;
@@ -155,7 +155,7 @@ namespace JallaRex.SpotAPI
 
         /// <summary>
         /// Resolves a client by the name of the service class that declares T, for example
-        /// RobotStateService.RobotStateServiceClient gives "bosdynapirobotstateservice". The
+        /// RobotStateService.RobotStateServiceClient gives "elrariaapirobotstateservice". The
         /// authority comes from the directory unless customAuthority is given.
         /// </summary>
         private T getClient<T>(string customAuthority = null) where T : ClientBase<T>
@@ -390,7 +390,7 @@ namespace JallaRex.SpotAPI
                     {
                         var service = services[i];
                         // Keys are normalised the same way getClient derives them, so
-                        // "elraria.api.RobotStateService" becomes "bosdynapirobotstateservice".
+                        // "elraria.api.RobotStateService" becomes "elrariaapirobotstateservice".
                         string key = new string(service.Type.ToLower().Where(char.IsLetterOrDigit).ToArray());
                         if (key.isNullOrEmpty())
                             continue;
@@ -2076,7 +2076,7 @@ namespace JallaRex.SpotAPI
             var navigateToCommand = new Elraria.Api.Mission.ElrariaNavigateTo()
             {
                 DestinationWaypointId = destinationWaypointId,
-                ServiceName = typeService["bosdynapigraphnavgraphnavservice"].Name,
+                ServiceName = typeService["elrariaapigraphnavgraphnavservice"].Name,
                 Host = "localhost",
                 TravelParams = new Elraria.Api.GraphNav.TravelParams
                 {
@@ -2136,7 +2136,7 @@ namespace JallaRex.SpotAPI
             var robotCommand = new Elraria.Api.Mission.ElrariaRobotCommand()
             {
                 Host = "localhost",
-                ServiceName = typeService["bosdynapirobotcommandservice"].Name,
+                ServiceName = typeService["elrariaapirobotcommandservice"].Name,
                 Command = new RobotCommand
                 {
                     MobilityCommand = mobilityRequest
