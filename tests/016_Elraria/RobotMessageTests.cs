@@ -43,6 +43,33 @@ namespace Tests.Elraria
         }
 
         [Fact]
+        public void navigateMissionNodeUnpacksAfterARoundTrip()
+        {
+            // The one-node mission SpotController.moveToLocation loads.
+            var navigate = new global::Elraria.Api.Mission.ElrariaNavigateTo
+            {
+                DestinationWaypointId = "wp-7",
+                ServiceName = "graph-nav-service",
+                Host = "localhost",
+                TravelParams = new global::Elraria.Api.GraphNav.TravelParams
+                {
+                    VelocityLimit = new SE2VelocityLimit { MaxVel = new SE2Velocity { Linear = new Vec2 { X = 1, Y = 0.3 }, Angular = 0.6 } },
+                    IgnoreFinalYaw = true,
+                    MaxDistance = 2
+                }
+            };
+            var request = new global::Elraria.Api.Mission.LoadMissionRequest
+            {
+                Root = new global::Elraria.Api.Mission.Node { Impl = Any.Pack(navigate) }
+            };
+            var parsed = global::Elraria.Api.Mission.LoadMissionRequest.Parser.ParseFrom(request.ToByteArray());
+            Assert.True(parsed.Root.Impl.Is(global::Elraria.Api.Mission.ElrariaNavigateTo.Descriptor));
+            var unpacked = parsed.Root.Impl.Unpack<global::Elraria.Api.Mission.ElrariaNavigateTo>();
+            Assert.Equal(navigate, unpacked);
+            Assert.Equal(0.3, unpacked.TravelParams.VelocityLimit.MaxVel.Linear.Y);
+        }
+
+        [Fact]
         public void everyRobotApiDescriptorBuilds()
         {
             var holders = typeof(RobotCommandRequest).Assembly.GetTypes()
