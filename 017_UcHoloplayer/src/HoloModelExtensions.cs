@@ -24,6 +24,7 @@ using Newtonsoft.Json;
 using UnityEngine.UI;
 using Premium = UcHoloplayer.DataModel.Premium;
 using CaldaDor.DataModel;
+using CaldaDor.Controller.FixLogic;
 
 #pragma warning disable CS0618 // Type or member is obsolete
 
@@ -317,7 +318,7 @@ public static partial class HoloModelExtensions
             {
                 if (holoTargetFile.isNotNullAndExists())
                 {
-                    holoTargetFile.fileInfos.Attributes = fileAttribute;
+                    new FileInfo(holoTargetFile.path).Attributes = fileAttribute;
 
                     // The cast assumes getAsZipFileIfPossible returns a ZipFileX for a freshly
                     // written archive.
@@ -2983,7 +2984,7 @@ public static partial class HoloModelExtensions
     /// Formats the unix time as local time with the en-US culture, so month names do not depend on
     /// the device language.
     /// </summary>
-    public static string toReadableDateTimeString(long unixTimeStamp, string format = "MMM dd, yyyy HH:mm")
+    public static string toReadableDateTimeString(this long unixTimeStamp, string format = "MMM dd, yyyy HH:mm")
     {
         var dt = toDateTime(unixTimeStamp);
         dt = dt.ToLocalTime(); // utc to local time
@@ -4460,7 +4461,7 @@ public static partial class HoloModelExtensions
             {
                 if (videoFile.isNotNullAndExists())
                 {
-                    videoFile.delete(true);
+                    videoFile.delete();
                 }
             }
 
@@ -4555,7 +4556,7 @@ public static partial class HoloModelExtensions
     public static void RemoveBackupFile(this VideoToUpload self, FileX chunkFolder, FileX localVideoFile)
     {
         // delete from directory;
-        GetBackupSignedUrlFile(self, chunkFolder, localVideoFile).delete(true);
+        GetBackupSignedUrlFile(self, chunkFolder, localVideoFile).delete();
     }
 
     /// <summary>

@@ -1,14 +1,12 @@
 using System;
 using System.Threading.Tasks;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.Model;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.Model;
 using UcHoloplayer.UI;
 using UcHoloplayer.Util;
 using UnityEngine;

@@ -4,12 +4,12 @@ using System.Linq;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.UI.ListUi;
-using RenraVo.SimpleUi.UI.ListUi.CrudListFactory;
+using static RenraVo.SimpleUi.UI.ListUi.CrudListFactory;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.Util;
 using UnityEngine;
 using UnityEngine.Events;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcAdminApp.UI
 {
