@@ -16,7 +16,7 @@ namespace Boxit2
             int hi = 0;
             foreach (var h in headers)
             {
-                fs += string.Format("header {0}={1}", h.Key, h.Value)+(hi==headers.Count-1?"":"&" );
+                fs += string.Format("header {0}={1}", h.Key, h.Value)+(hi==headers.Count-1&&fields.Count==0?"":"&" );
                 hi++ ;
             }
             hi = 0;

@@ -160,4 +160,22 @@ public static class CollectionExtensions {
         }
         return a.SequenceEqual(b);
     }
+
+    /// <summary>
+    /// The median: the middle value, or the mean of the two middle values for an even count.
+    /// </summary>
+    public static float getMedian(this List<float> self) {
+        float lower, upper;
+        self.getMedian(out lower, out upper);
+        return (lower + upper) / 2f;
+    }
+
+    /// <summary>
+    /// The two middle values of the sorted list, the same value twice for an odd count.
+    /// </summary>
+    public static void getMedian(this List<float> self, out float lower, out float upper) {
+        var sorted = self.OrderBy(x => x).ToList();
+        lower = sorted[(sorted.Count - 1) / 2];
+        upper = sorted[sorted.Count / 2];
+    }
 }

@@ -461,4 +461,12 @@ public static class CoreUnityExtensions
     {
         self.CopyTo(target);
     }
+
+    /// <summary>
+    /// Adds the value to every component, e.g. (1, 2, 3) with 0.5 gives (1.5, 2.5, 3.5).
+    /// </summary>
+    public static Vector3 addTo(this Vector3 self, float value)
+    {
+        return new Vector3(self.x + value, self.y + value, self.z + value);
+    }
 }
