@@ -2,10 +2,10 @@ using UcGoogleAnalytics;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.Lang;
+using static CoreUnityExtensions;
 using static RenraVo.SimpleUi.CoreUnityExtensions;
 using UC.WorkInSpeedMode;
 using UcHoloplayer.UI;
-using UcBLEProtos;
 using UcHoloplayer;
 
 public class RateAppManager

@@ -5,6 +5,7 @@ using Newtonsoft.Json;
 using RenraVo.SimpleUi.Controls;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi.Util;
 using UcCamera;
 using UcHoloplayer;

@@ -1,16 +1,13 @@
 using System;
 using System.Linq;
-using aEx;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.Helper;
 using UnityEngine;
 using static UcJobWalk.TextLib;
-using static aEx.CoreUnityExtensions;
+using static CoreUnityExtensions;
 using static System.Math;
 using UnityEngine.UI;
 using UcArFoundationExtensions;
-using UcAnalytics;
-using UcAnimationGoKit;
 
 namespace UcJobWalk {
   /// <summary>
