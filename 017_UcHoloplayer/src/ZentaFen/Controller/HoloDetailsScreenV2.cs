@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using ZentaFen.BusinessLogic;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
