@@ -194,13 +194,6 @@ public static class CollectionExtensions {
         return true;
     }
 
-    /// Removes the first item and returns it.
-    public static T Dequeue<T>(this List<T> self) {
-        var first = self[0];
-        self.RemoveAt(0);
-        return first;
-    }
-
     /// [1,2,3,4,5] by 2 gives [[1,2],[3,4],[5]].
     public static List<List<T>> ChunkBy<T>(this List<T> self, int chunkSize) {
         var chunks = new List<List<T>>();
