@@ -17,7 +17,6 @@ using UcJobWalk;
 using UcJobWalk.Algorithms;
 using UcJobWalk.Osc;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.IO;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;

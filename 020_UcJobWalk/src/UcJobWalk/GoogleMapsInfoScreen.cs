@@ -8,8 +8,6 @@ using static CoreUnityExtensions;
 using static System.Math;
 using UnityEngine.UI;
 using UcArFoundationExtensions;
-using UcAnalytics;
-using UcAnimationGoKit;
 
 namespace UcJobWalk {
   /// <summary>

@@ -5,16 +5,14 @@ using UnityEngine;
 using UnityEngine.UI;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
-using RenraVo.SimpleUi.Repository;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi.Editor;
+using SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
-using RenraVo.SimpleUi.Third_Party_Helper.unity_native_file_browser;
 using static RenraVo.SimpleUi.Util.IO;
 using static UcAdminApp.AdminDefaultData;
-using UcHoloModel;
 
 namespace UcAdminApp.UI
 {

@@ -2,7 +2,6 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer;
 using UcHoloplayer.UI;
-using UcMapsScripts;
 using RenraVo.SimpleUi;
 using UnityEngine;
 using UnityEngine.UI;
