@@ -210,4 +210,14 @@ public static class CollectionExtensions {
         var mid = sorted.Count / 2;
         return sorted.Count % 2 == 1 ? sorted[mid] : (sorted[mid - 1] + sorted[mid]) / 2f;
     }
+
+    /// Adds the other dictionary's entries whose keys are not present yet; existing keys keep
+    /// their value. Returns the dictionary.
+    public static IDictionary<TKey, TValue> AddRange<TKey, TValue>(this IDictionary<TKey, TValue> self, IDictionary<TKey, TValue> other) {
+        if (other == null) return self;
+        foreach (var pair in other) {
+            if (!self.ContainsKey(pair.Key)) self.Add(pair.Key, pair.Value);
+        }
+        return self;
+    }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using CaldaDor.DataModel;
 using UnityEngine;
+using RenraVo.SimpleUi.Util;
 
 namespace CaldaDor.DataModel
 {

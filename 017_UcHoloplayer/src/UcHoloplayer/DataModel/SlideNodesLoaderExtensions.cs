@@ -23,7 +23,7 @@ public static class SlideNodesLoaderExtensions
 		if (holo.slideNodesLoaderProvider != null) return;
 		holo.slideNodesLoaderProvider = new object();
 		var slideNodesLoader = new SlideNodesLoader(holo.getProjectFolder());
-		IoC.registerProvider(holo.slideNodesLoaderProvider, (requester, createIfNull, provideSlideNodesLoader) =>
+		IoC.registerProvider<SlideNodesLoader>(holo.slideNodesLoaderProvider, (requester, createIfNull, provideSlideNodesLoader) =>
 		{
 			var sheetStally = requester as Slide;
 			if(sheetStally == null)
@@ -69,7 +69,7 @@ public static class SlideNodesLoaderExtensions
 		if (holo.slideNodesLoaderProvider != null) return;
 		holo.slideNodesLoaderProvider = new object();
 		var slideNodesLoader = new SlideNodesLoader(holo.getProjectFolder());
-		IoC.registerProvider(holo.slideNodesLoaderProvider, (requester, createIfNull, provideSlideNodesLoader) =>
+		IoC.registerProvider<SlideNodesLoader>(holo.slideNodesLoaderProvider, (requester, createIfNull, provideSlideNodesLoader) =>
 		{
 			var sheetStally = requester as Slide;
 			if (sheetStally == null)

@@ -12,6 +12,7 @@ namespace ZentaFen.Controller
     public interface HoloDetailsScreenController
     {
         void AddEventListenerOnDownloadClicked(Project holo);
+        bool allowEditProject();
         void enableLogoutSettingsIfNeeded();
         void OnAddSheetButtonClicked(SimpleUiScreen ui, Project holo, SlideContainer slideContainer);
         Task OnMergeButtonClicked(Project holo);

@@ -9,6 +9,7 @@ using UcHoloplayer;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using UcRest;
+using RenraVo.SimpleUi.UI.ListUi;
 
 
 namespace ZentaFen.Controller

@@ -51,5 +51,18 @@ namespace RenraVo.SimpleUi.UI.ListUi
                 l(filtered, old, filtered.Count);
             }
         }
+
+        /// <summary>
+        /// Inserts the item at the index; with refresh the filtered view and its listeners are
+        /// updated right away.
+        /// </summary>
+        public void Insert(int index, T item, bool refresh)
+        {
+            Insert(index, item);
+            if (refresh)
+            {
+                refreshList();
+            }
+        }
     }
 }
