@@ -57,4 +57,10 @@ public static class CoreStringExtensions
         }
         return result;
     }
+
+    /// Splits at every occurrence of the separator string (the string overload newer .NET has).
+    public static string[] Split(this string self, string separator)
+    {
+        return self.Split(new[] { separator }, System.StringSplitOptions.None);
+    }
 }

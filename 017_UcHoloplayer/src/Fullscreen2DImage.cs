@@ -62,7 +62,7 @@ public class Fullscreen2DImage : UiScreen
     void initializeFullScreenWithImage(FileX imageToFillIn)
     {
         Image image = map.getTargetComp<GameObject>("Image").GetComponent<Image>();
-        image.sprite = IO.loadTextureFromFile(imageToFillIn).toSprite();
+        image.sprite = IO.loadTextureFromFile(imageToFillIn, false).toSprite();
 
         // The current scale becomes the zoom floor before it is reset to 1, so minZoom is whatever
         // scale the image had on entry, not necessarily 1.

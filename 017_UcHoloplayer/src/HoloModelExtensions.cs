@@ -365,17 +365,17 @@ public static partial class HoloModelExtensions
         var future = new Future<bool>();
         var taskName = "zippin all assets";
         ProgressScreen.showProgress(taskName, 0, context: null,
-            inMilliSeconds: 30000);
+            timeout: 30000);
         future.setTask(delegate
         {
             ProgressScreen.showProgress(taskName, 10, context: null,
-                inMilliSeconds: 30000);
+                timeout: 30000);
             return ZipHelper.zipFolder(projectFolder, targetZippedFile, compressMethod, onProgress);
         });
         future.OnError(delegate(IFuture<bool> f)
         {
             ProgressScreen.showProgress(taskName, 100, context: null,
-                inMilliSeconds: 30000);
+                timeout: 30000);
             Log.e("Exception while zipping " + targetZippedFile);
             Log.e(future.error);
             onHoloZipped?.Invoke(false);
@@ -383,7 +383,7 @@ public static partial class HoloModelExtensions
         future.OnSuccess(delegate(bool succ)
         {
             ProgressScreen.showProgress(taskName, 100, context: null,
-                inMilliSeconds: 30000);
+                timeout: 30000);
             onHoloZipped?.Invoke(succ);
         });
         future.startTask();

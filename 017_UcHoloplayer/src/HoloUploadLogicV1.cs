@@ -40,7 +40,7 @@ public  static class HoloUploadLogicV1 {
     public static bool hasUploadedInformation(this Slide slide) {
         // Both the slide thumbnail and the marker must be filled; a marker that is null here
         // throws instead of returning false.
-        return !slide.thumbnail.isNullOrEmpty() && slide.markerV3.hasUploadedInformation();
+        return !slide.thumbnailUrl.isNullOrEmpty() && slide.markerV3.hasUploadedInformation();
     }
 
     [Obsolete("use markerV3.allAssetsUploaded() instead")]
@@ -202,7 +202,7 @@ public  static class HoloUploadLogicV1 {
                 // the last one completes. If two packs finish after all are complete, it can fire
                 // more than once.
                 foreach (SlicePack slicePack in m.slices) {
-                    isFullyUploaded &= slicePack.allAssetsUploaded();
+                    isFullyUploaded &= slicePack.allAssetsUploaded(false);
                 }
 
                 if (isFullyUploaded) {
@@ -305,7 +305,7 @@ public  static class HoloUploadLogicV1 {
 
             // The callback fires only when the pack reports all assets uploaded; the count checks
             // after that only log mismatches.
-            if (slicesPack.allAssetsUploaded()) {
+            if (slicesPack.allAssetsUploaded(false)) {
                 if(slicesPack.uploadedLocalSources.Count!=slicesPack.sources.Count)
                     Log.e("slicesPack.source!=slicesPack.uploadedLocalSources.Count");
                 if(slicesPack.localSources.Count!=slicesPack.sources.Count)

@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using System;
+using RenraVo.SimpleUi;
 
 /// <summary>
 /// On pointer enter, shows a tooltip for the node's command and grows the target 10% over 0.2 s. On

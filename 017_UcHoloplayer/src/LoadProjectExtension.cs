@@ -23,6 +23,7 @@ using UnityEngine.UI;
 using CaldaDor.DataModel;
 using UcHoloplayer;
 using UcHoloplayer.Util;
+using RenraVo.SimpleUi.UI.Helper;
 
 /// <summary>
 /// contains all the extension methods for projects, these methods consist entirely of the async methods towards the core api.
@@ -200,6 +201,30 @@ public static class LoadProjectExtension
 
 		string holoUrl = self.fileUrl;
 		return await downloadFileAsyncV2(projectCacheFolder.getChild(self.id + "_" + DateTimeExtention.toUnixTimestamp(DateTime.Now) + ".holo", false), holoUrl, false);
+	}
+
+	/// <summary>
+	/// Downloads the project's zipped slide container into projectCacheFolder, unzips it there
+	/// and returns the slide container brought to the current data model. A container of an
+	/// unsupported project format version shows the wrong-version dialog and the task fails.
+	/// </summary>
+	public static async Task<SlideContainer> downloadSlideJsonOrShowWrongProjectVersionDialogV2(this Project self,
+		FileX projectCacheFolder)
+	{
+		FileX holoZipFile = await self.downloadZippedSlideContainerFileAsHoloV2(projectCacheFolder);
+		await ZipHelperV2.unzipV2(holoZipFile, projectCacheFolder);
+		SlideContainer holoSlides = projectCacheFolder.getChild("slides.json", true).loadJsonFile<SlideContainer>();
+		if (holoSlides == null)
+		{
+			throw new Exception("No slides.json in the downloaded project " + self);
+		}
+		if (holoSlides.settings != null && !holoSlides.settings.hasSupportedVersionNumber())
+		{
+			TransparentOverlay.showOverlay(TourManager.OnWrongProjectVersion);
+			throw new Exception("Unsupported project format version " + holoSlides.settings.projectFormatVersion);
+		}
+		holoSlides.updateSCToLatestDatamodel();
+		return holoSlides;
 	}
 
 	public static bool saveProjectToJson(this Project p, FileX parentFolder)
@@ -1937,7 +1962,7 @@ public static class LoadProjectExtension
 	{
 		if (neverDownloadIfFileExists && targetFile.isNotNullAndExists())
 		{
-			await targetFile.executeWhenReadableV2(100);
+			await Task.Run(() => targetFile.executeWhenReadableV2(100));
 			
 			return targetFile;
 		}

@@ -742,7 +742,7 @@ public static class UploadHoloV3
             delegate (string errorMessage)
             {
                 Log.e("Failed getting debug code for project " + projToUpload + "; Message: " + errorMessage);
-            }, retryNumber: -1);
+            }, uploadRetry: -1);
     }
     #endregion
 }

@@ -32,7 +32,7 @@ public class UploadProjectUIV3TEST : UiScreen
     {
         // Every lookup below uses a key from this prefab's link map; renaming an element in the
         // prefab breaks the matching call.
-        GameObject uiOrigin = target.aEx_addChild(Util.IO.loadPrefab("UploadProjectUIV3"));
+        GameObject uiOrigin = target.aEx_addChild(IO.loadPrefab("UploadProjectUIV3"));
         UiInjectionLinkMap map = uiOrigin.createUiInjectionLinkMap();
 
         map.setupButton("back-button", o => { ui.cancelAndCloseScreen(); });

@@ -86,7 +86,7 @@ namespace UcHoloplayer
 			MainThread.InvokeAsync(delegate
 			{
 				getInstance().StartCoroutine(coroutineToStart);
-			}, invokeAlways: false);
+			});
 		}
 
 		[Obsolete("Use V3 instead", false)]
@@ -97,11 +97,12 @@ namespace UcHoloplayer
 				// Success is reported only when the server asset carries an upload url; a null
 				// asset or null url goes to callbackErr, so callback always receives a non-null
 				// url.
-				UploadViaSignedUrl.upload(fileToUpload, context, delegate(HoloUpload.ServerAsset assets)
+				// UploadViaSignedUrl.upload reports the asset as (upload url, md5 hash).
+				UploadViaSignedUrl.upload(fileToUpload, context, delegate(string uploadUrl, string md5hash)
 				{
-					if (assets != null && assets.uploadUrl != null)
+					if (uploadUrl != null)
 					{
-						callback(assets.uploadUrl, assets.md5hash);
+						callback(uploadUrl, md5hash);
 					}
 					else
 					{

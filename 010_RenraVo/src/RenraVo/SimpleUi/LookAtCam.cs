@@ -7,10 +7,13 @@ namespace RenraVo.SimpleUi
     {
         private void Update()
         {
-            var cam = Camera.main;
+            var cam = this.cam != null ? this.cam : Camera.main;
             if (cam != null) {
                 transform.LookAt(cam.transform);
             }
         }
+
+        /// The camera to face; null means Camera.main.
+        public Camera cam;
     }
 }

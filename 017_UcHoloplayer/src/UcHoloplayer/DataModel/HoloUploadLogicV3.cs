@@ -8,6 +8,7 @@ using RenraVo.SimpleUi.Util;
 using UcHoloplayer.Controller;
 using ZentaFen;
 using static HoloUpload;
+using ZentaFen.Controller;
 
 namespace UcHoloplayer.DataModel
 {

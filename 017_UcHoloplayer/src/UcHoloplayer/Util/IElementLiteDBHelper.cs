@@ -1,6 +1,7 @@
 using ZentaFen;
 using UnityEngine;
 using UnityEngine.Events;
+using RenraVo.SimpleUi.Util;
 
 namespace UcHoloplayer.Util
 {

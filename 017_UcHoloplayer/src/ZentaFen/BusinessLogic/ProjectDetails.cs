@@ -8,6 +8,7 @@ using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using UnityEngine;
 using ZentaFen.Controller;
+using UcRest;
 
 namespace ZentaFen.BusinessLogic
 {

@@ -13,5 +13,11 @@ namespace RenraVo.SimpleUi.Commands
         {
             if (onClick != null) onClick(eventData);
         }
+
+        /// Whether a hands-free (stereo mode) gaze click may trigger this command.
+        public bool triggerInStereoMode = true;
+
+        /// Asks for a larger click area than the object's own bounds (small 3D markers).
+        public bool forceBiggerHitbox;
     }
 }

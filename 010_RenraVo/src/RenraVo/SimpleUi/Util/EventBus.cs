@@ -90,5 +90,12 @@ namespace RenraVo.SimpleUi.Util
             }
             return called;
         }
+
+        /// Broadcasts one typed argument to the listeners of the event (same as
+        /// Broadcast(eventName, arg)).
+        public static bool Broadcast<T>(string eventName, T arg)
+        {
+            return Broadcast(eventName, new object[] { arg });
+        }
     }
 }

@@ -166,5 +166,32 @@ namespace RenraVo.SimpleUi.Util
         {
             return typeof(IO).Assembly.GetName().Version.ToString();
         }
+
+        /// A world-space image: a GameObject named name with a SpriteRenderer showing the
+        /// sprite at the given scale; with addCollider a BoxCollider makes it clickable.
+        public static GameObject newImage(string name, Sprite sprite, Vector3 scale, bool addCollider = false)
+        {
+            var go = new GameObject(name);
+            var renderer = go.AddComponent<SpriteRenderer>();
+            renderer.sprite = sprite;
+            go.transform.localScale = scale;
+            if (addCollider) {
+                go.AddComponent<BoxCollider>();
+            }
+            return go;
+        }
+
+        /// Logs an error with the message and both JSON forms when the two objects do not
+        /// serialize to the same JSON; returns whether they did.
+        public static bool assertEqualJson(object a, object b, string message)
+        {
+            var jsonA = Newtonsoft.Json.JsonConvert.SerializeObject(a);
+            var jsonB = Newtonsoft.Json.JsonConvert.SerializeObject(b);
+            if (jsonA == jsonB) {
+                return true;
+            }
+            Log.e(message + "\n" + jsonA + "\n" + jsonB);
+            return false;
+        }
     }
 }

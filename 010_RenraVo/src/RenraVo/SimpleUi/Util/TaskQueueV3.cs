@@ -108,5 +108,18 @@ namespace RenraVo.SimpleUi.Util
         {
             return "TaskQueueV3 " + id.ToString().Substring(0, 8) + "... [open tasks:" + notCompletedTaskCount + "]";
         }
+
+        /// True when every task added so far has finished.
+        public bool allTasksCompleted()
+        {
+            return getNotCompletedTasksCount() == 0;
+        }
+
+        /// Tracks an already started task in the queue (its counts and OnFinishedLastTask); the
+        /// task itself is not throttled by the queue's scheduler.
+        public Task<T> addTask(Task<T> task, Action<Exception> onError = null)
+        {
+            return addBackgroundTask(() => task, onError);
+        }
     }
 }
