@@ -203,13 +203,6 @@ public static class CollectionExtensions {
         return true;
     }
 
-    /// Removes the first item and returns it.
-    public static T Dequeue<T>(this List<T> self) {
-        var first = self[0];
-        self.RemoveAt(0);
-        return first;
-    }
-
     /// [1,2,3,4,5] by 2 gives [[1,2],[3,4],[5]].
     public static List<List<T>> ChunkBy<T>(this List<T> self, int chunkSize) {
         var chunks = new List<List<T>>();
@@ -225,5 +218,15 @@ public static class CollectionExtensions {
         if (sorted.Count == 0) return 0;
         var mid = sorted.Count / 2;
         return sorted.Count % 2 == 1 ? sorted[mid] : (sorted[mid - 1] + sorted[mid]) / 2f;
+    }
+
+    /// Adds the other dictionary's entries whose keys are not present yet; existing keys keep
+    /// their value. Returns the dictionary.
+    public static IDictionary<TKey, TValue> AddRange<TKey, TValue>(this IDictionary<TKey, TValue> self, IDictionary<TKey, TValue> other) {
+        if (other == null) return self;
+        foreach (var pair in other) {
+            if (!self.ContainsKey(pair.Key)) self.Add(pair.Key, pair.Value);
+        }
+        return self;
     }
 }

@@ -1,15 +1,17 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using RenraVo.SimpleUi.Util;
+using UnityEngine;
 using UnityEngine.Networking;
 
 namespace UcRest
 {
-    /// A small JSON REST client: GET, POST, PUT and HEAD requests whose JSON answer is read into the
-    /// result type and handed to the callback on the main thread; failures go to the error callback
-    /// set on the returned factory (or the log).
+    /// A small JSON REST client: GET, POST, PUT and HEAD requests whose JSON answer is read into
+    /// the result type and handed to the callback on the main thread; failures go to onError,
+    /// to the handlers chained on the returned RestResultFactory, or else to the log.
     public class Rest
     {
         /// The error text of a request that timed out.
@@ -18,13 +20,19 @@ namespace UcRest
         public static readonly JSONReader jsonReader = IO.newDefaultJsonReader();
         public static readonly JSONWriter jsonWriter = IO.newDefaultJsonWriter();
 
-        private readonly int timeoutInSec;
-        private readonly bool logErrors;
+        private readonly int timeoutInMs;
+        private readonly bool logErrors = true;
 
-        /// The timeout is handed on to SendV2 as it is.
-        public Rest(int timeoutInSec = 30000, bool logErrors = true)
+        public Rest(int timeoutInMs = 30000)
         {
-            this.timeoutInSec = timeoutInSec;
+            this.timeoutInMs = timeoutInMs;
+        }
+
+        /// Its callers pass the timeout in milliseconds (61000) under the name timeoutInSec;
+        /// logErrors false keeps unhandled failures out of the log.
+        public Rest(int timeoutInSec, bool logErrors = true)
+        {
+            this.timeoutInMs = timeoutInSec;
             this.logErrors = logErrors;
         }
 
@@ -33,144 +41,100 @@ namespace UcRest
             return jsonReader.Read<T>(json);
         }
 
-        public RestResultFactory<T> get<T>(string url, Action<T> onResult)
+        public RestResultFactory<T> get<T>(string url, Action<T> onResult, Action<Exception> onError = null)
         {
-            return send(UnityWebRequest.Get(url), onResult);
+            return send(UnityWebRequest.Get(url), r => castTo<T>(r.downloadHandler.text), onResult, onError);
         }
 
+        /// GET with the parameters appended to the url as a query string.
         public RestResultFactory<T> get<T>(string url, Dictionary<string, string> queryParams, Action<T> onResult)
         {
-            return get(url + UcHoloplayer.RestHelper.queryParamsToString(queryParams), onResult);
+            return get<T>(withQuery(url, queryParams), onResult);
         }
 
-        public RestResultFactory<T> post<T>(string url, object body, Action<T> onResult)
+        public RestResultFactory<T> post<T>(string url, object body, Action<T> onResult, Action<Exception> onError = null)
         {
-            return post<object, T>(url, body, onResult);
+            return send(jsonRequest(url, "POST", body), r => castTo<T>(r.downloadHandler.text), onResult, onError);
         }
 
-        public RestResultFactory<R> post<B, R>(string url, B body, Action<R> onResult)
+        public RestResultFactory<TResp> post<TReq, TResp>(string url, TReq body, Action<TResp> onResult)
         {
-            return send(newJsonRequest(url, "POST", body), onResult);
+            return post<TResp>(url, body, onResult);
         }
 
-        /// A form post; the callback gets the finished request.
+        public RestResultFactory<TResp> put<TReq, TResp>(string url, TReq body, Action<TResp> onResult)
+        {
+            return send(jsonRequest(url, "PUT", body), r => castTo<TResp>(r.downloadHandler.text), onResult, null);
+        }
+
+        /// POST of form fields (application/x-www-form-urlencoded); the callback gets the finished
+        /// request (headers, cookies, body).
         public RestResultFactory<UnityWebRequest> post(string url, Dictionary<string, string> formParams, Action<UnityWebRequest> onResult)
         {
-            return send(UnityWebRequest.Post(url, formParams), onResult);
+            var form = string.Join("&", (formParams ?? new Dictionary<string, string>())
+                .Select(p => Uri.EscapeDataString(p.Key) + "=" + Uri.EscapeDataString(p.Value ?? "")));
+            var req = new UnityWebRequest(url, "POST");
+            req.uploadHandler = new UploadHandlerRaw(Encoding.UTF8.GetBytes(form));
+            req.downloadHandler = new DownloadHandlerBuffer();
+            req.SetRequestHeader("Content-Type", "application/x-www-form-urlencoded");
+            return send(req, r => r, onResult, null);
         }
 
-        public RestResultFactory<R> put<B, R>(string url, B body, Action<R> onResult)
-        {
-            return send(newJsonRequest(url, "PUT", body), onResult);
-        }
-
-        /// Only the headers are fetched.
+        /// HEAD request; the callback gets the response headers.
         public RestResultFactory<Headers> head(string url, Action<Headers> onResult)
         {
-            var req = UnityWebRequest.Head(url);
-            var factory = new RestResultFactory<Headers>(logErrors);
-            var response = req.SendV2(timeoutInSec);
-            response.onSuccess<UnityWebRequest>(r => onResult(new Headers(r.GetResponseHeaders())));
-            factory.listenTo(response);
-            return factory;
+            return send(UnityWebRequest.Head(url), r => new Headers(r.GetResponseHeaders()), onResult, null);
         }
 
-        private static UnityWebRequest newJsonRequest<B>(string url, string method, B body)
+        private static UnityWebRequest jsonRequest(string url, string method, object body)
         {
             var req = new UnityWebRequest(url, method);
-            req.uploadHandler = new UploadHandlerRaw(Encoding.UTF8.GetBytes(body is string s ? s : jsonWriter.Write(body)));
+            req.uploadHandler = new UploadHandlerRaw(Encoding.UTF8.GetBytes(jsonWriter.Write(body)));
             req.downloadHandler = new DownloadHandlerBuffer();
             req.SetRequestHeader("Content-Type", "application/json");
             return req;
         }
 
-        private RestResultFactory<T> send<T>(UnityWebRequest req, Action<T> onResult)
+        private static string withQuery(string url, Dictionary<string, string> queryParams)
         {
-            var factory = new RestResultFactory<T>(logErrors);
-            var response = req.SendV2(timeoutInSec);
-            response.onSuccess(onResult);
-            factory.listenTo(response);
-            return factory;
-        }
-    }
-
-    /// What a Rest call gives back: the place to set its error callbacks.
-    public class RestResultFactory<T>
-    {
-        private readonly bool logErrors;
-        private Action<Exception> onError;
-        private Action<UnityWebRequest> onErrorV2;
-
-        public RestResultFactory(bool logErrors)
-        {
-            this.logErrors = logErrors;
+            if (queryParams == null || queryParams.Count == 0) {
+                return url;
+            }
+            var query = string.Join("&", queryParams.Select(p => Uri.EscapeDataString(p.Key) + "=" + Uri.EscapeDataString(p.Value ?? "")));
+            return url + (url.Contains("?") ? "&" : "?") + query;
         }
 
-        public RestResultFactory<T> setOnError(Action<Exception> onError)
+        private RestResultFactory<T> send<T>(UnityWebRequest req, Func<UnityWebRequest, T> read, Action<T> onResult, Action<Exception> onError)
         {
-            this.onError = onError;
-            return this;
+            var handle = new RestResultFactory<T>();
+            if (onError != null) handle.setOnError(onError);
+            req.timeout = Math.Max(1, timeoutInMs / 1000);
+            MainThread.InvokeAsync(() => MainThread.startCoroutine(run(req, read, onResult, handle, logErrors)));
+            return handle;
         }
 
-        public RestResultFactory<T> setOnErrorV2(Action<UnityWebRequest> onErrorV2)
+        private static IEnumerator run<T>(UnityWebRequest req, Func<UnityWebRequest, T> read, Action<T> onResult, RestResultFactory<T> handle, bool logErrors)
         {
-            this.onErrorV2 = onErrorV2;
-            return this;
-        }
-
-        internal void listenTo(UnityWebResponse response)
-        {
-            response.onError = e => {
-                if (onError != null) onError(e);
-                else if (onErrorV2 == null && logErrors) Log.e(e);
-            };
-            response.onErrorV2 = req => {
-                if (onErrorV2 != null) onErrorV2(req);
-            };
-        }
-    }
-
-    /// The response headers of a request, with the file name and size a server sends for a file.
-    public class Headers
-    {
-        private readonly Dictionary<string, string> headers;
-
-        public Headers(Dictionary<string, string> headers)
-        {
-            this.headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            if (headers != null) foreach (var h in headers) this.headers[h.Key] = h.Value;
-        }
-
-        public string get(string name)
-        {
-            return headers.TryGetValue(name, out var v) ? v : null;
-        }
-
-        /// The file name of the Content-Disposition header, or null.
-        public string getFileNameOnServer()
-        {
-            var disposition = get("Content-Disposition");
-            if (disposition == null) return null;
-            foreach (var part in disposition.Split(';')) {
-                var kv = part.Trim();
-                if (kv.StartsWith("filename=", StringComparison.OrdinalIgnoreCase)) {
-                    return kv.Substring("filename=".Length).Trim('"');
+            // One frame passes before the request goes out, so handlers chained on the returned
+            // RestResultFactory are in place even when the call starts on the main thread.
+            yield return null;
+            yield return req.SendWebRequest();
+            Exception error = null;
+            T result = default(T);
+            if (!string.IsNullOrEmpty(req.error)) {
+                error = new Exception(req.method + " " + req.url + " failed: " + req.error);
+            } else {
+                try {
+                    result = read(req);
+                } catch (Exception e) {
+                    error = e;
                 }
             }
-            return null;
-        }
-
-        /// The Last-Modified header in UTC, or the fallback.
-        public DateTime getLastModified(DateTime fallback)
-        {
-            return DateTime.TryParse(get("Last-Modified"), System.Globalization.CultureInfo.InvariantCulture,
-                System.Globalization.DateTimeStyles.AdjustToUniversal, out var date) ? date : fallback;
-        }
-
-        /// The Content-Length header, or -1.
-        public long getFileSizeInBytesOnServer()
-        {
-            return long.TryParse(get("Content-Length"), out var size) ? size : -1;
+            if (error != null) {
+                if (!handle.fail(error, req) && logErrors) Log.e(error);
+            } else if (onResult != null) {
+                onResult(result);
+            }
         }
     }
 }
