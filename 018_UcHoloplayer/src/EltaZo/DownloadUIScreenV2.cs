@@ -54,7 +54,7 @@ namespace EltaZo
             var estimatedTextGO = rootPanel.aEx_addChild(f.newTextCaption(estimatedText + getEstimatedSize()));
 
             var progressContainer = f.newHorizontalPanel(alignment: TextAnchor.MiddleCenter);
-            var progressBar = f.newProgressBar(color: f.usedColors.colorAccent);
+            var progressBar = f.newProgressBar(0, f.usedColors.colorAccent);
             var progressBarSlider = progressBar.aEx_GetOrAddComponent<Slider>();
             progressBarSlider.value = 5;
 

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using UcHoloplayer.DataModel;
 using CaldaDor.DataModel;
 using UnityEngine;
+using RenraVo.SimpleUi.Util;
 using UnityEngine.UI;
 
 namespace EltaZo

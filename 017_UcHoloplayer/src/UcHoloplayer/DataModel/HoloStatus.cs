@@ -22,6 +22,8 @@ namespace UcHoloplayer.DataModel
         TOUR_STATUS_DOWNLOAD_FAILED,
         TOUR_STATUS_UPDATE_FAILED,
         Stopped,
-        FINISHED
+        FINISHED,
+        MergeConflict,
+        active
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UcGoogleAnalytics;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.UI.DropdownExt;
+using static RenraVo.SimpleUi.UI.DropdownExt;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;

@@ -9,7 +9,7 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine.EventSystems;
 using UcInput;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.UI.DropdownExt;
+using static RenraVo.SimpleUi.UI.DropdownExt;
 using UcHoloplayer.UI;
 using UcHoloplayer.DataModel;
 

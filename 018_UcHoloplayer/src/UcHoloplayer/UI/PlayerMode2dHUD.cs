@@ -12,7 +12,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Controls;
 using RenraVo.SimpleUi.EventSystems;
 using RenraVo.SimpleUi.UI;
-using RenraVo.SimpleUi.UI.DropdownExt;
+using static RenraVo.SimpleUi.UI.DropdownExt;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;

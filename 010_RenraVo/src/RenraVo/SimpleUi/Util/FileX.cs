@@ -219,9 +219,10 @@ namespace RenraVo.SimpleUi.Util
             }
         }
 
-        public static void openInExternalApp(this FileX self)
+        public static bool openInExternalApp(this FileX self)
         {
             ShareHelper.openFile(self.path);
+            return self.exists;
         }
     }
 }
