@@ -8,11 +8,10 @@ using ZentaFen;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.SimpleUiMessageOverlay;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace BraneVio
 {

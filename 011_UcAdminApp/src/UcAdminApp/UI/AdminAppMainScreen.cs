@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.UI.SimpleMessageDisplay;
 using RenraVo.SimpleUi.Util;
 using UcAdminApp;
 using UnityEngine;
@@ -10,13 +9,12 @@ using System.Threading.Tasks;
 using UcHoloplayer.UI;
 using UcHoloplayer.Util;
 using RenraVo.SimpleUi.UI.ListUi;
-using RenraVo.SimpleUi.UI.ListUi.CrudListFactory;
+using static RenraVo.SimpleUi.UI.ListUi.CrudListFactory;
 using System.Linq;
 using UI.Dates;
-using RenraVo.SimpleUi.UI.Helper.MessageBox;
 using UnityEngine.UIElements;
 using UnityEngine.UI;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcAdminApp.UI
 {

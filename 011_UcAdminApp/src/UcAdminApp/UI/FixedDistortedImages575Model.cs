@@ -1,15 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi.Model;
+using SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using UcHoloplayer;
-using UcHoloplayer.Controller.UI_Control.aR_Control;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.Model;
 using UcHoloplayer.UI;
 using UcHoloplayer.Util;
 using UnityEngine;

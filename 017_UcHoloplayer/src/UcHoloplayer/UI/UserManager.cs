@@ -6,6 +6,7 @@ using HTTP;
 using LiteDB;
 using Newtonsoft.Json;
 using RenraVo.SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using UcGoogleAnalytics;
 using UcHoloplayer.Controller;
 using UcHoloplayer.DataModel;
@@ -43,7 +44,7 @@ namespace UcHoloplayer.UI
         public static UserManager Instance => Singleton.instance<UserManager>(true);
 
 
-        public static UserManager InstanceV2(object caller)
+        public static UserManager InstanceV2(object caller = null)
         {
             return IoC.injectComp<UserManager>(caller);
         }
