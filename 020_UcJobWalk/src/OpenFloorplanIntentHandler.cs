@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using RenraVo.SimpleUi.android;
 using System;
-using static DradaTec.Animations;
 using ZentaFen;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 

@@ -1,7 +1,7 @@
 using UcGoogleAnalytics;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
-using static RenraVo.SimpleUi.CoreUnityExtensions;
+using static CoreUnityExtensions;
 using UC.WorkInSpeedMode;
 using UcHoloplayer.UI;
 using UcHoloplayer;

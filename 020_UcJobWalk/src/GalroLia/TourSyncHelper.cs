@@ -11,7 +11,7 @@ using UcHoloplayer;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using static RenraVo.SimpleUi.TaskExtensions;
-using static Toast;
+using static RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast;
 using CaldaDor.DataModel;
 using UcJobWalk;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;

@@ -5,7 +5,6 @@ using Elraria.Api;
 using UnityEngine;
 using static HoloModelExtensions;
 using static CoreStringExtensions;
-using static CoreCollectionExtensions;
 using UcJobWalk;
 using UcHoloplayer.DataModel;
 

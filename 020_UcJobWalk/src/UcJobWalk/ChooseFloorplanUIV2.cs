@@ -22,7 +22,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using static UcGoogleAnalytics.AnalyticsHelper;
-using static Toast;
+using static RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast;
 using Application = UnityEngine.Application;
 using LocationInfo = UnityEngine.LocationInfo;
 using CaldaDor.DataModel;

@@ -4,8 +4,6 @@ namespace UcJobWalk {
     using RenraVo.SimpleUi;
     using RenraVo.SimpleUi.Util;
     using UnityEngine;
-    using static System.CoreSystemExtensions;
-    using static CoreCollectionExtensions;
     using static CoreStringExtensions;
     /// <summary>
     /// Runs camera discovery over Wi-Fi, lets the user pick a camera and checks its password, then
@@ -84,11 +82,11 @@ namespace UcJobWalk {
     public class SiteStreamConnectedUI : UiScreen {
         private long slideId;
 
-        UcHoloplayer.DataModel.Project project;
+        CaldaDor.DataModel.Project project;
 
         private string siteStreamPrefabName = "SiteStreamCameraConnected";
 
-        public SiteStreamConnectedUI(UcHoloplayer.DataModel.Project proj, long slideId) {
+        public SiteStreamConnectedUI(CaldaDor.DataModel.Project proj, long slideId) {
             this.project = proj;
             this.slideId = slideId;
         }

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using UcJobWalk.Osc;
 using UcJobWalk.OscApi;
+using RenraVo.SimpleUi.Util;
 
 namespace GalroLia.Osc
 {

@@ -7,6 +7,7 @@ using UnityEngine.Networking;
 using Fly360Cam;
 using UcJobWalk.Osc;
 using UcJobWalk.OscApi;
+using RenraVo.SimpleUi.Util;
 
 namespace GalroLia.Osc
 {

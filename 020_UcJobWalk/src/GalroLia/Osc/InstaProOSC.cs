@@ -11,6 +11,7 @@ using RecordingExceptions;
 using RenraVo.SimpleUi.Util;
 using UcJobWalk.Osc;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using UcHoloplayer.Util;
 
 namespace GalroLia.Osc
 {

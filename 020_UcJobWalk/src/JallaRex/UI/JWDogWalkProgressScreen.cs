@@ -13,11 +13,8 @@ using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi.Util;
 using TaltaVia;
 using UnityEngine.UI;
-using static ColorExtensions;
-using static System.CoreSystemExtensions;
 using static UiInjectionsExtensions;
 using static CoreUnityExtensions;
-using static GameObjectExtensions;
 using CaldaDor.DataModel;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 

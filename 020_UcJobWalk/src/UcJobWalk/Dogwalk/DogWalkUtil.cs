@@ -14,7 +14,6 @@ using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
-using static UcJobWalk.UI.Drone.DroneExtensions;
 using static RenraVo.SimpleUi.UI.Helper.DialogBoxOverlayV2;
 using CaldaDor.DataModel;
 

@@ -1,4 +1,5 @@
 using UnityEngine.Networking;
+using RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk.Osc
 {

@@ -17,6 +17,7 @@ using static RenraVo.SimpleUi.Util.FileX;
 using static RenraVo.SimpleUi.Util.ServerDate;
 using Debug = UnityEngine.Debug;
 using Object = UnityEngine.Object;
+using UcHoloplayer.Util;
 
 namespace UcJobWalk.Osc
 {

@@ -153,5 +153,18 @@ namespace UcJobWalk.Osc
             // Always reports false, so no SD card check is made for this camera.
             return Task.FromResult(false);
         }
+
+        public string GetCameraModelWhenAlreadyConnected()
+        {
+            return CAMERA_NAME;
+        }
+
+        /// <summary>
+        /// The native wrapper has no firmware query, so there is no version to report.
+        /// </summary>
+        public string GetCameraFirmwareWhenAlreadyConnected()
+        {
+            return null;
+        }
     }
 }

@@ -14,6 +14,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Networking;
 using Action = System.Action;
+using UcHoloplayer.Util;
 
 namespace UcJobWalk.Osc
 {

@@ -11,6 +11,7 @@ using UcRest;
 using UcJobWalk.Osc.OscV2;
 using UcGoogleAnalytics;
 using RenraVo.SimpleUi;
+using UcHoloplayer.Util;
 
 namespace UcJobWalk.Osc
 {

@@ -14,11 +14,9 @@ namespace UcJobWalk.SpeedMode {
     using RenraVo.SimpleUi.Util;
     using UnityEngine;
     using UnityEngine.XR.ARFoundation;
-    using static System.CoreSystemExtensions;
     using static CollectionExtensions;
     using Object = UnityEngine.Object;
     using static CoreUnityExtensions;
-    using static CoreCollectionExtensions;
     using static CoreStringExtensions;
 
     /// <summary>

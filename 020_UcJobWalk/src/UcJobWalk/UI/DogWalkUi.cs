@@ -11,7 +11,7 @@ namespace UcJobWalk.UI
     class DogWalkUi
     {
         readonly JwaFloorplanHudV3 fpHud;
-        readonly UcHoloplayer.DataModel.Project project;
+        readonly CaldaDor.DataModel.Project project;
         private GameObject dogWalkContainer;
         internal Button autonomousWalkButton;
         internal Button triggerPlanModeButton;
@@ -23,7 +23,7 @@ namespace UcJobWalk.UI
         });
         internal Sprite hotspotDogWalkSprite { get { return lazyHotspotDogWalkSprite.Value; } }
 
-        public DogWalkUi(JwaFloorplanHudV3 jwaFloorplanHudV3, UcHoloplayer.DataModel.Project project)
+        public DogWalkUi(JwaFloorplanHudV3 jwaFloorplanHudV3, CaldaDor.DataModel.Project project)
         {
             this.fpHud = jwaFloorplanHudV3;
             this.project = project;

@@ -52,10 +52,10 @@ namespace UcJobWalk.UI {
 	}
 
 	public class ProjectFloorplanItem {
-		UcHoloplayer.DataModel.Project project;
+		CaldaDor.DataModel.Project project;
 		Slide floorplan;
 
-		public ProjectFloorplanItem(UcHoloplayer.DataModel.Project holo, Slide floorplan) {
+		public ProjectFloorplanItem(CaldaDor.DataModel.Project holo, Slide floorplan) {
 			project = holo;
 			this.floorplan = floorplan;
 		}
@@ -64,7 +64,7 @@ namespace UcJobWalk.UI {
 			return this.floorplan;
 		}
 
-		public UcHoloplayer.DataModel.Project getProject() {
+		public CaldaDor.DataModel.Project getProject() {
 			return project;
 		}
 
@@ -122,7 +122,7 @@ namespace UcJobWalk.UI {
 			}
 		}
 
-		static void showErrorFloorplanNotValid(SimpleUiScreen ui, UcHoloplayer.DataModel.Project proj) {
+		static void showErrorFloorplanNotValid(SimpleUiScreen ui, CaldaDor.DataModel.Project proj) {
 			RenraVo.SimpleUi.UI.Helper.DialogBoxOverlayV2.showWithTwoOptions(
 				Tex.t("Problem with the sheet"),
 				Tex.t("Can't open the sheet. Please contact {0} for further information.", UcHoloplayer.Constants.supportEmail),
@@ -174,7 +174,7 @@ namespace UcJobWalk.UI {
 		/// Call this before any sheet is opened or queried, because the map and key it sets are
 		/// static and start out unset.
 		/// </summary>
-		internal void setProject(UcHoloplayer.DataModel.Project holo) {
+		internal void setProject(CaldaDor.DataModel.Project holo) {
 			// The key depends on the project's ToString result, so a project that prints
 			// differently reads and writes a different stored map.
 			projectString = "on Project " + holo;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UcGoogleAnalytics;
+using RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk.Osc.OscV2
 {

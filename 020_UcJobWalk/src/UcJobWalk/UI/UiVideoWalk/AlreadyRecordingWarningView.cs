@@ -1,7 +1,6 @@
 using System;
 using static RenraVo.SimpleUi.Util.IO;
-using static RenraVo.SimpleUi.UI.UiInjectionsExtensions;
-using static UcAnimationGoKit.GameObjectExtensions;
+using static UiInjectionsExtensions;
 using UnityEngine;
 
 namespace UcJobWalk.UI.UiVideoWalk{

@@ -4,8 +4,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;
 using UnityEngine.UI;
-using static RenraVo.SimpleUi.UI.UiInjectionsExtensions;
-using static UcAnimationGoKit.GameObjectExtensions;
+using static UiInjectionsExtensions;
 using static RenraVo.SimpleUi.UI.Helper.DialogBoxOverlayV2;
 using Text = UnityEngine.UI.Text;
 

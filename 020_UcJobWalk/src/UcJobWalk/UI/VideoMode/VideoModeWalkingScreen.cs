@@ -7,7 +7,7 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
 using static RenraVo.SimpleUi.TaskExtensions;
-using static RenraVo.SimpleUi.UI.UiInjectionsExtensions;
+using static UiInjectionsExtensions;
 using static RenraVo.SimpleUi.UI.Helper.DialogBoxOverlayV2;
 using Text = UnityEngine.UI.Text;
 

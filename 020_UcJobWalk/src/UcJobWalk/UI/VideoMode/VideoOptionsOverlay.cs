@@ -10,9 +10,9 @@ using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;
 using UnityEngine.UI;
-using static ZentaFen.Controller.HoloUploadHelper;
 using static RenraVo.SimpleUi.UI.Helper.DialogBoxOverlayV2;
 using CaldaDor.DataModel;
+using static HoloUploadHelper;
 
 namespace UcJobWalk.UI.VideoMode
 {
