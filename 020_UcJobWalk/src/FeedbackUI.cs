@@ -8,6 +8,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
     
 public class FeedbackUI : UiScreen {
     string text = "";

@@ -8,6 +8,7 @@ using UcJobWalk;
 using static UcJobWalk.FloorplanManagerV2;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 public static class JobWatchPluginHelper {
     

@@ -5,6 +5,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 public class VideoRecordingTest : MonoBehaviour
 {

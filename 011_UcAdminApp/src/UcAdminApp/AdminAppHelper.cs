@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using ZentaFen;
-using UcHoloModels;
 using UcHoloplayer;
 using UcHoloplayer.Controller;
 using UcHoloplayer.Controller.FixLogic;
@@ -13,7 +12,7 @@ using RenraVo;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using UnityEngine.UI;
 using Debug = UnityEngine.Debug;
 

@@ -8,6 +8,8 @@ using RenraVo.SimpleUi;
 using UnityEngine;
 using UnityEngine.Networking;
 using Object = UnityEngine.Object;
+using RenraVo.SimpleUi.Util;
+using UcHoloplayer.Util;
 
 namespace ZentaFen
 {

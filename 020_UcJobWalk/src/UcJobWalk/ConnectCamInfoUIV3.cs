@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using UcGoogleAnalytics;
 using UcHoloplayer;
 using UcJobWalk.Osc;

@@ -1,3 +1,4 @@
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;

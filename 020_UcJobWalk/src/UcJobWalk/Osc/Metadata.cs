@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.Networking;
+using UnityEngine.Assertions;
 using Newtonsoft.Json;
 
 namespace UcJobWalk.Osc

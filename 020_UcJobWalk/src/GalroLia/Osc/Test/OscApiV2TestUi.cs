@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo;
 using RenraVo.SimpleUi;
 using UnityEngine;

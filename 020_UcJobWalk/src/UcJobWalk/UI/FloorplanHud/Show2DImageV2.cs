@@ -4,6 +4,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.EventSystems;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
+using UcAnimationGoKit;
 using ZentaFen;
 using UcGoogleAnalytics;
 using UcInput;
