@@ -8,8 +8,6 @@ using RenraVo.SimpleUi.UI;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
-using UnityEngine.Serialization;
 using static RenraVo.SimpleUi.Util.IO;
 
 /// <summary>

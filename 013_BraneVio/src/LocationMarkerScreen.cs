@@ -4,6 +4,7 @@ using UnityEngine;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using BraneVio;
 
 /// <summary>

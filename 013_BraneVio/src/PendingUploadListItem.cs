@@ -6,6 +6,7 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using BraneVio;
 
 /// <summary>

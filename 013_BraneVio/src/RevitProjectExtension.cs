@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using UnityEngine;
 using ZentaFen;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using RenraVo.SimpleUi.Util;
 
 public static class RevitProjectExtension {

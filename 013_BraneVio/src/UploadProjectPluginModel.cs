@@ -3,6 +3,7 @@ using BraneVio.Utils;
 using BraneVio;
 using ZentaFen;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.UI;
 using RenraVo.SimpleUi.Util;
 using System;

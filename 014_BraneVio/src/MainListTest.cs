@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using BraneVio;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.UI;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using BraneVio;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;

@@ -1,5 +1,6 @@
 using BraneVio;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.UI;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;

@@ -1,5 +1,6 @@
 using BraneVio;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using RenraVo.SimpleUi;
 using UnityEngine;
 using UnityEngine.Events;

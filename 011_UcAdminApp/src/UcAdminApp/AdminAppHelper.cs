@@ -7,12 +7,13 @@ using UcHoloplayer;
 using UcHoloplayer.Controller;
 using UcHoloplayer.Controller.FixLogic;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.Util;
 using RenraVo;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using UnityEngine.UI;
 using Debug = UnityEngine.Debug;
 

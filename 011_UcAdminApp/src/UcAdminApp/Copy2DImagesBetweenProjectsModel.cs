@@ -4,18 +4,18 @@ using System.Threading.Tasks;
 using UcHoloplayer;
 using UcHoloplayer.Controller;
 using UnityEngine;
-using HoloUploadHelper = ZentaFen.HoloUploadHelper;
+using HoloUploadHelper = global::HoloUploadHelper;
 using Object = UnityEngine.Object;
 
 using com.zenterio.model;
 
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
-using UnityEngine.UI.Extensions;
 using ZentaFen;
 using static ZentaFen.IElementApiRoute;
 using static RenraVo.SimpleUi.Util.IO;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 
 namespace UcAdminApp
 {

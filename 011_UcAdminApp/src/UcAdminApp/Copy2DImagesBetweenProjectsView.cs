@@ -1,12 +1,13 @@
 using System;
 using System.Threading.Tasks;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.UI;
 using UcHoloplayer.Util;
 using UnityEngine;

@@ -8,8 +8,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using static ZentaFen.TourManager;
 using static RenraVo.SimpleUi.UI.ThemeColorEnforcer;
-using static RenraVo.SimpleUi.UI.UiInjectionsExtensions;
+using static UiInjectionsExtensions;
 using Object = UnityEngine.Object;
+using CaldaDor.DataModel;
 
 namespace BraneVio {
 	public class CreateNewProjectUI : UiScreen {

@@ -1,4 +1,5 @@
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using RenraVo.SimpleUi.Util;
 
 namespace BraneVio

@@ -1,11 +1,12 @@
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.UI;
 using UcHoloplayer.Util;
 using ZentaFen;
 using UcRest;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using System;
 using UnityEngine;
 using Rollbar;

@@ -1,5 +1,6 @@
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.UI;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;

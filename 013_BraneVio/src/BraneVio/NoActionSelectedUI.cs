@@ -3,13 +3,14 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using RenraVo.SimpleUi.Controls;
 using RenraVo.SimpleUi.UI.Helper;
 using BraneVio;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace BraneVio
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Sentry.Unity;
 using UEImage = UnityEngine.UI.Image;
 using UELayout = UnityEngine.UI.LayoutGroup;
 using UEButton = UnityEngine.UI.Button;
@@ -15,12 +14,12 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.Util;
 using ZentaFen;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
-using static RenraVo.SimpleUi.UI.UIWidgets;
 
 
 namespace BraneVio {
@@ -395,7 +394,7 @@ namespace BraneVio {
             // The two-point alignment needs exactly four picks. Any other count shows a toast and
             // leaves the sheet where the load placed it.
             if (this.allUserSelectedPoints.Count != 4) {
-                SimpleUi.UI.Toast.show("4 selected points necessary for the two-point alignment!", 16, 1.5f, false);
+                global::RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast.show("4 selected points necessary for the two-point alignment!", 16, 1.5f, false);
                 return;
             }
 

@@ -6,12 +6,13 @@ using System.Threading.Tasks;
 using UcHoloplayer;
 using ZentaFen;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.UI;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace BraneVio
 {

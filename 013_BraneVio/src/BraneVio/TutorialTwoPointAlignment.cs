@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.Util;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;

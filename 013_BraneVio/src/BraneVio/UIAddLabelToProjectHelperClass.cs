@@ -1,5 +1,6 @@
 using System;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
 

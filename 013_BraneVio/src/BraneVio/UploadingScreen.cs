@@ -1,4 +1,5 @@
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;

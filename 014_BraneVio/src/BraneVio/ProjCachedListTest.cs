@@ -7,6 +7,7 @@ using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
+using CaldaDor.DataModel;
 
 namespace BraneVio
 {

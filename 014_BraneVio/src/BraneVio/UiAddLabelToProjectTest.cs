@@ -1,6 +1,7 @@
 using System;
 using ZentaFen;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.UI;
 using UcHoloplayer.Util;
 using RenraVo.SimpleUi;

@@ -12,9 +12,8 @@ using RenraVo.SimpleUi.UI.ListUi;
 using static RenraVo.SimpleUi.UI.ListUi.CrudListFactory;
 using System.Linq;
 using UI.Dates;
-using UnityEngine.UIElements;
 using UnityEngine.UI;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcAdminApp.UI
 {

@@ -9,7 +9,7 @@ using RenraVo.SimpleUi.Util;
 using UcHoloplayer.Util;
 using UnityEngine;
 using UnityEngine.Events;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 namespace UcAdminApp.UI
 {

@@ -1,11 +1,11 @@
 using System;
 using System.Threading.Tasks;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using UcHoloplayer;
-using UcHoloplayer.Controller.FixLogic;
+using CaldaDor.Controller.FixLogic;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using UcHoloplayer.Util;

@@ -7,10 +7,9 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.UI.ListUi;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi.Util;
 using static RenraVo.SimpleUi.Util.IO;
-using static UcAdminApp.AdminDefaultData;
 
 namespace UcAdminApp.UI
 {
@@ -71,7 +70,7 @@ namespace UcAdminApp.UI
                     // Pops screens until one that is not a file browser is reached, returning the
                     // user to the screen that opened it.
                     sui.clearHistoryUntilScreenFound(true, x => !(x is FileBrowserUiV2<FileXitem>));
-                    SimpleUi.UI.Toast.show("Loaded json file " + thisListOfProject.getFileName());
+                    global::RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast.show("Loaded json file " + thisListOfProject.getFileName());
                     return true;
                 }), false);
             });

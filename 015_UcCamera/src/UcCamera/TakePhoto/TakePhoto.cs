@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using Reign;
-using SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
