@@ -2398,5 +2398,13 @@ namespace RenraVo.SimpleUi {
             knob.colors = colorBlock;
             return go;
         }
+
+        public GameObject newPlaceholder() {
+            return newPlaceholder(1);
+        }
+
+        public GameObject newRawImage(Texture texture) {
+            return newRawImage(texture, 1);
+        }
     }
 }
