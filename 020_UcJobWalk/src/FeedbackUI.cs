@@ -1,10 +1,5 @@
-using UC_SOP;
-using UC_aEx;
-using UcAnimationGoKit;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.DataModel.JsonDataModel;
 using UcJobWalk.UI;
-using UcLogin;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;

@@ -1,10 +1,10 @@
-// Stand-in for the UI.Dates date picker asset (not served): the date format its pickers show
-// and parse, written from the program's callers.
+// Stand-in for UI.Dates' DatePickerUtilities, written from its callers (017 markup data, 020 markup
+// dialog): the date format the picker shows and writes.
 namespace UI.Dates
 {
     public static class DatePickerUtilities
     {
-        public static string DateFormat = "dd/MM/yyyy";
+        public static string DateFormat = "yyyy-MM-dd";
 
         public static string ToDateString(SerializableDate date)
         {

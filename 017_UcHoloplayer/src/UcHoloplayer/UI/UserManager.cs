@@ -6,6 +6,7 @@ using HTTP;
 using LiteDB;
 using Newtonsoft.Json;
 using RenraVo.SimpleUi.UI;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using UcGoogleAnalytics;
 using UcHoloplayer.Controller;
 using UcHoloplayer.DataModel;

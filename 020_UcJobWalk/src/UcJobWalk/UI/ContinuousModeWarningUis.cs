@@ -1,10 +1,8 @@
 using System.Threading.Tasks;
 using Google.XR.ARCoreExtensions;
-using UcAnimationGoKit;
 using UcDropbox;
 using UcGoogleAnalytics;
 using UnityEngine;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
 using System;
 using System.Dynamic;
@@ -16,7 +14,6 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
-using UcMapsScripts;
 using UcHoloplayer.UI;
 
 namespace UcJobWalk.UI

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using UcAnalytics;
 using JallaRex;
-using UcGeneric;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Controls;
-using RenraVo.SimpleUi.QRCode;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;

@@ -6,7 +6,6 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using UcAnimationGoKit;
 using ZentaFen;
-using UcExtensions;
 using UcGoogleAnalytics;
 using UcInput;
 using UnityEngine;
