@@ -32,7 +32,7 @@ namespace BraneVio
         public const string RESPONSE_STATUS_SUCCESS = "success";
         public const string RESPONSE_STATUS_ERROR = "error";
 
-        public static UploaderWebServer instance(bool createIfNull)
+        public static UploaderWebServer instance(bool createIfNull = true)
         {
             return Singleton.instance<UploaderWebServer>(createIfNull);
         }

@@ -22,6 +22,8 @@ namespace BraneVio
     [RequireComponent(typeof(SimpleUiScreen))]
     public class UiAddLabelToProjectTest : MonoBehaviour, UiScreen
     {
+        // The plugin's slide container the buttons upload, relative to the assets folder (a setting).
+        public string pluginSlideContainerPath = "Scripts/BraneVioTest/NavisworksTest/testSlideContainer/slides.json";
        
 
         public void createUi(SimpleUiScreen ui, SimpleUiFactory f, GameObject target) {
@@ -34,9 +36,7 @@ namespace BraneVio
          // The sample project and its slide data load once, when the screen is built. Every button
          // then reuses these same instances.
          FileX slideContainer=
-                new FileX(
-                    @"C:\Users\SampleUser\AppData\Roaming\Autodesk\Revit\Addins\2019\ZenteRioRevitPlugin\Projects\Holo_2021-12-21__12_02_47\slidecontainer-2021-12-21__12_03_15.json",
-                    true);
+                new FileX(IO.assetsFolderOfUnityProject).getChild(pluginSlideContainerPath);
 
             var projectFolder = LoadProjectExtension.getHoloProjectsFolder()
                 .getChild("af21330f-64c6-458f-9b94-e8222badb732/projectDescr.json", true);
