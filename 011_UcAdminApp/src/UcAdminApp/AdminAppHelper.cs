@@ -7,6 +7,7 @@ using UcHoloplayer;
 using UcHoloplayer.Controller;
 using UcHoloplayer.Controller.FixLogic;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.Util;
 using RenraVo;
 using RenraVo.SimpleUi;
