@@ -1,13 +1,7 @@
 using UcGoogleAnalytics;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
-<<<<<<< HEAD
 using static CoreUnityExtensions;
-=======
-using UcHoloplayer.Lang;
-using static CoreUnityExtensions;
-using static RenraVo.SimpleUi.CoreUnityExtensions;
->>>>>>> main
 using UC.WorkInSpeedMode;
 using UcHoloplayer.UI;
 using UcHoloplayer;

@@ -3,10 +3,6 @@ using System.Linq;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.Helper;
 using UnityEngine;
-<<<<<<< HEAD
-=======
-using static UcJobWalk.TextLib;
->>>>>>> main
 using static CoreUnityExtensions;
 using static System.Math;
 using UnityEngine.UI;
