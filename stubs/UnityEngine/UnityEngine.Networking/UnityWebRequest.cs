@@ -98,6 +98,7 @@ namespace UnityEngine.Networking
 
         public void Dispose()
         {
+            if (operation != null && !isDone) Abort();
             if (disposeDownloadHandlerOnDispose) downloadHandler?.Dispose();
             if (disposeUploadHandlerOnDispose) uploadHandler?.Dispose();
         }
