@@ -87,6 +87,24 @@ namespace Tests.RenraVo
             Assert.ThrowsAny<Exception>(() => view.createUiInjectionLinkMap());
         }
 
+        // 010-06: a question dialog runs its ok action once; a second dialog reuses the same object.
+        [Fact]
+        public void dialogHelperQuestionRunsOkOnce()
+        {
+            var ok = 0;
+#pragma warning disable 618
+            DialogHelper.showQuestion("Delete?", "Remove photo?", () => ok++, "Cancel", "Ok");
+#pragma warning restore 618
+            var dialog = GameObject.Find("UiDialog");
+            var okButton = dialog.GetComponentsInChildren<Button>().First(b => b.GetComponentInChildren<Text>().text == "Ok");
+            okButton.onClick.Invoke();
+            Assert.Equal(1, ok);
+#pragma warning disable 618
+            DialogHelper.showInfo("Info", "Done");
+#pragma warning restore 618
+            Assert.Same(dialog, GameObject.Find("UiDialog"));
+        }
+
         // 010-11: plural forms of a locale table, and arguments filled in.
         [Fact]
         public void i18nPicksPluralForms()

@@ -1,4 +1,5 @@
 using RenraVo.SimpleUi.Controls;
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
 
