@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
-using RenraVo.SimpleUi.Model;
-using SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;

@@ -8,11 +8,8 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
-using RenraVo.SimpleUi.Editor;
-using SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using static RenraVo.SimpleUi.Util.IO;
-using static UcAdminApp.AdminDefaultData;
 
 namespace UcAdminApp.UI
 {
