@@ -4,12 +4,17 @@ using Xunit;
 
 namespace Tests.Elraria
 {
+    // The engine's scene is shared: this test runs frames, so it runs apart from tests that run in
+    // parallel.
+    [CollectionDefinition("ElrariaAlone", DisableParallelization = true)]
+    public class ElrariaAloneCollection { }
+
+    [Collection("ElrariaAlone")]
     public class BleRemoteTests
     {
         [Fact]
         public void remoteCommandReachesTheWalkServerAndTheReplyComesBack()
         {
-            EngineLoop.reset();
             var server = SimpleBLENetworkingServer.instance(null);
             string received = null;
             server.onDataFromClient = (device, message) => {
