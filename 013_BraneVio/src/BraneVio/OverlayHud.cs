@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Sentry.Unity;
 using UEImage = UnityEngine.UI.Image;
 using UELayout = UnityEngine.UI.LayoutGroup;
 using UEButton = UnityEngine.UI.Button;
@@ -15,12 +14,12 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.Util;
 using ZentaFen;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
-using static RenraVo.SimpleUi.UI.UIWidgets;
 
 
 namespace BraneVio {
