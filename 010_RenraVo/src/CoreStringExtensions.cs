@@ -63,4 +63,12 @@ public static class CoreStringExtensions
     {
         return self.Split(new[] { separator }, System.StringSplitOptions.None);
     }
+
+    /// The text after the first occurrence of start (with start if includeStartString), or "" if start is not found.
+    public static string SubstringAfter(this string self, string start, bool includeStartString = false)
+    {
+        var index = self.IndexOf(start, System.StringComparison.Ordinal);
+        if (index < 0) return "";
+        return self.Substring(includeStartString ? index : index + start.Length);
+    }
 }

@@ -34,10 +34,10 @@ public class CopyDialogView
 	   {
 	   	
 		   this.ui= ui;
-		   var linkMap = target.addChild(loadPrefab("UcAdminApp/CopyUI")).createUiInjectionLinkMap();
+		   var linkMap = target.aEx_addChild(loadPrefab("UcAdminApp/CopyUI")).createUiInjectionLinkMap();
 		   
-		   linkMap.setupInputField("Source", model.originalProjectId, newValue => { model.SetOriginalProjectId(newValue); });
-		   linkMap.setupInputField("Target", model.copyProjectId, newValue => { model.SetCopyProjectId(newValue); });
+		   linkMap.setupInputField("Source", model.originalProjectId, newValue => { model.SetOriginalProjectId(newValue); return true; });
+		   linkMap.setupInputField("Target", model.copyProjectId, newValue => { model.SetCopyProjectId(newValue); return true; });
 		   
 		   datePickerAfter= linkMap.getTargetComp<UI.Dates.DatePicker>("DatePickerAfter");
 		   // Both pickers reset to today on every open and ignore the model's dates.

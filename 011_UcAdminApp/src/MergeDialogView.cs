@@ -34,12 +34,12 @@ public class MergeDialogView
             // Stored so the button handlers can close this screen.
             this.ui = ui;
             
-            var linkMap = target.addChild(loadPrefab("UcAdminApp/MergeUI")).createUiInjectionLinkMap();
+            var linkMap = target.aEx_addChild(loadPrefab("UcAdminApp/MergeUI")).createUiInjectionLinkMap();
             
             // Edits are written to the model on every change, so a cancelled dialog still leaves
             // the typed IDs in the model.
-            linkMap.setupInputField("Source", model.originalProjectId, newValue => { model.SetOriginalProjectId(newValue); });
-            linkMap.setupInputField("Target", model.copyProjectId, newValue => { model.SetCopyProjectId(newValue); });
+            linkMap.setupInputField("Source", model.originalProjectId, newValue => { model.SetOriginalProjectId(newValue); return true; });
+            linkMap.setupInputField("Target", model.copyProjectId, newValue => { model.SetCopyProjectId(newValue); return true; });
             
             linkMap.setupButton("ConfirmButton",(e)=>ConfirmAction((result)));
             linkMap.setupButton("CancelButton",(e)=>CancelAction((result)));

@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using UnityEngine;
 using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.DataModel;
 using CaldaDor.DataModel;

@@ -9,7 +9,7 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 
 
-public partial class RevitPluginHelper
+public static partial class RevitPluginHelper
 {
     public static string REVIT_PLUGIN_APP_NAME = "holorevitplugin";
     public static string REVIT_FOLDER_NAME = "/ZenteRioRevitPlugin";
@@ -471,7 +471,7 @@ public partial class RevitPluginHelper
     /// Matching is by sId first. The navisworks GUID in metadata is used only when no slide has
     /// that sId.
     /// </summary>
-    public static Slide getSlideInExistingSlideContainer(SlideContainer sc, Slide slide)
+    public static Slide getSlideInExistingSlideContainer(this SlideContainer sc, Slide slide)
     {
         if (sc == null || slide == null)
             return null;

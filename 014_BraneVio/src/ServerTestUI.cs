@@ -3,6 +3,7 @@ using System.Collections;
 using BraneVio;
 using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Networking;

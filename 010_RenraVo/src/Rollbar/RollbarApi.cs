@@ -66,7 +66,7 @@ namespace Rollbar {
         /// <summary>
         /// With createIfNull the instance is also enabled, so a disabled one reruns OnEnable.
         /// </summary>
-        public static RollbarApi instance(bool createIfNull) {
+        public static RollbarApi instance(bool createIfNull = true) {
             var instance = Singleton.instance<RollbarApi>(createIfNull);
             if (createIfNull && !instance.aEx_isEnabled() ) {
                 instance.aEx_setEnabled(true);

@@ -29,18 +29,18 @@ namespace UcAdminApp
             var loggedInUser = UserManager.InstanceV2(this).loggedInUser;
             var text = UserManager.InstanceV2(this).isUserLoggedIn() ? $"Logged in as {loggedInUser.mailAddress}" : "Not logged in";
             text += " on zenterio.eu";
-            _holder.addChild(f.newActionbar(ui, "SELRANEX Project", TextAnchor.MiddleLeft));
-            var vPanel  = _holder.addChild(f.newVerticalPanel());
-            vPanel.addChild(f.newText(text)).GetOrAddComponent<UnityEngine.UI.Text>();
+            _holder.aEx_addChild(f.newActionbar(ui, "SELRANEX Project", TextAnchor.MiddleLeft));
+            var vPanel  = _holder.aEx_addChild(f.newVerticalPanel());
+            vPanel.aEx_addChild(f.newText(text)).GetOrAddComponent<UnityEngine.UI.Text>();
             // The task is started without awaiting, so the button returns at once; LogTaskErrors
             // only logs a failure, and the screen shows no result.
-            vPanel.addChild(f.newButton("Create a copy Project", e =>
+            vPanel.aEx_addChild(f.newButton("Create a copy Project", e =>
             {
                 AdminAppHelper.TryCreateCopyProject(sourceProjId, targetProjectId).LogTaskErrors();
                 
             }));
             
-            vPanel.addChild(f.newButton("Merge Copy into Original", e =>
+            vPanel.aEx_addChild(f.newButton("Merge Copy into Original", e =>
             {
                 AdminAppHelper.TryMerge(sourceProjId,targetProjectId).LogTaskErrors();
                 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.UI.ListUi;
 using static RenraVo.SimpleUi.UI.ListUi.CrudListFactory;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.UI.ListUi;
 using static RenraVo.SimpleUi.UI.ListUi.CrudListFactory;

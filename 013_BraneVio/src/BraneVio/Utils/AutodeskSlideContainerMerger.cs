@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ZentaFen;
 using UcHoloplayer.DataModel;
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 
 namespace BraneVio.Utils

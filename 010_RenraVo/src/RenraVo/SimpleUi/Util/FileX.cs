@@ -10,7 +10,7 @@ namespace RenraVo.SimpleUi.Util
     /// A file or folder path with the file operations the app uses (children, JSON load/save,
     /// copy, move, rename, delete).
     [Serializable]
-    public class FileX
+    public class FileX : IFileItem
     {
         public string path;
 
