@@ -1,4 +1,5 @@
 using UcCamera;
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using ZXing;
 using System.Threading;

@@ -169,9 +169,12 @@ public static class CoreUnityExtensions
         return self != null && self.activeInHierarchy;
     }
 
-    public static void aEx_setEnabled(this Behaviour self, bool enabled)
+    /// Sets enabled when there is a component; answers whether it is enabled now.
+    public static bool aEx_setEnabled(this Behaviour self, bool enabled)
     {
-        if (self != null) self.enabled = enabled;
+        if (self == null) return false;
+        self.enabled = enabled;
+        return enabled;
     }
 
     public static bool aEx_isEnabled(this Behaviour self)
@@ -507,5 +510,22 @@ public static class CoreUnityExtensions
     public static T As<T>(this Transform self) where T : Transform
     {
         return self as T;
+    }
+
+    /// <summary>
+    /// Makes sure pointer events reach the component: an EventSystem in the scene and a raycaster
+    /// that sees it, the canvas's GraphicRaycaster for a UI element, else a PhysicsRaycaster on the
+    /// camera (the main camera when none is given).
+    /// </summary>
+    public static void setupForInputSystemIfNeeded(this MonoBehaviour self, bool isUiElement = true, Camera camera = null)
+    {
+        InputHelper.getOrAddEventSystem();
+        if (isUiElement) {
+            var canvas = self.GetComponentInParent<Canvas>();
+            if (canvas != null) canvas.gameObject.aEx_GetOrAddComponent<GraphicRaycaster>();
+        } else {
+            var cam = camera != null ? camera : Camera.main;
+            if (cam != null) cam.gameObject.aEx_GetOrAddComponent<UnityEngine.EventSystems.PhysicsRaycaster>();
+        }
     }
 }

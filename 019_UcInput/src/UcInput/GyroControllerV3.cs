@@ -18,7 +18,7 @@ namespace UcInput
       public bool useCompassMedianFuser = true;
 
       [Obsolete("Attach to the correct camera manually",true)]
-      public static GyroControllerV3 instance( bool createIfNull ) {
+      public static GyroControllerV3 instance( bool createIfNull = true ) {
           return IoC.inject<GyroControllerV3>( Camera.main, createIfNull );
       }
 
@@ -140,7 +140,7 @@ namespace UcInput
          nextDiff = nextDiff % 360;
          diffsToNorth.Enqueue( nextDiff );
          var ar = diffsToNorth.ToArray();
-         targetMedianNorthDiff = MathExtensions.getMedian(  ar );
+         targetMedianNorthDiff = CollectionExtensions.getMedian(  ar );
          if( currentNorthDiff == -1 )
             currentNorthDiff = targetMedianNorthDiff;
          currentNorthDiff = Mathf.LerpAngle( currentNorthDiff, targetMedianNorthDiff, Time.deltaTime * northCorrectionSpeed );

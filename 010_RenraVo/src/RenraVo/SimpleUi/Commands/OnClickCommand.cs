@@ -13,5 +13,8 @@ namespace RenraVo.SimpleUi.Commands
         {
             if (onClick != null) onClick(eventData);
         }
+
+        /// Whether a hands-free (gaze) click in stereo mode may trigger it.
+        public bool triggerInStereoMode = true;
     }
 }

@@ -90,5 +90,11 @@ namespace RenraVo.SimpleUi.Util
             }
             return called;
         }
+
+        /// Broadcast with the argument types named, as listeners added with those types expect.
+        public static bool Broadcast<T1, T2>(string eventName, T1 arg1, T2 arg2)
+        {
+            return Broadcast(eventName, arg1, arg2);
+        }
     }
 }
