@@ -7,6 +7,7 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.UI;
 using UcHoloplayer.Util;
 using UnityEngine;

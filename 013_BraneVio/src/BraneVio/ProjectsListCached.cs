@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using UcHoloplayer;
 using ZentaFen;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcHoloplayer.UI;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;

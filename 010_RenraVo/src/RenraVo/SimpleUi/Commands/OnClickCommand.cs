@@ -14,7 +14,10 @@ namespace RenraVo.SimpleUi.Commands
             if (onClick != null) onClick(eventData);
         }
 
-        /// Whether a hands-free (gaze) click in stereo mode may trigger it.
+        /// Whether a hands-free (stereo mode) gaze click may trigger this command.
         public bool triggerInStereoMode = true;
+
+        /// Asks for a larger click area than the object's own bounds (small 3D markers).
+        public bool forceBiggerHitbox;
     }
 }

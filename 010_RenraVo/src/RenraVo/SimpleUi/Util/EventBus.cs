@@ -96,5 +96,12 @@ namespace RenraVo.SimpleUi.Util
         {
             return Broadcast(eventName, arg1, arg2);
         }
+
+        /// Broadcasts one typed argument to the listeners of the event (same as
+        /// Broadcast(eventName, arg)).
+        public static bool Broadcast<T>(string eventName, T arg)
+        {
+            return Broadcast(eventName, new object[] { arg });
+        }
     }
 }
