@@ -91,6 +91,12 @@ namespace RenraVo.SimpleUi.Util
             return called;
         }
 
+        /// Broadcast with the argument types named, as listeners added with those types expect.
+        public static bool Broadcast<T1, T2>(string eventName, T1 arg1, T2 arg2)
+        {
+            return Broadcast(eventName, arg1, arg2);
+        }
+
         /// Broadcasts one typed argument to the listeners of the event (same as
         /// Broadcast(eventName, arg)).
         public static bool Broadcast<T>(string eventName, T arg)
