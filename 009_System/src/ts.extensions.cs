@@ -161,6 +161,15 @@ public static class CollectionExtensions {
         return a.SequenceEqual(b);
     }
 
+    /// <summary>
+    /// The two middle values of the sorted list, the same value twice for an odd count.
+    /// </summary>
+    public static void getMedian(this List<float> self, out float lower, out float upper) {
+        var sorted = self.OrderBy(x => x).ToList();
+        lower = sorted[(sorted.Count - 1) / 2];
+        upper = sorted[sorted.Count / 2];
+    }
+
     public static void removeAllNullEntries<T>(this List<T> self) {
         self?.RemoveAll(x => x == null);
     }

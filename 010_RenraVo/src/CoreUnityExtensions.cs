@@ -185,12 +185,14 @@ public static class CoreUnityExtensions
         if (c != null) c.enabled = enabled;
     }
 
-    /// Lets the object (its graphics and canvas groups) receive UI clicks or not.
+    /// Lets the object and its children receive UI clicks or not; allowing overrides a parent's
+    /// canvas group that blocks them.
     public static void aEx_allowUiInteraction(this GameObject self, bool allow)
     {
         var group = self.aEx_GetOrAddComponent<CanvasGroup>();
         group.interactable = allow;
         group.blocksRaycasts = allow;
+        group.ignoreParentGroups = allow;
     }
 
     // ---- destroying ----
@@ -470,6 +472,14 @@ public static class CoreUnityExtensions
     public static void aEx_CopyTo(this Stream self, Stream target)
     {
         self.CopyTo(target);
+    }
+
+    /// <summary>
+    /// Adds the value to every component, e.g. (1, 2, 3) with 0.5 gives (1.5, 2.5, 3.5).
+    /// </summary>
+    public static Vector3 addTo(this Vector3 self, float value)
+    {
+        return new Vector3(self.x + value, self.y + value, self.z + value);
     }
 
     // ---- children ----

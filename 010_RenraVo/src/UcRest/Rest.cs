@@ -14,6 +14,9 @@ namespace UcRest
     /// to the handlers chained on the returned RestResultFactory, or else to the log.
     public class Rest
     {
+        /// The error text of a request that timed out.
+        public const string REQUEST_TIMEOUT_ERROR = "Request timeout";
+
         public static readonly JSONReader jsonReader = IO.newDefaultJsonReader();
         public static readonly JSONWriter jsonWriter = IO.newDefaultJsonWriter();
 
