@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Networking;
-using UnityEngine.Assertions;
 using Newtonsoft.Json;
 
 namespace UcJobWalk.Osc
