@@ -94,7 +94,7 @@ namespace RenraVo.SimpleUi.Util
         /// Broadcast with the argument types named, as listeners added with those types expect.
         public static bool Broadcast<T1, T2>(string eventName, T1 arg1, T2 arg2)
         {
-            return Broadcast(eventName, arg1, arg2);
+            return Broadcast(eventName, new object[] { arg1, arg2 });
         }
 
         /// Broadcasts one typed argument to the listeners of the event (same as
