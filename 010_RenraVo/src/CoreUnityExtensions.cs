@@ -530,4 +530,10 @@ public static class CoreUnityExtensions
             if (cam != null) cam.gameObject.aEx_GetOrAddComponent<UnityEngine.EventSystems.PhysicsRaycaster>();
         }
     }
+
+    /// Destroys the engine object (a texture, a mesh, …) if there is one.
+    public static void destroy(this UnityEngine.Object self)
+    {
+        if (self != null) UnityEngine.Object.Destroy(self);
+    }
 }

@@ -4,7 +4,7 @@ using System.Linq;
 using Newtonsoft.Json;
 
 [Serializable]
-public class MarkerV2 : IEquatable<MarkerV2>
+public class MarkerV2 : IEquatable<MarkerV2>, RenraVo.SimpleUi.Footprints.Adapter.MarkerLike
 {
 	public const string TYPE_SLICED_SPHERE = "TYPE_SLICED_SPHERE";
 

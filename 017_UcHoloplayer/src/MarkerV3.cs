@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 
 [Serializable]
-public class MarkerV3 : IEquatable<MarkerV3>
+public class MarkerV3 : IEquatable<MarkerV3>, RenraVo.SimpleUi.Footprints.Adapter.MarkerLike
 {
 	public const string TYPE_SLICED_SPHERE_V3 = "TYPE_SLICED_SPHERE_V3";
 	public const string TYPE_SLICED_CUBE = "TYPE_SLICED_CUBE";

@@ -12,7 +12,6 @@ using UcHoloplayer.DataModel;
 using UcHoloplayer.Util;
 using UnityEngine.Networking;
 using UnityEngine.UI;
-using KeyCode = RenraVo.SimpleUi.Input.KeyCode;
 
 /// <summary>
 /// Checks for time-travel slides wrongly nested below other time-travel children; it only reports

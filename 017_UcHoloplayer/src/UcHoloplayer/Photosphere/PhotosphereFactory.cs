@@ -9,7 +9,7 @@ using RenraVo.SimpleUi.Commands;
 using RenraVo.SimpleUi.Footprints.Adapter;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
-using MonoCommandFactory = RenraVo.SimpleUi.Commands.MonoCommandFactory;
+using MonoCommandFactory = RenraVo.SimpleUi.Util.MonoCommandFactory;
 using CaldaDor.DataModel;
 // ReSharper disable UnusedType.Global
 // ReSharper disable CommentTypo
