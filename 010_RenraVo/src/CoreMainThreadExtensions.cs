@@ -56,4 +56,37 @@ public static class CoreMainThreadExtensions
     {
         return self.aEx_GetOrAddComponent<MonoCommandFactory.NextUpdateCommands>().execOnNextFrame(action, repetitions, fps);
     }
+
+    /// Queues the action on the object: queued actions run perFrame a frame, the highest priority
+    /// first, each no sooner than wait seconds after it was queued.
+    public static void execOnNextFrame(this GameObject self, Action action, int priority, float wait, int perFrame = 1)
+    {
+        var queue = self.aEx_GetOrAddComponent<PrioritizedFrameQueue>();
+        queue.perFrame = perFrame;
+        queue.add(action, priority, Time.time + wait);
+    }
+
+    public class PrioritizedFrameQueue : MonoBehaviour
+    {
+        public int perFrame = 1;
+        private readonly System.Collections.Generic.List<Tuple<Action, int, float>> queue = new System.Collections.Generic.List<Tuple<Action, int, float>>();
+
+        public void add(Action action, int priority, float notBefore)
+        {
+            queue.Add(Tuple.Create(action, priority, notBefore));
+        }
+
+        private void Update()
+        {
+            for (int n = 0; n < perFrame; n++) {
+                Tuple<Action, int, float> next = null;
+                foreach (var item in queue) {
+                    if (item.Item3 <= Time.time && (next == null || item.Item2 > next.Item2)) next = item;
+                }
+                if (next == null) return;
+                queue.Remove(next);
+                next.Item1();
+            }
+        }
+    }
 }
