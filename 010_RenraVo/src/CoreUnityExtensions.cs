@@ -222,9 +222,12 @@ public static class CoreUnityExtensions
         }
     }
 
-    public static void aEx_destroyGameObject(this Component self, bool immediately = false)
+    /// Destroys the component's object; answers whether there was one.
+    public static bool aEx_destroyGameObject(this Component self, bool immediately = false)
     {
-        if (self != null) self.gameObject.aEx_destroy(immediately);
+        if (self == null) return false;
+        self.gameObject.aEx_destroy(immediately);
+        return true;
     }
 
     public static void aEx_destroyAllChildren(this GameObject self, bool immediately = false)
