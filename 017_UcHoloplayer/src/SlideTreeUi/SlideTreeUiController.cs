@@ -20,7 +20,7 @@ namespace SlideTreeUi
         //Setup UI at once, no modification later on
         public GameObject loadAndSetupTreeUiPrefab(SlideContainer slideContainer)
         {
-            var targetSlideTreeUi = ("SlideTreeUi").loadPrefab(false);
+            var targetSlideTreeUi = IO.loadPrefab("SlideTreeUi", false);
             UiInjectionLinkMap uiInjectionLinkMap = targetSlideTreeUi.createUiInjectionLinkMap();
             treeView = uiInjectionLinkMap.getTargetComp<VirtualizingTreeView>("SlideTreeUi");
             // Floorplans marked as having children expand as soon as they are selected.

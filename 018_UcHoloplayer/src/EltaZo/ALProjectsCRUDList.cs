@@ -357,7 +357,7 @@ namespace EltaZo {
         /// default .holo file. The project path is switched to that file before the viewer opens.
         /// Projects still needing download resume only when a user is logged in.
         /// </summary>
-        public bool onSingleItemClicked(SimpleUiScreen ui, Pair<Project, bool> clickedItem) {
+        public async System.Threading.Tasks.Task<bool> onSingleItemClicked(SimpleUiScreen ui, Pair<Project, bool> clickedItem) {
             if (clickedItem.first.isStatusSynced()) {
                 if (!(clickedItem.first.getProjectFolder(true) is ZipFileX)) {
                     var progressId_zippingHolo = "'zipping old folder-based-holo' task";

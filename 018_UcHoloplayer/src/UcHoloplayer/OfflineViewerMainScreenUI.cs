@@ -134,7 +134,7 @@ namespace UcHoloplayer {
             }
         }
 
-        public bool onSingleItemClicked( SimpleUiScreen ui, Pair<Project, bool> clickedItem ) {
+        public async System.Threading.Tasks.Task<bool> onSingleItemClicked(SimpleUiScreen ui, Pair<Project, bool> clickedItem ) {
             // Without a slide container the project cannot be opened, so the download-failed
             // overlay is shown instead.
             if ( TourManager.getSlideContainer( clickedItem.first ) == null ) {

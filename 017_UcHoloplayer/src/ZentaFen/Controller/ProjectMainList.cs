@@ -245,7 +245,7 @@ namespace ZentaFen.Controller {
             return false;
         }
 
-        public bool onSingleItemClicked(SimpleUiScreen ui, Pair<Project, bool> clickedItem) {
+        public async System.Threading.Tasks.Task<bool> onSingleItemClicked(SimpleUiScreen ui, Pair<Project, bool> clickedItem) {
             // In debug mode a click offers to mail this project's debug zip instead of opening the
             // next screen. The click is reported as handled in both cases.
             if (debugMode) {

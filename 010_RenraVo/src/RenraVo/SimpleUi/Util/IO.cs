@@ -74,6 +74,11 @@ namespace RenraVo.SimpleUi.Util
             return Resources.Load<T>(file.path);
         }
 
+        public static Sprite toSprite(this Texture2D texture)
+        {
+            return texture == null ? null : Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
+        }
+
         public static Texture2D loadTextureFromFile(FileX file, bool markNonReadable)
         {
             if (!file.isNotNullAndExists()) {

@@ -29,7 +29,7 @@ namespace RenraVo.SimpleUi.UI.ListUi {
             public Action<CrudListItem, Text, Text, Image> onUiForItemUpdated;
             public Action triggerItemsSelected;
 
-            public CrudListConfig(bool allowMultiSelect, bool allowCreate, bool allowDelete) {
+            public CrudListConfig(bool allowMultiSelect = false, bool allowCreate = false, bool allowDelete = false) {
                 this.allowMultiSelect = allowMultiSelect;
                 this.allowCreate = allowCreate;
                 this.allowDelete = allowDelete;
