@@ -198,6 +198,8 @@ namespace RenraVo.SimpleUi.Util
         }
 
         public override int GetHashCode() { return path == null ? 0 : getFullPath().GetHashCode(); }
+
+        public FileInfo fileInfos { get { return new FileInfo(path); } }
     }
 
     public static class FileXExtensions

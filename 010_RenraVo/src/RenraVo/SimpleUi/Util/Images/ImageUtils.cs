@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using ImageDimensions;
 using ImageTools;
 using ImageTools.Filtering;
-using ImageTools.IO;
 using ImageTools.IO.Jpeg;
 using ImageTools.IO.Png;
 using Reign;

@@ -1,0 +1,68 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
+
+namespace RenraVo.SimpleUi.Util
+{
+    /// JPEG images as pixel rows: img[y] is row y from the top, 3 bytes (r, g, b) per pixel.
+    public static class JpgHelper
+    {
+        public static void loadImageFile(FileX jpgFile, Action<byte[][]> onLoaded)
+        {
+            byte[][] img;
+            using (var bmp = new Bitmap(jpgFile.path)) {
+                var data = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+                img = new byte[bmp.Height][];
+                var row = new byte[data.Stride];
+                for (int y = 0; y < bmp.Height; y++) {
+                    Marshal.Copy(data.Scan0 + y * data.Stride, row, 0, data.Stride);
+                    img[y] = new byte[bmp.Width * 3];
+                    for (int x = 0; x < bmp.Width; x++) {
+                        img[y][x * 3] = row[x * 3 + 2];
+                        img[y][x * 3 + 1] = row[x * 3 + 1];
+                        img[y][x * 3 + 2] = row[x * 3];
+                    }
+                }
+                bmp.UnlockBits(data);
+            }
+            onLoaded(img);
+        }
+
+        /// Each target pixel takes the nearest source pixel.
+        public static byte[][] resizeImage(byte[][] img, int width, int height)
+        {
+            int srcHeight = img.Length, srcWidth = img[0].Length / 3;
+            var result = new byte[height][];
+            for (int y = 0; y < height; y++) {
+                var src = img[Math.Min(srcHeight - 1, (int)((y + 0.5f) * srcHeight / height))];
+                result[y] = new byte[width * 3];
+                for (int x = 0; x < width; x++) {
+                    int sx = Math.Min(srcWidth - 1, (int)((x + 0.5f) * srcWidth / width));
+                    Buffer.BlockCopy(src, sx * 3, result[y], x * 3, 3);
+                }
+            }
+            return result;
+        }
+
+        public static void saveImageFile(FileX targetFile, byte[][] img)
+        {
+            int height = img.Length, width = img[0].Length / 3;
+            using (var bmp = new Bitmap(width, height, PixelFormat.Format24bppRgb)) {
+                var data = bmp.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+                var row = new byte[data.Stride];
+                for (int y = 0; y < height; y++) {
+                    for (int x = 0; x < width; x++) {
+                        row[x * 3] = img[y][x * 3 + 2];
+                        row[x * 3 + 1] = img[y][x * 3 + 1];
+                        row[x * 3 + 2] = img[y][x * 3];
+                    }
+                    Marshal.Copy(row, 0, data.Scan0 + y * data.Stride, data.Stride);
+                }
+                bmp.UnlockBits(data);
+                targetFile.parentDir.createDir();
+                bmp.Save(targetFile.path, ImageFormat.Jpeg);
+            }
+        }
+    }
+}
