@@ -57,6 +57,11 @@ public static class CoreMainThreadExtensions
         return self.aEx_GetOrAddComponent<MonoCommandFactory.NextUpdateCommands>().execOnNextFrame(action, repetitions, fps);
     }
 
+    public static Coroutine execOnNextFrame(this GameObject self, Action action, int repetitions, float fps, float delayInSec)
+    {
+        return execOnNextFrame(self.aEx_GetOrAddComponent<MonoCommandFactory.NextUpdateCommands>(), action, repetitions, fps, delayInSec);
+    }
+
     /// Queues the action on the object: queued actions run perFrame a frame, the highest priority
     /// first, each no sooner than wait seconds after it was queued.
     public static void execOnNextFrame(this GameObject self, Action action, int priority, float wait, int perFrame = 1)

@@ -488,6 +488,14 @@ public static class CoreUnityExtensions
         return new Vector3(self.x + value, self.y + value, self.z + value);
     }
 
+    /// <summary>
+    /// Every component set to the value, e.g. Vector3.zero.setTo(2) gives (2, 2, 2).
+    /// </summary>
+    public static Vector3 setTo(this Vector3 self, float value)
+    {
+        return new Vector3(value, value, value);
+    }
+
     // ---- children ----
 
     public static void ForEachChild(this GameObject self, Action<GameObject> action)

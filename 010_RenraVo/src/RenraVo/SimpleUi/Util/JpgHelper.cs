@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
+using System.Threading.Tasks;
+using UnityEngine.Events;
 
 namespace RenraVo.SimpleUi.Util
 {
@@ -63,6 +65,42 @@ namespace RenraVo.SimpleUi.Util
                 targetFile.parentDir.createDir();
                 bmp.Save(targetFile.path, ImageFormat.Jpeg);
             }
+        }
+    
+
+        public static Task<byte[][]> loadImageFileV2(FileX jpgFile)
+        {
+            return Task.Run(() => {
+                byte[][] img = null;
+                loadImageFile(jpgFile, loaded => img = loaded);
+                return img;
+            });
+        }
+
+        /// Saves on a worker thread; onSaved (may be null) gets the file on the main thread.
+        public static void saveImageFileAsync(FileX targetFile, byte[][] img, UnityAction<FileX> onSaved)
+        {
+            Task.Run(() => saveImageFile(targetFile, img)).ContinueWith(t => {
+                if (t.IsFaulted) Log.e(t.Exception);
+                else if (onSaved != null) MainThread.InvokeAsync(() => onSaved(targetFile), false);
+            });
+        }
+
+        public static async Task<FileX> saveImageFileAsyncV2(FileX targetFile, byte[][] img)
+        {
+            await Task.Run(() => saveImageFile(targetFile, img));
+            return targetFile;
+        }
+
+        /// The width x height pixels from (x, y) on.
+        public static byte[][] getImageArea(byte[][] img, int x, int y, int width, int height)
+        {
+            var area = new byte[height][];
+            for (int row = 0; row < height; row++) {
+                area[row] = new byte[width * 3];
+                Buffer.BlockCopy(img[y + row], x * 3, area[row], 0, width * 3);
+            }
+            return area;
         }
     }
 }

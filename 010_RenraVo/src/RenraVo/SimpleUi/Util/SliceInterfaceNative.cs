@@ -5,5 +5,8 @@ namespace RenraVo.SimpleUi.Util
     public interface SliceInterfaceNative
     {
         void createResizedJpg(FileX imageFile, FileX targetFile, int width, int quality);
+
+        /// Slices a panorama into tiles in outputDir; [width, height, tiles across of the largest pack], or null.
+        int[] sliceJpg(FileX imageFile, FileX outputDir, string fileNamePrefix, int quality);
     }
 }

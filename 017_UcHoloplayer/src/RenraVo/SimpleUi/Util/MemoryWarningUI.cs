@@ -1,4 +1,5 @@
 using System;
+using Sentry;
 using System.Linq;
 using RenraVo.SimpleUi.UI.Helper;
 
