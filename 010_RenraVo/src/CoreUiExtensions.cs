@@ -58,6 +58,14 @@ public static class CoreUiExtensions
         scaler.scaleFactor = dpi / 160f * scaleFactor;
         return true;
     }
+
+    /// Makes action the only click handler of the button, on a new click event; it gets the
+    /// button's GameObject as T.
+    public static void setOnClickAction<T>(this Button self, UnityAction<T> action) where T : class
+    {
+        self.onClick = new Button.ButtonClickedEvent();
+        self.onClick.AddListener(() => action(self.gameObject as T));
+    }
 }
 
 /// Collection helpers of the SimpleUi core.
@@ -102,5 +110,12 @@ public static class CoreCollectionExtensions
         var id = new char[length];
         for (var i = 0; i < length; i++) id[i] = chars[self.Next(chars.Length)];
         return new string(id);
+    }
+
+    public static bool InvokeIfNotNull<T>(this UnityEvent<T> self, T t)
+    {
+        if (self == null) return false;
+        self.Invoke(t);
+        return true;
     }
 }

@@ -1,4 +1,4 @@
-using DynamicPanels;
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;

@@ -50,4 +50,16 @@ public static class RectTransformExtensions
             if (onChange != null) onChange();
         }
     }
+
+    /// Distance of the left edge from the left of the anchors.
+    public static void SetLeft(this RectTransform self, float left)
+    {
+        self.offsetMin = new Vector2(left, self.offsetMin.y);
+    }
+
+    /// Distance of the right edge from the right of the anchors (inwards positive).
+    public static void SetRight(this RectTransform self, float right)
+    {
+        self.offsetMax = new Vector2(-right, self.offsetMax.y);
+    }
 }

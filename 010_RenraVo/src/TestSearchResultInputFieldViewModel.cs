@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.CollectionView;
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 
 /// <summary>

@@ -57,7 +57,7 @@ public static class UiInjectionsExtensions
 		return inputField;
 	}
 
-	public static Text setupText(this UiInjectionLinkMap links, string key, string textToSet)
+	public static Text setupText(this UiInjectionLinkMap links, string key, string textToSet = null)
 	{
 		var text = links.getTargetComp<Text>(key);
 		if (text == null)

@@ -51,7 +51,7 @@ namespace RenraVo.SimpleUi.Util
       }
     }
 
-    public FutureQueue(int maxParallelTasks,
+    public FutureQueue(int maxParallelTasks = 1,
       bool autostart = true,
       int timeOutInMs = -1,
       bool killAfterTimeout = true,

@@ -1,0 +1,8 @@
+// Stand-in for the LoopScrollRect asset (not served on NuGet): the LoopScrollRect that scrolls
+// sideways. Written from the program's callers.
+namespace UnityEngine.UI
+{
+    public class LoopHorizontalScrollRect : LoopScrollRect
+    {
+    }
+}
