@@ -1,4 +1,5 @@
 using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -55,7 +55,7 @@ public static class ProjectServerMigrationHelperEU {
 		Log.e("sum of slides in this floorplan=" + notLoadedSlide.slideNodesCount());
 
 		//take a note of the file path for disposal
-		var savedSlideNodesV2Path = await notLoadedSlide.getExtractedSlideNodesFile(slideNodesUrlDownloadedFolder).downloadFileAsyncV2(notLoadedSlide.slideNodesUrl);
+		var savedSlideNodesV2Path = await notLoadedSlide.getExtractedSlideNodesFile(slideNodesUrlDownloadedFolder).downloadFileAsyncV2(notLoadedSlide.slideNodesUrl, false);
 		// The downloaded nodes become inline and the URL is cleared. The saved JSON then carries
 		// the nodes itself and no longer points at the source server.
 		notLoadedSlide.slideNodesV2 = savedSlideNodesV2Path.loadJsonFile<SlideNodesLoader.ExternalSlidesWrapper>().slideNodes;
@@ -235,7 +235,7 @@ public static class ProjectServerMigrationHelperEU {
 		}
 
 		var tempName = getTempName(slicePack.sources[i], targetFolder);
-		var downloadedFile = await tempName.downloadFileAsyncV2(slicePack.sources[i]);
+		var downloadedFile = await tempName.downloadFileAsyncV2(slicePack.sources[i], false);
 		var uploadResponseMD5 = await uploadWrapperV2(euTargetProject, downloadedFile);
 		slicePack.sources[i] = uploadResponseMD5.uploadUrl;
 	}
@@ -243,7 +243,7 @@ public static class ProjectServerMigrationHelperEU {
 	private static async Task<string> downloadAndUploadFileV2(Project euTargetProject, FileX targetFolder, string downloadUrl) {
 		var tempName = getTempName(downloadUrl, targetFolder);
 
-		var downloadedFile = await tempName.downloadFileAsyncV2(downloadUrl);
+		var downloadedFile = await tempName.downloadFileAsyncV2(downloadUrl, false);
 
 		var uploadResponseMD5 = await uploadWrapperV2(euTargetProject, downloadedFile);
 		// A failed upload is only logged, and the empty URL is still returned to the caller.
@@ -576,7 +576,7 @@ public static class ProjectServerMigrationHelperEU {
 			euProj._jwSlideContainer = slidecontainer;
 			// Registers a fresh element manager rooted at the eu folder before the upload logic
 			// runs, so it resolves files there.
-			IoC.registerDefaultSingletonProvider(new IElementManager(new Project(), euSlidesJson.parentDir));
+			IoC.registerDefaultSingletonProvider(new IElementManager(new Project(), euSlidesJson.parentDir, null));
 
 			// Uploads run one at a time.
 			var queue = new TaskQueueV3<bool>(TaskQueueV3<bool>.newDefaultScheduler(1));
@@ -692,7 +692,7 @@ public static class ProjectServerMigrationHelperEU {
 				}
 
 				queue.addBackgroundTask(async () => {
-					var i = await f.downloadFloorplan(targetFolder);
+					var i = await f.downloadFloorplan(targetFolder, 60);
 
 					var downloadedFloorplan = i;
 					await queue.addTask(() => {

@@ -63,7 +63,7 @@ namespace UcHoloplayer.UcProjectServerMigration
       _content.aEx_addChild(f.newButton("Update root folder", (GameObject c) =>
       {
 
-        Toast.show("Folder updated!", style: 32);
+        Toast.show("Folder updated!", size: 32);
 
         // update the data source with current ui screen content
         ui.saveScreen();
@@ -76,7 +76,7 @@ namespace UcHoloplayer.UcProjectServerMigration
         ProjectServerMigrationHelperEU.login("https://login.region-com.example/user-module/#login", (bool succ, HoloUser user) =>
         {
           comUser = user;
-        });
+        }, true);
 
       }), false, false);
 

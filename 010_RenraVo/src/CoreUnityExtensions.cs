@@ -109,10 +109,11 @@ public static class CoreUnityExtensions
         return self.gameObject.aEx_GetOrAddComponent<T>();
     }
 
-    public static void aEx_RemoveComponent<T>(this GameObject self) where T : Component
+    public static void aEx_RemoveComponent<T>(this GameObject self, bool immediately = false) where T : Component
     {
         var c = self.GetComponent<T>();
-        if (c != null) Object.Destroy(c);
+        if (c != null && immediately) Object.DestroyImmediate(c);
+        else if (c != null) Object.Destroy(c);
     }
 
     public static void aEx_RemoveComponents<T>(this GameObject self) where T : Component
@@ -300,6 +301,11 @@ public static class CoreUnityExtensions
     }
 
     public static void aEx_AddEventListener(this GameObject self, string eventName, Action action)
+    {
+        EventBus.AddEventListener(self, eventName, action);
+    }
+
+    public static void aEx_AddEventListener<T1, T2>(this GameObject self, string eventName, Action<T1, T2> action)
     {
         EventBus.AddEventListener(self, eventName, action);
     }
@@ -495,6 +501,11 @@ public static class CoreUnityExtensions
         foreach (Transform child in self.transform.Cast<Transform>().ToList()) {
             action(child.gameObject);
         }
+    }
+
+    public static void ForEachChild(this Transform self, Action<GameObject> action)
+    {
+        self.gameObject.ForEachChild(action);
     }
 
     public static IEnumerable<GameObject> WhereChild(this Transform self, Func<GameObject, bool> predicate)

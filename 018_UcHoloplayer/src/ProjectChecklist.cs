@@ -308,7 +308,7 @@ public class ProjectChecklist : UiScreen
             if (reusableObj == null)
             {
                 //Initial: Create UI elements which will be set up.
-                reusableObj = f.newHorizontalPanel(space: 8, padding: 3, anchor: TextAnchor.MiddleCenter);
+                reusableObj = f.newHorizontalPanel(spacing: 8, padding: 3, alignment: TextAnchor.MiddleCenter);
                 var p = reusableObj.aEx_GetOrAddComponent<HorizontalLayoutGroup>().padding;
                 p.left = textCaptionSize;
                 p.right = textCaptionSize;

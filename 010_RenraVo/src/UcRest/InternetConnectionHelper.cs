@@ -55,9 +55,9 @@ namespace UcRest
             return check(timeoutInS, InetMode.WIFI);
         }
 
-        public static void hasInternetViaWifi(Action<bool> onResult)
+        public static void hasInternetViaWifi(Action<bool> onResult, float timeoutInS = 3f)
         {
-            hasInternetViaWifi().ContinueWith(t => MainThread.InvokeAsync(() => onResult(t.Result)));
+            hasInternetViaWifi(timeoutInS).ContinueWith(t => MainThread.InvokeAsync(() => onResult(t.Result)));
         }
 
         public static Task<bool> hasInternetViaPhoneNetwork(float timeoutInS = 3f)

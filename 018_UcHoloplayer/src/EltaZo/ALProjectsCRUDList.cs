@@ -4,7 +4,9 @@ using System.IO;
 using System.Linq;
 using EltaZo;
 using ZentaFen;
+using UcHoloplayer;
 using UcHoloplayer.DataModel;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using CaldaDor.DataModel;
 using UcHoloplayer.UI;
 using UcHoloplayer.Util;
@@ -361,9 +363,9 @@ namespace EltaZo {
             if (clickedItem.first.isStatusSynced()) {
                 if (!(clickedItem.first.getProjectFolder(true) is ZipFileX)) {
                     var progressId_zippingHolo = "'zipping old folder-based-holo' task";
-                    clickedItem.first.fixBrandingIfNeeded(
-                        TourManager.getSlideContainer(clickedItem.first),
-                        (downloadedBranding) => {
+                    var downloadedBranding = await clickedItem.first.fixBrandingIfNeeded(
+                        TourManager.getSlideContainer(clickedItem.first));
+                        {
                             // The same progress id is used at 0, 50 and 100, so one progress entry
                             // tracks the whole task. The failure path also reports 100, which ends
                             // the progress display.
@@ -385,7 +387,7 @@ namespace EltaZo {
                                         ProgressScreen.showProgress(progressId_zippingHolo, 100);
                                     });
                                 }, FileAttributes.ReadOnly);
-                        });
+                        }
                 }
                 else {
                     TourManager.getSlideContainerAsync(clickedItem.first, sc => {

@@ -4,6 +4,7 @@ using System.Linq;
 using CaldaDor.DataModel;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
+using RenraVo.SimpleUi.UI.Helper;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;

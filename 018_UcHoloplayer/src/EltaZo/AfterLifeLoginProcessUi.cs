@@ -6,6 +6,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Controls;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using UnityEngine;
 using UnityEngine.UI;
 using Component = UnityEngine.Component;

@@ -121,7 +121,7 @@ namespace EltaZo
             }
             else
             {
-                if (!testFolder.createDir())
+                if (!testFolder.createDir().exists)
                 {
                     textComp.text = "Download not possible to project folder " + projFolder + "! Restart application with Admin permissions.";
                 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using RenraVo.SimpleUi.Controls;
 
 namespace UcHoloplayer
 {

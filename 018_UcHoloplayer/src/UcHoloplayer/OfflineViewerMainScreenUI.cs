@@ -29,10 +29,9 @@ namespace UcHoloplayer {
             var projectList = ProjectStatusManager.getTours();
 
             f.newDefaultVerticalContainer( target, -1, 0 );
-            GameObject listGo = newCrudList(f, ui, this, projectList, "Offline Projects", new CrudListConfig(
-                hasEditButton: false,
-                hasDeleteButton: true,
-                hasSingleSelect: false
+            GameObject listGo = f.newCrudList(ui, this, projectList, "Offline Projects", new CrudListConfig(
+                allowDelete: true,
+                allowMultiSelect: false
             ));
             target.aEx_addChild(listGo);
 
@@ -120,7 +119,7 @@ namespace UcHoloplayer {
             private string getProjectId(string inputText) {
                 // Only text containing "p=" is parsed as a URI; plain IDs skip parsing.
                 if ( !inputText.isNullOrEmpty() && inputText.Contains("p=") ) {
-                    var urlParams = UnityWebRequestExtensions.getQueryParams(new Uri(inputText), false);
+                    var urlParams = new Uri(inputText).getQueryParams();
                     if ( urlParams.isNullOrEmpty() ) {
                         return inputText;
                     }

@@ -146,12 +146,7 @@ namespace UcHoloplayer
             });
 
 
-            config = new HoloConfig(
-                modelLoader,
-                new TaskQueueV3<bool>(TaskQueueV3<bool>.newDefaultScheduler(
-                    maxConcurrency: 5
-                ))
-            );
+            config = new HoloConfig(modelLoader);
             config.onCreateCommandForNode = this.createCommandDelegate;
             config.show = true;
 
@@ -163,12 +158,7 @@ namespace UcHoloplayer
         {
             if (this.config == null)
             {
-                this.config = new HoloConfig(
-                        this.modelLoader,
-                        new TaskQueueV3<bool>(TaskQueueV3<bool>.newDefaultScheduler(
-                            maxConcurrency: 5
-                        ))
-                    );
+                this.config = new HoloConfig(this.modelLoader);
             }
             this.config.cam = cam;
         }

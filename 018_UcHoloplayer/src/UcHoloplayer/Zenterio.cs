@@ -180,7 +180,7 @@ namespace UcHoloplayer
             // cache folder itself rather than a per-project subfolder.
             FileX targetProjectFolder = folderForAllCachedHolos.getChild(p.id ?? "", false);
             //extract the file
-            zippedHoloFilePath.unzip(targetProjectFolder);
+            ZipHelperV2.unzip(zippedHoloFilePath.path, targetProjectFolder.path);
 
             // Project metadata is written next to the extracted slides so the folder can be
             // reopened later without the web project object.
@@ -202,7 +202,7 @@ namespace UcHoloplayer
         {
             // Returning false here leaves config unset, which means showSlide cannot be called
             // until a first slide has been shown successfully.
-            Slide firstSlide = container.getSlideToStartWith();
+            Slide firstSlide = ZenterioV2Helper.getSlideToStartWith(container);
             if(firstSlide == null)
             {
                 return false;
@@ -214,7 +214,7 @@ namespace UcHoloplayer
             // A new config with its own download queue is created on every first-slide show. Every
             // slide loaded afterwards shares this config, including the node command factory
             // assigned on the next line.
-            config = new HoloConfig(modelLoader, newDownloadQueue());
+            config = new HoloConfig(modelLoader);
             config.onCreateCommandForNode = this.createCommandDelegate;
 
             // showSlide runs before the menu and HUD setup, so those parts see the new activeSlide
@@ -482,7 +482,7 @@ namespace UcHoloplayer
         private UnityAction createCommandDelegate(Node n, FileX extractTo, GameObject nodeObj)
         {
             var command = n.command;
-            InfoTextTables animation = command.valueIsJsonInstructions();
+            InfoTextTables animation = SceneController.valueIsJsonInstructions(command);
             if (animation != null)
             {
                 return AnimationController.createAnimationForJsonCommand(animation, nodeObj);
@@ -497,7 +497,7 @@ namespace UcHoloplayer
         {
             // In stereo mode, commands that are not enabled for stereo clicks are ignored
             // entirely, with no feedback to the user.
-            if (stereoMode && !command.shouldEnableOnClickInStereoMode())
+            if (stereoMode && !StereoModeController.shouldEnableOnClickInStereoMode(command))
             {
                 return;
             }
@@ -723,7 +723,7 @@ namespace UcHoloplayer
         {
             // Prefetch uses a config with show = false, so neighbour slides are loaded without
             // becoming visible.
-            var cfg = new HoloConfig(config.modelLoader, newDownloadQueue());
+            var cfg = new HoloConfig(config.modelLoader);
             cfg.show = false;
 
             this.clearExistingDownloadCacheTasks();
@@ -907,7 +907,7 @@ namespace UcHoloplayer
             {
                 try
                 {
-                    var markerUiElements = SimpleUiExtensions.aEx_FindGameObjectsWithTagSmart("MarkerUiTag");
+                    var markerUiElements = CoreUnityExtensions.aEx_FindGameObjectsWithTagSmart("MarkerUiTag");
                     if (markerUiElements == null || markerUiElements.Length == 0)
                     {
                         return;
@@ -928,7 +928,7 @@ namespace UcHoloplayer
             }
             get
             {
-                var markerUiElements = SimpleUiExtensions.aEx_FindGameObjectsWithTagSmart("MarkerUiTag");
+                var markerUiElements = CoreUnityExtensions.aEx_FindGameObjectsWithTagSmart("MarkerUiTag");
 
                 foreach (var m in markerUiElements)
                 {
@@ -1027,14 +1027,13 @@ namespace UcHoloplayer
 
 
         [Obsolete("3d floorplan logic outdated by JwaFloorplanHudV3")]
-        private void showFloorplanSprite(GameObject fpWrapper, Floorplan plan)
+        private async void showFloorplanSprite(GameObject fpWrapper, Floorplan plan)
         {
-            plan.downloadFloorplan(
-                this.project.getProjectFolder(),
-                floorplanImgFile =>
+            await plan.downloadFloorplan(
+                this.project.getProjectFolder(), 30);
                 {
                     this.setupFloorplanSprite(fpWrapper, plan);
-                });
+                }
         }
 
         /// <summary>

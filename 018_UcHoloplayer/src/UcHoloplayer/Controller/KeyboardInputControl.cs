@@ -1,4 +1,5 @@
 using UnityEngine;
+using RenraVo.SimpleUi.Util;
 using UcHoloplayer.DataModel;
 
 namespace UcHoloplayer.Controller

@@ -373,7 +373,7 @@ namespace UcHoloplayer.UI
             FileX floorplanFile = floorplan.getFloorplanToShow(zenterio.project.getProjectFolder(true));
             GameObject go = new GameObject("fpImg");
             Image img = go.AddComponent<Image>();
-            img.sprite = floorplanFile.loadAsset<Sprite>();
+            img.sprite = IO.loadAsset<Sprite>(floorplanFile);
             img.preserveAspect = true; //Corrects the UI stretching...
             //This implies the tradeoff that blocks and floorplanSprite must have same AR.
             go.AddComponent<OnDestroyListener>().onDestroy = () => {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Linq;
 using SlideTreeUi;
-using UcAnalyticsPlugins;
 using ZentaFen;
 using UcHoloplayer;
 using UcHoloplayer.UI;
@@ -356,7 +355,7 @@ namespace UcHoloplayer.UI
         /// Renders only the given culling layer and enables zoom before placing the camera at the
         /// screen-space projection of pos.
         /// </summary>
-        private static void setupCam(Camera cam, Vector3 pos, int cullingLayerId, ZoomableV3 zoom)
+        private static void setupCam(Camera cam, Vector3 pos, int cullingLayerId, ZoomableV2 zoom)
         {
             cam.clearAllCullingLayers();
             cam.setCullingLayerIsRendered(cullingLayerId, true);

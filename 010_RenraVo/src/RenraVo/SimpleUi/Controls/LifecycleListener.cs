@@ -20,7 +20,7 @@ namespace RenraVo.SimpleUi.Controls {
             taskOnDestroy.InvokeIfNotNull();
         }
 
-        public LifecycleListener setup(UnityAction taskOnEnable, UnityAction taskOnDisable, UnityAction taskOnDestroy = null) {
+        public LifecycleListener setup(UnityAction taskOnEnable, UnityAction taskOnDisable = null, UnityAction taskOnDestroy = null) {
             this.taskOnDisable = taskOnDisable;
             this.taskOnDestroy = taskOnDestroy;
 
