@@ -201,13 +201,15 @@ public static class CoreUnityExtensions
 
     // ---- destroying ----
 
-    /// Destroys the object; false if there was none.
+    /// Destroys the object; false if there was none. It leaves its parent at once (the merge
+    /// screens count the remaining children right after destroying one).
     public static bool aEx_destroy(this GameObject self, bool immediately = false)
     {
         if (self == null) return false;
         if (immediately) {
             Object.DestroyImmediate(self);
         } else {
+            self.transform.SetParent(null, false);
             Object.Destroy(self);
         }
         return true;

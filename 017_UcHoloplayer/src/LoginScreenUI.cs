@@ -82,7 +82,7 @@ public class LoginScreenUI : UiScreen
         if (email.isNullOrEmpty())
             email = null;
         // Each edit is validated and stored immediately, so the red border appears while typing.
-        uiMap.setupInputField("email-inputField", email, onValidate: null, newEmail =>
+        uiMap.setupInputField("email-inputField", email, onSaveCallback: null, newEmail =>
         {
             email = newEmail;
             validateEmail();
@@ -92,7 +92,7 @@ public class LoginScreenUI : UiScreen
         password = loadPasswordFromPlayerPrefs();
         if (password.isNullOrEmpty())
             password = null;
-        uiMap.setupInputField("password-inputField", password, onValidate: null, newPassword =>
+        uiMap.setupInputField("password-inputField", password, onSaveCallback: null, newPassword =>
         {
             password = newPassword;
             validatePassword();
@@ -100,7 +100,7 @@ public class LoginScreenUI : UiScreen
             savePasswordToPlayerPrefs(password);
         });
 
-        uiMap.setupToggleCheckbox("remember-me-checkbox", loadSettingIfPwShouldBeSaved(), onValidate: null,
+        uiMap.setupToggleCheckbox("remember-me-checkbox", loadSettingIfPwShouldBeSaved(), onSaveCallback: null,
             newState =>
             {
                 saveSettingIfPwShouldBeSaved(newState);

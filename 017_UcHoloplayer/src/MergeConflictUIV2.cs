@@ -6,6 +6,7 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using static UcGoogleAnalytics.AnalyticsHelper;
 using CaldaDor.DataModel;
+using Toast = RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast;
 
 /// <summary>
 /// Lists every merge conflict of a project as a box with local and online details, and closes when
@@ -101,10 +102,10 @@ public class MergeConflictUIV2 : UiScreen {
     {
         if (parentOfAllUiBoxes.aEx_GetChildCount() == 0)
         {
-            TrackScreenEvent(nameof(MergeConflictUi), "Close Merge UI", "");
+            TrackScreenEvent("MergeConflictUi", "Close Merge UI", "");
             if (!ui.saveAndCloseScreen())
             {
-                UI.Toast.show(@Tex.t("Please resolve all Merge conflicts"), 16);
+                Toast.show(@Tex.t("Please resolve all Merge conflicts"), 16);
             }
             else
             {

@@ -31,13 +31,13 @@ namespace UnityEngine
             PlayerPrefs.Save();
         }
 
-        public static void SetStringEncrypted(string key, string value, string password)
+        public static void SetStringEncrypted(string key, string value, string securityKey)
         {
             if (value == null) {
                 PlayerPrefs.DeleteKey(key);
                 return;
             }
-            using (var aes = newAes(password)) {
+            using (var aes = newAes(securityKey)) {
                 aes.GenerateIV();
                 var plain = Encoding.UTF8.GetBytes(value);
                 var cipher = aes.CreateEncryptor().TransformFinalBlock(plain, 0, plain.Length);
@@ -51,12 +51,12 @@ namespace UnityEngine
 
         /// The decrypted string, or defaultValue if there is none or it can't be decrypted with
         /// this password.
-        public static string GetStringDecrypted(string key, string defaultValue, string password)
+        public static string GetStringDecrypted(string key, string defaultValue, string securityKey)
         {
             if (!PlayerPrefs.HasKey(key)) return defaultValue;
             try {
                 var all = Convert.FromBase64String(PlayerPrefs.GetString(key));
-                using (var aes = newAes(password)) {
+                using (var aes = newAes(securityKey)) {
                     var iv = new byte[aes.BlockSize / 8];
                     Buffer.BlockCopy(all, 0, iv, 0, iv.Length);
                     aes.IV = iv;

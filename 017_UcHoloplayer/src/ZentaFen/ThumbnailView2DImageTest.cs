@@ -46,7 +46,7 @@ namespace ZentaFen
             // floor plan, the one whose children were seeded above.
             var thumbnailView2DImagePresenter = new ThumbnailView2DImagePresenter(mockedProject,
                 TourManager.getSlideContainer(mockedProject).slides[0].slideNodesV2[0],
-                TourManager.getSlideContainer(mockedProject).slides[0].slideNodesV2[0], onThumbnailImageLoaded: delegate {});
+                TourManager.getSlideContainer(mockedProject).slides[0].slideNodesV2[0], onViewInSceneClicked: delegate {});
             
             thumbnailView2DImagePresenter.initializeThumbnailViewUI(target, ui);
         }

@@ -10,5 +10,6 @@ namespace RenraVo.SimpleUi
         public float dropDownListOffsetPosY = 0;
         public Color dropDownListElementBackgroundColor = Color.white;
         public Color dropDownListScrollBarColor = new Color(0, 0, 0, 0.3f);
+        public float customArrowMinWidthValue = 0;
     }
 }

@@ -194,6 +194,11 @@ namespace RenraVo.SimpleUi.UI
                 case MaterialColorElem.colorElementBackground: return col.colorElementBackground;
                 case MaterialColorElem.colorContrastToElemetBg: return col.colorContrastToElemetBg;
                 case MaterialColorElem.colorWeakContrastToElemetBg: return col.colorWeakContrastToElemetBg;
+                // The login form's field border: Chart09 normal, Chart06 for an error.
+                case MaterialColorElem.Chart09: return col.colorWeakContrastToElemetBg;
+                case MaterialColorElem.Chart06: return col.colorWarningText;
+                case MaterialColorElem.Black: return Color.black;
+                case MaterialColorElem.Red: return Color.red;
                 default:
                     Log.e("getEnforcedColor(): Missing switch-case for selectedColor=" + selectedColor, gameObject);
                     return Color.white;
@@ -227,7 +232,11 @@ namespace RenraVo.SimpleUi.UI
 
             colorSpeedmodeBackground,
             colorTransparentSpeedmodeBackground,
-            tutorialBackground
+            tutorialBackground,
+            Chart09,
+            Chart06,
+            Black,
+            Red
         }
     }
 }

@@ -1,0 +1,65 @@
+using System.Threading.Tasks;
+using CaldaDor.DataModel;
+using Newtonsoft.Json;
+using RenraVo.SimpleUi;
+using Tests.HoloViewer;
+using UnityEngine;
+using UcHoloplayer.DataModel;
+using Xunit;
+
+namespace Tests.UcHoloplayer
+{
+    [Collection("UnityEngine scene")]
+    public class MergeTests
+    {
+        static SlideContainer container(string slideName) =>
+            JsonConvert.DeserializeObject<SlideContainer>(
+                "{\"slides\":[{\"slideName\":\"" + slideName + "\",\"slideType\":\"floorplan\",\"sId\":1}]}");
+
+        // The slide-container merge as UploadHoloV3.mergeSlideContainerV2 runs it.
+        static async Task<(MergeManager, SlideContainerMergeable)> merge(string baseName, string localName, string onlineName)
+        {
+            SlideContainer baseSc = container(baseName), localSc = container(localName), onlineSc = container(onlineName);
+            var m = new MergeManager();
+            await baseSc.PreProcessContainersForMergeAsync(localSc, onlineSc, m);
+            var baseMergeable = new SlideContainerMergeable(baseSc);
+            baseMergeable.merge(new SlideContainerMergeable(localSc), new SlideContainerMergeable(onlineSc), x => baseMergeable = x, m);
+            return (m, baseMergeable);
+        }
+
+        [Fact]
+        public async Task bothSidesRenamingASlideIsAConflictResolvedByTheUsersChoice()
+        {
+            var (m, merged) = await merge("X", "A", "B");
+            Assert.Single(m.getAllMergeConflicts());
+            m.getAllMergeConflicts()[0].useLocalVersion();
+            Assert.Equal("A", merged.finalizeSCMerge().slides[0].slideName);
+        }
+
+        [Fact]
+        public async Task aChangeOnOneSideOnlyIsMergedWithoutConflict()
+        {
+            var (m, merged) = await merge("X", "X", "B");
+            Assert.False(m.hasMergeConflicts());
+            Assert.Equal("B", merged.finalizeSCMerge().slides[0].slideName);
+        }
+    
+        [Fact]
+        public async Task theConflictScreenAppliesTheChosenSideAndClosesWhenAllAreResolved()
+        {
+            EngineLoop.reset();
+            var (m, merged) = await merge("X", "A", "B");
+            var resolved = false;
+            SimpleUiScreen.getOrAddScreen("MergeUi").show(new MergeConflictUIV2(new Project(), m, new LastEditor { name = "Bob" }, () => resolved = true));
+            EngineLoop.runFrame();
+            Assert.Contains("Online version last edited by <b>Bob</b>:", ViewerUi.texts());
+
+            ViewerUi.click("useOnline");
+            EngineLoop.runFrame();
+
+            Assert.True(resolved);
+            Assert.Null(ViewerUi.find("conflictContainer"));
+            Assert.Equal("B", merged.finalizeSCMerge().slides[0].slideName);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using CaldaDor.DataModel;
+using UcHoloplayer;
+using Xunit;
+
+namespace Tests.UcHoloplayer
+{
+    public class RestRequestTests
+    {
+        [Fact]
+        public void aProjectIdIsReadFromBothShareUrlShapes()
+        {
+            Assert.Equal(123, HoloRestHelper.getProjectIdFor("https://x/explore?page=details&id=123&debug=true"));
+            Assert.Equal(456, HoloRestHelper.getProjectIdFor("https://x/app#player/456/x"));
+            Assert.Equal(-1, HoloRestHelper.getProjectIdFor("https://x/foo"));
+            Assert.Throws<FormatException>(() => HoloRestHelper.getProjectIdFor("id=abc"));
+        }
+
+        [Fact]
+        public void theSignedUrlRequestNamesTheProjectAndContentType()
+        {
+            var query = RestHelper.queryParamsToString(HoloRestHelper.jpgFor(new Project { id = "42" }));
+            Assert.Equal("?projectId=42&contentType=image%2Fjpeg", query);
+        }
+    }
+}
