@@ -29,6 +29,7 @@ namespace Tests.UcHoloplayer
             Assert.True(EngineLoop.runUntil(() => created != null, 10));
             Assert.Equal("Tour A", created.name);
             Assert.Equal(1076, created.sqrftUse);
+            created.getProjectFolder(true).delete();
         }
     }
 }
