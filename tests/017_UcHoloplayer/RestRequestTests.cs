@@ -22,5 +22,12 @@ namespace Tests.UcHoloplayer
             var query = RestHelper.queryParamsToString(HoloRestHelper.jpgFor(new Project { id = "42" }));
             Assert.Equal("?projectId=42&contentType=image%2Fjpeg", query);
         }
+    
+        [Fact]
+        public void aRelativeFileUrlIsCompletedAgainstTheApiHost()
+        {
+            Assert.Equal("https://core.api.tourviewer.example/v2/x", "/v2/x".getCompleteUrl());
+            Assert.Equal("https://files-legacy.tourviewer.example/blob-key/1", "/blob-key/1".getCompleteUrl());
+        }
     }
 }
