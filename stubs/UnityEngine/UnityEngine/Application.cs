@@ -33,7 +33,8 @@ namespace UnityEngine
         public static string dataPath { get { return sub("data"); } }
         public static string consoleLogPath { get { return Path.Combine(dataRoot, "player.log"); } }
 
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        // The desktop player the program is built for (its desktop code paths are the Windows ones).
+        public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
         public static bool isEditor { get { return false; } }
         public static bool isMobilePlatform { get { return false; } }
         public static bool isPlaying { get { return true; } }
