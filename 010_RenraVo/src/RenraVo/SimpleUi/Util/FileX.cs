@@ -9,7 +9,9 @@ namespace RenraVo.SimpleUi.Util
 {
     /// A file or folder path with the file operations the app uses (children, JSON load/save,
     /// copy, move, rename, delete).
+    /// In JSON a FileX is its path only (its other members are read off the disk).
     [Serializable]
+    [Newtonsoft.Json.JsonObject(Newtonsoft.Json.MemberSerialization.Fields)]
     public class FileX : IFileItem
     {
         public string path;

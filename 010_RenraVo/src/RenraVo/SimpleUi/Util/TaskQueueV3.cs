@@ -55,7 +55,8 @@ namespace RenraVo.SimpleUi.Util
             var started = Task.Factory.StartNew(() => {
                 newTaskStarted.InvokeIfNotNull();
                 try {
-                    return task().GetAwaiter().GetResult();
+                    // Run off this scheduler, so the task's awaits do not wait for the slot it holds.
+                    return Task.Run(task).GetAwaiter().GetResult();
                 } catch (Exception e) {
                     MainThread.InvokeAsync(() => {
                         if (!onError.InvokeIfNotNull(e)) Log.e(e);
