@@ -447,8 +447,8 @@ public class SphereSlicingUtils
                if (!slicePacks.Contains(slice))
                {
                    // Uses the same finest-first index rule as the V2 task: targetIndex = total - 1
-                   // - dimX/2.
-                   var targetIndex = totalNrOfSlicePacks - 1 - (slice.dimX / 2);
+                   // - log2(dimX).
+                   var targetIndex = totalNrOfSlicePacks - 1 - (int)Math.Round(Math.Log(slice.dimX, 2));
                    insertAtIndex(slicePacks, totalNrOfSlicePacks, targetIndex, slice);
                }
                isSlicingDone = true;
@@ -471,10 +471,9 @@ public class SphereSlicingUtils
             var slice = await getSlicesPackWithoutUploadV2(slicesCountInPack, resizedPotImage, imagePath, outputDir);
             if (!slicePacks.Contains(slice))
             {
-                // Packs are placed finest first by their dimX. With packs of 4, 2 and 1 across, so
-                // a total of 3, dimX 4 goes to index 3-1-2=0, dimX 2 to 3-1-1=1 and dimX 1 to
-                // 3-1-0=2.
-                var targetIndex = totalNrOfSlicePacks - 1 - (slice.dimX / 2);
+                // Packs are placed finest first by their dimX. With packs of 8, 4, 2 and 1 across, so
+                // a total of 4, dimX 8 goes to index 4-1-3=0, dimX 4 to 1, dimX 2 to 2 and dimX 1 to 3.
+                var targetIndex = totalNrOfSlicePacks - 1 - (int)Math.Round(Math.Log(slice.dimX, 2));
                 insertAtIndex(slicePacks, totalNrOfSlicePacks, targetIndex, slice);
             }
             return true;
