@@ -12,17 +12,17 @@ namespace Tests.UcHoloplayer
         public void aNewProjectIsListedUntilItIsDeletedFromTheDevice()
         {
             EngineLoop.reset();
-            TourManager.createNewProjectWithoutFloorplan(out Project p);
-            p.updateJson();
+            // The list is loaded first, as the app does at start; a new project then adds itself.
             ProjectStatusManager.getTours();
-            ProjectStatusManager.addOrReplaceProject(p);
-            Assert.Contains(ProjectStatusManager.getTours(), pair => pair.first.projectFileName == p.projectFileName);
+            TourManager.createNewProjectWithoutFloorplan(out Project p);
+            var name = p.projectFileName;
+            Assert.Contains(ProjectStatusManager.getTours(), pair => pair.first.projectFileName == name);
 
             var folder = p.getProjectFolder(true);
             Assert.True(folder.exists);
             ProjectStatusManager.deleteHoloFromDevice(p);
             Assert.False(folder.exists);
-            Assert.DoesNotContain(ProjectStatusManager.getTours(), pair => pair.first.projectFileName == p.projectFileName);
+            Assert.DoesNotContain(ProjectStatusManager.getTours(), pair => pair.first.projectFileName == name);
         }
     }
 }

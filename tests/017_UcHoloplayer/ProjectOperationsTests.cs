@@ -1,0 +1,43 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using CaldaDor.DataModel;
+using RenraVo.SimpleUi.Util;
+using UnityEngine;
+using ZentaFen;
+using Xunit;
+
+namespace Tests.UcHoloplayer
+{
+    [Collection("UnityEngine scene")]
+    public class ProjectOperationsTests
+    {
+        [Fact]
+        public void anAddedSheetIsSavedAndCopiedIntoAClone()
+        {
+            EngineLoop.reset();
+            var png = Path.Combine(Path.GetTempPath(), "plan-" + Guid.NewGuid() + ".png");
+            using (var bmp = new Bitmap(8, 8)) bmp.Save(png);
+            ProjectStatusManager.getTours();
+            TourManager.createNewProjectWithoutFloorplan(out Project p);
+
+            TourManager.addAdditionalSheet(new FileX(png), p, "Level 2");
+            var slidesJson = p.getSlideContainerFileUnzipped().path;
+            Assert.True(EngineLoop.runUntil(() => File.ReadAllText(slidesJson).Contains("\"Level 2\""), 5));
+
+            // Project folders are named by the second, so the clone is made in the next one.
+            Thread.Sleep(1050 - DateTime.Now.Millisecond);
+            var before = ProjectStatusManager.getTours().Select(t => t.first).ToList();
+            p.cloneProject();
+            var clone = ProjectStatusManager.getTours().Select(t => t.first).Single(x => !before.Contains(x));
+            var sheet = clone.getSlideContainer().slides.Single(s => s.slideName == "Level 2");
+            Assert.True(sheet.isFloorplanSlide());
+            Assert.StartsWith(clone.getProjectFolder(true).path, sheet.floorplanDetails.localPathToFloorplanImg.path);
+            Assert.True(sheet.floorplanDetails.localPathToFloorplanImg.exists);
+            Assert.True(EngineLoop.runUntil(() => File.ReadAllText(clone.getSlideContainerFileUnzipped().path).Contains("\"Level 2\""), 5));
+            File.Delete(png);
+        }
+    }
+}
