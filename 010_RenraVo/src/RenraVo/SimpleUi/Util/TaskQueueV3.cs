@@ -42,10 +42,12 @@ namespace RenraVo.SimpleUi.Util
         }
 
         /// Like addTask for async work: the queue slot stays taken until the returned task ends.
+        /// The work starts on the default scheduler, so its awaits do not wait for a slot of this
+        /// queue's scheduler that it holds itself.
         public Task<T> addBackgroundTask(Func<Task<T>> task, Action<Exception> onError = null)
         {
             if (task == null) throw Log.e("addBackgroundTask(null) not allowed");
-            return add(task, onError);
+            return add(() => Task.Run(task), onError);
         }
 
         private Task<T> add(Func<Task<T>> task, Action<Exception> onError)

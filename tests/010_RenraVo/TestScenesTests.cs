@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using RenraVo.SimpleUi.Util;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.RenraVo
+{
+    /// Collects what is logged (from any thread) while it lives.
+    sealed class LogCapture : IDisposable
+    {
+        private readonly List<string> lines = new List<string>();
+
+        public LogCapture() { Application.logMessageReceivedThreaded += onLog; }
+
+        private void onLog(string condition, string stackTrace, LogType type) { lock (lines) lines.Add(condition); }
+
+        public int count(string text) { lock (lines) return lines.Count(l => l.Contains(text)); }
+
+        public void Dispose() { Application.logMessageReceivedThreaded -= onLog; }
+    }
+
+    /// The test scenes of 010, each started as the Player starts them: by class name, in a scene,
+    /// with some of their Inspector values set.
+    [Collection("UnityEngine scene")]
+    public class TestScenesTests
+    {
+        public TestScenesTests()
+        {
+            EngineLoop.reset();
+            MainThread.getInstance();
+        }
+
+        static Component startScene(string className, params (string name, object value)[] inspectorValues)
+        {
+            var go = new GameObject(className);
+            go.SetActive(false);
+            var scene = go.AddComponent(typeof(MainThread).Assembly.GetTypes().First(t => t.Name == className));
+            foreach (var (name, value) in inspectorValues) {
+                scene.GetType().GetField(name).SetValue(scene, value);
+            }
+            go.SetActive(true);
+            return scene;
+        }
+
+        static int counter(Component scene, string name)
+        {
+            return (int)scene.GetType().GetField(name).GetValue(scene);
+        }
+
+        // 010-32: the barrier starts a second batch; the finish handler fires and nothing fails.
+        [Fact]
+        public void taskQueueV2BarrierStartsASecondBatch()
+        {
+            using (var log = new LogCapture()) {
+                var scene = startScene("TaskQueueV2Test2");
+                Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") == 1, 10));
+                Assert.Equal(0, log.count("ended"));
+            }
+        }
+
+        // 010-33: the replaced finish handler fires exactly once, the first one never.
+        [Fact]
+        public void taskQueueV2FinishHandlerFiresOnce()
+        {
+            using (var log = new LogCapture()) {
+                var scene = startScene("TaskQueueV2Test3", ("parallelTasks", 3), ("additionalTaskCount", 5));
+                Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") == 1, 10));
+                EngineLoop.runFramesFor(0.3f);
+                Assert.Equal(1, counter(scene, "lastTaskCounter"));
+                Assert.Equal(0, log.count("Should never be called"));
+            }
+        }
+
+        // 010-34: 4 chains of 3 sequential queues on one scheduler finish 12 queues.
+        [Fact]
+        public void taskQueueV2ChainsFinishEveryQueue()
+        {
+            var scene = startScene("TaskQueueV2Test4", ("nrOfSequentialQueues", 3));
+            Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") == 12, 10));
+        }
+
+        // 010-35: with random early starts and barriers every chain still finishes.
+        [Fact]
+        public void taskQueueV2RandomStartsAndBarriersFinish()
+        {
+            var scene = startScene("TaskQueueV2Test5");
+            Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") == 4, 10));
+        }
+
+        // 010-36: the simple run, then the run whose finish handler is replaced twice.
+        [Fact]
+        public void taskQueueV3ReplacedFinishHandler()
+        {
+            using (var log = new LogCapture()) {
+                var scene = startScene("TaskQueueV3Test", ("minMs", 5), ("maxMs", 20));
+                Assert.True(EngineLoop.runUntil(() => counter(scene, "finishedTasksCounter") == 21, 10));
+                Assert.Equal(0, log.count("This should never be called"));
+            }
+        }
+
+        // 010-38: chained V3 queues on a shared scheduler with random awaits: every queue
+        // reports its end (once more for each pause in which it ran empty).
+        [Fact]
+        public void taskQueueV3ChainsFinish()
+        {
+            var scene = startScene("TaskQueueV3Test5");
+            Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") >= 4, 10));
+        }
+
+        // 010-39: a task of the second queue aborts the first queue.
+        [Fact]
+        public void taskQueueV3AbortFromAnotherQueue()
+        {
+            using (var log = new LogCapture()) {
+                startScene("TaskQueueV3Test6");
+                Assert.True(EngineLoop.runUntil(() => log.count("Task1 is not available anymore - Test ok") > 0, 10));
+                Assert.Equal(0, log.count("Should never reach the OnFinishedLastTask of the first queue"));
+            }
+        }
+
+        // 010-40: async background tasks with an internet check all finish.
+        [Fact]
+        public void taskQueueV3BackgroundTasksFinish()
+        {
+            using (var log = new LogCapture()) {
+                startScene("TaskQueueV3Test7");
+                Assert.True(EngineLoop.runUntil(() => log.count("Task.WhenAll finished") > 0 && log.count("OnFinishedLastTask") > 0, 15));
+            }
+        }
+
+        // 010-41: ten tasks, at most five at once, then the finish event.
+        [Fact]
+        public void futureQueueRunsAllTasksAndFinishes()
+        {
+            var scene = startScene("FutureQueueTest1", ("minMs", 5), ("maxMs", 20));
+            Assert.True(EngineLoop.runUntil(() => counter(scene, "finishedTasksCounter") == 11, 10));
+        }
+
+        // 010-42: insert order, chained queues and failing tasks: no failed task counts as done.
+        [Fact]
+        public void futureQueueFailuresDoNotReachSuccess()
+        {
+            using (var log = new LogCapture()) {
+                startScene("FutureQueueTest2", ("iterations_run_testChainedFutureQueues", 5));
+                EngineLoop.runFramesFor(2f);
+                Assert.Equal(0, log.count("done successfully"));
+            }
+        }
+
+        // 010-44: crashes inside queued main-thread actions are all logged and frames go on.
+        [Fact]
+        public void mainThreadSurvivesCrashes()
+        {
+            using (var log = new LogCapture()) {
+                startScene("MainThreadTests");
+                Assert.True(EngineLoop.runUntil(() => Enumerable.Range(1, 4).All(i => log.count("Crash " + i) > 0), 10));
+            }
+        }
+
+        // 010-45: the simple thread pool reports the end once.
+        [Fact]
+        public void threadPoolReportsTheEndOnce()
+        {
+            using (var log = new LogCapture()) {
+                startScene("ThreadPoolTest1", ("minMs", 1), ("maxMs", 5));
+                Assert.True(EngineLoop.runUntil(() => log.count("All tasks done") > 0, 10));
+                EngineLoop.runFramesFor(0.3f);
+                Assert.Equal(1, log.count("All tasks done"));
+            }
+        }
+
+        // 010-46: the last finish handler of the thread queue shows its toast.
+        [Fact]
+        public void threadQueueShowsTheFinishToast()
+        {
+            using (var log = new LogCapture()) {
+                startScene("ThreadPoolTest2", ("minMs", 1), ("maxMs", 5));
+                Assert.True(EngineLoop.runUntil(() => log.count("Toast: OnFinishedLastTask with finishedTasksCounter=200") > 0, 10));
+                Assert.Equal(0, log.count("This should never be called"));
+            }
+        }
+
+        // 010-47: the scene logs its Awake and OnEnable.
+        [Fact]
+        public void staticFieldSceneLogsItsLifecycle()
+        {
+            using (var log = new LogCapture()) {
+                startScene("StaticFieldTests");
+                Assert.Equal(1, log.count("Awake"));
+                Assert.Equal(1, log.count("OnEnable"));
+            }
+        }
+    }
+}
