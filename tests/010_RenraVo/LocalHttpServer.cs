@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace Tests.RenraVo
+{
+    /// A small HTTP server on this machine: answer gives the status and body for a request (path
+    /// and body read); every request body is kept in lastBody.
+    sealed class LocalHttpServer : IDisposable
+    {
+        private readonly HttpListener listener = new HttpListener();
+        private readonly Func<string, string, Tuple<int, string>> answer;
+        public readonly string baseUrl;
+        public volatile string lastBody;
+        public int requests;
+
+        public LocalHttpServer(Func<string, string, Tuple<int, string>> answer)
+        {
+            this.answer = answer;
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            baseUrl = "http://localhost:" + port + "/";
+            listener.Prefixes.Add(baseUrl);
+            listener.Start();
+            new Thread(serve) { IsBackground = true }.Start();
+        }
+
+        private void serve()
+        {
+            while (listener.IsListening) {
+                HttpListenerContext ctx;
+                try { ctx = listener.GetContext(); } catch (Exception) { return; }
+                string body;
+                using (var reader = new StreamReader(ctx.Request.InputStream)) body = reader.ReadToEnd();
+                lastBody = body;
+                Interlocked.Increment(ref requests);
+                var result = answer(ctx.Request.Url.PathAndQuery, body);
+                var bytes = Encoding.UTF8.GetBytes(result.Item2);
+                ctx.Response.StatusCode = result.Item1;
+                ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                ctx.Response.Close();
+            }
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
+        }
+    }
+}

@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using GoogleSTT;
+using RenraVo.SimpleUi.Util;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.RenraVo
+{
+    [Collection("UnityEngine scene")]
+    public class ServicesTests
+    {
+        public ServicesTests()
+        {
+            EngineLoop.reset();
+            MainThread.getInstance();
+        }
+
+        // 010-29: without a microphone recording cannot start; a finished recording is sent as
+        // 16 kHz PCM with the key, and the transcript comes back through onSttResult.
+        [Fact]
+        public void speechRecognitionSendsTheRecordingAndReportsTheTranscript()
+        {
+            var answer = "{\"results\":[{\"alternatives\":[{\"transcript\":\"open project\",\"confidence\":0.9}]}]}";
+            using (var server = new LocalHttpServer((path, body) => Tuple.Create(path.EndsWith("?key=k1") ? 200 : 403, answer))) {
+                AlgoGoogleSTT.recognizeUrl = server.baseUrl + "v1/speech:recognize";
+                var stt = new GameObject("Stt").AddComponent<SpeechRecognition>();
+                stt.googleSttApiKey = "k1";
+                Assert.Throws<InvalidOperationException>(() => stt.startRecording());
+
+                // What startRecording leaves behind on a device with a microphone: a 5 s clip.
+                var clip = AudioClip.Create("Microphone", 5 * 16000, 1, 16000, false);
+                clip.SetData(new[] { 0.5f, -0.5f }, 0);
+                var fields = typeof(SpeechRecognition);
+                fields.GetField("recording", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(stt, clip);
+                fields.GetField("chosenMicro", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(stt, "Mic");
+                fields.GetField("recordingStarted", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(stt, true);
+                var ended = 0;
+                stt.recordingEnded = () => ended++;
+                SttResponse result = null;
+                stt.onSttResult.AddListener(r => result = r);
+
+                Assert.True(EngineLoop.runUntil(() => result != null, 10));
+                Assert.Equal(1, ended);
+                Assert.Equal("open project", result.results[0].alternatives[0].transcript);
+                Assert.Contains("\"sampleRateHertz\":16000", server.lastBody);
+                var pcm = Convert.FromBase64String(server.lastBody.Split(new[] { "\"content\":\"" }, StringSplitOptions.None)[1].Split('"')[0]);
+                Assert.Equal(5 * 16000 * 2, pcm.Length);
+                Assert.Equal((short)(0.5f * short.MaxValue), BitConverter.ToInt16(pcm, 0));
+            }
+        }
+
+        // 010-23: six tasks on two consumers never run more than two at once; the finish handler
+        // fires once, and a task added after the end is refused.
+        [Fact]
+        public void taskQueueV2RunsAtMostNAtOnce()
+        {
+#pragma warning disable 618
+            var q = new TaskQueueV2<bool>(TaskQueueV2<bool>.newDefaultScheduler(2));
+#pragma warning restore 618
+            var running = 0;
+            var maxRunning = 0;
+            var finished = 0;
+            q.start(2);
+            for (var i = 0; i < 6; i++) {
+                q.addTask(() => {
+                    var now = Interlocked.Increment(ref running);
+                    lock (q) maxRunning = Math.Max(maxRunning, now);
+                    Thread.Sleep(100);
+                    Interlocked.Decrement(ref running);
+                    return true;
+                });
+            }
+            q.OnFinishedLastTask = () => finished++;
+            Assert.True(EngineLoop.runUntil(() => finished == 1, 10));
+            Assert.True(maxRunning <= 2);
+            var refused = Assert.ThrowsAny<Exception>(() => q.addTask(() => true));
+            Assert.Contains("this queue has ended", refused.Message);
+        }
+    }
+}
