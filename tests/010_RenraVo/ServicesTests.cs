@@ -80,5 +80,39 @@ namespace Tests.RenraVo
             var refused = Assert.ThrowsAny<Exception>(() => q.addTask(() => true));
             Assert.Contains("this queue has ended", refused.Message);
         }
+   
+        // 010-26: a newer version in the feed for this platform is offered; an enforced one on
+        // Wi-Fi must be installed; an equal version triggers nothing.
+        [Fact]
+        public void appUpdateCheckerOffersOrEnforcesANewerVersion()
+        {
+            var feed = "{\"id\":\"app\",\"latestVersions\":[{\"platform\":\"win64\",\"version\":\"VERSION\",\"updateUrl\":\"http://localhost/get\",\"enforceUpdate\":ENFORCE}]}";
+            var version = "1.2.0";
+            var enforce = "false";
+            using (var server = new LocalHttpServer((path, body) => Tuple.Create(200, feed.Replace("VERSION", version).Replace("ENFORCE", enforce)))) {
+                Application.platform = RuntimePlatform.WindowsPlayer;
+                Application.version = "1.0.0";
+                try {
+                    var offered = new List<string>();
+                    var enforced = new List<string>();
+                    AppUpdateChecker.setupDefaultUpdateChecker(server.baseUrl, d => offered.Add(d.version), d => enforced.Add(d.version));
+                    Assert.True(EngineLoop.runUntil(() => offered.Count == 1, 10));
+                    Assert.Equal("1.2.0", offered[0]);
+
+                    enforce = "true";
+                    AppUpdateChecker.setupDefaultUpdateChecker(server.baseUrl, d => offered.Add(d.version), d => enforced.Add(d.version));
+                    Assert.True(EngineLoop.runUntil(() => enforced.Count == 1, 10));
+
+                    version = "1.0.0";
+                    AppUpdateChecker.setupDefaultUpdateChecker(server.baseUrl, d => offered.Add(d.version), d => enforced.Add(d.version));
+                    Assert.True(EngineLoop.runUntil(() => server.requests == 3, 10));
+                    EngineLoop.runFramesFor(0.3f);
+                    Assert.Single(offered);
+                    Assert.Single(enforced);
+                } finally {
+                    Application.platform = RuntimePlatform.LinuxPlayer;
+                }
+            }
+        }
     }
 }

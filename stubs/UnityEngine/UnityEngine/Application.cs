@@ -33,7 +33,7 @@ namespace UnityEngine
         public static string dataPath { get { return sub("data"); } }
         public static string consoleLogPath { get { return Path.Combine(dataRoot, "player.log"); } }
 
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
         public static bool isEditor { get { return false; } }
         public static bool isMobilePlatform { get { return false; } }
         public static bool isPlaying { get { return true; } }
