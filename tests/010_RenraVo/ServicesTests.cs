@@ -114,5 +114,50 @@ namespace Tests.RenraVo
                 }
             }
         }
+   
+        static void failInFirstPlace()
+        {
+            try { throw new InvalidOperationException("first failure"); } catch (Exception e) { Debug.LogException(e); }
+        }
+
+        static void failInSecondPlace()
+        {
+            try { throw new InvalidOperationException("second failure"); } catch (Exception e) { Debug.LogException(e); }
+        }
+
+        // 010-28: errors become Rollbar items posted to the configured address; the same error
+        // again (same trace) is not sent twice.
+        [Fact]
+        public void rollbarPostsEachNewErrorOnce()
+        {
+            var payloads = new List<string>();
+            using (var server = new LocalHttpServer((path, body) => { lock (payloads) payloads.Add(Uri.UnescapeDataString(body.Replace('+', ' '))); return Tuple.Create(200, "{}"); })) {
+                var rollbar = Rollbar.RollbarApi.instance(true);
+                rollbar.apiUrl = server.baseUrl + "api/1/item/";
+                failInFirstPlace();
+                failInSecondPlace();
+                failInFirstPlace();
+                Assert.True(EngineLoop.runUntil(() => server.requests == 2, 10));
+                EngineLoop.runFramesFor(0.5f);
+                Assert.Equal(2, server.requests);
+                Assert.Contains(payloads, p => p.Contains("first failure") && p.Contains("\"level\":\"Exception\""));
+                Assert.Contains(payloads, p => p.Contains("second failure"));
+                rollbar.aEx_destroyGameObject();
+            }
+        }
+
+        // 010-51: the Rollbar check sends its two null reference errors while reporting is on.
+        [Fact]
+        public void rollbarCheckSendsTwoNullReferenceErrors()
+        {
+            var payloads = new List<string>();
+            using (var server = new LocalHttpServer((path, body) => { lock (payloads) payloads.Add(Uri.UnescapeDataString(body.Replace('+', ' '))); return Tuple.Create(200, "{}"); })) {
+                Rollbar.RollbarApi.instance(true).apiUrl = server.baseUrl;
+                Rollbar.RollbarTest.testIfNullPointerErrorsAreSentCorrectlyToRollbar();
+                Assert.True(EngineLoop.runUntil(() => server.requests == 2, 10));
+                Assert.All(payloads, p => Assert.Contains("NullReferenceException", p));
+                Rollbar.RollbarApi.instance(false).aEx_destroyGameObject();
+            }
+        }
     }
 }

@@ -30,6 +30,9 @@ namespace Rollbar {
 
         public string accessToken = "put your server-side access token here";
 
+        /// Where reports are posted (a setting, so that a run here can point it at this machine).
+        public string apiUrl = "https://api.rollbar.com/api/1/item/";
+
         public const string ENV_PRODUCTION = "Production";
         public const string ENV_BETA = "Beta";
         public const string ENV_EDITOR = "Editor";
@@ -463,7 +466,7 @@ namespace Rollbar {
 
             var form = new WWWForm();
             form.AddField("payload", json);
-            var www = UnityWebRequest.Post("https://api.rollbar.com/api/1/item/", form);
+            var www = UnityWebRequest.Post(apiUrl, form);
             
             yield return www.Send();
             if (www.isNetworkError) {
