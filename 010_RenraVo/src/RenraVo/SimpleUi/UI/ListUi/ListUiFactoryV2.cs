@@ -18,7 +18,9 @@ namespace RenraVo.SimpleUi.UI.ListUi
                 }
             };
             items.addRefreshRequestListener((newList, oldList, count) => rebuild());
-            items.refreshList();
+            // The first rows are built on the next frame, once the caller has set up what the
+            // rows read (a list refreshed before builds them at once).
+            scrollRect.execOnNextFrame(items.refreshList);
         }
     }
 }
