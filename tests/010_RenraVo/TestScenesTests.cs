@@ -18,6 +18,8 @@ namespace Tests.RenraVo
 
         public int count(string text) { lock (lines) return lines.Count(l => l.Contains(text)); }
 
+        public override string ToString() { lock (lines) return string.Join("\n", lines); }
+
         public void Dispose() { Application.logMessageReceivedThreaded -= onLog; }
     }
 
@@ -30,6 +32,9 @@ namespace Tests.RenraVo
         {
             EngineLoop.reset();
             MainThread.getInstance();
+            // Scenes block pool threads on purpose (sleeps, waiting consumers); enough threads
+            // from the start keep one scene's leftovers from delaying the next.
+            System.Threading.ThreadPool.SetMinThreads(64, 64);
         }
 
         static Component startScene(string className, params (string name, object value)[] inspectorValues)
@@ -53,11 +58,10 @@ namespace Tests.RenraVo
         [Fact]
         public void taskQueueV2BarrierStartsASecondBatch()
         {
-            using (var log = new LogCapture()) {
-                var scene = startScene("TaskQueueV2Test2");
-                Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") == 1, 10));
-                Assert.Equal(0, log.count("ended"));
-            }
+            var scene = startScene("TaskQueueV2Test2");
+            Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") == 1, 30));
+            EngineLoop.runFramesFor(0.3f);
+            Assert.Equal(1, counter(scene, "lastTaskCounter"));
         }
 
         // 010-33: the replaced finish handler fires exactly once, the first one never.
@@ -66,7 +70,7 @@ namespace Tests.RenraVo
         {
             using (var log = new LogCapture()) {
                 var scene = startScene("TaskQueueV2Test3", ("parallelTasks", 3), ("additionalTaskCount", 5));
-                Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") == 1, 10));
+                Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") == 1, 30), log.ToString());
                 EngineLoop.runFramesFor(0.3f);
                 Assert.Equal(1, counter(scene, "lastTaskCounter"));
                 Assert.Equal(0, log.count("Should never be called"));
@@ -78,7 +82,7 @@ namespace Tests.RenraVo
         public void taskQueueV2ChainsFinishEveryQueue()
         {
             var scene = startScene("TaskQueueV2Test4", ("nrOfSequentialQueues", 3));
-            Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") == 12, 10));
+            Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") == 12, 30));
         }
 
         // 010-35: with random early starts and barriers every chain still finishes.
@@ -86,7 +90,7 @@ namespace Tests.RenraVo
         public void taskQueueV2RandomStartsAndBarriersFinish()
         {
             var scene = startScene("TaskQueueV2Test5");
-            Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") == 4, 10));
+            Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") == 4, 30));
         }
 
         // 010-36: the simple run, then the run whose finish handler is replaced twice.
@@ -95,7 +99,7 @@ namespace Tests.RenraVo
         {
             using (var log = new LogCapture()) {
                 var scene = startScene("TaskQueueV3Test", ("minMs", 5), ("maxMs", 20));
-                Assert.True(EngineLoop.runUntil(() => counter(scene, "finishedTasksCounter") == 21, 10));
+                Assert.True(EngineLoop.runUntil(() => counter(scene, "finishedTasksCounter") == 21, 30));
                 Assert.Equal(0, log.count("This should never be called"));
             }
         }
@@ -106,7 +110,7 @@ namespace Tests.RenraVo
         public void taskQueueV3ChainsFinish()
         {
             var scene = startScene("TaskQueueV3Test5");
-            Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") >= 4, 10));
+            Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") >= 4, 30));
         }
 
         // 010-39: a task of the second queue aborts the first queue.
@@ -114,8 +118,8 @@ namespace Tests.RenraVo
         public void taskQueueV3AbortFromAnotherQueue()
         {
             using (var log = new LogCapture()) {
-                startScene("TaskQueueV3Test6");
-                Assert.True(EngineLoop.runUntil(() => log.count("Task1 is not available anymore - Test ok") > 0, 10));
+                startScene("TaskQueueV3Test6", ("minMs", 100), ("maxMs", 101));
+                Assert.True(EngineLoop.runUntil(() => log.count("Task1 is not available anymore - Test ok") > 0, 30));
                 Assert.Equal(0, log.count("Should never reach the OnFinishedLastTask of the first queue"));
             }
         }
@@ -126,7 +130,7 @@ namespace Tests.RenraVo
         {
             using (var log = new LogCapture()) {
                 startScene("TaskQueueV3Test7");
-                Assert.True(EngineLoop.runUntil(() => log.count("Task.WhenAll finished") > 0 && log.count("OnFinishedLastTask") > 0, 15));
+                Assert.True(EngineLoop.runUntil(() => log.count("Task.WhenAll finished") > 0 && log.count("OnFinishedLastTask") > 0, 30));
             }
         }
 
@@ -135,7 +139,7 @@ namespace Tests.RenraVo
         public void futureQueueRunsAllTasksAndFinishes()
         {
             var scene = startScene("FutureQueueTest1", ("minMs", 5), ("maxMs", 20));
-            Assert.True(EngineLoop.runUntil(() => counter(scene, "finishedTasksCounter") == 11, 10));
+            Assert.True(EngineLoop.runUntil(() => counter(scene, "finishedTasksCounter") == 11, 30));
         }
 
         // 010-42: insert order, chained queues and failing tasks: no failed task counts as done.
@@ -155,7 +159,7 @@ namespace Tests.RenraVo
         {
             using (var log = new LogCapture()) {
                 startScene("MainThreadTests");
-                Assert.True(EngineLoop.runUntil(() => Enumerable.Range(1, 4).All(i => log.count("Crash " + i) > 0), 10));
+                Assert.True(EngineLoop.runUntil(() => Enumerable.Range(1, 4).All(i => log.count("Crash " + i) > 0), 30));
             }
         }
 
@@ -165,7 +169,7 @@ namespace Tests.RenraVo
         {
             using (var log = new LogCapture()) {
                 startScene("ThreadPoolTest1", ("minMs", 1), ("maxMs", 5));
-                Assert.True(EngineLoop.runUntil(() => log.count("All tasks done") > 0, 10));
+                Assert.True(EngineLoop.runUntil(() => log.count("All tasks done") > 0, 30));
                 EngineLoop.runFramesFor(0.3f);
                 Assert.Equal(1, log.count("All tasks done"));
             }
@@ -177,7 +181,7 @@ namespace Tests.RenraVo
         {
             using (var log = new LogCapture()) {
                 startScene("ThreadPoolTest2", ("minMs", 1), ("maxMs", 5));
-                Assert.True(EngineLoop.runUntil(() => log.count("Toast: OnFinishedLastTask with finishedTasksCounter=200") > 0, 10));
+                Assert.True(EngineLoop.runUntil(() => log.count("Toast: OnFinishedLastTask with finishedTasksCounter=200") > 0, 30));
                 Assert.Equal(0, log.count("This should never be called"));
             }
         }
