@@ -109,10 +109,11 @@ public static class CoreUnityExtensions
         return self.gameObject.aEx_GetOrAddComponent<T>();
     }
 
-    public static void aEx_RemoveComponent<T>(this GameObject self) where T : Component
+    public static void aEx_RemoveComponent<T>(this GameObject self, bool immediately = false) where T : Component
     {
         var c = self.GetComponent<T>();
-        if (c != null) Object.Destroy(c);
+        if (c != null && immediately) Object.DestroyImmediate(c);
+        else if (c != null) Object.Destroy(c);
     }
 
     public static void aEx_RemoveComponents<T>(this GameObject self) where T : Component
@@ -200,13 +201,15 @@ public static class CoreUnityExtensions
 
     // ---- destroying ----
 
-    /// Destroys the object; false if there was none.
+    /// Destroys the object; false if there was none. It leaves its parent at once (the merge
+    /// screens count the remaining children right after destroying one).
     public static bool aEx_destroy(this GameObject self, bool immediately = false)
     {
         if (self == null) return false;
         if (immediately) {
             Object.DestroyImmediate(self);
         } else {
+            self.transform.SetParent(null, false);
             Object.Destroy(self);
         }
         return true;
@@ -300,6 +303,11 @@ public static class CoreUnityExtensions
     }
 
     public static void aEx_AddEventListener(this GameObject self, string eventName, Action action)
+    {
+        EventBus.AddEventListener(self, eventName, action);
+    }
+
+    public static void aEx_AddEventListener<T1, T2>(this GameObject self, string eventName, Action<T1, T2> action)
     {
         EventBus.AddEventListener(self, eventName, action);
     }
@@ -488,6 +496,14 @@ public static class CoreUnityExtensions
         return new Vector3(self.x + value, self.y + value, self.z + value);
     }
 
+    /// <summary>
+    /// Every component set to the value, e.g. Vector3.zero.setTo(2) gives (2, 2, 2).
+    /// </summary>
+    public static Vector3 setTo(this Vector3 self, float value)
+    {
+        return new Vector3(value, value, value);
+    }
+
     // ---- children ----
 
     public static void ForEachChild(this GameObject self, Action<GameObject> action)
@@ -495,6 +511,11 @@ public static class CoreUnityExtensions
         foreach (Transform child in self.transform.Cast<Transform>().ToList()) {
             action(child.gameObject);
         }
+    }
+
+    public static void ForEachChild(this Transform self, Action<GameObject> action)
+    {
+        self.gameObject.ForEachChild(action);
     }
 
     public static IEnumerable<GameObject> WhereChild(this Transform self, Func<GameObject, bool> predicate)
