@@ -34,7 +34,7 @@ namespace Tests.RenraVo
             MainThread.getInstance();
             // Scenes block pool threads on purpose (sleeps, waiting consumers); enough threads
             // from the start keep one scene's leftovers from delaying the next.
-            System.Threading.ThreadPool.SetMinThreads(64, 64);
+            System.Threading.ThreadPool.SetMinThreads(256, 256);
         }
 
         static Component startScene(string className, params (string name, object value)[] inspectorValues)

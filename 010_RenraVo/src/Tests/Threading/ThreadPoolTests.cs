@@ -115,7 +115,7 @@ namespace Tests.Threading
             {
                 Thread.Sleep(10);
             }
-            finishedTasksCounter++;
+            Interlocked.Increment(ref finishedTasksCounter);
             return true;
         }
     }
