@@ -89,5 +89,30 @@ namespace Tests.RenraVo
             list.GetComponentsInChildren<Button>().First(b => b.GetComponentsInChildren<Text>().Any(x => x.text == "Delete")).onClick.Invoke();
             Assert.Equal(new[] { "A", "C" }, controller.removed);
         }
+   
+        // 010-10: a button's image takes the palette's button colour, its text the button text
+        // colour, and a palette change recolours the button at once.
+        [Fact]
+        public void themeColorsFollowThePalette()
+        {
+            var colors = this.inject<SimpleUiFactory>(true).usedColors;
+            var button = new GameObject("Button");
+            var image = button.AddComponent<Image>();
+            button.AddComponent<Button>();
+            button.AddComponent<ThemeColorEnforcer>();
+            var label = button.aEx_addChild(new GameObject("Label")).AddComponent<Text>();
+            label.gameObject.AddComponent<ThemeColorEnforcer>();
+            Assert.Equal(colors.colorButtonBg, image.color);
+            Assert.Equal(colors.colorButtonText, label.color);
+
+            var before = colors.colorButtonBg;
+            colors.colorButtonBg = Color.red;
+            try {
+                colors.OnValidate();
+                Assert.Equal(Color.red, image.color);
+            } finally {
+                colors.colorButtonBg = before;
+            }
+        }
     }
 }

@@ -152,5 +152,53 @@ namespace Tests.RenraVo
             EventBus.RemoveAllEventListeners(listener);
             Assert.Equal(Environment.GetCommandLineArgs().Distinct().Count(), got.Count);
         }
+   
+        // 010-12: a scale fade-in grows the object from 0 to its scale; disabled midway it snaps
+        // back to its scale; an alpha fade on a UI object with nothing to fade is refused.
+        [Fact]
+        public void fadeInAnimationsRunAndReset()
+        {
+            var growing = new GameObject("Grow");
+            growing.AddComponent<FadeInViaScaleAnimationV2>();
+            Assert.Equal(Vector3.zero, growing.transform.localScale);
+            EngineLoop.runFramesFor(0.8f);
+            Assert.Equal(1f, growing.transform.localScale.x, 2);
+
+            var stopped = new GameObject("Stop");
+            stopped.AddComponent<FadeInViaScaleAnimationV2>();
+            EngineLoop.runFramesFor(0.1f);
+            stopped.SetActive(false);
+            Assert.Equal(Vector3.one, stopped.transform.localScale);
+
+            using (var log = new LogCapture()) {
+                var bare = newRect("Bare");
+                try { bare.gameObject.AddComponent<FadeInViaAlphaAnimationV2>(); } catch (Exception) { }
+                Assert.True(log.count("UI object has no own graphic") > 0);
+            }
+        }
+   
+        static List<Transform> placedQuads(GameObject sphere)
+        {
+            return sphere.GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("Quad")).ToList();
+        }
+
+        // 010-13: the test gallery places 13 quads on three rings; more than 30 items are cut to 30
+        // with an error.
+        [Fact]
+        public void sphereGalleryPlacesItemsOnRings()
+        {
+            var sphere = new GameObject("Sphere").AddComponent<SphereUi>();
+            sphere.testStart();
+            var quads = placedQuads(sphere.gameObject);
+            Assert.Equal(13, quads.Count);
+            Assert.Equal(new[] { -4.5f, 0f, 4.5f }, quads.Select(q => (float)Math.Round(q.position.y, 2)).Distinct().OrderBy(y => y));
+
+            using (var log = new LogCapture()) {
+                var big = new GameObject("Big").AddComponent<SphereUi>();
+                big.createSphereUi(new Queue<GameObject>(Enumerable.Range(0, 31).Select(i => GameObject.CreatePrimitive(PrimitiveType.Quad))));
+                Assert.Equal(30, placedQuads(big.gameObject).Count);
+                Assert.Equal(1, log.count("SphereUi will not display all items"));
+            }
+        }
     }
 }
