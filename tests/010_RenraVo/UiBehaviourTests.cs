@@ -200,5 +200,48 @@ namespace Tests.RenraVo
                 Assert.Equal(1, log.count("SphereUi will not display all items"));
             }
         }
+   
+        // 010-18: a simulated HMD is reported to listeners and by the setup broadcast.
+        [Fact]
+        public void simulatedHmdIsReported()
+        {
+            new GameObject("VRHelper").AddComponent<VRHelper>().simulateHmd = true;
+            var heard = new List<bool>();
+            var listener = new GameObject("Listener");
+            VRHelper.listenForHmdDetected(listener, heard.Add);
+            VRHelper.instance.setup();
+            Assert.True(VRHelper.IsHmd());
+            Assert.Equal(new[] { true, true }, heard);
+        }
+
+        // 010-21: the enforcer sets its children's spacing and padding to 8; the 8-point rule
+        // rounds spacing 13 to 8 and padding 14 to 16; a text 20 high gets a minimum height of 24.
+        [Fact]
+        public void layoutFollowsTheEightPointGrid()
+        {
+            var parent = newRect("Panel");
+            var groups = Enumerable.Range(0, 2).Select(i => {
+                var g = newRect("Group" + i, parent).gameObject.AddComponent<VerticalLayoutGroup>();
+                g.spacing = 3;
+                g.padding = new RectOffset(5, 5, 5, 5);
+                return g;
+            }).ToList();
+            parent.gameObject.AddComponent<SpacingPaddingMarginEnforcer>().targetToEnforceOn = SpacingPaddingMarginEnforcer.EnforceTargets.onChildren;
+            Assert.All(groups, g => { Assert.Equal(8, g.spacing); Assert.Equal(8, g.padding.left); Assert.Equal(8, g.padding.bottom); });
+
+            var odd = newRect("Odd").gameObject.AddComponent<VerticalLayoutGroup>();
+            odd.spacing = 13;
+            odd.padding = new RectOffset(14, 14, 14, 14);
+            // The extensions are internal to the program's assembly.
+            var grid = typeof(SpacingPaddingMarginEnforcer).Assembly.GetType("ExtensionsFor8PointGridPrinciple");
+            grid.GetMethod("enforce8PointGridPrinciple").Invoke(null, new object[] { odd });
+            Assert.Equal(8, odd.spacing);
+            Assert.Equal(16, odd.padding.top);
+
+            var text = newRect("Text", odd.transform);
+            text.sizeDelta = new Vector2(100, 20);
+            grid.GetMethod("enforceHeightFollows8PointGridPrinciple").Invoke(null, new object[] { text.gameObject.AddComponent<Text>() });
+            Assert.Equal(24, text.GetComponent<LayoutElement>().minHeight);
+        }
     }
 }
