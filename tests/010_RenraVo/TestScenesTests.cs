@@ -196,5 +196,34 @@ namespace Tests.RenraVo
                 Assert.Equal(1, log.count("OnEnable"));
             }
         }
+   
+        // 010-49: the demo screen's button shows a toast; disabling the singletons container is
+        // reported.
+        [Fact]
+        public void toastSceneShowsAToastAndWatchesTheContainer()
+        {
+            using (var log = new LogCapture()) {
+                startScene("ToastOnEnable");
+                var button = UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Button>().First(b => b.name == "Button:start toast!");
+                button.onClick.Invoke();
+                Assert.Equal(1, log.count("Toast: blub blub"));
+                Assert.NotNull(GameObject.Find("Toast"));
+
+                Singleton.getSingletonsMasterGo().SetActive(false);
+                Assert.Equal(1, log.count("singletonsContainer was DISABLED!"));
+                Singleton.getSingletonsMasterGo().SetActive(true);
+            }
+        }
+
+        // 010-50: without the device's .holo file the zip screen says so in a toast.
+        [Fact]
+        public void zipSceneReportsAMissingArchive()
+        {
+            using (var log = new LogCapture()) {
+                startScene("ZipAndroidTestScene");
+                Assert.True(EngineLoop.runUntil(() => log.count("Toast: File doesn't exists=/storage/emulated/0/6654662603177984.holo") == 1, 5));
+                Assert.NotNull(UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Button>().FirstOrDefault(b => b.name == "Button:unzip using Ionic lib"));
+            }
+        }
     }
 }
