@@ -66,14 +66,14 @@ namespace UcHoloplayer.UI {
 
 		public static void newUserInfoScreen(SimpleUiScreen sui, SimpleUiFactory f, GameObject starget){
 			var ll=f.newDefaultVerticalContainer(starget);
-			ll.aEx_addChild(f.newActionbar(sui, "User Information", back: true));
+			ll.aEx_addChild(f.newActionbar(sui, "User Information", enforceBackButton: true));
 
 			if(UserManager.Instance.isUserLoggedIn()){
 				ll.aEx_addChild(newLogoutButton(sui, f));
 			}else{
 				// When no user is logged in, the login UI opens at once and the screen is saved
 				// and closed after a login.
-				UserManager.Instance.generateLoginUi(sui,loggedinUser=>{
+				UserManager.Instance.getLoggedInUser(sui,loggedinUser=>{
 					sui.saveAndCloseScreen();
 				});
 			}
@@ -81,7 +81,7 @@ namespace UcHoloplayer.UI {
 			var loginToZenterioButt=ll.aEx_addChild(
 				f.newBorderlessButton("Login to ZenteRio", 1,
 				delegate{
-					UserManager.Instance.generateLoginUi(sui,loggedinUser=>{
+					UserManager.Instance.getLoggedInUser(sui,loggedinUser=>{
 						sui.saveAndCloseScreen();
 					});
 				}
@@ -90,11 +90,11 @@ namespace UcHoloplayer.UI {
 
 			// The login button is shown only on resume while no user is logged in and hidden on
 			// pause, so it never appears on top of the login UI opened above.
-			starget.AddComponent<LifecycleListener>().setup(OnResume:()=>{
+			starget.AddComponent<LifecycleListener>().setup(taskOnEnable:()=>{
 				if(!UserManager.Instance.isUserLoggedIn()){
 					loginToZenterioButt.aEx_SetActive(true);
 				}
-			},OnPause:()=>{
+			},taskOnDisable:()=>{
 				loginToZenterioButt.aEx_SetActive(false);
 			});
 
@@ -120,8 +120,8 @@ namespace UcHoloplayer.UI {
 						} else {
 							ProgressScreen.showProgress(keyLogoutInProgress, 100, true);
 							Toast.show("Can't logout. Check the internet connection!",
-								fontSize: 16,
-								durationSec: 1.5f
+								size: 16,
+								durationInSeconds: 1.5f
 							);
 						}
 					});

@@ -12,6 +12,7 @@ using RenraVo.SimpleUi;
 using static RenraVo.SimpleUi.UI.DropdownExt;
 using UcHoloplayer.UI;
 using UcHoloplayer.DataModel;
+using UcHoloplayer.Util;
 
 namespace UcHoloplayer.UI
 {
