@@ -27,6 +27,7 @@ namespace EltaZo {
     /// multi-select requests are refused by returning false; a single click opens or resumes a
     /// project.
     /// </summary>
+    [RequireComponent(typeof(SimpleUiScreen))]
     public class ALProjectsCRUDList
         : MonoBehaviour, UiScreen, CrudListEvents<Pair<Project, bool>> {
         FilterableList<Pair<Project, bool>> projectList;

@@ -12,7 +12,6 @@ using RenraVo.SimpleUi;
 using static RenraVo.SimpleUi.UI.DropdownExt;
 using UcHoloplayer.UI;
 using UcHoloplayer.DataModel;
-using UcHoloplayer.Util;
 
 namespace UcHoloplayer.UI
 {

@@ -18,7 +18,9 @@ namespace RenraVo.SimpleUi.UI.ListUi
                 }
             };
             items.addRefreshRequestListener((newList, oldList, count) => rebuild());
-            items.refreshList();
+            // As a scroll view builds its rows when it lays out, the first rows come on the next
+            // update, after the caller has stored what the rows read.
+            scrollRect.gameObject.execOnNextUpdate(() => items.refreshList());
         }
     }
 }

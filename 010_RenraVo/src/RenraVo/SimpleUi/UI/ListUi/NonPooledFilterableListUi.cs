@@ -9,11 +9,12 @@ namespace RenraVo.SimpleUi.UI.ListUi
     {
         public static void createNonPooledListUi<T, V>(FilterableList<T> items, SimpleUiScreen ui, SimpleUiFactory f, GameObject container) where V : ListUiItem<T>
         {
-            var itemUi = (V)Activator.CreateInstance(typeof(V));
             Action rebuild = () => {
                 if (container == null) return;
                 container.aEx_destroyAllChildren();
                 foreach (var model in items.getFilteredList()) {
+                    // Each row gets its own item, so an item's state belongs to its row.
+                    var itemUi = (V)Activator.CreateInstance(typeof(V));
                     container.aEx_addChild(itemUi.setupUi(null, ui, f, model));
                 }
             };
