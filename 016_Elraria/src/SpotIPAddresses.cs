@@ -107,4 +107,12 @@ public class SpotIPAddresses
         string setting = System.Environment.GetEnvironmentVariable("ROBOT_ADDRESS");
         return string.IsNullOrEmpty(setting) ? spotsAddresses : setting.Split(',');
     }
+    /// <summary>
+    /// The robot the app logs in to: the first ROBOT_ADDRESS address when set, else the given one.
+    /// </summary>
+    public static string robotAddress(string unsetAddress)
+    {
+        string setting = System.Environment.GetEnvironmentVariable("ROBOT_ADDRESS");
+        return string.IsNullOrEmpty(setting) ? unsetAddress : setting.Split(',')[0];
+    }
 }

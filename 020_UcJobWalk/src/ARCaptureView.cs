@@ -6,6 +6,7 @@ using UnityEngine.UI;
 using UcArFoundationExtensions;
 using UC.WorkInSpeedMode;
 using UcJobWalk.SpeedMode;
+using RenraVo.SimpleUi.Util;
 
 public class ARCaptureView
 {

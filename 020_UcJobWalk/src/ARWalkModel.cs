@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using UcJobWalk.Osc;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
+using UcHoloplayer.DataModel;
 using UnityEngine;
 
 /// <summary>

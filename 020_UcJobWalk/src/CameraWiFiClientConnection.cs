@@ -43,7 +43,7 @@ public class CameraWiFiClientConnection : MonoBehaviour {
     /// <summary>
     /// Shared instance through Singleton. With createIfNull false, the result can be null.
     /// </summary>
-    public static CameraWiFiClientConnection instance(bool createIfNull) 
+    public static CameraWiFiClientConnection instance(bool createIfNull = true)
     {
         return Singleton.instance<CameraWiFiClientConnection>(createIfNull);
     }

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using SimpleJSON;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,6 +11,7 @@ using UnityEngine.Events;
 using System;
 using RenraVo.SimpleUi;
 using System.Linq;
+using RenraVo.SimpleUi.Util;
 
 public class DetectTheta : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using SimpleJSON;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;
 using UnityEngine.UI;

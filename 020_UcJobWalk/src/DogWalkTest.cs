@@ -12,6 +12,8 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
+using Image = UnityEngine.UI.Image;
+using Quaternion = UnityEngine.Quaternion;
 using CancellationTokenSource = System.Threading.CancellationTokenSource;
 
 /// <summary>
@@ -338,7 +340,7 @@ public class DogWalkTest : MonoBehaviour
                             async (gameObject) =>
                             {
                                 Debug.Log("Start Robot Discover");
-                                var robotId = await controller.discoverRobot("192.168.80.3");
+                                var robotId = await controller.discoverRobot(SpotIPAddresses.robotAddress("192.168.80.3"));
                                 if (robotId != null)
                                     Debug.Log("Robot Discovered:" + robotId.Nickname);
                                 
@@ -347,7 +349,7 @@ public class DogWalkTest : MonoBehaviour
 
         map.setupButton("Connect", async go =>
                                    {                                                   
-                                                   var error = await controller.authenticate("192.168.80.3", "admin", "YOUR_PASSWORD");
+                                                   var error = await controller.authenticate(SpotIPAddresses.robotAddress("192.168.80.3"), "admin", "YOUR_PASSWORD");
                                                                    if (error != null)
                                                                        Debug.Log("Connect error:" + error);
                                                                    else
@@ -535,7 +537,7 @@ public class DogWalkTest : MonoBehaviour
     {
         map.setupButton("AutoConnect", async (go) =>
                                        {
-                                                     await          controller.authenticate("192.168.80.3", "admin", "YOUR_PASSWORD");
+                                                     await          controller.authenticate(SpotIPAddresses.robotAddress("192.168.80.3"), "admin", "YOUR_PASSWORD");
 
                                                      // Runs after authenticate whatever it returned; its
                                                      // result is not checked before control is requested.

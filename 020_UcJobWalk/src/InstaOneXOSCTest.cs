@@ -7,6 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using GalroLia.Osc;
 
 public class InstaOneXOSCTest : MonoBehaviour
 {

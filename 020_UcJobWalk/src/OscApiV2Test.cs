@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using RenraVo.SimpleUi;
 using System.Threading.Tasks;
+using GalroLia.Osc;
 
 public class OscApiV2Test : MonoBehaviour
 {

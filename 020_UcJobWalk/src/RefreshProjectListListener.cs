@@ -1,3 +1,4 @@
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
 

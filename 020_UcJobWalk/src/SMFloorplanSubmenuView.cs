@@ -3,6 +3,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.Helper;
 using UnityEngine.UI;
 using UC.WorkInSpeedMode;
+using RenraVo.SimpleUi.Util;
 
 public class SMFloorplanSubmenuView
 {

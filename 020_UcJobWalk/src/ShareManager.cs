@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using UcHoloplayer.UI;
 using RenraVo;
-using UcDropbox;
 using ZentaFen;
 using UcHoloplayer.DataModel;
 using UcJobWalk;

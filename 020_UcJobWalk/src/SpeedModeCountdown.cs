@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using RenraVo.SimpleUi.UI;
+using RenraVo.SimpleUi.Util;
 
 public class SpeedModeCountdown : MonoBehaviour
 {

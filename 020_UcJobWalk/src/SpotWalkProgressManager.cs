@@ -11,6 +11,7 @@ using UnityEngine;
 using CaldaDor.DataModel;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using UcJobWalk.Osc;
+using RenraVo.SimpleUi.Util;
 
 /// <summary>
 /// This class controls autonomous walk related tasks and task queue 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
+using UcHoloplayer.DataModel;
 using UnityEngine;
 
 public class TestUI : MonoBehaviour

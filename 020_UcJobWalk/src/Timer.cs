@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using RenraVo.SimpleUi.Util;
 
 /// <summary>
 /// Ticks ten times a second: a 3 second timer makes 30 ticks, each adding 0.1 to the elapsed

@@ -1,6 +1,7 @@
 using RenraVo.SimpleUi;
 using System.Diagnostics;
 using UnityEngine;
+using RenraVo.SimpleUi.Util;
 
 /// <summary>
 /// Tracks percent, size and a time-left estimate for one transfer or upload; call

@@ -6,6 +6,7 @@ using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using GalroLia.Osc;
 
 public class VideoRecordingTest : MonoBehaviour
 {

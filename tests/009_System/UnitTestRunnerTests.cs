@@ -43,7 +43,7 @@ namespace Tests.SystemHelpers
         public void aFailedRunWithoutCallbackShowsTheResultsWindow()
         {
             var texts = new List<string>();
-            var timer = new Timer { Interval = 300 };
+            var timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += (s, e) => {
                 var form = Application.OpenForms.Cast<Form>().FirstOrDefault();
                 if (form == null) return;

@@ -8,6 +8,7 @@ using LiteDB;
 using ZentaFen;
 using UcHoloplayer;
 using UcHoloplayer.DataModel;
+using UcHoloplayer.Util;
 using CaldaDor.DataModel;
 using UnityEngine.Networking;
 using static Elraria.Api.LogAnnotationTextMessage.Types;
@@ -209,7 +210,7 @@ namespace JallaRex
             // request.
             var resp = r.SendV2(61000); // 61 sec instead of 60 (corresponds to max timeout on server for this request)
 
-            resp.onSuccess(result => onDone(emailContentJson));
+            resp.onSuccess((string result) => onDone(emailContentJson));
             // On error onDone is never called, so no ".upload" marker is written and the file is
             // sent again later.
             resp.onError = e => Log.e(e);

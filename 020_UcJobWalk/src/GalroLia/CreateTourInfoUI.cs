@@ -1,6 +1,7 @@
 using UnityEngine;
 using RenraVo.SimpleUi;
 using UnityEngine.Events;
+using RenraVo.SimpleUi.Util;
 
 namespace GalroLia
 {

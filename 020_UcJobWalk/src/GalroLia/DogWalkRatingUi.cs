@@ -4,6 +4,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UnityEngine.UI;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using RenraVo.SimpleUi.Util;
 
 namespace GalroLia
 {

@@ -6,10 +6,7 @@ using System.Threading.Tasks;
 using Elraria.Api;
 using Elraria.Api.GraphNav;
 using Newtonsoft.Json;
-using SimpleUi.Abstraction;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
-using SimpleUi.UI.Helper;
-using UcAnimationGoKit;
 using JallaRex.SpotAPI;
 using ZentaFen;
 using UcHoloplayer.DataModel;
@@ -121,7 +118,7 @@ namespace JallaRex
      
         public async void discover(Action<List<string>, BotError> completion)
         {
-            RobotId robotId = await controller.discoverRobot("192.168.80.3");
+            RobotId robotId = await controller.discoverRobot(SpotIPAddresses.robotAddress("192.168.80.3"));
             if (robotId != null)
             {
                 completion?.Invoke(new List<string>() { robotId.Nickname }, null);
@@ -129,7 +126,7 @@ namespace JallaRex
         }
         public async Task<RobotId> discoverRobot()
         {
-            return await controller.discoverRobot("192.168.80.3");
+            return await controller.discoverRobot(SpotIPAddresses.robotAddress("192.168.80.3"));
         }
 
         public RobotId getConnectedRobot()

@@ -36,7 +36,7 @@ namespace JallaRex
       return s.metadata != null && !s.metadata.waypointName.isNullOrEmpty();
     }
 
-    public static void addLabel(SlideContainer container, Slide slide, global::Label label)
+    public static void addLabel(SlideContainer container, Slide slide, Label label)
     {
       initUsedLabelsIfNeeded(slide);
 
@@ -56,17 +56,17 @@ namespace JallaRex
 
       if (slide.labels.used == null)
       {
-        slide.labels.used = new List<global::Label>();
+        slide.labels.used = new List<Label>();
       }
     }
 
     public static void setAsDogWalk(Slide slide, SlideContainer container, string botWaypointName, string mapID, string mapName)
     {
-      addLabel(container, slide, new global::Label("SpotWalk Marker"));
+      addLabel(container, slide, new Label("SpotWalk Marker"));
 
       if (!mapName.isNullOrEmpty())
       {
-        addLabel(container, slide, new global::Label(mapName));
+        addLabel(container, slide, new Label(mapName));
       }
 
       slide.setNoMarkerType();
@@ -79,7 +79,7 @@ namespace JallaRex
       slide.metadata.robotMapID = mapID;
     }
 
-    public static void addLabelToParentIfNeeded(SlideContainer sc, global::Label labelToAdd)
+    public static void addLabelToParentIfNeeded(SlideContainer sc, Label labelToAdd)
     {
       if (sc.labels == null)
       {
@@ -88,7 +88,7 @@ namespace JallaRex
 
       if (sc.labels.allowedToUse == null)
       {
-        sc.labels.allowedToUse = new List<global::Label>();
+        sc.labels.allowedToUse = new List<Label>();
       }
 
       if (!sc.labels.allowedToUse.Contains(labelToAdd))

@@ -17,6 +17,7 @@ using UnityEngine.UI;
 using GalroLia;
 using GalroLia.Osc;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using Util = RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk
 {

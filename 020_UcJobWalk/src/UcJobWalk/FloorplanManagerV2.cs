@@ -31,7 +31,7 @@ namespace UcJobWalk
 
         private Mode mode;
 
-        public static FloorplanManagerV2 instance(bool createIfNull)
+        public static FloorplanManagerV2 instance(bool createIfNull = true)
         {
             return Singleton.instance<FloorplanManagerV2>(createIfNull);
         }

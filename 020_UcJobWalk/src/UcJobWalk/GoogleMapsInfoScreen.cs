@@ -7,6 +7,7 @@ using static CoreUnityExtensions;
 using static System.Math;
 using UnityEngine.UI;
 using UcArFoundationExtensions;
+using RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk {
   /// <summary>

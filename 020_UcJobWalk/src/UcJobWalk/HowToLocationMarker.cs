@@ -9,7 +9,7 @@ namespace UcJobWalk {
     /// </summary>
     public void createUi(SimpleUiScreen ui, SimpleUiFactory f, GameObject target) {
       var prefab = IO.loadPrefab("LocationMarkerHowTo");
-      var root = target.addChild(prefab);
+      var root = target.aEx_addChild(prefab);
 
       root.createUiInjectionLinkMap().setupButton("Button-Back", (go) => { ui.cancelAndCloseScreen(); });
     }

@@ -44,7 +44,7 @@ namespace UcJobWalk {
       GameObject target) {
       var crudConfig = new CrudListFactory.CrudListConfig(allowMultiSelect, isCreateAllowed, isDeleteAllowed);
 
-      target.addChild(CrudListFactory.newCrudList(f, ui, this, sheets, "Available Sheets", crudConfig));
+      target.aEx_addChild(CrudListFactory.newCrudList(f, ui, this, sheets, "Available Sheets", crudConfig));
     }
 
     public bool onAddRequest(SimpleUiScreen ui, FilterableList<Pair<SheetCheckListItem, bool>> l) {

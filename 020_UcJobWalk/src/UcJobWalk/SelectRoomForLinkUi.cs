@@ -5,7 +5,9 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;
 using UnityEngine.UI;
+using ListUi = RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk
 {

@@ -3,6 +3,7 @@ using RenraVo.SimpleUi;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk {
   /// <summary>
@@ -36,7 +37,7 @@ namespace UcJobWalk {
 
     public static GameObject getPleaseNoteGO(RenraVo.SimpleUi.SimpleUiFactory f, string text) {
       var vPanelV3 = f.newVerticalPanel();
-      vPanelV3.addChild(f.newTextCaption(Tex.t("Please note:"), 14));
+      vPanelV3.aEx_addChild(f.newTextCaption(Tex.t("Please note:"), 14));
       vPanelV3.addChild(f.newTextCaption(text, 14));
       return vPanelV3;
     }
@@ -46,8 +47,8 @@ namespace UcJobWalk {
       // The label is passed as null because the text comes in through textGo below; children are
       // added with the second argument true.
       var button = f.newRadioButton(null, currentValue, saveCallback);
-      button.addChild(f.newPlaceholder(0.1f), true);
-      button.addChild(textGo, true);
+      button.aEx_addChild(f.newPlaceholder(0.1f), true);
+      button.aEx_addChild(textGo, true);
       button.addChild(f.newPlaceholder(0.1f), true);
 
       return button;
@@ -57,7 +58,7 @@ namespace UcJobWalk {
       bool currentValue,
       System.Func<bool, bool> saveCallback) {
       var button = f.newRadioButton(null, currentValue, saveCallback);
-      button.addChild(textGo, true);
+      button.aEx_addChild(textGo, true);
       button.addChild(iconGo, true);
       return button;
     }

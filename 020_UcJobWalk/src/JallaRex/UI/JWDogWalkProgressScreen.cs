@@ -14,6 +14,7 @@ using UcHoloplayer.DataModel;
 using RenraVo.SimpleUi.Util;
 using TaltaVia;
 using UnityEngine.UI;
+using Image = UnityEngine.UI.Image;
 using static UiInjectionsExtensions;
 using static CoreUnityExtensions;
 using CaldaDor.DataModel;

@@ -32,7 +32,7 @@ namespace RenraVo.SimpleUi
                 dropDownListScrollBarColor = f.usedColors.colorShadows
             };
             // Each entry pairs the visible option with the action run when it is chosen.
-            var dropdownItems = new List<Pair<UI.Dropdown.OptionData, Action>>();
+            var dropdownItems = new List<Pair<global::UnityEngine.UI.Dropdown.OptionData, Action>>();
             var inspectorContr = new RemoteContr();
             dropdownItems.Add(newDropdownItem("-", () =>
             {
@@ -62,11 +62,11 @@ namespace RenraVo.SimpleUi
 
         }
 
-        private Pair<UI.Dropdown.OptionData, Action> newDropdownItem(string statusName, Action onClicked)
+        private Pair<global::UnityEngine.UI.Dropdown.OptionData, Action> newDropdownItem(string statusName, Action onClicked)
         {
             // The action is wrapped in a new lambda, so a null onClicked fails only when the entry
             // is picked.
-            return new Pair<UI.Dropdown.OptionData, Action>(new UI.Dropdown.OptionData(statusName), () => onClicked());
+            return new Pair<global::UnityEngine.UI.Dropdown.OptionData, Action>(new global::UnityEngine.UI.Dropdown.OptionData(statusName), () => onClicked());
         }
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using ActionList = System.Collections.Generic.List<ActionListElement>;
-using PhotoList = System.Collections.Generic.List<Photo360>;
 
 using UnityEngine;
 using RenraVo;

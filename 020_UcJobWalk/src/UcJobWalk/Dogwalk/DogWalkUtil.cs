@@ -128,7 +128,7 @@ namespace UcJobWalk.Dogwalk
         
         public static void authenticateSpot(BotManager spotManager, string username, string password, Action<BotError> onAuthenticated)
         {
-            spotManager.authenticate("192.168.80.3", username, password, (success, error)=>{
+            spotManager.authenticate(SpotIPAddresses.robotAddress("192.168.80.3"), username, password, (success, error)=>{
                 if (error != null)
                 {
                     Log.e("AutoConnect error:" + error);

@@ -18,6 +18,7 @@ using static RenraVo.SimpleUi.Util.ServerDate;
 using Debug = UnityEngine.Debug;
 using Object = UnityEngine.Object;
 using UcHoloplayer.Util;
+using GalroLia.Osc;
 
 namespace UcJobWalk.Osc
 {

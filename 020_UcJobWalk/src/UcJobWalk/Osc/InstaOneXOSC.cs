@@ -15,6 +15,7 @@ using UnityEngine.Events;
 using UnityEngine.Networking;
 using Action = System.Action;
 using UcHoloplayer.Util;
+using GalroLia.Osc;
 
 namespace UcJobWalk.Osc
 {

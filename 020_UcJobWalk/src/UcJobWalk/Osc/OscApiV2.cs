@@ -12,6 +12,7 @@ using UcJobWalk.Osc.OscV2;
 using UcGoogleAnalytics;
 using RenraVo.SimpleUi;
 using UcHoloplayer.Util;
+using GalroLia.Osc;
 
 namespace UcJobWalk.Osc
 {
@@ -586,7 +587,7 @@ namespace UcJobWalk.Osc
             // The camera may answer with a "fileUri", which is fetched through the camera.getImage
             // command. It may instead answer with a "fileUrl", which is downloaded directly with
             // GET. Any other answer fails.
-            postCommand(Command.TAKE_PICTURE, parameter, async (result) =>
+            postCommand(Commands.takePicture, parameter, async (result) =>
             {
                 if (result.results.ContainsKey("fileUri"))
                 {
@@ -764,7 +765,7 @@ namespace UcJobWalk.Osc
                 parameters.Add("sessionId", sessionID);
             }
 
-            postCommand(Command.START_CAPTURE, parameters, (result) =>
+            postCommand(Commands.startCapture, parameters, (result) =>
             {
                 taskCompletionSource.SetResult(true);
             },
@@ -926,7 +927,7 @@ namespace UcJobWalk.Osc
             parameters.Add("entryCount", 2);
             parameters.Add("maxThumbSize", 640);
 
-            postCommand(Command.LIST_FILES, parameters,
+            postCommand(Commands.listFiles, parameters,
                 (response) =>
                 {
                     var entries = response.results.getValue("entries", "").ToString();
@@ -963,7 +964,7 @@ namespace UcJobWalk.Osc
                 parameters.Add("sessionId", sessionID);
             }
 
-            postCommand(Command.STOP_CAPTURE, parameters,
+            postCommand(Commands.stopCapture, parameters,
                 (response) =>
                 {
                     // When "fileUrls" is missing or not an array, results is null.
@@ -1048,7 +1049,7 @@ namespace UcJobWalk.Osc
             // time fields used by GetMetadataInternal come from these.
             parameters.Add("_detail", "true");
 
-            postCommand(Command.LIST_FILES, parameters,
+            postCommand(Commands.listFiles, parameters,
                 (result) =>
                 {
                     // The raw entries value is wrapped as {"entries": ...} so the JsonFx reader
@@ -1150,7 +1151,7 @@ namespace UcJobWalk.Osc
         /// </summary>
         private void startSession(Action<string> onComplete, Action<OscV2.Error> onError)
         {
-            postCommand(Command.START_SESSION, null,
+            postCommand(Commands.startSession, null,
                 (result) =>
                 {
                     if (result.results.ContainsKey("sessionId"))
@@ -1201,7 +1202,7 @@ namespace UcJobWalk.Osc
                 {
                     "name",
 
-                    Command.GET_IMAGE
+                    Commands.getImage
                 },
                 { "parameters", parameters }
             };

@@ -124,7 +124,7 @@ namespace UcJobWalk.Osc
             SimpleUiScreen uiScreen = SimpleUiScreen.getOrAddScreen(prefabName);
             uiScreen.show(prefabName, (ui, factory, targetGameObject) =>
             {
-                var pref = targetGameObject.addChild(IO.loadPrefab(prefabName));
+                var pref = targetGameObject.aEx_addChild(IO.loadPrefab(prefabName));
                 var errorMap = pref.createUiInjectionLinkMap();
                 errorMap.setupButton(buttonIdName, action =>
                 {
@@ -161,7 +161,7 @@ namespace UcJobWalk.Osc
         public static Task ShowNoSDCardScreen(GameObject targetUI)
         {
             var s = new TaskCompletionSource<bool>();
-            var prefab = targetUI.addChild(IO.loadPrefab("SDCardNotInsertedWarning"));
+            var prefab = targetUI.aEx_addChild(IO.loadPrefab("SDCardNotInsertedWarning"));
             prefab.createUiInjectionLinkMap().setupButton("Cancel", action =>
             {
                 s.SetResult(true);
@@ -194,8 +194,8 @@ namespace UcJobWalk.Osc
             // The text takes whatever width the icon leaves, so the row fills the full relative
             // width of 1.
             var remainingRelWidth = 1f - f.defaultRelativeIconWidth;
-            h.addChild(f.newImage("RenraVo/SimpleUi/Icons/white/ic_warning", f.defaultRelativeIconWidth, null, f.defaultElementHeight));
-            h.addChild(f.newTextCaption(text, 32, relativeWidth: remainingRelWidth));
+            h.aEx_addChild(f.newImage("RenraVo/SimpleUi/Icons/white/ic_warning", f.defaultRelativeIconWidth, null, f.defaultElementHeight));
+            h.aEx_addChild(f.newTextCaption(text, 32, relativeWidth: remainingRelWidth));
             return h;
         }
     }

@@ -1,6 +1,4 @@
 using System.Threading.Tasks;
-using Google.XR.ARCoreExtensions;
-using UcDropbox;
 using UcGoogleAnalytics;
 using UnityEngine;
 using UnityEngine.UI;

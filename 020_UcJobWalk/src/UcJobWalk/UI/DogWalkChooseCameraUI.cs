@@ -5,6 +5,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UnityEngine.UI;
 using RenraVo.SimpleUi.Util;
+using Util = RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk.UI
 {

@@ -9,6 +9,7 @@ using RenraVo.SimpleUi.UI.ListUi;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Util = RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk.UI {
   public class PopupPickARoom :

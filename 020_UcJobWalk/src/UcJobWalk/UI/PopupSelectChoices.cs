@@ -5,6 +5,8 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
 using UnityEngine;
 using UnityEngine.UI;
+using RenraVo.SimpleUi.Util;
+using Util = RenraVo.SimpleUi.Util;
 
 
 namespace UcJobWalk.UI

@@ -6,6 +6,7 @@ using RenraVo.SimpleUi.UI.ListUi;
 using UnityEngine;
 using UnityEngine.UI;
 using UcHoloplayer.DataModel;
+using RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk.UI
 {

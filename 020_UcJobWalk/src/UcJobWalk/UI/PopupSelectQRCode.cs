@@ -7,7 +7,6 @@ using RenraVo.SimpleUi.Controls;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
-using UcTransformTools;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -3,6 +3,7 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
 using UnityEngine;
 using UnityEngine.UI;
+using RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk.UI
 {

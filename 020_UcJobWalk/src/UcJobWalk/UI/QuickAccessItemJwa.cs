@@ -10,6 +10,7 @@ using ZentaFen.Controller;
 using UcHoloplayer.DataModel;
 using UnityEngine;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using Util = RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk.UI {
 	public class QuickAccessItemJwa : ListUiItem<ProjectFloorplanItem> {

@@ -7,6 +7,7 @@ using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
 
+using UcHoloplayer.DataModel;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Threading.Tasks;

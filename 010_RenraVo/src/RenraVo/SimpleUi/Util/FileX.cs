@@ -242,5 +242,10 @@ namespace RenraVo.SimpleUi.Util
             ShareHelper.openFile(self.path);
             return self.exists;
         }
+
+        public static bool saveTextToFile(this FileX self, string text)
+        {
+            return IO.saveTextToFile(text, self);
+        }
     }
 }

@@ -16,6 +16,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using CaldaDor.DataModel;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using UcGoogleAnalytics;
 
 namespace UcJobWalk.UI.FloorplanHud
 {

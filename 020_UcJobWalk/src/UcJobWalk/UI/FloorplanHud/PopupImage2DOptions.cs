@@ -12,6 +12,7 @@ using UcHoloplayer.Util;
 using UnityEngine.UI;
 using CaldaDor.DataModel;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using UcGoogleAnalytics;
 
 namespace UcJobWalk.UI.FloorplanHud
 {

@@ -5,6 +5,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
+using UcHoloplayer.DataModel;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -4,7 +4,6 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.EventSystems;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.UI.Helper;
-using UcAnimationGoKit;
 using ZentaFen;
 using UcGoogleAnalytics;
 using UcInput;

@@ -1,7 +1,9 @@
 using System;
+using OscV2 = UcJobWalk.Osc.OscV2;
 using System.Threading.Tasks;
 using UcJobWalk.Osc;
 using GalroLia.Osc;
+using RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk.UI.UiVideoWalk
 {

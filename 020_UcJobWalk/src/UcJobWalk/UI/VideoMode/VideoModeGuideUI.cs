@@ -1,4 +1,5 @@
 using System;
+using OscV2 = UcJobWalk.Osc.OscV2;
 using System.Threading.Tasks;
 using UcGoogleAnalytics;
 using UcHoloplayer.DataModel;

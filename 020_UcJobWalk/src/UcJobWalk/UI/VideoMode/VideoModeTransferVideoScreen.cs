@@ -2,6 +2,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;
 using UnityEngine.UI;
+using RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk.UI.VideoMode
 {

@@ -1,4 +1,5 @@
 using System;
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 
 namespace UcJobWalk.UI.VideoMode

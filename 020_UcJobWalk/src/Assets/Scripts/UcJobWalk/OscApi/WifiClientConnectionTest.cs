@@ -10,6 +10,7 @@ using UcJobWalk.SiteStream;
 using UcHoloplayer.UI;
 using GalroLia.Osc;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using RenraVo.SimpleUi.Util;
 
 namespace Assets.Scripts.UcJobWalk.OscApi
 {
