@@ -18,6 +18,7 @@ using Color = UnityEngine.Color;
 using Texture2D = UnityEngine.Texture2D;
 using Toast = RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast;
 using UcDropBox.Util;
+using static RenraVo.SimpleUi.UI.DropdownExt;
 using static ZentaFen.DataModel.MarkupDataUtils;
 using UcHoloplayer;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using UcDropBox.DataModel;
 using UcDropBox.Util;
 using UcHoloplayer;
 using UcHoloplayer.UI;

@@ -8,6 +8,7 @@ using RenraVo.SimpleUi;
 using UcHoloplayer.Util;
 using Toast = RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using RenraVo.SimpleUi.Util;
 
 public class MarkupSearchResultInputFieldViewModel : ISearchResultInputFieldViewModel
 {

@@ -231,4 +231,24 @@ public partial class PhotoSphereModelMock : MonoBehaviour, IPhotoSphereModel
     {
         return true;
     }
+
+    public void AddLinkToNodeToCurrentSlide(Vector3 positionOfNewNode, Slide slideToLinkTo)
+    {
+        AddNodeToCurrentSlide(positionOfNewNode, slideToLinkTo);
+    }
+
+    public void Add2DImageNodeToCurrentSlide(Vector3 positionOfNewNode, FileX attachFilePath)
+    {
+        AddNodeToCurrentSlide(positionOfNewNode, attachFilePath: attachFilePath);
+    }
+
+    public void OnConfirmMarkupChanges(Node confirmedMarkup)
+    {
+        return;
+    }
+
+    public MarkupModel CreateMarkupModel(Node markup, Vector3 positionOfMarkupInSphere)
+    {
+        return null;
+    }
 }

@@ -30,7 +30,7 @@ public class RateAppManager
         // The dialog is built on the main thread one frame later, so this can be called from any
         // thread.
         MainThread.InvokeAsync(() => {
-            execOnNextFrame(MainThread.getInstance(), ()=>{
+            MainThread.getInstance().execOnNextFrame(()=>{
                 
                 DialogBoxOverlayV2.showActionSheetWithTwoOptions(
                 Tex.t("Are you enjoying JobWalk app?"),
@@ -59,7 +59,7 @@ public class RateAppManager
     {
         MainThread.InvokeAsync(() => {
 
-            execOnNextFrame(MainThread.getInstance(), ()=>{   
+            MainThread.getInstance().execOnNextFrame(()=>{   
                 DialogBoxOverlayV2.showActionSheetWithTwoOptions(
                 Tex.t("Would you mind giving us some feedback?"),
                 "",

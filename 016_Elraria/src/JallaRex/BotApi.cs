@@ -11,7 +11,12 @@ public enum BotErrorCode {
 	paused, //1
 	fall, //2
 	unauthorized, //3
-	zeroFileSaved //4
+	zeroFileSaved, //4
+	noConnectionOrFound, //5
+	takingControl, //6
+	ESTOP_ENGAGED, //7
+	UNKNOWN, //8
+	noErrorCanceledByUser //9
 }
 
 namespace JallaRex
@@ -19,7 +24,8 @@ namespace JallaRex
 	public enum BotMode {
 		idle,
 		recording,
-		autonoumosWalk
+		autonoumosWalk,
+		upload
 	}
 
 	/// <summary>

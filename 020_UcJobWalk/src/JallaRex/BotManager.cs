@@ -330,7 +330,7 @@ namespace JallaRex
 
         public void startRecording(string mapName, int fiducialID, Action<BotError> completion)
         {
-            if (mode != BotMode.recordJourney)
+            if (mode != BotMode.recording)
             {
                 RobotMap robotMap = RobotMap.create(mapName, project, slideContainer);
                 controller.startRecording(
@@ -339,7 +339,7 @@ namespace JallaRex
                     {
                         if (error == null)
                         {
-                            mode = BotMode.recordJourney;
+                            mode = BotMode.recording;
                         }
 
                         completion?.Invoke(error);
@@ -353,7 +353,7 @@ namespace JallaRex
 
         public void stopRecording(Action<RobotMap, BotError> completion)
         {
-            if (mode == BotMode.recordJourney)
+            if (mode == BotMode.recording)
             {
                 controller.stopRecording(
                     error =>

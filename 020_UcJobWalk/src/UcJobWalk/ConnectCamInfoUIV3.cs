@@ -18,6 +18,7 @@ using GalroLia;
 using GalroLia.Osc;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using Util = RenraVo.SimpleUi.Util;
+using static RenraVo.SimpleUi.UI.DropdownExt;
 
 namespace UcJobWalk
 {

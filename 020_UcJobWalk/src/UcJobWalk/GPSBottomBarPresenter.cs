@@ -6,6 +6,7 @@ using UcHoloplayer.Util;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using GalroLia;
+using RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk
 {

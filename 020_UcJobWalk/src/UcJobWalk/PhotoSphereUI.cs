@@ -31,6 +31,8 @@ using Image = UnityEngine.UI.Image;
 using Label = UcHoloplayer.DataModel.Label;
 using Transform = UnityEngine.Transform;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using RenraVo.SimpleUi.Commands;
+using Util = RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk
 {

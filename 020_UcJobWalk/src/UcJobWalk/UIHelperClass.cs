@@ -17,10 +17,10 @@ namespace UcJobWalk {
     /// </summary>
     public static void addRowOnVerticalPanel(RenraVo.SimpleUi.SimpleUiFactory f, GameObject vPanel, GameObject middleGO,
       float padding = 0.1f) {
-      var horizontalP = vPanel.addChild(f.newHorizontalPanel());
-      horizontalP.addChild(f.newPlaceholder(padding));
-      horizontalP.addChild(middleGO);
-      horizontalP.addChild(f.newPlaceholder(padding));
+      var horizontalP = vPanel.aEx_addChild(f.newHorizontalPanel());
+      horizontalP.aEx_addChild(f.newPlaceholder(padding));
+      horizontalP.aEx_addChild(middleGO);
+      horizontalP.aEx_addChild(f.newPlaceholder(padding));
     }
 
     /// <summary>
@@ -29,16 +29,16 @@ namespace UcJobWalk {
     /// </summary>
     public static void addRowOnVerticalPanelWithIcon(RenraVo.SimpleUi.SimpleUiFactory f, GameObject vPanel,
       GameObject middleGO, GameObject iconGO) {
-      var horizontalP = vPanel.addChild(f.newHorizontalPanel());
-      horizontalP.addChild(iconGO);
-      horizontalP.addChild(middleGO);
-      horizontalP.addChild(f.newPlaceholder());
+      var horizontalP = vPanel.aEx_addChild(f.newHorizontalPanel());
+      horizontalP.aEx_addChild(iconGO);
+      horizontalP.aEx_addChild(middleGO);
+      horizontalP.aEx_addChild(f.newPlaceholder());
     }
 
     public static GameObject getPleaseNoteGO(RenraVo.SimpleUi.SimpleUiFactory f, string text) {
       var vPanelV3 = f.newVerticalPanel();
       vPanelV3.aEx_addChild(f.newTextCaption(Tex.t("Please note:"), 14));
-      vPanelV3.addChild(f.newTextCaption(text, 14));
+      vPanelV3.aEx_addChild(f.newTextCaption(text, 14));
       return vPanelV3;
     }
 
@@ -49,7 +49,7 @@ namespace UcJobWalk {
       var button = f.newRadioButton(null, currentValue, saveCallback);
       button.aEx_addChild(f.newPlaceholder(0.1f), true);
       button.aEx_addChild(textGo, true);
-      button.addChild(f.newPlaceholder(0.1f), true);
+      button.aEx_addChild(f.newPlaceholder(0.1f), true);
 
       return button;
     }
@@ -59,7 +59,7 @@ namespace UcJobWalk {
       System.Func<bool, bool> saveCallback) {
       var button = f.newRadioButton(null, currentValue, saveCallback);
       button.aEx_addChild(textGo, true);
-      button.addChild(iconGo, true);
+      button.aEx_addChild(iconGo, true);
       return button;
     }
 
@@ -68,14 +68,14 @@ namespace UcJobWalk {
     /// groups are added on demand.
     /// </summary>
     public static void setTopBottomPaddingHorPanel(GameObject horizontalP, int top = 0, int bott = 0) {
-      var hlg = horizontalP.GetOrAddComponent<HorizontalLayoutGroup>();
+      var hlg = horizontalP.aEx_GetOrAddComponent<HorizontalLayoutGroup>();
       var padding = hlg.padding;
       padding.top = top;
       padding.bottom = bott;
     }
 
     public static void setLeftRightPaddingHorPanel(GameObject horizontalP, int left = 0, int right = 0) {
-      var hlg = horizontalP.GetOrAddComponent<HorizontalLayoutGroup>();
+      var hlg = horizontalP.aEx_GetOrAddComponent<HorizontalLayoutGroup>();
       var padding = hlg.padding;
       padding.left = left;
       padding.right = right;
@@ -86,10 +86,10 @@ namespace UcJobWalk {
     /// decide the final size.
     /// </summary>
     public static void setContentSizeFitter(GameObject target, float preferredHeight, float preferredWidth) {
-      target.GetOrAddComponent<ContentSizeFitter>().verticalFit = ContentSizeFitter.FitMode.PreferredSize;
-      target.GetOrAddComponent<ContentSizeFitter>().horizontalFit = ContentSizeFitter.FitMode.PreferredSize;
-      target.GetOrAddComponent<LayoutElement>().preferredHeight = preferredHeight;
-      target.GetOrAddComponent<LayoutElement>().preferredWidth = preferredWidth;
+      target.aEx_GetOrAddComponent<ContentSizeFitter>().verticalFit = ContentSizeFitter.FitMode.PreferredSize;
+      target.aEx_GetOrAddComponent<ContentSizeFitter>().horizontalFit = ContentSizeFitter.FitMode.PreferredSize;
+      target.aEx_GetOrAddComponent<LayoutElement>().preferredHeight = preferredHeight;
+      target.aEx_GetOrAddComponent<LayoutElement>().preferredWidth = preferredWidth;
     }
   }
 }

@@ -1,3 +1,4 @@
+using RenraVo.SimpleUi.Util;
 using RenraVo.SimpleUi.UI.Helper;
 
 namespace GalroLia.UI
@@ -11,6 +12,6 @@ namespace GalroLia.UI
         /// Returns the shared scene-wide instance; with createIfNull false the result can be null,
         /// so callers must check it.
         /// </summary>
-        public static MultiSelectHelper instance(bool createIfNull = false) => UcGlobalSingleton.Singleton.instance<MultiSelectHelper>(createIfNull);
+        public static MultiSelectHelper instance(bool createIfNull = false) => Singleton.instance<MultiSelectHelper>(createIfNull);
     }
 }

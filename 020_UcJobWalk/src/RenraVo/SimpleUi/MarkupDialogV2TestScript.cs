@@ -3,6 +3,7 @@ using UI = UnityEngine.UI;
 using RenraVo.SimpleUi.Util;
 using System;
 using System.Collections.Generic;
+using static RenraVo.SimpleUi.UI.DropdownExt;
 
 namespace RenraVo.SimpleUi
 {

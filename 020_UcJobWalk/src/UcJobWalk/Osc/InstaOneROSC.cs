@@ -1657,7 +1657,7 @@ namespace UcJobWalk.Osc
                 string result = req.downloadHandler.text;
                 try
                 {
-                    var objService = result.castTo<StatusResponce>();
+                    var objService = Rest.castTo<StatusResponce>(result);
                     if (objService != null)
                     {
                         if (objService.state == "done")

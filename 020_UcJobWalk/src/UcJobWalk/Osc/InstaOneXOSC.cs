@@ -1560,7 +1560,7 @@ namespace UcJobWalk.Osc
                 string respstr = req.downloadHandler.text;
                 try
                 {
-                    var obj = respstr.castTo<StatusResponce>();
+                    var obj = Rest.castTo<StatusResponce>(respstr);
                     if (obj != null)
                     {
                         if (obj.state == "done")

@@ -449,7 +449,7 @@ namespace UcJobWalk.Osc
                 // object goes to onError with code "-1".
                 try
                 {
-                    var info = req.downloadHandler.text.castTo<OscV2.OscInfo>();
+                    var info = Rest.castTo<OscV2.OscInfo>(req.downloadHandler.text);
                     if (info != null)
                     {
                         camInfo = info;
@@ -1312,7 +1312,7 @@ namespace UcJobWalk.Osc
             {
                 try
                 {
-                    var obj = req.downloadHandler.text.castTo<OscV2.StatusResponce>();
+                    var obj = Rest.castTo<OscV2.StatusResponce>(req.downloadHandler.text);
                     if (obj != null)
                     {
                         if (obj.state == "done")
@@ -1398,7 +1398,7 @@ namespace UcJobWalk.Osc
             {
                 try
                 {
-                    var obj = req.downloadHandler.text.castTo<OscV2.StatusResponce>();
+                    var obj = Rest.castTo<OscV2.StatusResponce>(req.downloadHandler.text);
                     if (obj != null)
                     {
                         if (obj.state == "done")

@@ -96,15 +96,15 @@ namespace UcJobWalk.Osc
             }
             TransparentOverlay.showOverlay((ui, f, target) =>
             {
-                var v = target.addChild(f.newVerticalPanel(24f, 24));
-                v.addChild(newWarningIconPlusText(f, textOtherErrs));
-                v.addChild(f.newTextCaption(textMoreInfoErrs, f.defaultFontSize));
-                v.addChild(f.newText(Tex.t("Camera reported errors:"), f.defaultFontSize));
+                var v = target.aEx_addChild(f.newVerticalPanel(24f, 24));
+                v.aEx_addChild(newWarningIconPlusText(f, textOtherErrs));
+                v.aEx_addChild(f.newTextCaption(textMoreInfoErrs, f.defaultFontSize));
+                v.aEx_addChild(f.newText(Tex.t("Camera reported errors:"), f.defaultFontSize));
                 foreach (var err in errors)
                 {
-                    v.addChild(f.newText(" - " + err, f.defaultFontSize));
+                    v.aEx_addChild(f.newText(" - " + err, f.defaultFontSize));
                 }
-                v.addChild(f.newButton("OK", onClick: a =>
+                v.aEx_addChild(f.newButton("OK", onClick: a =>
                 {
                     s.SetResult(true);
                     ui.cancelAndCloseScreen();
@@ -175,10 +175,10 @@ namespace UcJobWalk.Osc
             var s = new TaskCompletionSource<bool>();
             TransparentOverlay.showOverlay((ui, f, target) =>
             {
-                var v = target.addChild(f.newVerticalPanel(24f, 24));
-                v.addChild(newWarningIconPlusText(f, cap));
-                v.addChild(f.newTextCaption(info, f.defaultFontSize));
-                v.addChild(f.newButton("OK", onClick: a =>
+                var v = target.aEx_addChild(f.newVerticalPanel(24f, 24));
+                v.aEx_addChild(newWarningIconPlusText(f, cap));
+                v.aEx_addChild(f.newTextCaption(info, f.defaultFontSize));
+                v.aEx_addChild(f.newButton("OK", onClick: a =>
                 {
                     s.TrySetResult(true);
                     ui.cancelAndCloseScreen();

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using RenraVo.SimpleUi.UI;
 using System;
+using RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk.SpeedMode
 {

@@ -6,6 +6,7 @@ using RenraVo.SimpleUi.UI;
 using UnityEngine.UI;
 using RenraVo.SimpleUi.Util;
 using Util = RenraVo.SimpleUi.Util;
+using static RenraVo.SimpleUi.UI.DropdownExt;
 
 namespace UcJobWalk.UI
 {

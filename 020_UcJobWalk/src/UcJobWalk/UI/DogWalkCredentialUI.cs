@@ -8,6 +8,8 @@ using UcJobWalk.Dogwalk;
 using JallaRex;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using RenraVo.SimpleUi.Util;
+using Util = RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk.UI
 {
@@ -66,7 +68,7 @@ namespace UcJobWalk.UI
                     {
                         // The failure text is shown only for an authentication error; other errors
                         // hide it but still raise a toast and a dialog.
-                        map.getTargetComp<Text>("AuthenticationFailedText").gameObject.aEx_SetActive(error.statusCode == BotErrorCode.AuthenticationFailed);
+                        map.getTargetComp<Text>("AuthenticationFailedText").gameObject.aEx_SetActive(error.statusCode == BotErrorCode.unauthorized);
 
                         Toast.show(error.message);
                         DialogBoxOverlayV2.showError(Tex.t("Authentication error"), error.message, Tex.t("Close"));

@@ -7,6 +7,7 @@ using RenraVo.SimpleUi.UI.Helper;
 using UnityEngine;
 using UnityEngine.UI;
 using RenraVo;
+using Util = RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk.UI
 {

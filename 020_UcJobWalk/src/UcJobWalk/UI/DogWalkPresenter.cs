@@ -674,7 +674,7 @@ namespace UcJobWalk.UI {
                         this.presenterMap.getGameObject("SpotPower").aEx_SetActive(false);
                         this.presenterMap.getGameObject("DogwalkBottomController").aEx_SetActive(true);
                     }
-                    if (BotManager.shared().getMode() == BotMode.RECORD) {
+                    if (BotManager.shared().getMode() == BotMode.recording) {
                         this.isRecording = true;
                         this.enableRecordButton(true);
                         enableButton(presenterMap, "PlayButton", false);

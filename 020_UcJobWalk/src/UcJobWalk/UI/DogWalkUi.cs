@@ -4,6 +4,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;
 using UnityEngine.UI;
+using Util = RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk.UI
 {

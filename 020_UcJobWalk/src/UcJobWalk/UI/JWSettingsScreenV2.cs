@@ -20,6 +20,7 @@ using UnityEngine.UI;
 using Toast = RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget.Toast;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using UcHoloplayer.DataModel;
+using static RenraVo.SimpleUi.UI.DropdownExt;
 
 namespace UcJobWalk.UI
 {

@@ -35,6 +35,7 @@ using CaldaDor.DataModel;
 using GalroLia;
 using GalroLia.Osc;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using RenraVo.SimpleUi.Commands;
 
 namespace UcJobWalk.UI
 {

@@ -11,6 +11,7 @@ using ZentaFen;
 using UcJobWalk.Osc;
 using UcJobWalk.Osc.OscModel;
 using UcModelLoader;
+using UcCamera.TakePhoto;
 using RenraVo.SimpleUi.UI;
 using UnityEngine;
 using CaldaDor.DataModel;
@@ -350,6 +351,69 @@ namespace UcJobWalk.UI {
                 return false;
             }
             return isForbiddenToRetake;
+        }
+
+        public void AddLinkToNodeToCurrentSlide(Vector3 positionOfNewNode, Slide slideToLinkTo) {
+            var node = currentShownSlide.addGotoSlideActionObject(positionOfNewNode, slideToLinkTo, project.getProjectFolder(true));
+            modelDelegate?.ModelDidAddNodeToSlide(node);
+        }
+
+        public void Add2DImageNodeToCurrentSlide(Vector3 positionOfNewNode, FileX attachFilePath) {
+            var node = currentShownSlide.addShowImageActionObject(positionOfNewNode, attachFilePath, project.getProjectFolder(true));
+            modelDelegate?.ModelDidAddNodeToSlide(node);
+        }
+
+        /// <summary>
+        /// A new markup (markup null) is placed at the given position on the current slide.
+        /// </summary>
+        public MarkupModel CreateMarkupModel(Node markup, Vector3 positionOfMarkupInSphere) {
+            bool newMarkup = markup == null;
+            if (newMarkup) {
+                markup = currentShownSlide.addMarkupNode(positionOfMarkupInSphere, "", "",
+                    UcHoloplayer.UI.UserManager.InstanceV2(this).loggedInUser, project.getProjectFolder(true));
+                modelDelegate?.ModelDidAddNodeToSlide(markup);
+            }
+            return new MarkupModel(markup, project, currentShownSlide.id, newMarkup);
+        }
+
+        /// <summary>
+        /// Takes a photo (or picks one) into the project's 2D image folder, saves it to the gallery
+        /// when the setting says so, and hands it to the delegate.
+        /// </summary>
+        public void Capture2DPhotoAndSaveInGallery(SimpleUiScreen ui) {
+            capture2DPhoto(ui).LogTaskErrors();
+        }
+
+        async Task capture2DPhoto(SimpleUiScreen ui) {
+            FileX destFile = IElementManager.instance(project).getImage2DFolder().getChild(DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".jpg", false);
+            FileX takenImage = await TakePhoto.startCapturePhotoProcessV2(ui, destFile, false, 8192, 8192);
+            if (takenImage.isNotNullAndExists()) {
+                if (JobWalkSettings.getSave2dEnabled()) {
+                    SaveImageToGallery.saveImageToGallery(takenImage, success => { });
+                }
+                modelDelegate?.ModelDidCapture2DPhoto(takenImage);
+            }
+        }
+
+        /// <summary>
+        /// true: the current slide's categories become the user's default ones; false: the
+        /// defaults are copied onto the current slide (when the project has categories).
+        /// </summary>
+        public void DeepCopyLabelsToOrFromDefaultLabels(bool toDefaultLabels) {
+            var filters = FilterManager.instance(false);
+            if (toDefaultLabels) {
+                if (filters == null || currentShownSlide.labels?.used == null) return;
+                filters.listOfDefaultLabels = new List<Label>();
+                FilteringExtensions.deepCopyLabels(filters.listOfDefaultLabels, currentShownSlide.labels.used);
+            } else {
+                FilteringExtensions.copyDefaultLabelIfNeeded(project.getSlideContainer(), currentShownSlide);
+            }
+        }
+
+        public void DeleteSlide() {
+            currentShownSlide.enforceRemoveSlideFromHolo();
+            project.getSlideContainer().updateStatusV2(project).LogTaskErrors();
+            modelDelegate?.ModelDidDeleteSlide();
         }
     }
 }

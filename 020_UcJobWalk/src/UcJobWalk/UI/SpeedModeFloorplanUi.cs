@@ -20,6 +20,8 @@ using UnityEngine.UI;
 using CaldaDor.DataModel;
 using GalroLia.Osc;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using RenraVo.SimpleUi.Commands;
+using RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk.UI
 {

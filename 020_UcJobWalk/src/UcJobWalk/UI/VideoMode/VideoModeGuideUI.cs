@@ -15,6 +15,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using CaldaDor.DataModel;
+using RenraVo.SimpleUi.Commands;
 
 
 /// <summary>
