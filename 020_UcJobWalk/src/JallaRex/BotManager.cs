@@ -6,10 +6,7 @@ using System.Threading.Tasks;
 using Elraria.Api;
 using Elraria.Api.GraphNav;
 using Newtonsoft.Json;
-using SimpleUi.Abstraction;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
-using SimpleUi.UI.Helper;
-using UcAnimationGoKit;
 using JallaRex.SpotAPI;
 using ZentaFen;
 using UcHoloplayer.DataModel;
@@ -121,7 +118,7 @@ namespace JallaRex
      
         public async void discover(Action<List<string>, BotError> completion)
         {
-            RobotId robotId = await controller.discoverRobot("192.168.80.3");
+            RobotId robotId = await controller.discoverRobot(SpotIPAddresses.robotAddress("192.168.80.3"));
             if (robotId != null)
             {
                 completion?.Invoke(new List<string>() { robotId.Nickname }, null);
@@ -129,7 +126,7 @@ namespace JallaRex
         }
         public async Task<RobotId> discoverRobot()
         {
-            return await controller.discoverRobot("192.168.80.3");
+            return await controller.discoverRobot(SpotIPAddresses.robotAddress("192.168.80.3"));
         }
 
         public RobotId getConnectedRobot()
@@ -333,7 +330,7 @@ namespace JallaRex
 
         public void startRecording(string mapName, int fiducialID, Action<BotError> completion)
         {
-            if (mode != BotMode.recordJourney)
+            if (mode != BotMode.recording)
             {
                 RobotMap robotMap = RobotMap.create(mapName, project, slideContainer);
                 controller.startRecording(
@@ -342,7 +339,7 @@ namespace JallaRex
                     {
                         if (error == null)
                         {
-                            mode = BotMode.recordJourney;
+                            mode = BotMode.recording;
                         }
 
                         completion?.Invoke(error);
@@ -356,7 +353,7 @@ namespace JallaRex
 
         public void stopRecording(Action<RobotMap, BotError> completion)
         {
-            if (mode == BotMode.recordJourney)
+            if (mode == BotMode.recording)
             {
                 controller.stopRecording(
                     error =>

@@ -3,6 +3,7 @@ using RenraVo.SimpleUi;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk {
   /// <summary>
@@ -16,10 +17,10 @@ namespace UcJobWalk {
     /// </summary>
     public static void addRowOnVerticalPanel(RenraVo.SimpleUi.SimpleUiFactory f, GameObject vPanel, GameObject middleGO,
       float padding = 0.1f) {
-      var horizontalP = vPanel.addChild(f.newHorizontalPanel());
-      horizontalP.addChild(f.newPlaceholder(padding));
-      horizontalP.addChild(middleGO);
-      horizontalP.addChild(f.newPlaceholder(padding));
+      var horizontalP = vPanel.aEx_addChild(f.newHorizontalPanel());
+      horizontalP.aEx_addChild(f.newPlaceholder(padding));
+      horizontalP.aEx_addChild(middleGO);
+      horizontalP.aEx_addChild(f.newPlaceholder(padding));
     }
 
     /// <summary>
@@ -28,16 +29,16 @@ namespace UcJobWalk {
     /// </summary>
     public static void addRowOnVerticalPanelWithIcon(RenraVo.SimpleUi.SimpleUiFactory f, GameObject vPanel,
       GameObject middleGO, GameObject iconGO) {
-      var horizontalP = vPanel.addChild(f.newHorizontalPanel());
-      horizontalP.addChild(iconGO);
-      horizontalP.addChild(middleGO);
-      horizontalP.addChild(f.newPlaceholder());
+      var horizontalP = vPanel.aEx_addChild(f.newHorizontalPanel());
+      horizontalP.aEx_addChild(iconGO);
+      horizontalP.aEx_addChild(middleGO);
+      horizontalP.aEx_addChild(f.newPlaceholder());
     }
 
     public static GameObject getPleaseNoteGO(RenraVo.SimpleUi.SimpleUiFactory f, string text) {
       var vPanelV3 = f.newVerticalPanel();
-      vPanelV3.addChild(f.newTextCaption(Tex.t("Please note:"), 14));
-      vPanelV3.addChild(f.newTextCaption(text, 14));
+      vPanelV3.aEx_addChild(f.newTextCaption(Tex.t("Please note:"), 14));
+      vPanelV3.aEx_addChild(f.newTextCaption(text, 14));
       return vPanelV3;
     }
 
@@ -46,9 +47,9 @@ namespace UcJobWalk {
       // The label is passed as null because the text comes in through textGo below; children are
       // added with the second argument true.
       var button = f.newRadioButton(null, currentValue, saveCallback);
-      button.addChild(f.newPlaceholder(0.1f), true);
-      button.addChild(textGo, true);
-      button.addChild(f.newPlaceholder(0.1f), true);
+      button.aEx_addChild(f.newPlaceholder(0.1f), true);
+      button.aEx_addChild(textGo, true);
+      button.aEx_addChild(f.newPlaceholder(0.1f), true);
 
       return button;
     }
@@ -57,8 +58,8 @@ namespace UcJobWalk {
       bool currentValue,
       System.Func<bool, bool> saveCallback) {
       var button = f.newRadioButton(null, currentValue, saveCallback);
-      button.addChild(textGo, true);
-      button.addChild(iconGo, true);
+      button.aEx_addChild(textGo, true);
+      button.aEx_addChild(iconGo, true);
       return button;
     }
 
@@ -67,14 +68,14 @@ namespace UcJobWalk {
     /// groups are added on demand.
     /// </summary>
     public static void setTopBottomPaddingHorPanel(GameObject horizontalP, int top = 0, int bott = 0) {
-      var hlg = horizontalP.GetOrAddComponent<HorizontalLayoutGroup>();
+      var hlg = horizontalP.aEx_GetOrAddComponent<HorizontalLayoutGroup>();
       var padding = hlg.padding;
       padding.top = top;
       padding.bottom = bott;
     }
 
     public static void setLeftRightPaddingHorPanel(GameObject horizontalP, int left = 0, int right = 0) {
-      var hlg = horizontalP.GetOrAddComponent<HorizontalLayoutGroup>();
+      var hlg = horizontalP.aEx_GetOrAddComponent<HorizontalLayoutGroup>();
       var padding = hlg.padding;
       padding.left = left;
       padding.right = right;
@@ -85,10 +86,10 @@ namespace UcJobWalk {
     /// decide the final size.
     /// </summary>
     public static void setContentSizeFitter(GameObject target, float preferredHeight, float preferredWidth) {
-      target.GetOrAddComponent<ContentSizeFitter>().verticalFit = ContentSizeFitter.FitMode.PreferredSize;
-      target.GetOrAddComponent<ContentSizeFitter>().horizontalFit = ContentSizeFitter.FitMode.PreferredSize;
-      target.GetOrAddComponent<LayoutElement>().preferredHeight = preferredHeight;
-      target.GetOrAddComponent<LayoutElement>().preferredWidth = preferredWidth;
+      target.aEx_GetOrAddComponent<ContentSizeFitter>().verticalFit = ContentSizeFitter.FitMode.PreferredSize;
+      target.aEx_GetOrAddComponent<ContentSizeFitter>().horizontalFit = ContentSizeFitter.FitMode.PreferredSize;
+      target.aEx_GetOrAddComponent<LayoutElement>().preferredHeight = preferredHeight;
+      target.aEx_GetOrAddComponent<LayoutElement>().preferredWidth = preferredWidth;
     }
   }
 }
