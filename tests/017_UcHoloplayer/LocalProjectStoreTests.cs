@@ -12,6 +12,8 @@ namespace Tests.UcHoloplayer
         public void aNewProjectIsListedUntilItIsDeletedFromTheDevice()
         {
             EngineLoop.reset();
+            // Project names go by the second: a fresh second keeps an earlier test's project from sharing the name.
+            System.Threading.Thread.Sleep(1000);
             TourManager.createNewProjectWithoutFloorplan(out Project p);
             p.updateJson();
             ProjectStatusManager.getTours();
