@@ -12,6 +12,8 @@ namespace Tests.UcHoloplayer
         public void aNewProjectIsListedUntilItIsDeletedFromTheDevice()
         {
             EngineLoop.reset();
+            // Project names go by the second: a fresh second keeps an earlier test's project from sharing the name.
+            System.Threading.Thread.Sleep(1000);
             // The list is loaded first, as the app does at start; a new project then adds itself.
             ProjectStatusManager.getTours();
             TourManager.createNewProjectWithoutFloorplan(out Project p);

@@ -17,6 +17,8 @@ using UnityEngine.UI;
 using GalroLia;
 using GalroLia.Osc;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
+using Util = RenraVo.SimpleUi.Util;
+using static RenraVo.SimpleUi.UI.DropdownExt;
 
 namespace UcJobWalk
 {

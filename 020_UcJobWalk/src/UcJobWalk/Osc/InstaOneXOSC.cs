@@ -15,6 +15,7 @@ using UnityEngine.Events;
 using UnityEngine.Networking;
 using Action = System.Action;
 using UcHoloplayer.Util;
+using GalroLia.Osc;
 
 namespace UcJobWalk.Osc
 {
@@ -1559,7 +1560,7 @@ namespace UcJobWalk.Osc
                 string respstr = req.downloadHandler.text;
                 try
                 {
-                    var obj = respstr.castTo<StatusResponce>();
+                    var obj = Rest.castTo<StatusResponce>(respstr);
                     if (obj != null)
                     {
                         if (obj.state == "done")

@@ -1,4 +1,5 @@
 using System;
+using OscV2 = UcJobWalk.Osc.OscV2;
 using System.Threading.Tasks;
 using UcGoogleAnalytics;
 using UcHoloplayer.DataModel;
@@ -14,6 +15,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using RenraVo.SimpleUi.Util;
 using CaldaDor.DataModel;
+using RenraVo.SimpleUi.Commands;
 
 
 /// <summary>
