@@ -159,5 +159,23 @@ namespace Tests.RenraVo
                 Rollbar.RollbarApi.instance(false).aEx_destroyGameObject();
             }
         }
+   
+        // 010-30: with no legacy storage root there is nothing to count or migrate; on iOS a
+        // location service the user has not allowed counts as blocked.
+        [Fact]
+        public void legacyStorageAndLocationPermission()
+        {
+            Assert.Equal(0, global::RenraVo.SimpleUi.android.AndroidUtils.GetTotalFilesInOldZenterioFolder("MyApp"));
+            Assert.True(global::RenraVo.SimpleUi.android.AndroidUtils.MigrateFilesIfNeeded("MyApp").Result);
+            Assert.False(System.IO.Directory.Exists(Application.persistentDataPath + "/MyApp"));
+
+            Assert.False(global::RenraVo.SimpleUi.Utils.IsLocationPermissionBlocked());
+            Application.platform = RuntimePlatform.IPhonePlayer;
+            try {
+                Assert.True(global::RenraVo.SimpleUi.Utils.IsLocationPermissionBlocked());
+            } finally {
+                Application.platform = RuntimePlatform.LinuxPlayer;
+            }
+        }
     }
 }
