@@ -8,12 +8,15 @@ using UnityEngine.Networking;
 /// </summary>
 public class TimeoutTest : MonoBehaviour
 {
+    /// What is downloaded (a setting, so that a run here can point it at this machine).
+    public string url = "http://ipv4.download.thinkbroadband.com/512MB.zip";
+
     void Start()
     {
         // The main-thread helper must exist before SendV2, which is called with a 1000 value.
         MainThread.getInstance();
 
-        var www = UnityWebRequest.Get("http://ipv4.download.thinkbroadband.com/512MB.zip");
+        var www = UnityWebRequest.Get(url);
 
         StartCoroutine(downloadV2(www));
     }
@@ -38,8 +41,7 @@ public class TimeoutTest : MonoBehaviour
     {
         www.SendV2(1000);
 
-        // Yields a bool, which waits only one frame and does not wait for completion.
-        yield return www.isDone;
+        yield return new WaitUntil(() => www.isDone);
 
         if (www.isNetworkError || www.isHttpError)
         {

@@ -225,5 +225,18 @@ namespace Tests.RenraVo
                 Assert.NotNull(UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Button>().FirstOrDefault(b => b.name == "Button:unzip using Ionic lib"));
             }
         }
+   
+        // 010-48: a download that takes longer than the 1 s timeout ends with an error.
+        [Fact]
+        public void downloadIsAbortedByItsTimeout()
+        {
+            using (var server = new LocalHttpServer((path, body) => { System.Threading.Thread.Sleep(4000); return Tuple.Create(200, "late"); }))
+            using (var log = new LogCapture()) {
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                startScene("TimeoutTest", ("url", server.baseUrl + "512MB.zip"));
+                Assert.True(EngineLoop.runUntil(() => log.count("imeout") > 0 || log.count("abort") > 0, 10), log.ToString());
+                Assert.InRange(watch.ElapsedMilliseconds, 900, 3500);
+            }
+        }
     }
 }
