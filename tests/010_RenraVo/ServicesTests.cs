@@ -177,5 +177,21 @@ namespace Tests.RenraVo
                 Application.platform = RuntimePlatform.LinuxPlayer;
             }
         }
+   
+        // 010-31: both REST examples read the user the server answers with.
+        [Fact]
+        public void restExamplesReadTheUser()
+        {
+            using (var server = new LocalHttpServer((path, body) => Tuple.Create(path == "/v2/users/42" ? 200 : 404, "{\"name\":\"Ann\"}"))) {
+                global::RestExample.RestExample1.usersApi = server.baseUrl + "v2/users/";
+                global::RestExample.RestExample2.usersApi = server.baseUrl + "v2/users/";
+                string first = null, second = null;
+                new global::RestExample.RestExample1().getUser("42", u => first = u.name);
+                new global::RestExample.RestExample2().getUser("42", u => second = u.name);
+                Assert.True(EngineLoop.runUntil(() => first != null && second != null, 10));
+                Assert.Equal("Ann", first);
+                Assert.Equal("Ann", second);
+            }
+        }
     }
 }

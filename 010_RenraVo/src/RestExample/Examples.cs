@@ -16,7 +16,7 @@ namespace RestExample {
     /// </summary>
     public class RestExample1 {
         private const string url = "https://api.sample-service.example/v2";
-        private const string usersApi = "https://api.sample-service.example/v2/users/";
+        public static string usersApi = "https://api.sample-service.example/v2/users/";
         
         UcRest.Rest api = new Rest();
 
@@ -36,7 +36,7 @@ namespace RestExample {
     public class RestExample2 {
 
         private const string url = "https://api.sample-service.example/v2";
-        private const string usersApi = "https://api.sample-service.example/v2/users/";
+        public static string usersApi = "https://api.sample-service.example/v2/users/";
 
         public void getUser(string userId, Action<ExmplUser> onResult) {
             UnityWebResponse uwr = UnityWebRequest.Get(usersApi + userId).SendV2().onSuccess(onResult);
