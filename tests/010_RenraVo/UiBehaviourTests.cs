@@ -243,5 +243,18 @@ namespace Tests.RenraVo
             grid.GetMethod("enforceHeightFollows8PointGridPrinciple").Invoke(null, new object[] { text.gameObject.AddComponent<Text>() });
             Assert.Equal(24, text.GetComponent<LayoutElement>().minHeight);
         }
+   
+        // 010-17: the cancel event (Esc) reaching a screen host closes its top screen. (Tab needs
+        // a keyboard, which the engine stand-in does not have.)
+        [Fact]
+        public void cancelEventClosesTheTopScreen()
+        {
+            var host = SimpleUiScreen.getOrAddScreen("KeyHost");
+            host.show(new UiModifier((ui, f, t) => { }, "First"));
+            host.show(new UiModifier((ui, f, t) => { }, "Second"));
+            var handler = (EventTrigger)host.GetComponent("SubmitAndCancelHandler");
+            handler.OnCancel(new BaseEventData(null));
+            Assert.Equal("First", host.getCurrentScreenAndUi().first.getScreenName());
+        }
     }
 }
