@@ -110,7 +110,7 @@ namespace Tests.RenraVo
                     Assert.Single(offered);
                     Assert.Single(enforced);
                 } finally {
-                    Application.platform = RuntimePlatform.LinuxPlayer;
+                    Application.platform = RuntimePlatform.WindowsPlayer;
                 }
             }
         }

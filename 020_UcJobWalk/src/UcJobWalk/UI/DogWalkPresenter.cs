@@ -20,6 +20,7 @@ using RenraVo.SimpleUi.UI.Tooltips;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
+using Image = UnityEngine.UI.Image;
 using CaldaDor.DataModel;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
@@ -673,7 +674,7 @@ namespace UcJobWalk.UI {
                         this.presenterMap.getGameObject("SpotPower").aEx_SetActive(false);
                         this.presenterMap.getGameObject("DogwalkBottomController").aEx_SetActive(true);
                     }
-                    if (BotManager.shared().getMode() == BotMode.RECORD) {
+                    if (BotManager.shared().getMode() == BotMode.recording) {
                         this.isRecording = true;
                         this.enableRecordButton(true);
                         enableButton(presenterMap, "PlayButton", false);
