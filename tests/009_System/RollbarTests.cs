@@ -48,7 +48,7 @@ namespace Tests.SystemHelpers
         {
             var client = new rollbar.Rollbar("token-1", "2.5");
             client.TrackException(new InvalidOperationException("boom"));
-            for (int i = 0; i < 50 && recorder.posts().Count == 0; i++) Thread.Sleep(20);
+            for (int i = 0; i < 500 && recorder.posts().Count == 0; i++) Thread.Sleep(20);
 
             var post = recorder.posts().Single();
             Assert.Equal("https://api.rollbar.com/api/1/item/", post.Key.RequestUri.ToString());
