@@ -53,7 +53,7 @@ public class Camera360ConnectionTests : MonoBehaviour
                this.camera360 = this.gameObject.aEx_GetOrAddComponent<VIRBCam.VIRBCamConnection>();
                 break;
             case TestableCameras.instaoneX:
-                this.camera360 = this.gameObject.aEx_GetOrAddComponent<GalroLia.Osc.InstaOneXOSC>();
+                this.camera360 = this.gameObject.aEx_GetOrAddComponent<UcJobWalk.Osc.InstaOneXOSC>();
                 break;
             default:
                 throw new Exception("TODO add camera type to switch");

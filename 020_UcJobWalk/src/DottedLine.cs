@@ -20,7 +20,7 @@ public class DottedLine : MonoBehaviour
 
         lineGameObject.aEx_GetOrAddComponent<CanvasRenderer>();
         lineRenderer = lineGameObject.aEx_GetOrAddComponent<Line>();
-        lineRenderer.Sprite = "speedmode_line".loadAsset<Sprite>();
+        lineRenderer.Sprite = IO.loadAsset<Sprite>("speedmode_line");
 
         // Both ends start at this object's position until Update sets real ones.
         positions[0] = base.transform.position;

@@ -65,7 +65,7 @@ public class RateAppManager
                 "",
                 Tex.t("Sure"),
                     () => {
-                        FeedbackUI.show();
+                        FeedbackUI.show(false);
                         AnalyticsHelper.TrackEvent("FeedbackUI", "Feedback", "Yes");
                     },
                 Tex.t("Not now"),

@@ -1,4 +1,5 @@
 using UcHoloplayer;
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 
 public interface IRateRule

@@ -40,7 +40,7 @@ public class RefreshProjectListListener : MonoBehaviour
             if(rt.anchoredPosition.y < refreshTrigger)
             {
                 refreshCurrentlyTriggered = true;
-                onRefreshRequest.InvokeIfNotNull();
+                onRefreshRequest?.Invoke();
             }
         }
     }

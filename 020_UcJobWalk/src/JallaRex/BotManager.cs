@@ -17,6 +17,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
+using Quaternion = UnityEngine.Quaternion;
 using CaldaDor.DataModel;
 using GalroLia.Osc;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
@@ -84,7 +85,7 @@ namespace JallaRex
         public void destroy()
         {
             disconnect();
-            aEx_destroy(gameObject);
+            gameObject.aEx_destroy();
             SpotMetrics.instance(this)?.cleanup();
         }
 
@@ -108,7 +109,7 @@ namespace JallaRex
                 IoC.injectComp<SpotMetrics>(this, true)
                     .setup(project);
 
-                aEx_setEnabled(IoC.injectComp<FpsReductionMngr>(this, false), false);
+                IoC.injectComp<FpsReductionMngr>(this, false).aEx_setEnabled(false);
             }
         }
              public BotManager()
@@ -449,7 +450,7 @@ namespace JallaRex
             }
         }
 
-        public void searchQRCode(bool shouldSearch, Action<List<int>> onFound)
+        public void searchQRCode(bool shouldSearch, Action<List<int>> onFound = null)
         {
             readingFiducials(shouldSearch, onFound);
         }

@@ -295,7 +295,7 @@ namespace UcJobWalk
 
             holoNode.SetUnityPosition(unityPos);
             holoNode.type = "2dModel";
-            holoNode.modelSource = ModelSource.dropped_2d_tool;
+            holoNode.modelSource = Node.SOURCE_DROPPED_2D_TOOL;
             holoNode.rotation = new Float4();
             holoNode.scale = new Float4(nodeScale, nodeScale, nodeScale, 1);
             holoNode.modelGUID = Node.generateNewNodeId();
@@ -441,7 +441,7 @@ namespace UcJobWalk
             var neededFiles = slideContainer.getAllFilesNeededToWorkOffline(holoProject.getProjectFolder(true), holoProject);
 
             // Whatever remains after removing the files needed offline counts as unused.
-            allFilesFound.RemoveAll(neededFiles);
+            allFilesFound.ExceptWith(neededFiles);
             return allFilesFound;
         }
 

@@ -5,6 +5,10 @@ using System.Threading.Tasks;
 using Elraria.Api;
 using Elraria.Api.GraphNav;
 using Google.Protobuf;
+using Newtonsoft.Json.Linq;
+using RenraVo.SimpleUi.Util;
+using CaldaDor.DataModel;
+using UcHoloplayer.DataModel;
 
 namespace JallaRex.SpotAPI
 {
@@ -136,6 +140,91 @@ namespace JallaRex.SpotAPI
             if (new FileInfo(snapshotPath(snapshotID)).Length == 0)
                 return new BotError("Snapshot " + snapshotID + " saved empty", BotErrorCode.zeroFileSaved);
             return null;
+        }
+
+        private DogWalkMap dogWalkMap;
+
+        public DogWalkMap getDogWalkMap()
+        {
+            return dogWalkMap;
+        }
+
+        public string getHomeWaypointID()
+        {
+            return homeWaypointID;
+        }
+
+        /// <summary>
+        /// A new map named mapName, kept in the project's folder "RobotMaps/&lt;map id&gt;".
+        /// </summary>
+        public static RobotMap create(string mapName, Project project, SlideContainer slideContainer)
+        {
+            var dogWalk = new DogWalkMap {
+                id = System.Guid.NewGuid().ToString(),
+                name = mapName,
+                createDate = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+                sheetSlideIds = new List<long>()
+            };
+            return new RobotMap(dogWalk.id, mapFolder(project, dogWalk).getFullPath()) { dogWalkMap = dogWalk };
+        }
+
+        public static RobotMap createTestMap(FileX folder)
+        {
+            return new RobotMap("test", folder.getFullPath());
+        }
+
+        private static FileX mapFolder(Project project, DogWalkMap dogWalk)
+        {
+            return project.getProjectFolder(true).getChild("RobotMaps", true).getChild(dogWalk.id, false);
+        }
+
+        public static Task<RobotMap> load(DogWalkMap dogWalk, Project project)
+        {
+            return loadJsonGraph(dogWalk, mapFolder(project, dogWalk));
+        }
+
+        /// <summary>
+        /// The graph (waypoints, edges, home waypoint, fiducials) as "graph.json" in the map folder;
+        /// the snapshots stay in their own files.
+        /// </summary>
+        public void saveJsonGraph()
+        {
+            Directory.CreateDirectory(folder);
+            var graph = new JObject {
+                ["homeWaypointID"] = homeWaypointID,
+                ["fiducials"] = new JArray(fiducials),
+                ["waypoints"] = new JArray(waypoints.Values.Select(w => JsonFormatter.Default.Format(w))),
+                ["edges"] = new JArray(edges.Values.Select(e => JsonFormatter.Default.Format(e)))
+            };
+            File.WriteAllText(Path.Combine(folder, "graph.json"), graph.ToString());
+        }
+
+        public static Task<RobotMap> loadJsonGraph(DogWalkMap dogWalk, FileX mapFolder)
+        {
+            var map = new RobotMap(dogWalk?.id ?? "test", mapFolder.getFullPath()) { dogWalkMap = dogWalk };
+            var file = Path.Combine(map.folder, "graph.json");
+            if (File.Exists(file))
+            {
+                var graph = JObject.Parse(File.ReadAllText(file));
+                map.homeWaypointID = (string)graph["homeWaypointID"];
+                map.fiducials = graph["fiducials"].Select(x => (int)x).ToList();
+                foreach (var w in graph["waypoints"]) map.waypoints[JsonParser.Default.Parse<Waypoint>((string)w).Id] = JsonParser.Default.Parse<Waypoint>((string)w);
+                foreach (var e in graph["edges"]) { var edge = JsonParser.Default.Parse<Edge>((string)e); map.edges[edge.combinedID()] = edge; }
+            }
+            return Task.FromResult(map);
+        }
+
+        /// <summary>
+        /// Drops the waypoints whose snapshot file is missing or empty, and the edges to or from them.
+        /// </summary>
+        internal int removeWaypointsWithoutSnapshot()
+        {
+            var broken = waypoints.Values.Where(w => !File.Exists(snapshotPath(w.SnapshotId)) || new FileInfo(snapshotPath(w.SnapshotId)).Length == 0)
+                .Select(w => w.Id).ToList();
+            broken.ForEach(id => waypoints.Remove(id));
+            edges.Where(e => broken.Contains(e.Value.Id.FromWaypoint) || broken.Contains(e.Value.Id.ToWaypoint)).Select(e => e.Key).ToList()
+                .ForEach(key => edges.Remove(key));
+            return broken.Count;
         }
 
         private async Task<byte[]> readSnapshot(string snapshotID)

@@ -1,4 +1,5 @@
 using System;
+using OscV2 = UcJobWalk.Osc.OscV2;
 using System.Collections;
 using System.Collections.Generic;
 using Newtonsoft.Json.Linq;

@@ -3,6 +3,7 @@ namespace UcJobWalk.JWUi {
     using UcHoloplayer.DataModel;
     using RenraVo.SimpleUi;
     using RenraVo.SimpleUi.Util;
+    using RenraVo.SimpleUi.UI;
     using UcJobWalk.UI;
 
     using UnityEngine;

@@ -659,7 +659,7 @@ namespace UcJobWalk.Osc
                     {
                         // A missing captureStatus gives an empty string; only "shooting" triggers
                         // a stop.
-                        string captureStatus = (string) (result.results["options"] as JObject).GetValue("captureStatus", "");
+                        string captureStatus = (string) (result.results["options"] as JObject).GetValue("captureStatus") ?? "";
                         completionSource.SetResult(captureStatus);
                     }
                     else

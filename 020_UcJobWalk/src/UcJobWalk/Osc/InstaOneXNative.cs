@@ -2,6 +2,7 @@ using UcJobWalk.Osc.OscV2;
 using RenraVo.SimpleUi.Util;
 using System.Collections.Generic;
 using System;
+using RenraVo.SimpleUi;
 using UcGoogleAnalytics;
 using System.Threading.Tasks;
 using UnityEngine;

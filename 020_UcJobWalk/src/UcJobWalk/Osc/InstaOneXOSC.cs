@@ -652,7 +652,7 @@ namespace UcJobWalk.Osc
                     {
                         // A missing captureStatus field gives an empty string. A missing options
                         // object or a failed request gives null.
-                        var captureStatus = (string)(result.results["options"] as JObject).GetValue("captureStatus", (JToken)"");
+                        var captureStatus = (string)(result.results["options"] as JObject).GetValue("captureStatus") ?? "";
                         taskCompletionSource.SetResult(captureStatus);
                     }
                     else

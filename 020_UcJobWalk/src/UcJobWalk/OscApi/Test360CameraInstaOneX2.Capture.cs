@@ -1,4 +1,5 @@
 using System;
+using RenraVo.SimpleUi;
 using System.Threading.Tasks;
 using UcJobWalk.Osc;
 using UnityEngine;

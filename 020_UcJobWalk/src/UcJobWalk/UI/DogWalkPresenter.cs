@@ -9,6 +9,7 @@ using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using ThisOtherThing.UI.Shapes;
 using UcGoogleAnalytics;
 using JallaRex;
+using JallaRex.SpotAPI;
 using UcHoloplayer.DataModel;
 using UcJobWalk.Dogwalk;
 using UcJobWalk.SpeedMode;
@@ -1043,13 +1044,13 @@ namespace UcJobWalk.UI {
 
         private void loadSpotSprites() {
             sitIcon = IO.loadAsset<Sprite>(new FileX(
-                JWResourceConsts.ic_spot_sit, isGlobal: true));
+                JWResourceConsts.ic_spot_sit, useExactFilePath: true));
             stayIcon = IO.loadAsset<Sprite>(new FileX(
-                JWResourceConsts.ic_spot_stay, isGlobal: true));
+                JWResourceConsts.ic_spot_stay, useExactFilePath: true));
             walkIcon = IO.loadAsset<Sprite>(new FileX(
-                JWResourceConsts.ic_spot_walk, isGlobal: true));
+                JWResourceConsts.ic_spot_walk, useExactFilePath: true));
             stairsIcon = IO.loadAsset<Sprite>(new FileX(
-                JWResourceConsts.ic_spot_stairs, isGlobal: true));
+                JWResourceConsts.ic_spot_stairs, useExactFilePath: true));
         }
 
         private void setupWalkingModePanel(UiInjectionLinkMap presenterMap) {

@@ -75,7 +75,7 @@ namespace UcJobWalk.UI
 				AnalyticsHelper.TrackEventV2(
 					"app-settings", 
 					"toggle wifi-only",
-					newValue.getEventProperties_ToggleAppSettings(),
+					AnalyticsEventsHelper.getEventProperties_ToggleAppSettings(newValue),
 					true);
 				return JobWalkSettings.setUploadSettingsWiFiOnlyEnabled(newValue);
 			});
@@ -85,7 +85,7 @@ namespace UcJobWalk.UI
 				AnalyticsHelper.TrackEventV2(
 					"app-settings",
 					"toggle 360-preview",
-					newValue.getEventProperties_ToggleAppSettings(),
+					AnalyticsEventsHelper.getEventProperties_ToggleAppSettings(newValue),
 					true);
 				return JobWalkSettings.setPreviewDisabled(newValue);
 			});
@@ -95,7 +95,7 @@ namespace UcJobWalk.UI
 				AnalyticsHelper.TrackEventV2(
 					"app-settings",
 					"toggle rotate-by-sensors",
-					newValue.getEventProperties_ToggleAppSettings(),
+					AnalyticsEventsHelper.getEventProperties_ToggleAppSettings(newValue),
 					true);
 				return JobWalkSettings.setGyroModeEnabled(newValue);
 			});
@@ -105,7 +105,7 @@ namespace UcJobWalk.UI
 				AnalyticsHelper.TrackEventV2(
 					"app-settings",
 					"toggle save-to-gallery",
-					newValue.getEventProperties_ToggleAppSettings(),
+					AnalyticsEventsHelper.getEventProperties_ToggleAppSettings(newValue),
 					true);
 				return JobWalkSettings.setSave2dEnabled(newValue);
 			});
@@ -115,7 +115,7 @@ namespace UcJobWalk.UI
 				AnalyticsHelper.TrackEventV2(
 					"app-settings",
 					"toggle analytics",
-					newValue.getEventProperties_ToggleAppSettings(),
+					AnalyticsEventsHelper.getEventProperties_ToggleAppSettings(newValue),
 					true);
 
 				// The new choice is stored before analytics is torn down or rebuilt, so the setup
@@ -144,7 +144,7 @@ namespace UcJobWalk.UI
 				AnalyticsHelper.TrackEventV2(
 					"app-settings",
 					"toggle background-processing",
-					newValue.getEventProperties_ToggleAppSettings(),
+					AnalyticsEventsHelper.getEventProperties_ToggleAppSettings(newValue),
 					true);
 				return JobWalkSettings.setProcessingOnBgEnabled(newValue);
 			});
@@ -166,7 +166,7 @@ namespace UcJobWalk.UI
 				AnalyticsHelper.TrackEventV2(
 					"app-settings",
 					"toggle continuous-mode",
-					newValue.getEventProperties_ToggleAppSettings(),
+					AnalyticsEventsHelper.getEventProperties_ToggleAppSettings(newValue),
 					true);
 
 				if (!newValue)
@@ -240,9 +240,7 @@ namespace UcJobWalk.UI
 				wpSizes.aEx_addChild(
 					f.newDropdown(
 						newWaypointSizeOptions(), 
-						currentSizeListIndex),
-					m_addRigidbody : false, 
-					m_setLayerRecursively : false			
+						currentSizeListIndex)
 				);
 			}
 
@@ -259,10 +257,8 @@ namespace UcJobWalk.UI
 
 				btn.aEx_addChild(
 					f.newDropdown(
-						options: newTimetravelDurationOptions(),
-						index: currentSizeListIndex),
-					m_addRigidbody: false,
-					m_setLayerRecursively: false
+						dropDownItems: newTimetravelDurationOptions(),
+						entryNrToSelect: currentSizeListIndex)
 				);
 			}
 
@@ -293,10 +289,8 @@ namespace UcJobWalk.UI
 				btn.aEx_addChild(
 					f.newDropdown(
 						options,
-						index: currentLanguageIndex,
-						dropdownControl),
-					m_addRigidbody: false,
-					m_setLayerRecursively: false
+						entryNrToSelect: currentLanguageIndex,
+						dropdownControl)
 				);
 			}
 
@@ -407,10 +401,10 @@ namespace UcJobWalk.UI
 			{
 
 				DialogBoxOverlayV2.showWithTwoOptions(
-					message: Tex.t("Change language?"),
-					submessage: Tex.t("Please restart the app to change the language"),
-					positiveButtonLabel: Tex.t("Restart"),
-					onPositiveButton: () => {
+					title: Tex.t("Change language?"),
+					message: Tex.t("Please restart the app to change the language"),
+					positiveText: Tex.t("Restart"),
+					positiveAction: () => {
 						var properties = AnalyticsEventsHelper.getEventProperties("value", info.TwoLetterISOLanguageName);
 						AnalyticsHelper.TrackEventV2(
 								"app-settings",
@@ -419,8 +413,8 @@ namespace UcJobWalk.UI
 								false);
 						switchLanguage(info).LogTaskErrors();
 					},
-					negativeButtonLabel: Tex.t("Cancel"),
-					onNegativeButton: onCancel);
+					negativeText: Tex.t("Cancel"),
+					negativeAction: onCancel);
 			}
 		}
 
@@ -544,7 +538,7 @@ namespace UcJobWalk.UI
 					AnalyticsHelper.TrackEventV2(
 						"app-settings",
 						"change icon-size",
-						"small".getEventProperties_ChangeIconSize(),
+						AnalyticsEventsHelper.getEventProperties_ChangeIconSize("small"),
 						true);
 					JobWalkSettings.setWpSizeSmall();
 				}));
@@ -555,7 +549,7 @@ namespace UcJobWalk.UI
 					AnalyticsHelper.TrackEventV2(
 						"app-settings",
 						"change icon-size",
-						"medium".getEventProperties_ChangeIconSize(),
+						AnalyticsEventsHelper.getEventProperties_ChangeIconSize("medium"),
 						true);
 					JobWalkSettings.setWpSizeMedium();
 				}));
@@ -566,7 +560,7 @@ namespace UcJobWalk.UI
 					AnalyticsHelper.TrackEventV2(
 						"app-settings",
 						"change icon-size",
-						"large".getEventProperties_ChangeIconSize(),
+						AnalyticsEventsHelper.getEventProperties_ChangeIconSize("large"),
 						true);
 					JobWalkSettings.setWpSizeLarge();
 				}));

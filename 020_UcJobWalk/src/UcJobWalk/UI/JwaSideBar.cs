@@ -92,8 +92,8 @@ namespace UcJobWalk.UI
         if (!(mainUiScreen.getCurrentScreenAndUi().first is JwaProjectListV3))
         {
           mainUiScreen.clearHistoryUntilScreenFound(
-            onlyAfterFirstScreen: false,
-            predicate: delegate (UiScreen x) { return x is JwaProjectListV3; });
+            false,
+            delegate (UiScreen x) { return x is JwaProjectListV3; });
         }
       });
       map.setupText("Text-UserName", UserManager.Instance.loggedInUser == null ? Tex.t("not logged in") : UserManager.Instance.loggedInUser.name);

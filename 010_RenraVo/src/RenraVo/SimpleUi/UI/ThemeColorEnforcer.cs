@@ -199,6 +199,17 @@ namespace RenraVo.SimpleUi.UI
                 case MaterialColorElem.Chart06: return col.colorWarningText;
                 case MaterialColorElem.Black: return Color.black;
                 case MaterialColorElem.Red: return Color.red;
+                // The JobWalk screens' colours: text on accent and main text follow the theme.
+                case MaterialColorElem.textOnAccent: return col.colorContrastToAccent;
+                case MaterialColorElem.textMain: return col.colorContrastToBackground;
+                case MaterialColorElem.light: return col.colorBg;
+                case MaterialColorElem.DISABLED: return col.colorWeakContrastToBackground;
+                case MaterialColorElem.WhiteHighEmphasis: return Color.white;
+                case MaterialColorElem.BlackDisabled: return new Color(0, 0, 0, 0.38f);
+                case MaterialColorElem.Neutral: return Color.gray;
+                case MaterialColorElem.DogwalkGray: return Color.gray;
+                case MaterialColorElem.Blue: return Color.blue;
+                case MaterialColorElem.Green200: return new Color(0.65f, 0.84f, 0.65f);
                 default:
                     Log.e("getEnforcedColor(): Missing switch-case for selectedColor=" + selectedColor, gameObject);
                     return Color.white;
@@ -236,7 +247,17 @@ namespace RenraVo.SimpleUi.UI
             Chart09,
             Chart06,
             Black,
-            Red
+            Red,
+            textOnAccent,
+            textMain,
+            light,
+            DISABLED,
+            WhiteHighEmphasis,
+            BlackDisabled,
+            Neutral,
+            DogwalkGray,
+            Blue,
+            Green200
         }
     }
 }
