@@ -152,5 +152,96 @@ namespace Tests.RenraVo
             EventBus.RemoveAllEventListeners(listener);
             Assert.Equal(Environment.GetCommandLineArgs().Distinct().Count(), got.Count);
         }
+   
+        // 010-12: a scale fade-in grows the object from 0 to its scale; disabled midway it snaps
+        // back to its scale; an alpha fade on a UI object with nothing to fade is refused.
+        [Fact]
+        public void fadeInAnimationsRunAndReset()
+        {
+            var growing = new GameObject("Grow");
+            growing.AddComponent<FadeInViaScaleAnimationV2>();
+            Assert.Equal(Vector3.zero, growing.transform.localScale);
+            EngineLoop.runFramesFor(0.8f);
+            Assert.Equal(1f, growing.transform.localScale.x, 2);
+
+            var stopped = new GameObject("Stop");
+            stopped.AddComponent<FadeInViaScaleAnimationV2>();
+            EngineLoop.runFramesFor(0.1f);
+            stopped.SetActive(false);
+            Assert.Equal(Vector3.one, stopped.transform.localScale);
+
+            using (var log = new LogCapture()) {
+                var bare = newRect("Bare");
+                try { bare.gameObject.AddComponent<FadeInViaAlphaAnimationV2>(); } catch (Exception) { }
+                Assert.True(log.count("UI object has no own graphic") > 0);
+            }
+        }
+   
+        static List<Transform> placedQuads(GameObject sphere)
+        {
+            return sphere.GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("Quad")).ToList();
+        }
+
+        // 010-13: the test gallery places 13 quads on three rings; more than 30 items are cut to 30
+        // with an error.
+        [Fact]
+        public void sphereGalleryPlacesItemsOnRings()
+        {
+            var sphere = new GameObject("Sphere").AddComponent<SphereUi>();
+            sphere.testStart();
+            var quads = placedQuads(sphere.gameObject);
+            Assert.Equal(13, quads.Count);
+            Assert.Equal(new[] { -4.5f, 0f, 4.5f }, quads.Select(q => (float)Math.Round(q.position.y, 2)).Distinct().OrderBy(y => y));
+
+            using (var log = new LogCapture()) {
+                var big = new GameObject("Big").AddComponent<SphereUi>();
+                big.createSphereUi(new Queue<GameObject>(Enumerable.Range(0, 31).Select(i => GameObject.CreatePrimitive(PrimitiveType.Quad))));
+                Assert.Equal(30, placedQuads(big.gameObject).Count);
+                Assert.Equal(1, log.count("SphereUi will not display all items"));
+            }
+        }
+   
+        // 010-18: a simulated HMD is reported to listeners and by the setup broadcast.
+        [Fact]
+        public void simulatedHmdIsReported()
+        {
+            new GameObject("VRHelper").AddComponent<VRHelper>().simulateHmd = true;
+            var heard = new List<bool>();
+            var listener = new GameObject("Listener");
+            VRHelper.listenForHmdDetected(listener, heard.Add);
+            VRHelper.instance.setup();
+            Assert.True(VRHelper.IsHmd());
+            Assert.Equal(new[] { true, true }, heard);
+        }
+
+        // 010-21: the enforcer sets its children's spacing and padding to 8; the 8-point rule
+        // rounds spacing 13 to 8 and padding 14 to 16; a text 20 high gets a minimum height of 24.
+        [Fact]
+        public void layoutFollowsTheEightPointGrid()
+        {
+            var parent = newRect("Panel");
+            var groups = Enumerable.Range(0, 2).Select(i => {
+                var g = newRect("Group" + i, parent).gameObject.AddComponent<VerticalLayoutGroup>();
+                g.spacing = 3;
+                g.padding = new RectOffset(5, 5, 5, 5);
+                return g;
+            }).ToList();
+            parent.gameObject.AddComponent<SpacingPaddingMarginEnforcer>().targetToEnforceOn = SpacingPaddingMarginEnforcer.EnforceTargets.onChildren;
+            Assert.All(groups, g => { Assert.Equal(8, g.spacing); Assert.Equal(8, g.padding.left); Assert.Equal(8, g.padding.bottom); });
+
+            var odd = newRect("Odd").gameObject.AddComponent<VerticalLayoutGroup>();
+            odd.spacing = 13;
+            odd.padding = new RectOffset(14, 14, 14, 14);
+            // The extensions are internal to the program's assembly.
+            var grid = typeof(SpacingPaddingMarginEnforcer).Assembly.GetType("ExtensionsFor8PointGridPrinciple");
+            grid.GetMethod("enforce8PointGridPrinciple").Invoke(null, new object[] { odd });
+            Assert.Equal(8, odd.spacing);
+            Assert.Equal(16, odd.padding.top);
+
+            var text = newRect("Text", odd.transform);
+            text.sizeDelta = new Vector2(100, 20);
+            grid.GetMethod("enforceHeightFollows8PointGridPrinciple").Invoke(null, new object[] { text.gameObject.AddComponent<Text>() });
+            Assert.Equal(24, text.GetComponent<LayoutElement>().minHeight);
+        }
     }
 }
