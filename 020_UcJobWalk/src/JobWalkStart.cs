@@ -34,7 +34,7 @@ public class JobWalkStart : MonoBehaviour
 
         setupAnalyticsManagers();
 
-        InternetConnectionHelper.instance().domainUsedForInetTests = Constants.secureURL;
+        InternetConnectionHelper.instance(true).domainUsedForInetTests = Constants.secureURL;
 
         UserManager.InstanceV2(this).redirectUrlSchemeAfterLogin = Constants.loginRedirectUrlSchemeForJobwalkApp;
 

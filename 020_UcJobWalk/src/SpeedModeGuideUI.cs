@@ -34,13 +34,13 @@ public class SpeedModeGuideUI
     {
         // The key carries the logged-in user's id, so each user has a separate count. With no user
         // logged in, the id part is empty and every such session shares one key.
-        get => PlayerPrefsV2.GetIntV2("countOfSuccessfullCapturesSpeedmode_" + UserManager.InstanceV2().loggedInUser?.userId);
+        get => PlayerPrefsV2.GetIntV2("countOfSuccessfullCapturesSpeedmode_" + UserManager.InstanceV2().loggedInUser?.userId) ?? 0;
         set => PlayerPrefsV2.SetIntV2("countOfSuccessfullCapturesSpeedmode_" + UserManager.InstanceV2().loggedInUser?.userId, value);
     }
 
     internal static int countOfSuccessfullCapturesCC
     {
-        get => PlayerPrefsV2.GetIntV2("countOfSuccessfullCapturesCC_" + UserManager.InstanceV2().loggedInUser?.userId);
+        get => PlayerPrefsV2.GetIntV2("countOfSuccessfullCapturesCC_" + UserManager.InstanceV2().loggedInUser?.userId) ?? 0;
         set => PlayerPrefsV2.SetIntV2("countOfSuccessfullCapturesCC_" + UserManager.InstanceV2().loggedInUser?.userId, value);
     }
 

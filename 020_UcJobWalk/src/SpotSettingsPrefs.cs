@@ -8,7 +8,7 @@ public class SpotSettingsPrefs
     {
         get
         {
-            return PlayerPrefsV2.GetIntV2("autoWalkCountdownSeconds", 15);
+            return PlayerPrefsV2.GetIntV2("autoWalkCountdownSeconds") ?? 15;
         }
         set
         {
@@ -20,7 +20,7 @@ public class SpotSettingsPrefs
     {
         get//0=nothing, 1=sit, 2=send on docking station, 3= power down
         {
-            return PlayerPrefsV2.GetIntV2("autoWalkActionAtTheEnd", 1);//default=sit
+            return PlayerPrefsV2.GetIntV2("autoWalkActionAtTheEnd") ?? 1;//default=sit
         }
         set
         {

@@ -31,7 +31,7 @@ public class SpotWalkProgressManager
     Action<int, int> onProgress;//pointsCaptured, totalPoints
     Action<BotError> onError;
     Action<SpotWalkProgressStatus> onStatusUpdate;
-    SpotWalkProgressStatus status = SpotWalkProgressStatus.idle;
+    SpotWalkProgressStatus status = SpotWalkProgressStatus.init;
     int totalPointsToCapture;
     int pointsCaptured = 0;
     bool isBLEListening = false;

@@ -31,7 +31,7 @@ namespace JallaRex
        !slide.metadata.waypointName.isNullOrEmpty();
     }
 
-    public static bool hasDogWalkWaypointNameSlide(Slide s)
+    public static bool hasDogWalkWaypointNameSlide(this Slide s)
     {
       return s.metadata != null && !s.metadata.waypointName.isNullOrEmpty();
     }

@@ -103,7 +103,7 @@ namespace UcJobWalk
                             // A timestamp name to the second, so each capture gets its own file in
                             // the projects folder. Two captures within the same second would share
                             // one name.
-                            var tmpPhoto = UcHoloplayer.UI.LoadProjectExtension.getHoloProjectsFolder()
+                            var tmpPhoto = LoadProjectExtension.getHoloProjectsFolder()
                                 .getChild(ServerDate.getLocalDateTime().ToString("yyyy-MM-dd-HH-mm-ss") + ".jpg");
 
                             TakePhoto.startCapturePhotoProcess(ui, tmpPhoto, proceedWithCamConnectAndSheetPreviewUi,

@@ -194,7 +194,7 @@ namespace UcJobWalk
         private Float4 GetRelativeGpsPositionOnSheet()
         {
             Vector2 onSheet = floorplanHud.GetPosOnSheet(gpsManager.userPositionGameObject.transform.position);
-            return (new Vector3(onSheet.x, onSheet.y, 0)).toRelativeV2(floorplanHud.getSheetSize().x,
+            return AlgoFloorplanHelper.toRelativeV2(new Vector3(onSheet.x, onSheet.y, 0), floorplanHud.getSheetSize().x,
                 floorplanHud.getSheetSize().y);
         }
     }

@@ -66,7 +66,7 @@ namespace UcJobWalk.Algorithms
             if (newWaypoint == null) { return newWaypoint; }
 
             // Pixel position is converted to 0..1 relative to the sheet size before storing.
-            Float4 relativePos = absolutePosInPixel.toRelativeV2(pixelSizeOfSheet.x, pixelSizeOfSheet.y);
+            Float4 relativePos = AlgoFloorplanHelper.toRelativeV2(absolutePosInPixel, pixelSizeOfSheet.x, pixelSizeOfSheet.y);
             newWaypoint.setPositionOnFp(relativePos, currentFloorplanSlide);
             return newWaypoint;
         }
@@ -76,7 +76,7 @@ namespace UcJobWalk.Algorithms
             Slide newWaypoint = await currentFloorplanSlide.createWaypoint(slideContainer);
             if (newWaypoint == null) { return newWaypoint; }
 
-            Float4 relativePos = absolutePosInPixel.toRelativeV2(pixelSizeOfSheet.x, pixelSizeOfSheet.y);
+            Float4 relativePos = AlgoFloorplanHelper.toRelativeV2(absolutePosInPixel, pixelSizeOfSheet.x, pixelSizeOfSheet.y);
             newWaypoint.setPositionOnFp(relativePos, currentFloorplanSlide);
             return newWaypoint;
         }
@@ -189,7 +189,7 @@ namespace UcJobWalk.Algorithms
             double diffInH = slide.calcTimeDiffInHTo(timeTravelStartTime);
             // True in TIMETRAVEL mode when the slide lies after the start time or beyond the
             // maximum interval.
-            return floorplanMode == FloorplanManagerV2.Mode.TIMETRAVEL && (maxTimetravelIntervalInH < diffInH || diffInH > 0);
+            return floorplanMode == FloorplanManagerV2.Mode.timetravel && (maxTimetravelIntervalInH < diffInH || diffInH > 0);
         }
 
         public static void assertIsValidSlide(Slide s)

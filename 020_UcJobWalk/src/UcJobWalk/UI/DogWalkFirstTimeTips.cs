@@ -32,7 +32,7 @@ namespace UcJobWalk.UI
         string PREFAB_DOGWALK_CONTROLLING_TIPS = "TipsUIAssets/DogWalk_Controlling_Tips";
         string PREFAB_DOGWALK_RECORDING_TIPS = "TipsUIAssets/DogWalk_Recording_Tips";
         
-         public DogWalkFirstTimeTips(JwaFloorplanHudV3 floorplanHud,Action onTipsShown)
+         public DogWalkFirstTimeTips(JwaFloorplanHudV3 floorplanHud,Action onTipsShown = null)
         {
             this.floorplanHud = floorplanHud;
             this.onTipsShown = onTipsShown;
