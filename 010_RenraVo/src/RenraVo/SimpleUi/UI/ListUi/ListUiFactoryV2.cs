@@ -18,9 +18,9 @@ namespace RenraVo.SimpleUi.UI.ListUi
                 }
             };
             items.addRefreshRequestListener((newList, oldList, count) => rebuild());
-            // As a scroll view builds its rows when it lays out, the first rows come on the next
-            // update, after the caller has stored what the rows read.
-            scrollRect.gameObject.execOnNextUpdate(() => items.refreshList());
+            // The first rows are built on the next frame, once the caller has set up what the
+            // rows read (a list refreshed before builds them at once).
+            scrollRect.execOnNextFrame(items.refreshList);
         }
     }
 }
