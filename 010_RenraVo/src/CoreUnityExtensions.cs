@@ -27,7 +27,7 @@ public static class CoreUnityExtensions
 
     public static GameObject aEx_GetChild(this GameObject self, int index)
     {
-        return self.transform.GetChild(index).gameObject;
+        return index >= 0 && index < self.transform.childCount ? self.transform.GetChild(index).gameObject : null;
     }
 
     public static GameObject aEx_GetChild(this GameObject self, string name)
