@@ -53,6 +53,16 @@ namespace RenraVo.SimpleUi.UI.ListUi
         }
 
         /// <summary>
+        /// Removes the item and updates the filtered view and its listeners.
+        /// </summary>
+        public new bool Remove(T item)
+        {
+            var removed = base.Remove(item);
+            refreshList();
+            return removed;
+        }
+
+        /// <summary>
         /// Inserts the item at the index; with refresh the filtered view and its listeners are
         /// updated right away.
         /// </summary>
