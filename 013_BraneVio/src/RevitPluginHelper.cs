@@ -112,7 +112,7 @@ public static partial class RevitPluginHelper
         return project;
     }
 
-    public static bool WasAlignmentDone(SlideContainer projectSlideContainer, SlideContainer pluginSlideContainer)
+    public static bool WasAlignmentDone(this SlideContainer projectSlideContainer, SlideContainer pluginSlideContainer)
     {
         if (projectSlideContainer == null || projectSlideContainer.slides.isNullOrEmpty())
             return false;

@@ -288,7 +288,7 @@ public static class RevitProjectExtension {
     /// Progress runs 0, 5, 50, 75, 100. One queue is shared by the slide and asset downloads, and
     /// it is aborted on any failure. The task completes only when the saveToJson callback fires.
     /// </summary>
-    public static async Task<Project> downloadClickedProject(Project clickedProj, FileX projFolder) {
+    public static async Task<Project> downloadClickedProject(this Project clickedProj, FileX projFolder) {
         TaskQueueV3<bool> downloadQueue = new TaskQueueV3<bool>(TaskQueueV3<bool>.newDefaultScheduler(3));
         //show download loading screen and reset progress bar
         ProgressScreen.showProgress("downloading project", 0);

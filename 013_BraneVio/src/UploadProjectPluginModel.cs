@@ -310,7 +310,7 @@ public class UploadProjectPluginModel
             Slide floorplanSlide = slideContainer.slides[i];
             if (floorplanSlide.floorplanDetails != null && floorplanSlide.floorplanDetails.localPathToFloorplanImg != null)
             {
-                Texture2D localTextureFloorplan = await ImageLoader.loadImage(floorplanSlide.floorplanDetails.localPathToFloorplanImg);
+                Texture2D localTextureFloorplan = await ImageLoader.loadImage(floorplanSlide.floorplanDetails.localPathToFloorplanImg.path);
                 floorplanSlide.floorplanDetails.size.x = localTextureFloorplan.width;
                 floorplanSlide.floorplanDetails.size.y = localTextureFloorplan.height;
             }

@@ -7,7 +7,7 @@ using UcHoloplayer;
 using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using RenraVo.SimpleUi;
-using RenraVo.SimpleUi.InternalUtils;
+using CaldaDor.DataModel;
 using RenraVo.SimpleUi.UI.ListUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;

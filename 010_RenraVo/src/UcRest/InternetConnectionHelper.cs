@@ -24,7 +24,7 @@ namespace UcRest
         private InetMode lastMode = InetMode.NONE;
         private Coroutine checks;
 
-        public static InternetConnectionHelper instance(bool createIfNull = false)
+        public static InternetConnectionHelper instance(bool createIfNull = true)
         {
             return Singleton.instance<InternetConnectionHelper>(createIfNull);
         }

@@ -162,7 +162,7 @@ namespace UcAdminApp
             VisitorSlideContainerWalker.visit(slideContainer, (Func<object, bool>)((elem) =>
             {
                 // Counts markers with at least one asset not yet uploaded, not slides in general.
-                if (elem is MarkerV3 slide && !slide.allAssetsUploaded())
+                if (elem is MarkerV3 slide && !slide.allAssetsUploaded(false))
                 {
                     counter = counter + 1;
                 }
@@ -196,7 +196,7 @@ namespace UcAdminApp
             int counter = 0;
            VisitorSlideContainerWalker.visit(slideContainer, (Func<object, bool>)((elem) =>
             {
-                if (elem is Slide slide && FixBrokenMarkerV3.hasBrokenMarkerV3(slide))
+                if (elem is Slide slide && FixBrokenMarkerV3.hasBrokenMarkerV3(slide, false))
                 {
                     counter = counter + 1;
                 }
@@ -514,7 +514,7 @@ namespace UcAdminApp
                 // it was.
                 if (holoFile.isNotNullAndExists())
                 {
-                    HoloUpload.UploadFileResponseV2 response = await HoloRestHelper.uploadFileV3(holoFile, project.zipFor());
+                    HoloUpload.UploadFileResponseV2 response = await HoloRestHelper.uploadFileV3(holoFile, HoloRestHelper.zipFor(project));
                     project.fileUrl = response.uploadUrl;
                     HoloRestHelper.updateProjectUsingAdminRoute(new ProjectUpdateAdminRouteRequest()
                     {
@@ -618,16 +618,16 @@ namespace UcAdminApp
             ProgressScreen.showProgress("downloading slidecontainer", 10, true, "Downloading slideContainer....");
             // The archive name comes from the SHA1 hash of the URL, so the same URL always maps to
             // the same local file.
-            FileX zipFileX = await rootFolder.getChild(url.aEx_GetSHA1Hash() + ".holo").downloadFileAsyncV2(url);
+            FileX zipFileX = await rootFolder.getChild(url.aEx_GetSHA1Hash() + ".holo").downloadFileAsyncV2(url, false);
             ProgressScreen.showProgress("downloading slidecontainer", 100, true, "Downloading slideContainer....");
-            await zipFileX.unzipV2(rootFolder);
+            await ZipHelperV2.unzipV2(zipFileX, rootFolder);
 
             FileX slideContainerFileX = rootFolder.getChild("slides.json");
             // A locked slides.json is waited on before parsing instead of failing straight away.
             if (slideContainerFileX.IsFileLocked())
             {
                 Log.e("slideContainerFileX is locked!" + slideContainerFileX);
-                await slideContainerFileX.executeWhenReadableV2(100);
+                await Task.Run(() => slideContainerFileX.executeWhenReadableV2(100));
             }
             ProgressScreen.showProgress("loading slidecontainer", 0, true, "Loading slideContainer....");
 

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using UcHoloplayer;
 using UcHoloplayer.Controller;
 using UnityEngine;
-using HoloUploadHelper = global::HoloUploadHelper;
 using Object = UnityEngine.Object;
 
 using com.zenterio.model;
@@ -15,6 +14,7 @@ using ZentaFen;
 using static ZentaFen.IElementApiRoute;
 using static RenraVo.SimpleUi.Util.IO;
 using UcHoloplayer.DataModel;
+using UcHoloplayer.UI;
 using CaldaDor.DataModel;
 
 namespace UcAdminApp
@@ -212,13 +212,13 @@ namespace UcAdminApp
 
 				// The local file name is the SHA-1 of the source URL, so equal URLs share one
 				// temporary file.
-				var imageFileName= downloadedImage2d.url.GetSHA1Hash();
+				var imageFileName= downloadedImage2d.url.aEx_GetSHA1Hash();
 				var imageFileTemp = projectFolder.getChild(imageFileName);
 				await imageFileTemp.downloadFileAsyncV2(downloadedImage2d.url, true, 60);
 				var uploadFileResponse = await HoloRestHelper.uploadFileV3(imageFileTemp, HoloRestHelper.jpgFor(targetProject));
 				var newImageUrl = uploadFileResponse.uploadUrl;
 				
-				var thumbFileName= downloadedImage2d.thumbnailUrl.GetSHA1Hash();
+				var thumbFileName= downloadedImage2d.thumbnailUrl.aEx_GetSHA1Hash();
 				var thumbnailFileTemp = projectFolder.getChild(thumbFileName);
 				await thumbnailFileTemp.downloadFileAsyncV2(downloadedImage2d.thumbnailUrl, true, 60);
 				var thumbnailResponse = await HoloRestHelper.uploadFileV3(thumbnailFileTemp,HoloRestHelper.jpgFor(targetProject));

@@ -31,7 +31,7 @@ namespace UcAdminApp
             text += " on zenterio.eu";
             _holder.aEx_addChild(f.newActionbar(ui, "SELRANEX Project", TextAnchor.MiddleLeft));
             var vPanel  = _holder.aEx_addChild(f.newVerticalPanel());
-            vPanel.aEx_addChild(f.newText(text)).GetOrAddComponent<UnityEngine.UI.Text>();
+            vPanel.aEx_addChild(f.newText(text)).aEx_GetOrAddComponent<UnityEngine.UI.Text>();
             // The task is started without awaiting, so the button returns at once; LogTaskErrors
             // only logs a failure, and the screen shows no result.
             vPanel.aEx_addChild(f.newButton("Create a copy Project", e =>

@@ -120,19 +120,19 @@ namespace BraneVio
             f.setupAsToggleRadioGroup(RadioVerticalPanel);
             // Both toggles write model.addAsTimetravel, so the flag always matches the selected
             // radio button.
-            uiLinks.setupToggleCheckbox("radio-add-to-proj", isOn: true,
-                onSet: delegate(bool value)
+            uiLinks.setupToggleCheckbox("radio-add-to-proj", currentValue: true,
+                onSaveCallback: delegate(bool value)
                 {
                     model.addAsTimetravel = value;
                     return true;
                 });
-            uiLinks.setupToggleCheckbox("radio-replace", isOn: false,
-                onSet: delegate(bool value)
+            uiLinks.setupToggleCheckbox("radio-replace", currentValue: false,
+                onSaveCallback: delegate(bool value)
                 {
                     model.addAsTimetravel = !value;
                     return true;
                 },
-                onOff: delegate(bool value)
+                onValueChanged: delegate(bool value)
                 {
                     model.addAsTimetravel = !value;
                     // Switching to replace mode fills in the last used label, because replacing

@@ -18,7 +18,7 @@ namespace BraneVio {
 
 		private UiInjectionLinkMap uiLinks;
 
-		private Action<UcHoloplayer.DataModel.Project> OnProjectUpdated;
+		private Action<CaldaDor.DataModel.Project> OnProjectUpdated;
 		private string projName;
 		private bool isSqft = true;
 		private const float SQ_METER_TO_SQ_FOOT_FACTOR = 10.76391f;
@@ -27,8 +27,8 @@ namespace BraneVio {
 		private string sqrftUseString;
 		private string address;
 
-		private readonly MaterialColorElem defaultBorderColor = MaterialColorElem.t_colors_gray;
-		private readonly MaterialColorElem redBorderColor = MaterialColorElem.t_colors_orange_red;
+		private readonly MaterialColorElem defaultBorderColor = MaterialColorElem.colorShadows;
+		private readonly MaterialColorElem redBorderColor = MaterialColorElem.colorWarningText;
 
 		private ThemeColorEnforcer nameBorderColorEnforcer;
 		private ThemeColorEnforcer areaBorderColorEnforcer;
@@ -37,7 +37,7 @@ namespace BraneVio {
 		private const string AREA_ERROR_LESS_THE_ZERO = "Project area must be larger than 0";
 		private const string AREA_ERROR_INVALID = "Please enter a valid project area";
 
-		public CreateNewProjectUI(Action<UcHoloplayer.DataModel.Project> OnProjectUpdated) {
+		public CreateNewProjectUI(Action<CaldaDor.DataModel.Project> OnProjectUpdated) {
 			this.OnProjectUpdated = OnProjectUpdated;
 		}
 
@@ -53,18 +53,18 @@ namespace BraneVio {
 
 			setupUIWarningBorders(uiLinks);
 
-			uiLinks.setupInputField(linkName: "input-projName", txt: "New Project Name", onSave: projName => {
+			uiLinks.setupInputField(key: "input-projName", currentValue: "New Project Name", onSaveCallback: projName => {
 				// An empty save keeps the previous name. onChange below does overwrite it,
 				// including with empty text.
 				if(!projName.isNullOrEmpty()) this.projName = projName;
 				return validateName();
 			},
-			onChange: text => {
+			onValueChanged: text => {
 				this.projName = text;
 				validateName();
 			});
 
-			uiLinks.setupInputField(linkName: "input-client", txt: clientName.isNullOrEmpty() ? (string)null : clientName, onSave: client => {
+			uiLinks.setupInputField(key: "input-client", currentValue: clientName.isNullOrEmpty() ? (string)null : clientName, onSaveCallback: client => {
 				if(!client.isNullOrEmpty()) clientName = client;
 				return true;
 			});
@@ -73,11 +73,11 @@ namespace BraneVio {
 			// actions in createAreaDropdown.
 			isSqft = dropdown.getSelectedEntry() == 0;
 
-			uiLinks.setupInputField(linkName: "input-projArea", txt: sqrftUse == 0 ? (string)null : sqrftUse.ToString(), onSave: newVal => {
+			uiLinks.setupInputField(key: "input-projArea", currentValue: sqrftUse == 0 ? (string)null : sqrftUse.ToString(), onSaveCallback: newVal => {
 				sqrftUseString = newVal;
 				return validateArea();
 			},
-			onChange: text => {
+			onValueChanged: text => {
 				sqrftUseString = text;
 				validateArea();
 			});
@@ -87,11 +87,11 @@ namespace BraneVio {
 			.getTargetComp<InputField>("input-projArea")
 			.keyboardType = TouchScreenKeyboardType.NumberPad;
 
-			uiLinks.setupInputField(linkName: "input-projAddress", txt: address.isNullOrEmpty() ? (string)null : address, onSave: addr => {
+			uiLinks.setupInputField(key: "input-projAddress", currentValue: address.isNullOrEmpty() ? (string)null : address, onSaveCallback: addr => {
 				address = addr;
 				return validateAddress();
 			},
-			onChange: text => {
+			onValueChanged: text => {
 				address = text;
 				validateAddress();
 			});
@@ -113,7 +113,7 @@ namespace BraneVio {
 				}
 			};
 
-			uiLinks.setupButton(linkName: "button-upload", onClick: async (a) => {
+			uiLinks.setupButton(key: "button-upload", command: async (a) => {
 				if(!validateFields()) return;
 
 				var str = "";
@@ -165,7 +165,7 @@ namespace BraneVio {
 			addressBorderColorEnforcer = uiLinks.getTargetComp<ThemeColorEnforcer>("addressBorderImage");
 		}
 
-		private void updateValues(UcHoloplayer.DataModel.Project holo) {
+		private void updateValues(CaldaDor.DataModel.Project holo) {
 			holo.name = projName;
 			holo.clientName = clientName;
 			holo.address = address;

@@ -52,10 +52,10 @@ namespace BraneVio
 
             // Starts from an empty filterable list of project and flag pairs.
             await projList.initProjectList(
-                new FilterableList<Pair<UcHoloplayer.DataModel.Project, bool>>(
-                    new List<Pair<UcHoloplayer.DataModel.Project, bool>>()));
+                new FilterableList<Pair<Project, bool>>(
+                    new List<Pair<Project, bool>>()));
 
-            global::Log.e(
+            Log.e(
                 "#1 ProjList count=" + projList.onlineProjects.Count);
         }
     }

@@ -7,6 +7,7 @@ using UnityEngine;
 using RenraVo.SimpleUi.UI.Helper;
 using System.Threading.Tasks;
 using UcHoloplayer.UI;
+using UcHoloplayer.DataModel;
 using UcHoloplayer.Util;
 using RenraVo.SimpleUi.UI.ListUi;
 using static RenraVo.SimpleUi.UI.ListUi.CrudListFactory;

@@ -134,7 +134,7 @@ namespace UcAdminApp.UI
 			{
 				FileX downloadFolder = brokenSlide.markerV3.getDownloadFolderForSlices(projectFolder);
 				FileX originalImageFile = downloadFolder.getChild(brokenSlide.sId + ".jpg");
-				await originalImageFile.downloadFileAsyncV2(brokenSlide.markerV3.originImageUrl);
+				await originalImageFile.downloadFileAsyncV2(brokenSlide.markerV3.originImageUrl, false);
 				brokenSlide.markerV3.slices.Clear();
 				brokenSlide.markerV3.local360PhotosToUpload = new List<LocalMarkerV3Photo>();
 				brokenSlide.markerV3.local360PhotosToUpload.Add(new LocalMarkerV3Photo(originalImageFile));

@@ -24,6 +24,18 @@ namespace UcHoloplayer.DataModel
         Stopped,
         FINISHED,
         MergeConflict,
-        active
+        active,
+        // States the plugin uploader (013) and the admin tool (011) set and list.
+        Inactive,
+        Idle,
+        IMPORTED,
+        SYNCING,
+        DownloadError,
+        UPDATE_PENDING,
+        UPLOADING,
+        UPDATING,
+        WAITING,
+        ASSETS_DOWNLOADING,
+        SLIDENDOES_DOWNLOADED
     }
 }

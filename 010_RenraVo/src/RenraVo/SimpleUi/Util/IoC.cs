@@ -107,7 +107,7 @@ namespace RenraVo.SimpleUi.Util
         }
 
         /// inject for components: falls back to the scene singleton (created if createIfNull).
-        public static T injectComp<T>(object requester, bool createIfNull = false) where T : Component
+        public static T injectComp<T>(object requester, bool createIfNull = true) where T : Component
         {
             return inject<T>(requester, createIfNull);
         }

@@ -64,5 +64,11 @@ namespace RenraVo.SimpleUi.UI.ListUi
                 refreshList();
             }
         }
+
+        /// Whether any item matches, filtered out or not.
+        public bool AnyIncludingFilterObject(Func<T, bool> predicate)
+        {
+            return this.Any(predicate);
+        }
     }
 }

@@ -1,0 +1,62 @@
+using System.IO;
+using RenraVo.SimpleUi.Util;
+using Tests.HoloViewer;
+using UcAdminApp.UI;
+using UcHoloplayer.UI;
+using CaldaDor.DataModel;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.UcAdminApp
+{
+    [Collection("UnityEngine scene")]
+    public class AdminAppTests
+    {
+        public AdminAppTests()
+        {
+            EngineLoop.reset();
+        }
+
+        static void startAdminApp()
+        {
+            new GameObject("AdminApp").AddComponent<AdminAppStart>();
+            EngineLoop.runFramesFor(0.3f);
+        }
+
+        // 011: the admin tool opens its tool list on its working folder and wants a login first.
+        [Fact]
+        public void adminAppShowsItsToolsAndAsksForALogin()
+        {
+            startAdminApp();
+
+            var root = Path.Combine(Application.persistentDataPath, "Zenterio");
+            Assert.True(Directory.Exists(root));
+            Assert.Contains(ViewerUi.texts(), t => t.StartsWith("Admin App version: "));
+            Assert.Contains(ViewerUi.texts(), t => t.StartsWith("Not logged in on zenterio.eu\nRoot folder =>"));
+
+            ViewerUi.clickLabel("Analyze Project");
+            EngineLoop.runFramesFor(0.1f);
+            Assert.Contains("Please log in first!", ViewerUi.texts());
+        }
+
+        // 011: a local slides.json picked in the file browser is brought to the latest data model and
+        // written next to it as slides_processed.json.
+        [Fact]
+        public void localSlidesJsonIsProcessedNextToIt()
+        {
+            var root = IO.getFolderForUserFriendlyInteraction("Zenterio", false, true);
+            var processed = root.getChild("slides_processed.json");
+            processed.aEx_delete();
+            File.WriteAllText(root.getChild("slides.json").path, "{\"slides\":[{\"sId\":7}]}");
+            startAdminApp();
+            UserManager.InstanceV2(this).loggedInUser = new HoloUser { mailAddress = "a@b.c" };
+
+            ViewerUi.clickLabel("Load slideContainer (slides.json)");
+            EngineLoop.runFramesFor(0.1f);
+            ViewerUi.clickLabel("slides.json");
+
+            Assert.True(EngineLoop.runUntil(() => processed.exists, 10));
+            Assert.Contains("7", File.ReadAllText(processed.path));
+        }
+    }
+}
