@@ -1,3 +1,4 @@
+using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.Events;
 
@@ -39,7 +40,7 @@ public class RefreshProjectListListener : MonoBehaviour
             if(rt.anchoredPosition.y < refreshTrigger)
             {
                 refreshCurrentlyTriggered = true;
-                onRefreshRequest.InvokeIfNotNull();
+                onRefreshRequest?.Invoke();
             }
         }
     }

@@ -11,6 +11,7 @@ using UnityEngine;
 using CaldaDor.DataModel;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using UcJobWalk.Osc;
+using RenraVo.SimpleUi.Util;
 
 /// <summary>
 /// This class controls autonomous walk related tasks and task queue 
@@ -30,7 +31,7 @@ public class SpotWalkProgressManager
     Action<int, int> onProgress;//pointsCaptured, totalPoints
     Action<BotError> onError;
     Action<SpotWalkProgressStatus> onStatusUpdate;
-    SpotWalkProgressStatus status = SpotWalkProgressStatus.idle;
+    SpotWalkProgressStatus status = SpotWalkProgressStatus.init;
     int totalPointsToCapture;
     int pointsCaptured = 0;
     bool isBLEListening = false;

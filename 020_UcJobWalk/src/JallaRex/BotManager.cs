@@ -6,10 +6,7 @@ using System.Threading.Tasks;
 using Elraria.Api;
 using Elraria.Api.GraphNav;
 using Newtonsoft.Json;
-using SimpleUi.Abstraction;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
-using SimpleUi.UI.Helper;
-using UcAnimationGoKit;
 using JallaRex.SpotAPI;
 using ZentaFen;
 using UcHoloplayer.DataModel;
@@ -20,6 +17,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI.Helper;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
+using Quaternion = UnityEngine.Quaternion;
 using CaldaDor.DataModel;
 using GalroLia.Osc;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
@@ -87,7 +85,7 @@ namespace JallaRex
         public void destroy()
         {
             disconnect();
-            aEx_destroy(gameObject);
+            gameObject.aEx_destroy();
             SpotMetrics.instance(this)?.cleanup();
         }
 
@@ -111,7 +109,7 @@ namespace JallaRex
                 IoC.injectComp<SpotMetrics>(this, true)
                     .setup(project);
 
-                aEx_setEnabled(IoC.injectComp<FpsReductionMngr>(this, false), false);
+                IoC.injectComp<FpsReductionMngr>(this, false).aEx_setEnabled(false);
             }
         }
              public BotManager()
@@ -121,7 +119,7 @@ namespace JallaRex
      
         public async void discover(Action<List<string>, BotError> completion)
         {
-            RobotId robotId = await controller.discoverRobot("192.168.80.3");
+            RobotId robotId = await controller.discoverRobot(SpotIPAddresses.robotAddress("192.168.80.3"));
             if (robotId != null)
             {
                 completion?.Invoke(new List<string>() { robotId.Nickname }, null);
@@ -129,7 +127,7 @@ namespace JallaRex
         }
         public async Task<RobotId> discoverRobot()
         {
-            return await controller.discoverRobot("192.168.80.3");
+            return await controller.discoverRobot(SpotIPAddresses.robotAddress("192.168.80.3"));
         }
 
         public RobotId getConnectedRobot()
@@ -333,7 +331,7 @@ namespace JallaRex
 
         public void startRecording(string mapName, int fiducialID, Action<BotError> completion)
         {
-            if (mode != BotMode.recordJourney)
+            if (mode != BotMode.recording)
             {
                 RobotMap robotMap = RobotMap.create(mapName, project, slideContainer);
                 controller.startRecording(
@@ -342,7 +340,7 @@ namespace JallaRex
                     {
                         if (error == null)
                         {
-                            mode = BotMode.recordJourney;
+                            mode = BotMode.recording;
                         }
 
                         completion?.Invoke(error);
@@ -356,7 +354,7 @@ namespace JallaRex
 
         public void stopRecording(Action<RobotMap, BotError> completion)
         {
-            if (mode == BotMode.recordJourney)
+            if (mode == BotMode.recording)
             {
                 controller.stopRecording(
                     error =>
@@ -452,7 +450,7 @@ namespace JallaRex
             }
         }
 
-        public void searchQRCode(bool shouldSearch, Action<List<int>> onFound)
+        public void searchQRCode(bool shouldSearch, Action<List<int>> onFound = null)
         {
             readingFiducials(shouldSearch, onFound);
         }

@@ -18,6 +18,7 @@ using static RenraVo.SimpleUi.Util.ServerDate;
 using Debug = UnityEngine.Debug;
 using Object = UnityEngine.Object;
 using UcHoloplayer.Util;
+using GalroLia.Osc;
 
 namespace UcJobWalk.Osc
 {
@@ -658,7 +659,7 @@ namespace UcJobWalk.Osc
                     {
                         // A missing captureStatus gives an empty string; only "shooting" triggers
                         // a stop.
-                        string captureStatus = (string) (result.results["options"] as JObject).GetValue("captureStatus", "");
+                        string captureStatus = (string) (result.results["options"] as JObject).GetValue("captureStatus") ?? "";
                         completionSource.SetResult(captureStatus);
                     }
                     else
@@ -1656,7 +1657,7 @@ namespace UcJobWalk.Osc
                 string result = req.downloadHandler.text;
                 try
                 {
-                    var objService = result.castTo<StatusResponce>();
+                    var objService = Rest.castTo<StatusResponce>(result);
                     if (objService != null)
                     {
                         if (objService.state == "done")

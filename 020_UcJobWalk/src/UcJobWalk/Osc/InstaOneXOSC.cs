@@ -15,6 +15,7 @@ using UnityEngine.Events;
 using UnityEngine.Networking;
 using Action = System.Action;
 using UcHoloplayer.Util;
+using GalroLia.Osc;
 
 namespace UcJobWalk.Osc
 {
@@ -651,7 +652,7 @@ namespace UcJobWalk.Osc
                     {
                         // A missing captureStatus field gives an empty string. A missing options
                         // object or a failed request gives null.
-                        var captureStatus = (string)(result.results["options"] as JObject).GetValue("captureStatus", (JToken)"");
+                        var captureStatus = (string)(result.results["options"] as JObject).GetValue("captureStatus") ?? "";
                         taskCompletionSource.SetResult(captureStatus);
                     }
                     else
@@ -1559,7 +1560,7 @@ namespace UcJobWalk.Osc
                 string respstr = req.downloadHandler.text;
                 try
                 {
-                    var obj = respstr.castTo<StatusResponce>();
+                    var obj = Rest.castTo<StatusResponce>(respstr);
                     if (obj != null)
                     {
                         if (obj.state == "done")

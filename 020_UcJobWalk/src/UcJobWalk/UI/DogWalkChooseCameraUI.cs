@@ -5,6 +5,8 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.UI;
 using UnityEngine.UI;
 using RenraVo.SimpleUi.Util;
+using Util = RenraVo.SimpleUi.Util;
+using static RenraVo.SimpleUi.UI.DropdownExt;
 
 namespace UcJobWalk.UI
 {

@@ -7,6 +7,7 @@ using RenraVo.SimpleUi.UI.Helper;
 using UnityEngine;
 using UnityEngine.UI;
 using RenraVo;
+using Util = RenraVo.SimpleUi.Util;
 
 namespace UcJobWalk.UI
 {
@@ -31,7 +32,7 @@ namespace UcJobWalk.UI
         string PREFAB_DOGWALK_CONTROLLING_TIPS = "TipsUIAssets/DogWalk_Controlling_Tips";
         string PREFAB_DOGWALK_RECORDING_TIPS = "TipsUIAssets/DogWalk_Recording_Tips";
         
-         public DogWalkFirstTimeTips(JwaFloorplanHudV3 floorplanHud,Action onTipsShown)
+         public DogWalkFirstTimeTips(JwaFloorplanHudV3 floorplanHud,Action onTipsShown = null)
         {
             this.floorplanHud = floorplanHud;
             this.onTipsShown = onTipsShown;

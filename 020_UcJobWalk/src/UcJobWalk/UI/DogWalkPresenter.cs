@@ -9,6 +9,7 @@ using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using ThisOtherThing.UI.Shapes;
 using UcGoogleAnalytics;
 using JallaRex;
+using JallaRex.SpotAPI;
 using UcHoloplayer.DataModel;
 using UcJobWalk.Dogwalk;
 using UcJobWalk.SpeedMode;
@@ -20,6 +21,7 @@ using RenraVo.SimpleUi.UI.Tooltips;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using UnityEngine.UI;
+using Image = UnityEngine.UI.Image;
 using CaldaDor.DataModel;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
@@ -673,7 +675,7 @@ namespace UcJobWalk.UI {
                         this.presenterMap.getGameObject("SpotPower").aEx_SetActive(false);
                         this.presenterMap.getGameObject("DogwalkBottomController").aEx_SetActive(true);
                     }
-                    if (BotManager.shared().getMode() == BotMode.RECORD) {
+                    if (BotManager.shared().getMode() == BotMode.recording) {
                         this.isRecording = true;
                         this.enableRecordButton(true);
                         enableButton(presenterMap, "PlayButton", false);
@@ -1042,13 +1044,13 @@ namespace UcJobWalk.UI {
 
         private void loadSpotSprites() {
             sitIcon = IO.loadAsset<Sprite>(new FileX(
-                JWResourceConsts.ic_spot_sit, isGlobal: true));
+                JWResourceConsts.ic_spot_sit, useExactFilePath: true));
             stayIcon = IO.loadAsset<Sprite>(new FileX(
-                JWResourceConsts.ic_spot_stay, isGlobal: true));
+                JWResourceConsts.ic_spot_stay, useExactFilePath: true));
             walkIcon = IO.loadAsset<Sprite>(new FileX(
-                JWResourceConsts.ic_spot_walk, isGlobal: true));
+                JWResourceConsts.ic_spot_walk, useExactFilePath: true));
             stairsIcon = IO.loadAsset<Sprite>(new FileX(
-                JWResourceConsts.ic_spot_stairs, isGlobal: true));
+                JWResourceConsts.ic_spot_stairs, useExactFilePath: true));
         }
 
         private void setupWalkingModePanel(UiInjectionLinkMap presenterMap) {
