@@ -333,7 +333,8 @@ public static class CoreUnityExtensions
 
     public static void aEx_setShader(this Renderer self, string shaderName)
     {
-        self.material.shader = Shader.Find(shaderName);
+        if (self.material == null) self.material = new Material(Shader.Find(shaderName));
+        else self.material.shader = Shader.Find(shaderName);
     }
 
     public static void aEx_setImageShader(this GameObject self, string shaderName)

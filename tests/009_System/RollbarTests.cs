@@ -47,7 +47,8 @@ namespace Tests.SystemHelpers
         public void anExceptionIsPostedAsAPayloadWithClassLevelAndTitle()
         {
             var client = new rollbar.Rollbar("token-1", "2.5");
-            client.TrackException(new InvalidOperationException("boom"));
+            // Thrown, so the report carries the short trace from the throw, not the test runner's whole stack.
+            try { throw new InvalidOperationException("boom"); } catch (Exception e) { client.TrackException(e); }
             for (int i = 0; i < 500 && recorder.posts().Count == 0; i++) Thread.Sleep(20);
 
             var post = recorder.posts().Single();

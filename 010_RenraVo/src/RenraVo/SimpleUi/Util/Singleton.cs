@@ -21,7 +21,7 @@ namespace RenraVo.SimpleUi.Util
             return masterGo;
         }
 
-        public static T instance<T>(bool createIfNull = false) where T : Component
+        public static T instance<T>(bool createIfNull = true) where T : Component
         {
             var found = Object.FindObjectOfType<T>();
             if (found != null || !createIfNull) {
