@@ -31,6 +31,13 @@ namespace RenraVo.SimpleUi.Util
             return instance;
         }
 
+        /// The dispatcher is part of every scene the player loads.
+        [RuntimeInitializeOnLoadMethod(RuntimeInitializeLoadType.BeforeSceneLoad)]
+        private static void createOnSceneLoad()
+        {
+            getInstance();
+        }
+
         private void Awake()
         {
             instance = this;
