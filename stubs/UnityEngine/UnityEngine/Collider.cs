@@ -1,4 +1,4 @@
-// Part of the Unity engine stand-in: base of colliders (no physics runs).
+// Part of the Unity engine stand-in: base of colliders (no physics runs; a MeshCollider answers a ray cast).
 namespace UnityEngine
 {
     public class Collider : Component
@@ -6,6 +6,6 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
         public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
-        public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }
+        public virtual bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }
     }
 }

@@ -1,4 +1,4 @@
-// Part of the Unity engine stand-in: a ray hit (no physics runs here, so nothing is ever hit).
+// Part of the Unity engine stand-in: a ray hit (only a MeshCollider is ever hit; no physics runs).
 namespace UnityEngine
 {
     public struct RaycastHit
