@@ -174,7 +174,7 @@ namespace Tests.RenraVo
             try {
                 Assert.True(global::RenraVo.SimpleUi.Utils.IsLocationPermissionBlocked());
             } finally {
-                Application.platform = RuntimePlatform.LinuxPlayer;
+                Application.platform = RuntimePlatform.WindowsPlayer;
             }
         }
    
