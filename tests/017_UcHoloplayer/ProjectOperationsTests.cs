@@ -21,13 +21,15 @@ namespace Tests.UcHoloplayer
             var png = Path.Combine(Path.GetTempPath(), "plan-" + Guid.NewGuid() + ".png");
             using (var bmp = new Bitmap(8, 8)) bmp.Save(png);
             ProjectStatusManager.getTours();
+            // Project folders are named by the second: a fresh one keeps an earlier test's project apart.
+            Thread.Sleep(1000);
             TourManager.createNewProjectWithoutFloorplan(out Project p);
 
             TourManager.addAdditionalSheet(new FileX(png), p, "Level 2");
             var slidesJson = p.getSlideContainerFileUnzipped().path;
-            Assert.True(EngineLoop.runUntil(() => File.ReadAllText(slidesJson).Contains("\"Level 2\""), 5));
+            Assert.True(EngineLoop.runUntil(() => savedWithSheet(slidesJson), 5));
 
-            // Project folders are named by the second, so the clone is made in the next one.
+            // The clone is made in the next second.
             Thread.Sleep(1050 - DateTime.Now.Millisecond);
             var before = ProjectStatusManager.getTours().Select(t => t.first).ToList();
             p.cloneProject();
@@ -36,8 +38,15 @@ namespace Tests.UcHoloplayer
             Assert.True(sheet.isFloorplanSlide());
             Assert.StartsWith(clone.getProjectFolder(true).path, sheet.floorplanDetails.localPathToFloorplanImg.path);
             Assert.True(sheet.floorplanDetails.localPathToFloorplanImg.exists);
-            Assert.True(EngineLoop.runUntil(() => File.ReadAllText(clone.getSlideContainerFileUnzipped().path).Contains("\"Level 2\""), 5));
+            Assert.True(EngineLoop.runUntil(() => savedWithSheet(clone.getSlideContainerFileUnzipped().path), 5));
             File.Delete(png);
+        }
+
+        // The slides file is swapped in by a rename while saving, so a read may miss it for a moment.
+        static bool savedWithSheet(string slidesJson)
+        {
+            try { return File.ReadAllText(slidesJson).Contains("\"Level 2\""); }
+            catch (IOException) { return false; }
         }
     }
 }
