@@ -27,7 +27,7 @@ public static class CoreUnityExtensions
 
     public static GameObject aEx_GetChild(this GameObject self, int index)
     {
-        return self.transform.GetChild(index).gameObject;
+        return index >= 0 && index < self.transform.childCount ? self.transform.GetChild(index).gameObject : null;
     }
 
     public static GameObject aEx_GetChild(this GameObject self, string name)
@@ -333,7 +333,8 @@ public static class CoreUnityExtensions
 
     public static void aEx_setShader(this Renderer self, string shaderName)
     {
-        self.material.shader = Shader.Find(shaderName);
+        if (self.material == null) self.material = new Material(Shader.Find(shaderName));
+        else self.material.shader = Shader.Find(shaderName);
     }
 
     public static void aEx_setImageShader(this GameObject self, string shaderName)

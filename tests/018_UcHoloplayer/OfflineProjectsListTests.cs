@@ -16,21 +16,28 @@ namespace Tests.HoloViewer
         {
             EngineLoop.reset();
             ProjectStatusManager.getTours();
-            ProjectStatusManager.addOrReplaceProject(new Project { id = "h018-site", name = "Site North" });
-            ProjectStatusManager.addOrReplaceProject(new Project { id = "h018-office", name = "Office Tower" });
-            global::RenraVo.SimpleUi.Util.MainThread.getInstance();
-            new GameObject("HoloViewer").AddComponent<ALProjectsCRUDList>();
-            EngineLoop.runFramesFor(0.2f);
-            Assert.Contains("My Offline Projects", ViewerUi.texts());
-            Assert.Contains("Office Tower", ViewerUi.texts());
+            try
+            {
+                ProjectStatusManager.addOrReplaceProject(new Project { id = "h018-site", name = "Site North" });
+                ProjectStatusManager.addOrReplaceProject(new Project { id = "h018-office", name = "Office Tower" });
+                global::RenraVo.SimpleUi.Util.MainThread.getInstance();
+                new GameObject("HoloViewer").AddComponent<ALProjectsCRUDList>();
+                EngineLoop.runFramesFor(0.2f);
+                Assert.Contains("My Offline Projects", ViewerUi.texts());
+                Assert.Contains("Office Tower", ViewerUi.texts());
 
-            ViewerUi.click("button-search");
-            var search = ViewerUi.find("title").GetComponent<InputField>();
-            search.text = "SITE";
-            EngineLoop.runFramesFor(0.2f);
+                ViewerUi.click("button-search");
+                var search = ViewerUi.find("title").GetComponent<InputField>();
+                search.text = "SITE";
+                EngineLoop.runFramesFor(0.2f);
 
-            Assert.Contains("Site North", ViewerUi.texts());
-            Assert.DoesNotContain("Office Tower", ViewerUi.texts());
+                Assert.Contains("Site North", ViewerUi.texts());
+                Assert.DoesNotContain("Office Tower", ViewerUi.texts());
+            }
+            finally
+            {
+                ProjectStatusManager.getTours().RemoveAll(pair => pair.first.id != null && pair.first.id.StartsWith("h018-"));
+            }
         }
     }
 }
