@@ -52,4 +52,17 @@ public static class JobWalkExtensions
     {
         return new Vector2(self.ConvertAll(v => v.x).getMedian(), self.ConvertAll(v => v.y).getMedian());
     }
+
+    /// The value under key, or defaultValue when the dictionary has no such key.
+    public static V GetValue<K, V>(this Dictionary<K, V> self, K key, V defaultValue)
+    {
+        return self.TryGetValue(key, out var value) ? value : defaultValue;
+    }
+
+    /// Whether any item matches, the ones the current filter hides included.
+    public static bool AnyIncludingFilterObject<T>(this RenraVo.SimpleUi.UI.ListUi.FilterableList<T> self, Func<T, bool> predicate)
+    {
+        foreach (var item in self) if (predicate(item)) return true;
+        return false;
+    }
 }

@@ -396,7 +396,8 @@ public class JwaProjectListModel
     // update UI & filter list & apply local filter
     public bool updateList()
     {
-        bool result = localProjects.setFilter(e => e != null && onSearchFilterRequest(e.first, searchText));
+        localProjects.setFilter(e => e != null && onSearchFilterRequest(e.first, searchText));
+        bool result = true;
         modelDelegate?.loadingStateDidUpdate();
         modelDelegate?.modelDidUpdate();
         

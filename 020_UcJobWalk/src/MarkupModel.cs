@@ -233,7 +233,8 @@ public class MarkupModel : ISearchResultModel<User>
 
         try
         {
-            success = IO.saveToFile(fileToSave, bytes);
+            IO.saveToFile(fileToSave, bytes);
+            success = true;
         }
         catch(Exception e)
         {

@@ -341,7 +341,7 @@ namespace UcJobWalk.UI {
             // User settings are saved only when someone is logged in, because they are keyed by
             // userId.
             if (UcHoloplayer.UI.UserManager.Instance.loggedInUser != null) {
-                FilterManager.instance().updateUserSettingsForProject(project, UcHoloplayer.UI.UserManager.Instance.loggedInUser.userId);
+                FilterManager.instance(true).updateUserSettingsForProject(project, UcHoloplayer.UI.UserManager.Instance.loggedInUser.userId);
             }
         }
 
@@ -373,7 +373,7 @@ namespace UcJobWalk.UI {
                     UcHoloplayer.UI.UserManager.InstanceV2(this).loggedInUser, project.getProjectFolder(true));
                 modelDelegate?.ModelDidAddNodeToSlide(markup);
             }
-            return new MarkupModel(markup, project, currentShownSlide.id, newMarkup);
+            return new MarkupModel(markup, project, currentShownSlide.sId, newMarkup);
         }
 
         /// <summary>

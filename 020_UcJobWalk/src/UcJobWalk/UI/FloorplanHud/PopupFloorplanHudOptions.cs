@@ -67,18 +67,18 @@ namespace UcJobWalk.UI.FloorplanHud
                     AnalyticsHelper
                         .TrackEventV2("categories", "show filters");
                     MenuOverlayV2.show<PopupSelectFilter>(new PopupSelectFilter(
-                        FilterManager.instance().getFilterLabelList(),
+                        FilterManager.instance(true).getFilterLabelList(),
                         locationMarkerSum, (selectedFilter, isChecked) =>
                         {
                                 AnalyticsHelper.TrackEventV2("categories", "toggle filter",
                                     AnalyticsEventsHelper.getEventProperties_CategoriesToggleFilter(selectedFilter, isChecked));
                                 // The list is looked up by label again on each toggle, so a label
                                 // that is no longer in the list is skipped instead of throwing.
-                                int index = FilterManager.instance().getFilterLabelList()
+                                int index = FilterManager.instance(true).getFilterLabelList()
                                     .FindIndex(x => x.first == selectedFilter);
                                 if (index >= 0)
                                 {
-                                    FilterManager.instance().getFilterLabelList()[index].setSecond(isChecked);
+                                    FilterManager.instance(true).getFilterLabelList()[index].setSecond(isChecked);
                                 }
                                 // Fires after the stored flag is updated, so listeners read the
                                 // new filter state.
@@ -187,7 +187,7 @@ namespace UcJobWalk.UI.FloorplanHud
             {
                 // The tips need the speed-mode guide instance; without it a toast is shown and the
                 // callback is not invoked.
-                if (ZentaFen.SpeedModeGuideUI.instance() == null)
+                if (SpeedModeGuideUI.instance(this) == null)
                 {
                     Toast.show(Tex.t("Please enable SpeedMode first"),
                         16, 1.5f);
