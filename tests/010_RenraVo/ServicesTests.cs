@@ -159,5 +159,39 @@ namespace Tests.RenraVo
                 Rollbar.RollbarApi.instance(false).aEx_destroyGameObject();
             }
         }
+   
+        // 010-30: with no legacy storage root there is nothing to count or migrate; on iOS a
+        // location service the user has not allowed counts as blocked.
+        [Fact]
+        public void legacyStorageAndLocationPermission()
+        {
+            Assert.Equal(0, global::RenraVo.SimpleUi.android.AndroidUtils.GetTotalFilesInOldZenterioFolder("MyApp"));
+            Assert.True(global::RenraVo.SimpleUi.android.AndroidUtils.MigrateFilesIfNeeded("MyApp").Result);
+            Assert.False(System.IO.Directory.Exists(Application.persistentDataPath + "/MyApp"));
+
+            Assert.False(global::RenraVo.SimpleUi.Utils.IsLocationPermissionBlocked());
+            Application.platform = RuntimePlatform.IPhonePlayer;
+            try {
+                Assert.True(global::RenraVo.SimpleUi.Utils.IsLocationPermissionBlocked());
+            } finally {
+                Application.platform = RuntimePlatform.LinuxPlayer;
+            }
+        }
+   
+        // 010-31: both REST examples read the user the server answers with.
+        [Fact]
+        public void restExamplesReadTheUser()
+        {
+            using (var server = new LocalHttpServer((path, body) => Tuple.Create(path == "/v2/users/42" ? 200 : 404, "{\"name\":\"Ann\"}"))) {
+                global::RestExample.RestExample1.usersApi = server.baseUrl + "v2/users/";
+                global::RestExample.RestExample2.usersApi = server.baseUrl + "v2/users/";
+                string first = null, second = null;
+                new global::RestExample.RestExample1().getUser("42", u => first = u.name);
+                new global::RestExample.RestExample2().getUser("42", u => second = u.name);
+                Assert.True(EngineLoop.runUntil(() => first != null && second != null, 10));
+                Assert.Equal("Ann", first);
+                Assert.Equal("Ann", second);
+            }
+        }
     }
 }
