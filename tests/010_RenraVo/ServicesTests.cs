@@ -170,11 +170,12 @@ namespace Tests.RenraVo
             Assert.False(System.IO.Directory.Exists(Application.persistentDataPath + "/MyApp"));
 
             Assert.False(global::RenraVo.SimpleUi.Utils.IsLocationPermissionBlocked());
+            var platform = Application.platform;
             Application.platform = RuntimePlatform.IPhonePlayer;
             try {
                 Assert.True(global::RenraVo.SimpleUi.Utils.IsLocationPermissionBlocked());
             } finally {
-                Application.platform = RuntimePlatform.LinuxPlayer;
+                Application.platform = platform;
             }
         }
    
