@@ -19,7 +19,10 @@ namespace com.zenterio
 		}
 
 		public static Task POST<T>(Uri uri, Dictionary<string, string> form, Action<T> onResult) {
-			return send<T>(new HttpRequestMessage(HttpMethod.Post, uri) { Content = new FormUrlEncodedContent(form) }, onResult);
+			// Encoded here rather than with FormUrlEncodedContent, whose escaping under Mono throws for
+			// values longer than about 32000 characters (an error report with a long stack trace).
+			var body = string.Join("&", System.Linq.Enumerable.Select(form, kv => System.Net.WebUtility.UrlEncode(kv.Key) + "=" + System.Net.WebUtility.UrlEncode(kv.Value)));
+			return send<T>(new HttpRequestMessage(HttpMethod.Post, uri) { Content = new StringContent(body, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded") }, onResult);
 		}
 
 		static async Task send<T>(HttpRequestMessage request, Action<T> onResult) {
