@@ -170,12 +170,11 @@ namespace Tests.RenraVo
             Assert.False(System.IO.Directory.Exists(Application.persistentDataPath + "/MyApp"));
 
             Assert.False(global::RenraVo.SimpleUi.Utils.IsLocationPermissionBlocked());
-            var platform = Application.platform;
             Application.platform = RuntimePlatform.IPhonePlayer;
             try {
                 Assert.True(global::RenraVo.SimpleUi.Utils.IsLocationPermissionBlocked());
             } finally {
-                Application.platform = platform;
+                Application.platform = RuntimePlatform.WindowsPlayer;
             }
         }
    
