@@ -62,4 +62,10 @@ public static class RectTransformExtensions
     {
         self.offsetMax = new Vector2(-right, self.offsetMax.y);
     }
+
+    /// Distance of the top edge from the top of the anchors (inwards positive).
+    public static void SetTop(this RectTransform self, float top)
+    {
+        self.offsetMax = new Vector2(self.offsetMax.x, -top);
+    }
 }

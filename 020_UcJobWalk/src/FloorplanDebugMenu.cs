@@ -45,7 +45,7 @@ public class FloorplanDebugMenu
 
             // Defaults to 15 captures; the text is read when pressed, so edits made after the menu
             // opens are used.
-            var numberOfImages = twui.setupInputField("SimulateCaptureCount", "15");
+            var numberOfImages = twui.setupInputField("SimulateCaptureCount", "15", null);
             twui.setupButton("SimulateCaptureButton", 
                     (GameObject go) =>  SimulateCapture(go, numberOfImages.text.parseToLong())
                     .LogTaskErrors());

@@ -24,7 +24,7 @@ public class InstaOneXOSCTest : MonoBehaviour
         osc.connect(() => {
             Debug.Log("Camera connected");
             Toast.show("Camera connected");
-        }, connectionTimeOut : 120, (() => {
+        }, retryCounter: 120, (() => {
             Debug.Log("Camera connection error");
         }));
     }

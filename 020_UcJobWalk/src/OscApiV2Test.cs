@@ -19,7 +19,7 @@ public class OscApiV2Test : MonoBehaviour
     public void connect() {
         osc.connect(() => {
             Debug.Log("Camera connected");
-        }, connectionTimeOut: 120, (() => {
+        }, retryCounter: 120, (() => {
             Debug.Log("Camera connection error");
         }));
     }

@@ -25,7 +25,7 @@ public class VideoRecordingTest : MonoBehaviour
         osc.connect(() => {
             Debug.Log("Camera connected");
             Toast.show("Camera connected");
-        }, connectionTimeOut : 120, (() => {
+        }, retryCounter: 120, (() => {
             Debug.Log("Camera connection error");
         }));
     }

@@ -41,4 +41,7 @@ public abstract class AbstractGoTween
         goTo(elapsed);
         return true;
     }
+
+    /// <summary>Kept for the callers; a finished tween always leaves the played list here.</summary>
+    public bool autoRemoveOnComplete = true;
 }

@@ -61,4 +61,15 @@ public class GoTweenConfig
         onBeginAction = onBegin;
         return this;
     }
+
+    /// <summary>Animates the target's world rotation to endValue, or by it when isRelative.</summary>
+    public GoTweenConfig rotation(Quaternion endValue, bool isRelative = false)
+    {
+        Quaternion start = Quaternion.identity;
+        properties.Add((t, f) => {
+            var tr = (Transform)t.target;
+            if (f < 0) start = tr.rotation; else tr.rotation = Quaternion.Slerp(start, isRelative ? start * endValue : endValue, f);
+        });
+        return this;
+    }
 }

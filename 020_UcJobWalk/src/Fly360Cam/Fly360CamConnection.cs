@@ -367,7 +367,7 @@ namespace Fly360Cam
             Action<Cam360StatusError> onError)
         {
             onProgress?.InvokeIfNotNull(0.1f);
-            var request = UnityWebRequest.Post(url: takePhotoURL, "");
+            var request = UnityWebRequest.Post(uri: takePhotoURL, "");
             request.SetRequestHeaders(headers);
             request
                 .SendV2(61000)
@@ -410,7 +410,7 @@ namespace Fly360Cam
 
         private void pingCamera(Action<bool> onComplete)
         {
-            var request = UnityWebRequest.Get(url: pingURL);
+            var request = UnityWebRequest.Get(uri: pingURL);
             request.SetRequestHeaders(headers);
             request
                 .SendV2(timeout: 5000)
@@ -428,7 +428,7 @@ namespace Fly360Cam
 
         private void getStatus(Action<Fly360CamStatus> onComplete)
         {
-            var request = UnityWebRequest.Get(url: statusURL);
+            var request = UnityWebRequest.Get(uri: statusURL);
             request.SetRequestHeaders(headers);
             request
                 .SendV2(timeout: 61000)
@@ -448,7 +448,7 @@ namespace Fly360Cam
 
         private void getInfo(Action<Fly360CamInfo> onComplete)
         {
-            var request = UnityWebRequest.Get(url: infoURL);
+            var request = UnityWebRequest.Get(uri: infoURL);
             request.SetRequestHeaders(headers);
             request
                 .SendV2(timeout: 61000)

@@ -113,7 +113,7 @@ namespace GalroLia
             // setting whether or not it was blocked.
             if (SystemHelper.isAndroid() && !JobWalkSettings.isLocationPermissionShown())
             {
-                if (AndroidUtils.isLocationPermissionBlocked())
+                if (AndroidUtils.isLocationPermissionBlocked(true))
                 {
                     Toast.show(Tex.t("Please enable the GPS permission"));
                 }

@@ -149,7 +149,7 @@ namespace VIRBCam
         {
             // Adapts the (message, code) error pair into a Cam360StatusError.
             takePhoto(onPictureTaken, onProgress,
-                onError: (msg, code) => { onError?.InvokeIfNotNull(new Cam360StatusError(code: code, msg: msg)); });
+                onError: (msg, code) => { onError?.InvokeIfNotNull(new Cam360StatusError(code: code, message: msg)); });
             // Returns true straight away; the capture result only arrives through the callbacks.
             return true;
         }
@@ -223,7 +223,7 @@ namespace VIRBCam
             // A small initial value shows the capture has started; download progress then takes
             // over.
             onProgress?.InvokeIfNotNull(0.1f);
-            var request = UnityWebRequest.Post(url: commandURL, "");
+            var request = UnityWebRequest.Post(uri: commandURL, "");
             request.uploadHandler = new UploadHandlerRaw(System.Text.Encoding.UTF8.GetBytes(snapPictureCMDJson));
             // The 61-second timeout allows for a slow capture on the camera.
             request
@@ -266,7 +266,7 @@ namespace VIRBCam
         /// </summary>
         private void pingCamera(Action<bool> onComplete)
         {
-            UnityWebRequest request = UnityWebRequest.Post(url: commandURL, "");
+            UnityWebRequest request = UnityWebRequest.Post(uri: commandURL, "");
             request.uploadHandler = new UploadHandlerRaw(System.Text.Encoding.UTF8.GetBytes(statusCMDJson));
             request
                 .SendV2(timeout: 5000)
@@ -285,7 +285,7 @@ namespace VIRBCam
 
         private void getInfo(Action<VIRBInfo> onComplete)
         {
-            UnityWebRequest request = UnityWebRequest.Post(url: commandURL, "");
+            UnityWebRequest request = UnityWebRequest.Post(uri: commandURL, "");
             request.uploadHandler = new UploadHandlerRaw(System.Text.Encoding.UTF8.GetBytes(deviceInfoCMDJson));
             request
                 .SendV2(timeout: 61000)
@@ -299,7 +299,7 @@ namespace VIRBCam
 
         private void getStatus(Action<VIRBStatus> onComplete)
         {
-            UnityWebRequest request = UnityWebRequest.Post(url: commandURL, "");
+            UnityWebRequest request = UnityWebRequest.Post(uri: commandURL, "");
             request.uploadHandler = new UploadHandlerRaw(System.Text.Encoding.UTF8.GetBytes(statusCMDJson));
             request
                 .SendV2(timeout: 61000)

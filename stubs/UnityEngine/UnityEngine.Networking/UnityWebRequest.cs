@@ -160,6 +160,8 @@ namespace UnityEngine.Networking
                     if (uploadHandler != null) uploadHandler.progress = 1f;
                 }
                 else if (contentType != null && requestHeaders.ContainsKey("Content-Type")) req.ContentType = contentType;
+                // A POST or PUT with no body says so (Content-Length: 0), as Unity's transport does.
+                if (body == null && (req.Method == kHttpVerbPOST || req.Method == kHttpVerbPUT)) req.ContentLength = 0;
 
                 HttpWebResponse resp;
                 try { resp = (HttpWebResponse)req.GetResponse(); }

@@ -104,12 +104,12 @@ namespace UcJobWalk.Osc
                 {
                     v.aEx_addChild(f.newText(" - " + err, f.defaultFontSize));
                 }
-                v.aEx_addChild(f.newButton("OK", onClick: a =>
+                v.aEx_addChild(f.newButton("OK", command: a =>
                 {
                     s.SetResult(true);
                     ui.cancelAndCloseScreen();
                 }));
-            }, isExtendedOverlay: true);
+            });
 
             return s.Task;
         }
@@ -130,7 +130,7 @@ namespace UcJobWalk.Osc
                 {
                     taskCompletionSource.TrySetResult(true);
                     ui.cancelAndCloseScreen();
-                    uiScreen.destroyGameObject();
+                    uiScreen.aEx_destroyGameObject();
                 });
             });
             return taskCompletionSource.Task;
@@ -178,12 +178,12 @@ namespace UcJobWalk.Osc
                 var v = target.aEx_addChild(f.newVerticalPanel(24f, 24));
                 v.aEx_addChild(newWarningIconPlusText(f, cap));
                 v.aEx_addChild(f.newTextCaption(info, f.defaultFontSize));
-                v.aEx_addChild(f.newButton("OK", onClick: a =>
+                v.aEx_addChild(f.newButton("OK", command: a =>
                 {
                     s.TrySetResult(true);
                     ui.cancelAndCloseScreen();
                 }));
-            }, isExtendedOverlay: true);
+            });
             return s.Task;
         }
 
