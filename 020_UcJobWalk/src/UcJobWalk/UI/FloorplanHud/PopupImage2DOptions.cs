@@ -48,7 +48,7 @@ namespace UcJobWalk.UI.FloorplanHud
             map.setupButton("Share2dImage", a =>
             {
                 AnalyticsHelper.TrackEventV2("2d-images", "share image");
-                ShareHelper.shareFile(localPathToFullImage);
+                ShareHelper.shareFile(localPathToFullImage.path);
                 // The popup closes right after the share is started, without waiting for it to
                 // finish.
                 ui.cancelAndCloseScreen();

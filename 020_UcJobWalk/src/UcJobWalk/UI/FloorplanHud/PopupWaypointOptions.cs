@@ -71,7 +71,7 @@ namespace UcJobWalk.UI.FloorplanHud {
                         Log.e("Could not remove slide: " + selectedWaypoint);
                     }
                     onDeleted?.Invoke();
-                }, closeDialogBoxAfterAction: true);
+                });
                 // The options popup closes as soon as the confirm dialog is opened, before the
                 // user answers.
                 ui.saveAndCloseScreen();
@@ -103,7 +103,7 @@ namespace UcJobWalk.UI.FloorplanHud {
                             Log.e("Could not remove slide: " + selectedWaypoint);
                         }
                         onDeleted?.Invoke();
-                    }, closeDialogBoxAfterAction: true);
+                    });
                 ui.saveAndCloseScreen();
             }).
                 gameObject.
