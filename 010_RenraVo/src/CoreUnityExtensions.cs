@@ -155,9 +155,10 @@ public static class CoreUnityExtensions
 
     // ---- activation and enabling ----
 
-    public static void aEx_SetActive(this GameObject self, bool active)
+    public static GameObject aEx_SetActive(this GameObject self, bool active)
     {
         if (self != null && self.activeSelf != active) self.SetActive(active);
+        return self;
     }
 
     public static void aEx_SetActive(this Component self, bool active)

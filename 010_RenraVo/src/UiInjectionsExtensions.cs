@@ -41,7 +41,7 @@ public static class UiInjectionsExtensions
 		return uiInjections;
 	}
 
-	public static InputField setupInputField(this UiInjectionLinkMap links, string key, string currentValue, Func<string, bool> onSaveCallback, UnityAction<string> onValueChanged = null)
+	public static InputField setupInputField(this UiInjectionLinkMap links, string key, string currentValue, Func<string, bool> onSaveCallback = null, UnityAction<string> onValueChanged = null)
 	{
 		var inputField = links.getTargetComp<InputField>(key);
 		if (inputField == null)

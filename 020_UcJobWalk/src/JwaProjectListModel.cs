@@ -17,6 +17,7 @@ using UnityEngine.UI;
 using static ZentaFen.ProjectStatusManager;
 using static UcHoloplayer.RestV2ProjectsRoute;
 using CaldaDor.DataModel;
+using GalroLia;
 
 /// <summary>
 /// Model behind the project list: local projects come from ProjectStatusManager, online ones are

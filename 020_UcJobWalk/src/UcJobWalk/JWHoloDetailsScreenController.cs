@@ -21,7 +21,7 @@ namespace UcJobWalk {
       // non-user cancel and marks an error only if the project is still downloading.
       if (JobWalkSettings.getUploadSettingsWiFiOnlyEnabled()) {
         HoloUploadHelper.addEventListenerOnInetChangedOnDataMode(holo, () => {
-          HoloUploadHelper.instance()?.cancelDownloadQueue(holo, wasUserCancel: false);
+          HoloUploadHelper.instance()?.cancelDownloadQueue(holo, false);
           if (holo.isStatusDownloading()) {
             holo.setStatusToDownloadError(
               Tex.t(

@@ -36,6 +36,24 @@ namespace UcHoloplayer.DataModel
         UPDATING,
         WAITING,
         ASSETS_DOWNLOADING,
-        SLIDENDOES_DOWNLOADED
+        SLIDENDOES_DOWNLOADED,
+        // States the app (020) sets and lists; the first four are other names of states above.
+        pendingUpload = PENDING_UPLOAD,
+        pending_upload = PENDING_UPLOAD,
+        pendingMerge = PendingMerge,
+        UploadingFailed = UPLOAD_FAILURE,
+        UnsynchedChanges = SLIDENDOES_DOWNLOADED + 1,
+        preparing,
+        ready,
+        RECORDED,
+        dirty,
+        pendingMergeError,
+        offline,
+        pendingSave,
+        LOCAL,
+        READY_FOR_INITIAL_UPLOAD,
+        CREATED,
+        READY_TO_UPLOAD,
+        IN_PROGRESS
     }
 }

@@ -111,6 +111,15 @@ namespace UcHoloplayer.DataModel
         }
 
         /// <summary>
+        /// Local changes not uploaded yet: a status where they are possible, or one that marks them.
+        /// </summary>
+        public static bool hasUnsyncedChanges(this Project self)
+        {
+            return self.isStatusWhereLocalChangesPossible() || self.status == HoloStatus.UnsynchedChanges ||
+                   self.status == HoloStatus.dirty || self.status == HoloStatus.pendingSave;
+        }
+
+        /// <summary>
         /// After a local change: saves the slide container and marks a synced project as having
         /// local changes. onSaved gets true when the project was saved.
         /// </summary>

@@ -136,7 +136,7 @@ namespace GalroLia.UI
                             {
                                 // A running download is cancelled before the folder is deleted so
                                 // it cannot write files back into it.
-                                HoloUploadHelper.instance().cancelDownloadQueue(holo, canceldownload: true);
+                                HoloUploadHelper.instance().cancelDownloadQueue(holo, true);
                             }
                             
                             ProjectStatusManager.deleteHoloFromDevice(holo);

@@ -144,7 +144,7 @@ namespace UcJobWalk.UI
 
             this.uiLinks.setupButton("button-back", delegate (GameObject a)
             {
-                ui.cancelAndCloseScreen(null);
+                ui.cancelAndCloseScreen();
             });
 
             // The upload and menu buttons are shown only with write permission, through the

@@ -8,6 +8,7 @@ using ZentaFen;
 using ZentaFen.BusinessLogic;
 using ZentaFen.Controller;
 using UcHoloplayer.DataModel;
+using UcHoloplayer.Util;
 using UnityEngine;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using Util = RenraVo.SimpleUi.Util;

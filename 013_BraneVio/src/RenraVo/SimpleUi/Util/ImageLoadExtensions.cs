@@ -1,4 +1,4 @@
-// Own code of the program, written from its callers (013 UIHelperClass, 020 JwaFloorplanHudV3):
+// Own code of the program, written from its callers (013 UIHelperClass, 020 JwaFloorplanHudV3, QuickAccessItemJwa):
 // loads an image file into a UI Image and hands the sprite on; click positions on a UI element.
 using System;
 using UnityEngine;
@@ -21,6 +21,12 @@ namespace RenraVo.SimpleUi.Util
             }
             self.sprite = sprite;
             onLoaded?.Invoke(sprite);
+        }
+
+        /// Shows the thumbnail of the full image (made first when missing), through the ImageLoader.
+        public static void loadImageThumbnail(this Image self, FileX fullImage, Action<Sprite> onLoaded = null)
+        {
+            IoC.injectComp<ImageLoader>(self, true).loadImageThumbnail(self, fullImage, onLoaded);
         }
 
         /// The click position in the local space of the clicked element's RectTransform.

@@ -7,7 +7,7 @@ namespace RenraVo.SimpleUi.UI.ListUi
     /// given container whenever the list is refreshed.
     public static class NonPooledFilterableListUi
     {
-        public static void createNonPooledListUi<T, V>(FilterableList<T> items, SimpleUiScreen ui, SimpleUiFactory f, GameObject container) where V : ListUiItem<T>
+        public static void createNonPooledListUi<T, V>(this FilterableList<T> items, SimpleUiScreen ui, SimpleUiFactory f, GameObject container) where V : ListUiItem<T>
         {
             Action rebuild = () => {
                 if (container == null) return;
