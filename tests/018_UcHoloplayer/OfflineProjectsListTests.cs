@@ -33,6 +33,8 @@ namespace Tests.HoloViewer
 
                 Assert.Contains("Site North", ViewerUi.texts());
                 Assert.DoesNotContain("Office Tower", ViewerUi.texts());
+                search.text = "";
+                EngineLoop.runFramesFor(0.2f);
             }
             finally
             {

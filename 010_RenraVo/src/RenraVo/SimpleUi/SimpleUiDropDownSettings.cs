@@ -5,7 +5,7 @@ namespace RenraVo.SimpleUi
     /// Look of dropdowns built by SimpleUiFactory.newDropdown.
     public class SimpleUiDropDownSettings
     {
-        public bool useBlackBottomLine = false;
+        public bool useBlackBottomLine = true;
         public bool useDropDownLabelPadding = true;
         public float dropDownListOffsetPosY = 0;
         public Color dropDownListElementBackgroundColor = Color.white;

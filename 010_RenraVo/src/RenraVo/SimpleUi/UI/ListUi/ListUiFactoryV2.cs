@@ -12,6 +12,7 @@ namespace RenraVo.SimpleUi.UI.ListUi
             var itemUi = (V)System.Activator.CreateInstance(typeof(V));
             var content = scrollRect.content != null ? scrollRect.content.gameObject : scrollRect.gameObject;
             System.Action rebuild = () => {
+                if (content == null) return; // a destroyed list view no longer follows its items
                 content.aEx_destroyAllChildren();
                 foreach (var model in items.getFilteredList()) {
                     content.aEx_addChild(itemUi.setupUi(null, ui, f, model));

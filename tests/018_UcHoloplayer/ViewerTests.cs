@@ -1,6 +1,3 @@
-// Work in progress (not compiled): the viewer opens this sample; it still stops at the engine stand-in (a new
-// MeshRenderer has no material for Photosphere/aEx_setShader) and at VRHelper.instance (Singleton.instance
-// does not create the VRHelper by default).
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
@@ -20,7 +17,7 @@ namespace Tests.HoloViewer
     public class ViewerTests
     {
         /// <summary>
-        /// A downloaded project: one sheet with one waypoint whose 360 photo lies in the project folder.
+        /// A downloaded project: one sheet with one waypoint holding two time-travel 360 photos in the project folder.
         /// </summary>
         static Project newOfflineProject()
         {
@@ -37,7 +34,9 @@ namespace Tests.HoloViewer
                 "{\"settings\":{\"projectFormatVersion\":\"2.5\"},\"slides\":[{\"slideName\":\"Level 1\",\"slideType\":\"floorplan\",\"sId\":1," +
                 "\"floorplanDetails\":{\"url\":\"\",\"localPathToFloorplanImg\":{\"path\":" + Newtonsoft.Json.JsonConvert.ToString(plan) + "},\"hotspotsV2\":[{\"sId\":2,\"x\":0.5,\"y\":0.5}]}," +
                 "\"slideNodes\":[{\"slideName\":\"Entrance\",\"slideType\":\"ar\",\"sId\":2,\"markerType\":\"TYPE_SPHERE\",\"timeStamp\":1600000100," +
-                "\"markerV3\":{\"local360PhotosToUpload\":[{\"localPhotoFile\":{\"path\":" + Newtonsoft.Json.JsonConvert.ToString(photo) + "}}]}}]}]}");
+                "\"markerV3\":{\"local360PhotosToUpload\":[{\"localPhotoFile\":{\"path\":" + Newtonsoft.Json.JsonConvert.ToString(photo) + "}}]}," +
+                "\"slideNodes\":[{\"slideName\":\"Entrance later\",\"slideType\":\"ar\",\"sId\":3,\"markerType\":\"TYPE_SPHERE\",\"timeStamp\":1600000200," +
+                "\"markerV3\":{\"local360PhotosToUpload\":[{\"localPhotoFile\":{\"path\":" + Newtonsoft.Json.JsonConvert.ToString(photo) + "}}]}}]}]}]}");
             TourManager.getSlideContainer(proj);
             return proj;
         }
@@ -59,8 +58,8 @@ namespace Tests.HoloViewer
                 EngineLoop.runFramesFor(0.3f);
 
                 lock (log) Assert.True(log.Contains("SystemHelper: window title Project Viewer Sample (ID: h018-viewer)"), string.Join("\n", log));
-                Assert.True(ViewerUi.find("Entrance") != null, string.Join("\n", log) + "\n" + string.Join(",", UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.name + (t.gameObject.activeInHierarchy ? "" : "(off)"))));
-                Assert.NotNull(ViewerUi.find("TimeTravelDropDown"));
+                Assert.True(ViewerUi.find("Entrance later") != null, string.Join("\n", log) + "\n" + string.Join(",", UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.name + (t.gameObject.activeInHierarchy ? "" : "(off)"))));
+                Assert.True(ViewerUi.find("TimeTravelDropDown") != null, string.Join("\n", log) + "\n" + string.Join(",", UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.name + (t.gameObject.activeInHierarchy ? "" : "(off)"))));
             }
             finally
             {
