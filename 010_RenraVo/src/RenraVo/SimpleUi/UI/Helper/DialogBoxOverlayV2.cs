@@ -6,8 +6,37 @@ namespace RenraVo.SimpleUi.UI.Helper
 {
     /// Modal message boxes: a title, a message and one or two buttons, shown on their own screen
     /// host above the other screens. A button closes the box, then runs its action.
-    public static class DialogBoxOverlayV2
+    /// An instance is a screen of its own (ui.show(dialog)): dialogStyle names a prefab that
+    /// replaces the default box, onCreateUi gets that prefab's links.
+    public class DialogBoxOverlayV2 : UiScreen
     {
+        public string dialogStyle;
+        public Action<SimpleUiScreen, SimpleUiFactory, UiInjectionLinkMap> onCreateUi;
+        private readonly string title, message, positiveText;
+
+        public DialogBoxOverlayV2(string title, string message, string positiveText)
+        {
+            this.title = title;
+            this.message = message;
+            this.positiveText = positiveText;
+        }
+
+        public void createUi(SimpleUiScreen ui, SimpleUiFactory f, GameObject target)
+        {
+            GameObject box;
+            if (!string.IsNullOrEmpty(dialogStyle)) {
+                box = target.aEx_addChild(IO.loadPrefab(dialogStyle));
+            } else {
+                box = f.newDefaultDialogBox(target);
+                if (!string.IsNullOrEmpty(title)) box.aEx_addChild(f.newTextCaption(title));
+                if (!string.IsNullOrEmpty(message)) box.aEx_addChild(f.newText(message));
+                box.aEx_addChild(f.newButton(positiveText, go => ui.cancelAndCloseScreen()));
+            }
+            var map = box.createUiInjectionLinkMap();
+            if (map.ContainsKey("DialogText") && !string.IsNullOrEmpty(message)) map.setupText("DialogText", message);
+            if (map.ContainsKey("ConfirmButton")) map.setupButton("ConfirmButton", go => ui.cancelAndCloseScreen());
+            if (onCreateUi != null) onCreateUi(ui, f, map);
+        }
         public const string DEFAULT_DIALOG_BOX_NAME = "DialogBoxOverlay";
 
         public static SimpleUiScreen show(string title, string message, string positiveText, Action positiveAction,
