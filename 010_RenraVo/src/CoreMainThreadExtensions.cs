@@ -42,9 +42,9 @@ public static class CoreMainThreadExtensions
         action();
     }
 
-    public static void execOnNextUpdate(this MonoBehaviour self, Action action)
+    public static void execOnNextUpdate(this MonoBehaviour self, Action action, int skipUpdates = 0, int times = 1, float delayInSec = 0)
     {
-        MonoCommandFactory.execOnNextUpdate(self.gameObject, action);
+        MonoCommandFactory.execOnNextUpdate(self.gameObject, action, skipUpdates, times, delayInSec);
     }
 
     public static void execOnNextUpdate(this GameObject self, Action action, int skipUpdates = 0, int times = 1)

@@ -66,10 +66,10 @@ namespace UcJobWalk.UI {
       this.uiLinks = map;
 
       NonPooledFilterableListUi.createNonPooledListUi<Slide, JwaRoomListItem>(
-          itemList: roomsToShow,
+          items: roomsToShow,
           ui,
           f,
-          target: uiLinks.getGameObject("RoomContainer"));
+          container: uiLinks.getGameObject("RoomContainer"));
 
       // add action on input field to perform the filtering capability
       getSearchInputField().onValueChanged.AddListener(
@@ -84,14 +84,14 @@ namespace UcJobWalk.UI {
         .gameObject
         .aEx_GetOrAddComponent<LifecycleListener>()
           .setup(
-            onEnable: null,
-            onDisable: () => {
+            taskOnEnable: null,
+            taskOnDisable: () => {
               // Clearing the text also fires onValueChanged, which resets the filter before the
               // list refreshes.
               getSearchInputField().text = "";
               roomsToShow.refreshList();
             },
-            onDestroy: null);
+            taskOnDestroy: null);
     }
 
     /// <summary>
@@ -138,7 +138,7 @@ namespace UcJobWalk.UI {
         if (reusableObj == null) {
           reusableObj = Util.IO.loadPrefab(
               screen.listItemPrefabName,
-              createObj: false);
+              keepPrefabName: false);
           var injectionMap = reusableObj.createUiInjectionLinkMap();
 
           string displayName = model.slideName;

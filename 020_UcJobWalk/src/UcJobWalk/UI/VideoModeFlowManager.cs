@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using ZentaFen;
 using ZentaFen.Controller;
 using static ZentaFen.Controller.ProjectAPIV2Requests;
+using UcHoloplayer;
 using UcHoloplayer.DataModel;
 using UcGoogleAnalytics;
 using UcHoloplayer.Util;
@@ -364,7 +365,7 @@ namespace UcJobWalk.UI
 			var videoTransferedCompletionSource = new TaskCompletionSource<string>();
 			try
 			{
-				progressBarPanelUi = (VideoModeTransferVideoScreen)VideoModeGuideUI.ShowProgressBarPanel(videoModeTransferUploadModel);
+				progressBarPanelUi = (VideoModeTransferVideoScreen)VideoModeGuideUI.ShowProgressBarPanel(videoModeTransferUploadModel, false);
 				var metadataSize = GetMetadataSizeFromFiles(cameraCaptureResult);
 				// The summed sizes of the listed capture files take priority; the metadata size is
 				// only the fallback when no file list was returned or its sizes add up to 0.

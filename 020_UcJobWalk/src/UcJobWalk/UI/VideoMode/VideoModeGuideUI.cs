@@ -191,8 +191,8 @@ namespace UcJobWalk.UI.VideoMode
             VideoModeMenu videoModeMenu = new VideoModeMenu(
                 project,
                 sheet,
-                onNameSubmitted: () => { completed.SetResult(true); },
-                onCanceledNameSubmission: () => { completed.SetResult(false); }
+                completed: () => { completed.SetResult(true); },
+                onBackGroundClicked: () => { completed.SetResult(false); }
                 );
 
             videoModeMenu.initializeVideoModeMenuUI(prefab);
@@ -287,13 +287,13 @@ namespace UcJobWalk.UI.VideoMode
             // switches to the alert color otherwise.
             okButton.interactable = isEnoughMemory;
             okButton.gameObject.GetComponent<ThemeColorEnforcer>().selectedColor =
-                isEnoughMemory ? ThemeColorEnforcer.PRIMARY_COLOR : ThemeColorEnforcer.ON_ALERT;
+                isEnoughMemory ? ThemeColorEnforcer.MaterialColorElem.colorPrimary : ThemeColorEnforcer.MaterialColorElem.colorWarningText;
 
             void showInputWarning(bool isHidden)
             {
                 inputFieldWarning.aEx_SetActive(!isHidden);
                 inputFieldShadowColor.selectedColor =
-                    isHidden ? ThemeColorEnforcer.ON_ALERT : ThemeColorEnforcer.ACCENT_COLOR;
+                    isHidden ? ThemeColorEnforcer.MaterialColorElem.colorWarningText : ThemeColorEnforcer.MaterialColorElem.colorAccent;
             }
         }
 
@@ -577,7 +577,7 @@ namespace UcJobWalk.UI.VideoMode
 
             // The connection checks are bound to the panel, so they are expected to end when it is
             // destroyed.
-            InternetConnectionHelper.instance().StartInternetConnectionChecks(prefab);
+            InternetConnectionHelper.instance().StartInternetConnectionChecks();
 
             var continueButton = linkMap.setupButton("continue-to-upload-button", async a =>
             {

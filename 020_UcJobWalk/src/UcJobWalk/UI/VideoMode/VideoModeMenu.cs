@@ -99,7 +99,7 @@ namespace UcJobWalk.UI.VideoMode
 
                 var listWrapper = UiInjectionsExtensions.getGameObject(linkMap, GAME_OBJECT_VIDEO_LIST_WRAPPER);
                 NonPooledFilterableListUi.createNonPooledListUi<Pair<Project, VideoToUpload>,
-                    VideoToUploadListItem>(fullLocalVideoList, null, null, parent: listWrapper);
+                    VideoToUploadListItem>(fullLocalVideoList, null, null, container: listWrapper);
 
                 // Listens on the list object itself, so only deletions broadcast with this same
                 // list as target reach this handler; both upload success and delete broadcast the

@@ -35,6 +35,12 @@ namespace RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget
       return show(text, 16, duration, addTop);
     }
 
+    /// fadeInSeconds: the fade of the toast, nothing the stand-in engine draws.
+    public static GameObject show(string text, float duration, float fadeInSeconds, bool addTop)
+    {
+      return show(text, 16, duration, addTop);
+    }
+
     public static GameObject show(string text, bool lengthLong, bool addTop = false)
     {
       return show(text, 16, lengthLong ? LENGTH_LONG : LENGTH_SHORT, addTop);
