@@ -5,6 +5,7 @@ using UnityEngine.Events;
 using RenraVo.SimpleUi.android;
 using System;
 using ZentaFen;
+using UcJobWalk;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 
 public class OpenFloorplanIntentHandler : MonoBehaviour

@@ -117,7 +117,7 @@ namespace UcJobWalk
 				camGo.aEx_destroy();
 				if (floorplanToShowTexture != null)
 				{
-					floorplanToShowTexture.destroy(false);
+					floorplanToShowTexture.destroy();
 				}
 			});
 		}
