@@ -60,12 +60,12 @@ namespace RenraVo.SimpleUi.UI.Helper
             return showDialog(title, message, positiveText, positiveAction, negativeText, negativeAction, true, dialogBoxName, isTopMost);
         }
 
-        public static SimpleUiScreen showInfo(string title, string message, string buttonText, Action onButton)
+        public static SimpleUiScreen showInfo(string title, string message, string buttonText, Action onButton = null)
         {
             return showDialog(title, message, buttonText, onButton, null, null, false, DEFAULT_DIALOG_BOX_NAME, false);
         }
 
-        public static SimpleUiScreen showError(string title, string message, string buttonText, Action onButton)
+        public static SimpleUiScreen showError(string title, string message, string buttonText, Action onButton = null)
         {
             return showDialog(title, message, buttonText, onButton, null, null, false, DEFAULT_DIALOG_BOX_NAME, true);
         }
