@@ -14,12 +14,12 @@ public static class CoreUnityExtensions
 {
     // ---- hierarchy ----
 
-    /// Puts child below parent (as last child, or first if addAsFirstChild) and returns it.
-    public static GameObject aEx_addChild(this GameObject parent, GameObject child, bool worldPositionStays = false, bool addAsFirstChild = false)
+    /// Puts child below parent (as last child, or first if insertAtStartOfGrid) and returns it.
+    public static GameObject aEx_addChild(this GameObject parent, GameObject child, bool worldPositionStays = false, bool insertAtStartOfGrid = false)
     {
         if (child == null) return null;
         child.transform.SetParent(parent.transform, worldPositionStays);
-        if (addAsFirstChild) {
+        if (insertAtStartOfGrid) {
             child.transform.SetAsFirstSibling();
         }
         return child;

@@ -45,7 +45,7 @@ namespace RenraVo.SimpleUi.Util
         /// Writes the thumbnail of imageFile (longer side at most maxSize px) and then calls
         /// onDone, also when the image could not be read (the error is logged).
         /// </summary>
-        public void createThumbnailFor(FileX imageFile, Action onDone, int maxSize)
+        public void createThumbnailFor(FileX imageFile, Action onDone, int maxSize = 320)
         {
             try
             {

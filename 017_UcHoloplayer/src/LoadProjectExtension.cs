@@ -1598,7 +1598,7 @@ public static class LoadProjectExtension
 		return projectFolder.getChild(n.modelGUID, true);
 	}
 
-	public static async Task<FileX> getLocalFileForNodeCommand(HoloCommand command, FileX projectFolder, bool downloadIfNotExists = true)
+	public static async Task<FileX> getLocalFileForNodeCommand(this HoloCommand command, FileX projectFolder, bool downloadIfNotExists = true)
 	{
 		string fileNameOnServer =  await command.getFileNameForCommandFileV2();
 

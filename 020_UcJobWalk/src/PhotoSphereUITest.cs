@@ -19,7 +19,7 @@ public class PhotoSphereUITest : MonoBehaviour, UiScreen
 
         // Both buttons share this one slide, so changes made in one run remain visible in the
         // next.
-        Slide newSlide = new Slide();
+        Slide newSlide = new Slide(null);
         newSlide.setTimeStamp(DateTime.Now);
         newSlide.slideName = "PhotoSphereUITest test slide";
 

@@ -4,6 +4,7 @@ using UcHoloplayer.UI;
 using RenraVo;
 using ZentaFen;
 using UcHoloplayer.DataModel;
+using CaldaDor.DataModel;
 using UcJobWalk;
 using UcJobWalk.UI;
 using RenraVo.SimpleUi;
@@ -26,6 +27,8 @@ public class ShareContainer{
 public class ShareManager : MonoBehaviour {
     
     const string GO_NAME = "ShareManager";
+    // The backend domain of this build: EU builds carry an "eu." application identifier.
+    static string API_BASE_URL_BUILD => Application.identifier.StartsWith("eu.") ? "zenterio.eu" : "zenterio.com";
 
     public ShareContainer shareContainer;
 

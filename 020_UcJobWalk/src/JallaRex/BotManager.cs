@@ -890,7 +890,7 @@ namespace JallaRex
             }
         }
 
-        public async void waitAtLocation(int seconds, bool sitted, Action<BotError> completion = null)
+        public async void waitAtLocation(int seconds, bool sitted = true, Action<BotError> completion = null)
         {
             try
             {

@@ -60,7 +60,7 @@ namespace JallaRex
       }
     }
 
-    public static void setAsDogWalk(Slide slide, SlideContainer container, string botWaypointName, string mapID, string mapName)
+    public static void setAsDogWalk(this Slide slide, SlideContainer container, string botWaypointName, string mapID, string mapName)
     {
       addLabel(container, slide, new Label("SpotWalk Marker"));
 

@@ -109,10 +109,10 @@ namespace UcJobWalk
 
 			// Project user settings are saved when the screen is exited. Destroying the screen
 			// runs onDestroy, which removes the sphere children and notifies the model.
-			target.aEx_GetOrAddComponent<LifecycleListener>().setup(newEntryAction: null, exitAction: (UnityAction)(() =>
+			target.aEx_GetOrAddComponent<LifecycleListener>().setup(taskOnEnable: null, taskOnDisable: (UnityAction)(() =>
 			{
 				photoSphereModel.UpdateUserSettingsForProject();
-			}), destroyAction: onDestroy);
+			}), taskOnDestroy: onDestroy);
 		}
 
 		/// <summary>
@@ -250,7 +250,7 @@ namespace UcJobWalk
                         {
                             // In capture mode, going back discards the new capture. Cancel keeps
                             // the user on this screen.
-                            DialogBoxOverlayV2.showWithTwoOptions(Tex.t("Return to sheet?"), Tex.t("The current 360 image will be deleted."), Tex.t("Delete"), DeleteSphereFromSlideAndCloseUi, Tex.t("Cancel"), delegate { }, title: null);
+                            DialogBoxOverlayV2.showWithTwoOptions(Tex.t("Return to sheet?"), Tex.t("The current 360 image will be deleted."), Tex.t("Delete"), DeleteSphereFromSlideAndCloseUi, Tex.t("Cancel"), delegate { });
                             break;
                         }
                     case PhotoSphereMode.Modes.VIEW_MODE:

@@ -630,7 +630,7 @@ namespace RenraVo.SimpleUi {
         }
 
         public void setDropdownFromUiInjection(GameObject dropdownGO,
-            List<Pair<Dropdown.OptionData, Action>> dropDownItems, int entryNrToSelect,
+            List<Pair<Dropdown.OptionData, Action>> dropDownItems, int entryNrToSelect = 0,
             DropdownExt.RemoteContr dropdownContr = null) {
             int minVisibleItems = Math.Min(6, dropDownItems.Count);
             float h = defaultElementHeight; //height of the dropdown item
@@ -1263,9 +1263,9 @@ namespace RenraVo.SimpleUi {
             initTransformStretchBottom(border).aEx_setLeftRightTopBottom(0, 0, 0, -1).SetHeight(3);
         }
 
-        public GameObject newImage(string imagePath, float relativeWidth, UnityAction<GameObject> command = null, float maxHeight = -1) {
+        public GameObject newImage(string imagePath, float relativeWidth = 1, UnityAction<GameObject> command = null, float maxHeight = -1, float preferredWidth = 0) {
             GameObject container = new GameObject("Image");
-            setupAsImage(container, imagePath, relativeWidth, maxHeight);
+            setupAsImage(container, imagePath, relativeWidth, maxHeight, (int)preferredWidth);
 
             if (command != null) {
                 setOnClick(container, command);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Threading.Tasks;
 using Reign;
 using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi;
@@ -16,7 +17,7 @@ namespace UcCamera.TakePhoto
 
         public static void startCapturePhotoProcess
         (SimpleUiScreen ui, FileX pathToImg, Action<SimpleUiScreen, FileX> onResult, bool highQuality = true,
-            int maxHeight=0, int maxWidth=0)
+            int maxHeight=0, int maxWidth=0, bool withLeveler = false)
         {
             // On Android nothing runs and onResult is never called.
             if (SystemHelper.isAndroid())
@@ -99,6 +100,23 @@ namespace UcCamera.TakePhoto
                 // Returns the opposite of stackOnUiScreenStack to the capture view.
                 return !stackOnUiScreenStack;
             }, null), false);
+        }
+    
+
+        /// The capture as a task: the taken file, or null when the permission was refused.
+        public static Task<FileX> startCapturePhotoProcessV2(SimpleUiScreen ui, FileX pathToImg, bool highQuality = true,
+            int maxHeight = 0, int maxWidth = 0)
+        {
+            var result = new TaskCompletionSource<FileX>();
+            startCapturePhotoProcess(ui, pathToImg, (_, file) => result.TrySetResult(file), highQuality, maxHeight, maxWidth);
+            return result.Task;
+        }
+
+        public static Task<bool> hasCameraPermissionAsync()
+        {
+            var result = new TaskCompletionSource<bool>();
+            MainThread.startCoroutine(hasCameraPermission(allowed => result.TrySetResult(allowed)));
+            return result.Task;
         }
     }
 }

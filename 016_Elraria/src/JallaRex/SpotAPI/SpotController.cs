@@ -1279,7 +1279,7 @@ namespace JallaRex.SpotAPI
         /// its sign flipped, and angular speed is 0.7 of the input with its sign flipped. For input
         /// (1, 1) and 1 the command is forward 1, lateral -0.3 and angular -0.7.
         /// </summary>
-        public async Task<BotError> setBodyVelocity(UnityEngine.Vector2 velocity, float anglularVel, bool stairHint)//Metters
+        public async Task<BotError> setBodyVelocity(UnityEngine.Vector2 velocity, float anglularVel, bool stairHint = false)//Metters
         {
             var commandClient = getClient<RobotCommandService.RobotCommandServiceClient>();
             // The end time is 300 ms ahead in the robot's clock. Without the skew, a robot clock

@@ -174,7 +174,7 @@ namespace UcJobWalk.Algorithms
         /// </summary>
         static bool isImageCurrentlyProcessing(Slide slideToCheck)
         {
-            var latestWP = slideToCheck.getLatestLocal360Photo();
+            var latestWP = slideToCheck.markerV3.getLatestLocal360Photo();
             return latestWP != null && latestWP.localPhotoFile.isNotNullAndExists() && latestWP.localPhotoFile.IsFileLocked();
         }
 

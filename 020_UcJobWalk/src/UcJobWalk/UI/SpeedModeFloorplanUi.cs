@@ -239,14 +239,14 @@ namespace UcJobWalk.UI
         private void startArSpeedmodeSetupInstructionsFromBeginning(SpeedModeGuideUI ui)
         {
             isWaitingForUserInput = false;
-            ui.showInitialStep(continueAction: () =>
+            ui.showInitialStep(onCancel: () =>
                 {
                     // The continue action of the first screen backs out of SpeedMode. It turns off
                     // the toggle and deletes the AR session without running the full disable path.
                     arToggle.isOn = false;
                     ui.hide();
                     ARTrackingManager.shared().deleteARSession();
-                }, loadFloorplanDone: () =>
+                }, onSuccess: () =>
                 {
                     showEstimationStep1PlaceUserPosOnSheet(ui);
                 });
@@ -273,10 +273,10 @@ namespace UcJobWalk.UI
                 onDone?.Invoke();
             };
 
-            ui.showEstimationFirstStep(continueAction: () =>
+            ui.showEstimationFirstStep(onCancel: () =>
             {
                 showEstimationFirstStepCanceled(ui).LogTaskErrors();
-            }, doneAction: () =>
+            }, onSuccess: () =>
             {
                 // The marker can be dragged after the tap, so its current position on the sheet
                 // wins over the tapped point. If the user never tapped, startPos stays at
@@ -298,7 +298,7 @@ namespace UcJobWalk.UI
                     showEstimationStep3NowWalk(ui, startPos);
                 }
 
-            }, onready: ref onDone);
+            }, onActionDone: ref onDone);
         }
 
         private async Task showEstimationFirstStepCanceled(SpeedModeGuideUI ui)
@@ -362,7 +362,7 @@ namespace UcJobWalk.UI
             // This starts estimation from the placed start position. Progress is reported only
             // through the distance callback, and doneCb is left empty on purpose.
             ARTrackingManager.shared().startEstimation(startPos, -1,
-                doneCb: () =>
+                onSuccess: () =>
                 {
 
                 }, status =>
@@ -415,12 +415,12 @@ namespace UcJobWalk.UI
                 onDone?.Invoke();
             };
 
-            ui.showEstimationLastStep(backAction: 
+            ui.showEstimationLastStep(onCancel: 
                 () =>
                 {
                     showEstimationStep1PlaceUserPosOnSheet(ui);
                 }, 
-                doneAction: () =>
+                onSuccess: () =>
                 {
                     // As in step 1, the dragged marker position replaces the tapped one.
                     if (speedMode2UserTapGO != null)
@@ -908,7 +908,7 @@ namespace UcJobWalk.UI
         {
             initUiAfterUserPosTrackingStarted();
             ARTrackingManager.shared().startTracking(Vector2.zero,
-                statusCallback: (status) =>
+                onStatusChanged: (status) =>
                 {
                     if (status == ARTrackingStatus.lost || status == ARTrackingStatus.error)
                     {
@@ -928,7 +928,7 @@ namespace UcJobWalk.UI
                         });
                     }
                 },
-                positionCallback: (userPos) =>
+                onPositionChanged: (userPos) =>
                 {
                     // Position updates are ignored while the user drags the marker or a setup step
                     // waits for a tap, so the marker does not jump under the finger.
@@ -938,7 +938,7 @@ namespace UcJobWalk.UI
                         updateMapPosition();
                     }
                 },
-                rotationCallback: (userRot) =>
+                onRotationChanged: (userRot) =>
                 {
                     if (speedModeUserGO != null)
                     {
@@ -948,7 +948,7 @@ namespace UcJobWalk.UI
                         speedModeUserGO.transform.rotation = Quaternion.Euler(0, 0, -userRot.eulerAngles.y);
                     }
                 },
-                errorCallback: (error) =>
+                onError: (error) =>
                 {
                     Toast.show(error.message, 16, 3f);
                 });

@@ -584,11 +584,11 @@ namespace UcJobWalk.UI
 		{ 
 			var nameSubmittedSource = new TaskCompletionSource<string>();
 			videoModeGuideUI.ShowNewVideoNamePanel(jwaFloorplanHudV3.targetUiGo, 
-				action: s =>
+				onNameSubmitted: s =>
 				{
 					nameSubmittedSource.SetResult(s);
 				},
-				onExitPopUp: async () =>
+				onCanceledNameSubmission: async () =>
 				{
 					// The exit screen gets Reset to run; the name panel is closed only when the
 					// user confirms leaving.
@@ -598,7 +598,7 @@ namespace UcJobWalk.UI
 						videoModeGuideUI.CloseNewVideoNamePanel();
 					}
 				}, 
-				onInputValueChanged: s =>
+				onError: s =>
 				{
 				}
 			);

@@ -42,5 +42,6 @@ namespace RenraVo.SimpleUi.Controls {
             return this;
         }
 
+        public LifecycleListener setup(UnityAction onLeave, UnityAction onDestroy) => setup(null, onLeave, onDestroy);
     }
 }

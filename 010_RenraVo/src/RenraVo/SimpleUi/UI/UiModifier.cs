@@ -9,7 +9,7 @@ namespace RenraVo.SimpleUi.UI
         private readonly Action<SimpleUiScreen, SimpleUiFactory, GameObject> generateUiCallback;
         private readonly string screenName;
 
-        public UiModifier(Action<SimpleUiScreen, SimpleUiFactory, GameObject> generateUiCallback, string screenName)
+        public UiModifier(Action<SimpleUiScreen, SimpleUiFactory, GameObject> generateUiCallback, string screenName = null)
         {
             this.generateUiCallback = generateUiCallback;
             this.screenName = screenName;

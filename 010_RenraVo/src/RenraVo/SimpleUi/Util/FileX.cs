@@ -26,7 +26,7 @@ namespace RenraVo.SimpleUi.Util
 
         public FileX(string parentFolder, string name) : this(Path.Combine(parentFolder, name)) { }
 
-        public FileX(FileX parentFolder, string name, bool mustExist = false) : this(Path.Combine(parentFolder.path, name.TrimStart('/'))) { }
+        public FileX(FileX parentFolder, string name, bool editable = false) : this(Path.Combine(parentFolder.path, name.TrimStart('/'))) { }
 
         public bool exists { get { return File.Exists(path) || Directory.Exists(path); } }
 
@@ -162,6 +162,19 @@ namespace RenraVo.SimpleUi.Util
         public void setCreationTime(DateTime time)
         {
             File.SetCreationTimeUtc(path, time.ToUniversalTime());
+        }
+
+        /// When the photo was taken (its EXIF DateTimeOriginal, local camera time), else the file's creation time.
+        public DateTime getPhotoTakenTimeUtc()
+        {
+            try {
+                using (var img = System.Drawing.Image.FromFile(path)) {
+                    var taken = System.Text.Encoding.ASCII.GetString(img.GetPropertyItem(0x9003).Value).TrimEnd('\0');
+                    return DateTime.ParseExact(taken, "yyyy:MM:dd HH:mm:ss", null).ToUniversalTime();
+                }
+            } catch (Exception) {
+                return getCreationTime(true);
+            }
         }
 
         public bool IsFileLocked()

@@ -102,5 +102,37 @@ namespace RenraVo.SimpleUi.Util
             }
             return area;
         }
+    
+
+        /// A copy no larger than 4096 pixels on either side (the sheet bound); onDone gets the target on
+        /// the main thread, which does not exist when the image could not be read.
+        public static void getResizedImageTextureGPU(FileX source, FileX target, Action<FileX> onDone)
+        {
+            Task.Run(() => {
+                loadImageFile(source, img => {
+                    int height = img.Length, width = img[0].Length / 3;
+                    float scale = Math.Min(1f, 4096f / Math.Max(width, height));
+                    saveImageFile(target, resizeImage(img, (int)(width * scale), (int)(height * scale)));
+                });
+            }).ContinueWith(t => {
+                if (t.IsFaulted) Log.e(t.Exception);
+                MainThread.InvokeAsync(() => onDone(target), false);
+            });
+        }
+
+        /// The texture turned a quarter clockwise.
+        public static UnityEngine.Texture2D RotateTexture(UnityEngine.Texture2D texture)
+        {
+            int width = texture.width, height = texture.height;
+            var source = texture.GetPixels32();
+            var turned = new UnityEngine.Color32[source.Length];
+            for (int y = 0; y < height; y++)
+                for (int x = 0; x < width; x++)
+                    turned[(width - 1 - x) * height + y] = source[y * width + x];
+            var result = new UnityEngine.Texture2D(height, width);
+            result.SetPixels32(turned);
+            result.Apply();
+            return result;
+        }
     }
 }

@@ -11,12 +11,13 @@ namespace RenraVo.SimpleUi.UI.Helper
         public const string OVERLAY_NAME = "TransparentOverlay";
 
         public static SimpleUiScreen showOverlay(Action<SimpleUiScreen, SimpleUiFactory, GameObject> fillOverlay,
-            bool cancelable = true, bool showDoneButton = true, int paddingInPx = 0)
+            bool cancelable = true, bool showDoneButton = true, int paddingInPx = 0, float height = -1)
         {
             var host = SimpleUiScreen.getOrAddScreen(OVERLAY_NAME);
             host.killAppOnLastScreenClosed = false;
             host.show(new UiModifier((ui, f, target) => {
                 var box = f.newDefaultDialogBox(target, new Color(0, 0, 0, 0.5f), 8, Math.Max(0, paddingInPx));
+                if (height > 0) box.aEx_GetOrAddComponent<UnityEngine.UI.LayoutElement>().minHeight = height;
                 fillOverlay(ui, f, box);
                 if (showDoneButton) {
                     box.aEx_addChild(f.newButton(Tex.t("Done"), go => close(ui)));

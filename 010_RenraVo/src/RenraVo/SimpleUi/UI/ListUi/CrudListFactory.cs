@@ -29,8 +29,10 @@ namespace RenraVo.SimpleUi.UI.ListUi {
             public Action<CrudListItem, Text, Text, Image> onUiForItemUpdated;
             public Action triggerItemsSelected;
 
-            public CrudListConfig(bool allowMultiSelect = false, bool allowCreate = false, bool allowDelete = false) {
-                this.allowMultiSelect = allowMultiSelect;
+            // The list has no sort or "select none" controls, so withSorting and withSelectNone change nothing.
+            public CrudListConfig(bool allowMultiSelect = false, bool allowCreate = false, bool allowDelete = false,
+                bool multipleSelected = false, bool withSorting = false, bool withSelectNone = false) {
+                this.allowMultiSelect = allowMultiSelect || multipleSelected;
                 this.allowCreate = allowCreate;
                 this.allowDelete = allowDelete;
             }

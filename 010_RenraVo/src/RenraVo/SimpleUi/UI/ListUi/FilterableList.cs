@@ -27,10 +27,10 @@ namespace RenraVo.SimpleUi.UI.ListUi
             return this[index];
         }
 
-        public void setFilter(Func<T, bool> newFilter)
+        public bool setFilter(Func<T, bool> newFilter)
         {
             filter = newFilter;
-            refreshList();
+            return refreshList();
         }
 
         public List<T> getFilteredList()
@@ -43,13 +43,15 @@ namespace RenraVo.SimpleUi.UI.ListUi
             refreshListeners.Add(listener);
         }
 
-        public void refreshList()
+        /// Always true: the view is rebuilt every time.
+        public bool refreshList()
         {
             var old = filtered;
             filtered = filter == null ? new List<T>(this) : this.Where(filter).ToList();
             foreach (var l in refreshListeners.ToArray()) {
                 l(filtered, old, filtered.Count);
             }
+            return true;
         }
 
         /// <summary>

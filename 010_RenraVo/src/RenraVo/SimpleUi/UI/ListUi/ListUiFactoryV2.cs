@@ -21,7 +21,7 @@ namespace RenraVo.SimpleUi.UI.ListUi
             items.addRefreshRequestListener((newList, oldList, count) => rebuild());
             // The first rows are built on the next frame, once the caller has set up what the
             // rows read (a list refreshed before builds them at once).
-            scrollRect.execOnNextFrame(items.refreshList);
+            scrollRect.execOnNextFrame(() => items.refreshList());
         }
 
         /// Shows the filtered list in a loop scroll view, which keeps cells only for the visible

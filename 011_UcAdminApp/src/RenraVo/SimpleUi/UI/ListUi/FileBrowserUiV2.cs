@@ -19,14 +19,14 @@ namespace RenraVo.SimpleUi.UI.ListUi
         private GameObject list;
 
         public FileBrowserUiV2(T root, CrudListFactory.CrudListConfig config, HashSet<string> allowedExtensions,
-            Func<SimpleUiScreen, IEnumerable<Pair<IFileItem, bool>>, bool> onSelected,
-            Action<CrudListFactory.CrudListConfig, int> onSelectionChanged = null)
+            Func<SimpleUiScreen, IEnumerable<Pair<IFileItem, bool>>, bool> selectFilesFromBrowserAction,
+            Action<CrudListFactory.CrudListConfig, int> onItemSelectUiFooterUpdated = null)
         {
             this.root = root;
             this.config = config;
             this.allowedExtensions = allowedExtensions;
-            this.onSelected = onSelected;
-            this.onSelectionChanged = onSelectionChanged;
+            this.onSelected = selectFilesFromBrowserAction;
+            this.onSelectionChanged = onItemSelectUiFooterUpdated;
         }
 
         public void createUi(SimpleUiScreen ui, SimpleUiFactory f, GameObject target)

@@ -1,0 +1,8 @@
+// Own code of the program, written from its caller (020 JwaProjectListV3_Old toasts): text sizes.
+namespace RenraVo.SimpleUi
+{
+    public static class UiSize
+    {
+        public const int Huge = 24;
+    }
+}
