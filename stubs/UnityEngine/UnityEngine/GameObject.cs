@@ -86,6 +86,12 @@ namespace UnityEngine
                 foreach (var t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                     if (t != null && !t.IsAbstract && !t.IsAssignableFrom(componentType) && GetComponent(t) == null) AddComponent(t);
             var c = (Component)Activator.CreateInstance(componentType, true);
+            // Unity's serializer gives each serialized UnityEvent field of a new component an empty event.
+            for (var t = componentType; t != null && t != typeof(Component); t = t.BaseType)
+                foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    if (typeof(Events.UnityEventBase).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract && !f.IsNotSerialized
+                        && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && f.GetValue(c) == null)
+                        f.SetValue(c, Activator.CreateInstance(f.FieldType, true));
             c.m_gameObject = this;
             lock (sync) m_components.Add(c);
             Lifecycle.added(c);
