@@ -5,6 +5,7 @@ using UcHoloplayer;
 using UcHoloplayer.UI;
 using UcJobWalk;
 using UcJobWalk.UI;
+using GalroLia.UI;
 using UcRest;
 using UnityEngine;
 
@@ -33,6 +34,8 @@ public class JobWalkStart : MonoBehaviour
         MainThread.getInstance(); // created here, on the main thread, before any async request
 
         setupAnalyticsManagers();
+
+        MultiSelectHelper.instance(true); // the project list's selection state, a scene object in the app
 
         InternetConnectionHelper.instance(true).domainUsedForInetTests = Constants.secureURL;
 

@@ -79,7 +79,7 @@ namespace UcHoloplayer {
 				if (!startOffsetKey.isNullOrEmpty()) {
 					queryParams.Add("start", startOffsetKey);
 				}
-				UnityWebRequest request = UnityWebRequest.Get("https://core.api.zenterio.eu/v2/projects/recent" + RestHelper.queryParamsToString(queryParams));
+				UnityWebRequest request = UnityWebRequest.Get(Constants.projectsRecentUrl + RestHelper.queryParamsToString(queryParams));
 				
 				var response = request.SendV2(61000);
 				response.onSuccess<RecentProjectListResponse>(recentProjectsResp => {
@@ -135,7 +135,7 @@ namespace UcHoloplayer {
 				if (!startOffsetKey.isNullOrEmpty()) {
 					queryParams.Add("start", startOffsetKey);
 				}
-				UnityWebRequest request = UnityWebRequest.Get("https://core.api.zenterio.eu/v2/projects/recent" + RestHelper.queryParamsToString(queryParams));
+				UnityWebRequest request = UnityWebRequest.Get(Constants.projectsRecentUrl + RestHelper.queryParamsToString(queryParams));
 				var response = request.SendV2(61000);
 				response.onSuccess<RecentProjectListResponse>(recentProjectsResp => {
 					RecentProjectList recentProjects = recentProjectsResp.data;
@@ -323,7 +323,7 @@ namespace UcHoloplayer {
 					queryParams.Add("start", startOffsetKey);
 				}
 
-				var url = "https://core.api.zenterio.eu/v3/projects" + RestHelper.queryParamsToString(queryParams);
+				var url = Constants.projectsV3Url + RestHelper.queryParamsToString(queryParams);
 				currentRequest = UnityWebRequest.Get(url);
 				return currentRequest.SendV3<ProjectListResponseV2>(61000);
 			}
