@@ -36,6 +36,7 @@ public class JobWalkStart : MonoBehaviour
         setupAnalyticsManagers();
 
         MultiSelectHelper.instance(true); // the project list's selection state, a scene object in the app
+        IoC.registerDefaultSingletonProvider<ZentaFen.Controller.HoloDetailsScreenController>(Singleton.instance<JWHoloDetailsScreenController>(true));
 
         InternetConnectionHelper.instance(true).domainUsedForInetTests = Constants.secureURL;
 

@@ -17,6 +17,7 @@ namespace RenraVo.SimpleUi.UI.ListUi
         private readonly Action<CrudListFactory.CrudListConfig, int> onSelectionChanged;
         private FileX currentFolder;
         private GameObject list;
+        private readonly List<Pair<IFileItem, bool>> marked = new List<Pair<IFileItem, bool>>();
 
         public FileBrowserUiV2(T root, CrudListFactory.CrudListConfig config, HashSet<string> allowedExtensions,
             Func<SimpleUiScreen, IEnumerable<Pair<IFileItem, bool>>, bool> selectFilesFromBrowserAction,
@@ -34,6 +35,13 @@ namespace RenraVo.SimpleUi.UI.ListUi
             var container = f.newDefaultVerticalContainer(target);
             container.aEx_addChild(f.newActionbar(ui, root.file.getFileName()));
             list = container.aEx_addChild(f.newVerticalPanel());
+            if (config.allowMultiSelect)
+            {
+                // Several picks: a click marks a file, the footer (one for a single pick, one for more) hands the marked files on.
+                if (config.singleSelectFooter != null) container.aEx_addChild(config.setupFooterUi(config.singleSelectFooter, f));
+                if (config.multiSelectFooter != null) container.aEx_addChild(config.setupFooterUi(config.multiSelectFooter, f));
+                config.triggerItemsSelected = () => onSelected(ui, marked.ToList());
+            }
             showFolder(ui, f, root.file);
         }
 
@@ -54,12 +62,27 @@ namespace RenraVo.SimpleUi.UI.ListUi
             foreach (var file in children.Where(x => x.isFile() && isAllowed(x)))
             {
                 var picked = file;
-                list.aEx_addChild(f.newButton(picked.getFileName(), _ =>
+                list.aEx_addChild(f.newButton(picked.getFileName(), b =>
                 {
+                    if (config.allowMultiSelect)
+                    {
+                        mark(picked, b);
+                        return;
+                    }
                     onSelectionChanged?.Invoke(config, 1);
                     onSelected(ui, new List<Pair<IFileItem, bool>> { new Pair<IFileItem, bool>(picked, true) });
                 }));
             }
+        }
+
+        private void mark(FileX file, GameObject button)
+        {
+            var i = marked.FindIndex(p => p.first.Equals(file));
+            if (i >= 0) marked.RemoveAt(i); else marked.Add(new Pair<IFileItem, bool>(file, true));
+            button.GetComponentInChildren<UnityEngine.UI.Text>().text = (i >= 0 ? "" : "[x] ") + file.getFileName();
+            config.singleSelectFooter.aEx_SetActive(marked.Count == 1);
+            config.multiSelectFooter.aEx_SetActive(marked.Count > 1);
+            onSelectionChanged?.Invoke(config, marked.Count);
         }
 
         private bool isAllowed(FileX file)

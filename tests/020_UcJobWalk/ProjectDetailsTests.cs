@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using CaldaDor.DataModel;
+using Tests.HoloViewer;
+using UnityEngine;
+using Xunit;
+using ZentaFen;
+
+namespace Tests.UcJobWalk
+{
+    [Collection("UnityEngine scene")]
+    public class ProjectDetailsTests : IDisposable
+    {
+        private readonly Project project = JobWalkStartTests.newLocalProject("Ground floor");
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", null);
+            EngineLoop.reset();
+            if (ProjectStatusManager.getTours().Exists(p => p.first == project)) ProjectStatusManager.deleteHoloFromDevice(project);
+            EngineLoop.reset();
+        }
+
+        private void openProject()
+        {
+            JobWalkStartTests.startOffline();
+            EngineLoop.runFramesFor(0.3f);
+            ViewerUi.click("ProjectButton");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("JwaProjDetailScreenV4") != null, 5));
+        }
+
+        [Fact]
+        public void openingAProjectOnTheDeviceListsItsSheets()
+        {
+            openProject();
+
+            Assert.Contains("Ground floor", ViewerUi.texts());
+            Assert.Contains(project.name, ViewerUi.texts());
+        }
+
+        [Fact]
+        public void uploadingAFrozenProjectShowsTheFrozenPopupInstead()
+        {
+            project.quotas = new List<Quotas> { new Quotas { identifier = "number_of_waypoints", limit = 10, current = 12, deadline = "2020-01-01T00:00:00Z" } };
+            openProject();
+
+            ViewerUi.click("button-upload");
+            EngineLoop.runFrame();
+
+            Assert.NotNull(ViewerUi.find("VPMProjectFrozenPopup"));
+        }
+    }
+}
