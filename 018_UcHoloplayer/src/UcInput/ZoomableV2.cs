@@ -2,8 +2,8 @@ using UnityEngine;
 
 namespace UcInput {
     /// <summary>
-    /// Zooms the camera it sits on by changing its field of view between minFov and maxFov, with
-    /// the mouse wheel or the zoom buttons.
+    /// Zooms the camera it sits on (else the main camera) by changing its field of view between
+    /// minFov and maxFov, with the mouse wheel or the zoom buttons.
     /// </summary>
     public class ZoomableV2 : MonoBehaviour {
         public float minFov = 30;
@@ -32,7 +32,7 @@ namespace UcInput {
         }
 
         void changeFov(float delta) {
-            var cam = GetComponent<Camera>();
+            var cam = GetComponent<Camera>() ?? Camera.main;
             if (cam != null) {
                 cam.fieldOfView = Mathf.Clamp(cam.fieldOfView + delta, minFov, maxFov);
             }
