@@ -30,9 +30,9 @@ namespace GalroLia
 
             // Floor plan choice listeners are dropped when the screen is left, and the target's
             // own listener again when it is destroyed.
-            target.aEx_GetOrAddComponent<RenraVo.SimpleUi.Controls.LifecycleListener>().setup(onLeave: delegate {
+            target.aEx_GetOrAddComponent<RenraVo.SimpleUi.Controls.LifecycleListener>().setup(null, taskOnDisable: delegate {
                 EventBus.RemoveAllEventListenersForEvent("OnChooseFloorplan");
-            }, onDestroy: delegate {
+            }, taskOnDestroy: delegate {
                 EventBus.RemoveEventListener(target, "OnChooseFloorplan");
             });
         }

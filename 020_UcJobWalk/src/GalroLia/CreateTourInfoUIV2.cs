@@ -21,10 +21,10 @@ namespace GalroLia
 
             // Same cleanup as the non-prefab intro screen: all "OnChooseFloorplan" listeners on
             // leave, the target's listener on destroy.
-            target.aEx_GetOrAddComponent<RenraVo.SimpleUi.Controls.LifecycleListener>().setup(onLeave: delegate
+            target.aEx_GetOrAddComponent<RenraVo.SimpleUi.Controls.LifecycleListener>().setup(null, taskOnDisable: delegate
             {
                 EventBus.RemoveAllEventListenersForEvent("OnChooseFloorplan");
-            }, onDestroy: delegate
+            }, taskOnDestroy: delegate
             {
                 EventBus.RemoveEventListener(target, "OnChooseFloorplan");
             });

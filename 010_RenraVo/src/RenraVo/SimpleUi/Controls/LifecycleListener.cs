@@ -42,6 +42,5 @@ namespace RenraVo.SimpleUi.Controls {
             return this;
         }
 
-        public LifecycleListener setup(UnityAction onLeave, UnityAction onDestroy) => setup(null, onLeave, onDestroy);
     }
 }
