@@ -100,6 +100,7 @@ namespace Tests.UcJobWalk
             Assert.IsType<Test360Camera>(Cam360Manager.getConnection());
             Assert.Null(connected);
             button("OkButton").onClick.Invoke();
+            Assert.True(EngineLoop.runUntil(() => connected != null, 5));
             Assert.Same(host, connected);
             Assert.Equal(1, PlayerPrefs.GetInt("HDRInfoscreenShown", 0));
         }
