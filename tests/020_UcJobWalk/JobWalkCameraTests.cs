@@ -87,6 +87,7 @@ namespace Tests.UcJobWalk
         public void connectScreenConnectsTheTestCameraAndShowsTheHdrTip()
         {
             PlayerPrefs.DeleteKey("HDRInfoscreenShown");
+            PlayerPrefs.DeleteKey("HDREnabled");
             SimpleUiScreen connected = null;
             var host = SimpleUiScreen.getOrAddScreen("CamHost");
             host.show(new ConnectCamInfoUIV3(ui => connected = ui));
@@ -99,10 +100,32 @@ namespace Tests.UcJobWalk
             Assert.True(EngineLoop.runUntil(() => GameObject.Find("HdrOn") != null, 5));
             Assert.IsType<Test360Camera>(Cam360Manager.getConnection());
             Assert.Null(connected);
+            GameObject.Find("HdrOn").GetComponent<Toggle>().isOn = true;
             button("OkButton").onClick.Invoke();
             Assert.True(EngineLoop.runUntil(() => connected != null, 5));
             Assert.Same(host, connected);
             Assert.Equal(1, PlayerPrefs.GetInt("HDRInfoscreenShown", 0));
+            Assert.Equal(1, PlayerPrefs.GetInt("HDREnabled", 0));
+        }
+
+        // D1: when the app gets the focus back (after the Wi-Fi settings), the chosen camera, still
+        // connected, is reported again without a second HDR tip.
+        [Fact]
+        public void connectScreenReconnectsWhenTheAppGetsTheFocusBack()
+        {
+            PlayerPrefs.SetInt("HDRInfoscreenShown", 1);
+            int connects = 0;
+            SimpleUiScreen.getOrAddScreen("CamHost").show(new ConnectCamInfoUIV3(ui => connects++));
+            var models = Object.FindObjectsOfType<Dropdown>().Single();
+            models.value = models.options.FindIndex(o => o.text == "<b>Test 360 Camera</b>");
+            Assert.True(EngineLoop.runUntil(() => connects == 1, 5));
+            EngineLoop.runFrame();
+
+            EventBus.Broadcast("onAppFocusStateChange", false);
+
+            Assert.True(EngineLoop.runUntil(() => connects == 2, 5));
+            Assert.Null(GameObject.Find("HdrOn"));
+            Assert.IsType<Test360Camera>(Cam360Manager.getConnection());
         }
 
         // C2: only a camera whose model names a Theta X may record video; the model is read again
