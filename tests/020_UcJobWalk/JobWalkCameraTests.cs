@@ -121,7 +121,7 @@ namespace Tests.UcJobWalk
             Assert.True(EngineLoop.runUntil(() => connects == 1, 5));
             EngineLoop.runFrame();
 
-            EventBus.Broadcast("onAppFocusStateChange", false);
+            Assert.True(EventBus.Broadcast("onAppFocusStateChange", false));
 
             Assert.True(EngineLoop.runUntil(() => connects == 2, 5));
             Assert.Null(GameObject.Find("HdrOn"));
