@@ -13,6 +13,7 @@ using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using Tests.RenraVo;
 using UcJobWalk;
+using UcJobWalk.Algorithms;
 using UcJobWalk.Osc;
 using UcJobWalk.OscApi;
 using UnityEngine;
@@ -81,17 +82,16 @@ namespace Tests.UcJobWalk
             return Object.FindObjectsOfType<Button>().Single(b => b.name == name);
         }
 
-        // D1: the model list holds the test cameras in debug mode; choosing one connects it through
-        // the camera manager, then the HDR tip shows and its OK hands the screen to the caller.
+        // D1: the floor plan HUD's check finds no camera and opens the connect screen; its model list
+        // holds the test cameras in debug mode; choosing one connects it through the camera
+        // manager, then the HDR tip shows, and its OK stores the HDR choice and ends the check.
         [Fact]
         public void connectScreenConnectsTheTestCameraAndShowsTheHdrTip()
         {
             PlayerPrefs.DeleteKey("HDRInfoscreenShown");
             PlayerPrefs.DeleteKey("HDREnabled");
-            SimpleUiScreen connected = null;
-            var host = SimpleUiScreen.getOrAddScreen("CamHost");
-            host.show(new ConnectCamInfoUIV3(ui => connected = ui));
-            var models = host.GetComponentsInChildren<Dropdown>().Single();
+            var connected = AlgoFloorplanManagerHud.checkIfCameraConnectedAndShowConnectionScreen();
+            var models = Object.FindObjectsOfType<Dropdown>().Single();
             var labels = models.options.Select(o => o.text).ToList();
             Assert.Equal(15, labels.Count);
 
@@ -99,11 +99,11 @@ namespace Tests.UcJobWalk
 
             Assert.True(EngineLoop.runUntil(() => GameObject.Find("HdrOn") != null, 5));
             Assert.IsType<Test360Camera>(Cam360Manager.getConnection());
-            Assert.Null(connected);
+            Assert.False(connected.IsCompleted);
             GameObject.Find("HdrOn").GetComponent<Toggle>().isOn = true;
             button("OkButton").onClick.Invoke();
-            Assert.True(EngineLoop.runUntil(() => connected != null, 5));
-            Assert.Same(host, connected);
+            Assert.True(EngineLoop.runUntil(() => connected.IsCompleted, 5));
+            Assert.True(connected.Result);
             Assert.Equal(1, PlayerPrefs.GetInt("HDRInfoscreenShown", 0));
             Assert.Equal(1, PlayerPrefs.GetInt("HDREnabled", 0));
         }
