@@ -35,6 +35,8 @@ public class JobWalkStart : MonoBehaviour
 
         setupAnalyticsManagers();
 
+        RateAppManager.onAppOpened(); // counted for the rate-app prompt's rules
+
         MultiSelectHelper.instance(true); // the project list's selection state, a scene object in the app
         IoC.registerDefaultSingletonProvider<ZentaFen.Controller.HoloDetailsScreenController>(Singleton.instance<JWHoloDetailsScreenController>(true));
 

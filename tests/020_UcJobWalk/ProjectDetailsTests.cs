@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using CaldaDor.DataModel;
 using Tests.HoloViewer;
+using Tests.RenraVo;
+using UcRest;
 using UnityEngine;
 using Xunit;
 using ZentaFen;
@@ -48,6 +50,21 @@ namespace Tests.UcJobWalk
             EngineLoop.runFrame();
 
             Assert.NotNull(ViewerUi.find("VPMProjectFrozenPopup"));
+        }
+
+        [Fact]
+        public void uploadingOnlineWithoutUserAsksTheUserToLogIn()
+        {
+            using (var internet = new LocalHttpServer((path, body) => Tuple.Create(200, "")))
+            {
+                openProject();
+                InternetConnectionHelper.instance().domainUsedForInetTests = internet.baseUrl;
+                Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", null);
+
+                ViewerUi.click("button-upload");
+
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("PasswordInput") != null, 8));
+            }
         }
     }
 }

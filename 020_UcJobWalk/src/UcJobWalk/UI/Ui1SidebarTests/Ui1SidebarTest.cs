@@ -12,6 +12,7 @@ namespace UcJobWalk.UI.Ui1SidebarTests
 	/// Test menu that opens the sidebar, the help and feedback screen, and the continuous-mode
 	/// warning screens.
 	/// </summary>
+	[RequireComponent(typeof(SimpleUiScreen))]
 	public class Ui1SidebarTest : MonoBehaviour, UiScreen
 	{
 		public void createUi(SimpleUiScreen ui, SimpleUiFactory f, GameObject target)

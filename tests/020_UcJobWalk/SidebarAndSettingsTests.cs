@@ -1,0 +1,123 @@
+using System;
+using System.IO;
+using CaldaDor.DataModel;
+using RenraVo.SimpleUi.Util;
+using Tests.HoloViewer;
+using UcHoloplayer.UI;
+using UcJobWalk;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests.UcJobWalk
+{
+    [Collection("UnityEngine scene")]
+    public class SidebarAndSettingsTests : IDisposable
+    {
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", null);
+            EngineLoop.reset();
+            PlayerPrefs.DeleteKey("uploadSettingsWiFiOnlyEnabled");
+            PlayerPrefs.DeleteKey("RATE_APP_KEY");
+        }
+
+        /// <summary>
+        /// What the program hands to the system (a web page or a mail) while action runs.
+        /// </summary>
+        internal static string opened(Action action)
+        {
+            var was = Console.Out;
+            var seen = new StringWriter();
+            Console.SetOut(seen);
+            try { action(); }
+            finally { Console.SetOut(was); }
+            return seen.ToString();
+        }
+
+        private static void openSidebarItem(string button)
+        {
+            ViewerUi.click("SidebarButton");
+            EngineLoop.runFrame();
+            ViewerUi.click(button);
+            EngineLoop.runFramesFor(0.2f);
+        }
+
+        [Fact]
+        public void switchingWifiOnlyOffInTheSettingsLetsUploadsUseTheCarrierNetwork()
+        {
+            PlayerPrefs.SetInt("uploadSettingsWiFiOnlyEnabled", 1);
+            JobWalkStartTests.startOffline();
+            EngineLoop.runFramesFor(0.3f);
+            openSidebarItem("BtnSettings");
+
+            ViewerUi.click("checkbox-wifionly");
+            Assert.True(JobWalkSettings.getUploadSettingsWiFiOnlyEnabled());
+            ViewerUi.click("SidebarButton");
+
+            Assert.False(JobWalkSettings.getUploadSettingsWiFiOnlyEnabled());
+        }
+
+        [Fact]
+        public void helpSendsFeedbackToSupportByMail()
+        {
+            JobWalkStartTests.startOffline();
+            EngineLoop.runFramesFor(0.3f);
+            openSidebarItem("BtnHelp");
+
+            var mail = opened(() => ViewerUi.click("SendFeedbackButton"));
+
+            Assert.Contains("mailto:" + global::UcHoloplayer.Constants.supportEmail, mail);
+            Assert.Contains("Feedback%20via%20JobWalk%20App", mail);
+        }
+
+        [Fact]
+        public void feedbackFromTheSidebarIsMailedWithTheUsersAddress()
+        {
+            JobWalkStartTests.startOffline(() => UserManager.InstanceV2().loggedInUser = new HoloUser { userId = "u-t020b", name = "Ann", mailAddress = "ann@site.test" });
+            EngineLoop.runFramesFor(0.3f);
+            openSidebarItem("BtnFeedback");
+
+            ViewerUi.type("InputField", "Great app");
+            var mail = opened(() => ViewerUi.click("SubmitButton"));
+
+            Assert.Contains("ann%40site.test", mail);
+            Assert.Contains("Great%20app", mail);
+            Assert.Contains("Thank you for your feedback", ViewerUi.texts());
+        }
+
+        [Fact]
+        public void feedbackWithoutTextIsNotSent()
+        {
+            JobWalkStartTests.startOffline(() => UserManager.InstanceV2().loggedInUser = new HoloUser { userId = "u-t020b" });
+            EngineLoop.runFramesFor(0.3f);
+            openSidebarItem("BtnFeedback");
+
+            var mail = opened(() => ViewerUi.click("SubmitButton"));
+
+            Assert.DoesNotContain("mailto:", mail);
+            Assert.Contains("Please enter feedback text", ViewerUi.texts());
+        }
+
+        [Fact]
+        public void aWeekAfterFirstUseTheSecondOpeningMakesTheRatingPromptDue()
+        {
+            JobWalkStartTests.startOffline();
+            JobWalkStartTests.startOffline();
+            var model = JsonUtility.FromJson<RateAppModel>(PlayerPrefs.GetString("RATE_APP_KEY"));
+            Assert.Equal(2, model.appOpenCount);
+
+            model.firstUseDate = DateTime.UtcNow.AddDays(-8).toUnixTimestamp();
+
+            Assert.True(new BaseRateRule().shouldShowRateApp(model));
+        }
+
+        [Fact]
+        public void inTheFirstWeekTheRatingPromptIsNotDue()
+        {
+            var model = new RateAppModel { appOpenCount = 5, firstUseDate = DateTime.UtcNow.AddDays(-6).toUnixTimestamp() };
+
+            Assert.False(new BaseRateRule().shouldShowRateApp(model));
+        }
+    }
+}
