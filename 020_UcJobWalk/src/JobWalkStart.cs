@@ -36,6 +36,7 @@ public class JobWalkStart : MonoBehaviour
         setupAnalyticsManagers();
 
         RateAppManager.onAppOpened(); // counted for the rate-app prompt's rules
+        ShareManager.syncShare(); // receives photos shared to the app (OnIntentFilter)
 
         MultiSelectHelper.instance(true); // the project list's selection state, a scene object in the app
         IoC.registerDefaultSingletonProvider<ZentaFen.Controller.HoloDetailsScreenController>(Singleton.instance<JWHoloDetailsScreenController>(true));

@@ -1,0 +1,61 @@
+using System;
+using CaldaDor.DataModel;
+using Tests.HoloViewer;
+using UnityEngine;
+using Xunit;
+using ZentaFen;
+
+namespace Tests.UcJobWalk
+{
+    /// <summary>
+    /// The online sheet sources as far as they run here: map tiles and Dropbox need the internet.
+    /// </summary>
+    [Collection("UnityEngine scene")]
+    public class MapsAndDropboxTests : IDisposable
+    {
+        private readonly Project project = JobWalkStartTests.newLocalProject("Ground floor");
+
+        public void Dispose()
+        {
+            Application.platform = RuntimePlatform.WindowsPlayer;
+            Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", null);
+            EngineLoop.reset();
+            if (ProjectStatusManager.getTours().Exists(p => p.first == project)) ProjectStatusManager.deleteHoloFromDevice(project);
+            EngineLoop.reset();
+        }
+
+        private static void openAddSheet()
+        {
+            JobWalkStartTests.startOffline();
+            EngineLoop.runFramesFor(0.3f);
+            ViewerUi.click("ProjectButton");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("NewAddSheet") != null, 5));
+            ViewerUi.click("NewAddSheet");
+            EngineLoop.runFrame();
+        }
+
+        [Fact]
+        public void offlineTheMapAsksForAConnectionInsteadOfLoadingTiles()
+        {
+            openAddSheet();
+
+            ViewerUi.click("mapLine");
+            EngineLoop.runFramesFor(0.5f);
+
+            Assert.NotNull(ViewerUi.find("comp-gain-access-text"));
+            Assert.Null(ViewerUi.find("button-crop-white"));
+        }
+
+        [Fact]
+        public void offlineOnAPhoneDropboxOffersTheWifiSettings()
+        {
+            openAddSheet();
+            Application.platform = RuntimePlatform.Android;
+
+            ViewerUi.click("dropBoxLine");
+
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("OPEN WIFI SETTINGS"), 3));
+            Assert.Contains("To gain access to your DropBox please connect your smartphone to the internet.", ViewerUi.texts());
+        }
+    }
+}
