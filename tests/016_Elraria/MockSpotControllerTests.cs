@@ -84,7 +84,12 @@ namespace Tests.Elraria
             var home = await map.getWaypointByID(map.homeWaypointID);
             Assert.Equal("waypoint_0", home.Annotations.Name);
             Assert.Contains(777, map.fiducials);
-            Assert.NotNull(await map.getWaypointSnapshotByID(home.SnapshotId));
+            // The mock does not wait for the snapshot file, which stays locked until it is written.
+            WaypointSnapshot snapshot = null;
+            for (int i = 0; i < 50 && snapshot == null; i++) {
+                try { snapshot = await map.getWaypointSnapshotByID(home.SnapshotId); } catch (IOException) { await Task.Delay(100); }
+            }
+            Assert.NotNull(snapshot);
         }
 
         [Fact]
