@@ -23,7 +23,7 @@ namespace UcJobWalk.UI {
         Project project;
         Slide currentShownSlide;
         PhotoSphereMode.Modes mode;
-        IPhotoSphereModelDelegate modelDelegate;
+        public IPhotoSphereModelDelegate modelDelegate;
         bool wasLocationMarkerBeforeCapturing;
 
         public enum Errors {

@@ -30,7 +30,10 @@ namespace UcJobWalk.UI
         public void createUi(SimpleUiScreen ui, SimpleUiFactory f, GameObject target)
         {
             var mode = slideToPreview.hasOneOrMorePhotos() ? PhotoSphereMode.Modes.VIEW_MODE : PhotoSphereMode.Modes.CAPTURE_MODE;
-            new PhotoSphereUI(new PhotoSphereModel(project, slideToPreview, mode)).createUi(ui, f, target);
+            var model = new PhotoSphereModel(project, slideToPreview, mode);
+            var sphereUi = new PhotoSphereUI(model);
+            model.modelDelegate = sphereUi;
+            sphereUi.createUi(ui, f, target);
         }
     }
 }

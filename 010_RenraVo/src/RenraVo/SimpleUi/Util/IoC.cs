@@ -101,7 +101,8 @@ namespace RenraVo.SimpleUi.Util
                 }
             }
             if (!optional || !faultTolerant) {
-                throw Log.e("IoC: no instance of " + typeof(T).Name + " for requester " + requester);
+                var e = Log.e("IoC: no instance of " + typeof(T).Name + " for requester " + requester);
+                if (!faultTolerant) throw e;
             }
             return default(T);
         }

@@ -1,0 +1,95 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using CaldaDor.DataModel;
+using GalroLia.Osc;
+using RenraVo.SimpleUi.Util;
+using UcHoloplayer.DataModel;
+using UcJobWalk;
+using UcJobWalk.OscApi;
+using UcJobWalk.UI;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+using ZentaFen;
+
+namespace Tests.UcJobWalk
+{
+    [Collection("UnityEngine scene")]
+    public class FloorplanHudTests
+    {
+        public FloorplanHudTests()
+        {
+            EngineLoop.reset();
+        }
+
+        // Unity copies StreamingAssets into the player's data folder; the test does that copy.
+        internal static void shipSamplePicture()
+        {
+            var src = Path.Combine(Resources.appRoot, "020_UcJobWalk/src/StreamingAssets/UcJobWalk/Test360Camera/360mock.jpg");
+            var dst = Path.Combine(Application.streamingAssetsPath, "UcJobWalk/Test360Camera/360mock.jpg");
+            Directory.CreateDirectory(Path.GetDirectoryName(dst));
+            File.Copy(src, dst, true);
+        }
+
+        // A local project with one sheet, made as the app makes one from a picked picture.
+        internal static Project newLocalProject()
+        {
+            var png = Path.Combine(Path.GetTempPath(), "plan-" + Guid.NewGuid() + ".png");
+            using (var bmp = new Bitmap(400, 200)) bmp.Save(png);
+            ProjectStatusManager.getTours();
+            // Project folders are named by the second: a fresh one keeps an earlier test's project apart.
+            Thread.Sleep(1000);
+            TourManager.newProject(new FileX(png), out Project project, "Level 1");
+            return project;
+        }
+
+        internal static JwaFloorplanHudV3 openFirstSheet(Project project)
+        {
+            var sc = project.getSlideContainer();
+            var hud = new JwaFloorplanHudV3(project, sc, sc.getFloorplanSlides().First());
+            JobWalkStart.getMainScreen().show(hud);
+            Assert.True(EngineLoop.runUntil(() => hud.getFloorplanImage()?.sprite != null, 10));
+            return hud;
+        }
+
+        // A tap on the sheet at a point given in 0..1 of the sheet.
+        internal static void tapSheet(JwaFloorplanHudV3 hud, float x, float y)
+        {
+            var image = hud.getFloorplanImage();
+            var size = image.rectTransform.rect.size;
+            var world = image.transform.TransformPoint(new Vector3(x * size.x, y * size.y, 0));
+            var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, pointerPress = image.gameObject, clickCount = 1, position = new Vector2(world.x, world.y) };
+            ExecuteEvents.Execute<IPointerClickHandler>(image.gameObject, data, ExecuteEvents.pointerClickHandler);
+        }
+
+        internal static void clickButton(string name)
+        {
+            var button = UnityEngine.Object.FindObjectsOfType<Button>().First(b => b.gameObject.name == name && b.gameObject.activeInHierarchy);
+            button.onClick.Invoke();
+        }
+
+        // E1: tap an empty spot, Capture 360 with the test camera: the photo is saved as the new
+        // waypoint's slide and the bottom bar opens for it.
+        [Fact]
+        public void captureWithTheTestCameraSavesThePhotoOnANewWaypoint()
+        {
+            shipSamplePicture();
+            Test360Camera.seconds = 0;
+            ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+            var project = newLocalProject();
+            var hud = openFirstSheet(project);
+
+            tapSheet(hud, 0.5f, 0.5f);
+            EngineLoop.runFramesFor(0.5f);
+            clickButton("CaptureButton");
+
+            var sc = project.getSlideContainer();
+            var sheet = sc.getFloorplanSlides().First();
+            Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2?.Any(s => s.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true) == true, 20));
+        }
+    }
+}
