@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Linq;
+using CaldaDor.DataModel;
+using GalroLia;
+using JallaRex;
+using LiteDB;
+using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.Util;
+using TaltaVia;
+using UcJobWalk.UI;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using ZentaFen;
+
+namespace Tests.UcJobWalk
+{
+    [Collection("UnityEngine scene")]
+    public class DogWalkTests : IDisposable
+    {
+        public DogWalkTests()
+        {
+            EngineLoop.reset();
+            // No robot here: the robot address points at this machine, where nothing answers.
+            Environment.SetEnvironmentVariable("ROBOT_ADDRESS", "127.0.0.1");
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("ROBOT_ADDRESS", null);
+        }
+
+        // A local project with one sheet, made as the app makes it from a picture.
+        internal static Project newProject()
+        {
+            var picture = Path.Combine(Resources.appRoot, "020_UcJobWalk/src/StreamingAssets/UcJobWalk/Test360Camera/360mock.jpg");
+            TourManager.newProject(new FileX(picture), out Project project, "Sheet 1");
+            return project;
+        }
+
+        private static Text shownText(string text) =>
+            UnityEngine.Object.FindObjectsOfType<Text>().FirstOrDefault(t => t.text == text && t.gameObject.activeInHierarchy);
+
+        // B2: the dialog is prefilled from the stored user; without a robot the login stops at
+        // discovery with the Wi-Fi hint.
+        [Fact]
+        public void loginWithoutRobotAsksToJoinTheRobotsWifi()
+        {
+            PlayerPrefs.SetString("spot_username", "admin");
+            var bot = BotManager.shared();
+            bot.setup(newProject());
+            var ui = new GameObject("HUD");
+            new DogWalkCredentialUI().setupDogWalkCredentialUI(bot, null, ui, null, null);
+            var map = ui.createUiInjectionLinkMap();
+            Assert.Equal("admin", map.getTargetComp<InputField>("UserName").text);
+
+            map.getTargetComp<InputField>("Password").text = "secret";
+            map.getTargetComp<Button>("SetupConnectButton").onClick.Invoke();
+
+            Assert.True(EngineLoop.runUntil(() => shownText("Check if you are connected to the robot's WiFi.") != null, 10));
+            Assert.NotNull(shownText("Authentication error"));
+            Assert.False(map.getTargetComp<Text>("AuthenticationFailedText").gameObject.activeSelf);
+        }
+
+        // B11: tapping the 4th star lights four stars and logs the rating to the walk's metrics.
+        [Fact]
+        public void fourthStarIsLoggedAsRatingFour()
+        {
+            var project = newProject();
+            BotManager.shared().setup(project);
+            var ui = new GameObject("Rating");
+            new DogWalkRatingUI().showDogWalkRatingUI(TestUI.getMainScreen(), ui);
+            var map = ui.createUiInjectionLinkMap();
+
+            map.getTargetComp<Button>("Icon4").onClick.Invoke();
+
+            Assert.True(map.getGameObject("IconFull4").activeSelf);
+            Assert.False(map.getGameObject("IconFull5").activeSelf);
+            SpotMetrics.instance(null).cleanup();
+            var dbFile = Directory.GetFiles(project.getProjectFolder(true).getChild("SpotMetrics").getFullPath(), "*.db").Single();
+            using (var db = new LiteDatabase("Filename=" + dbFile + ";Password=<LITEDB_PASSWORD>;ReadOnly=true"))
+            {
+                Assert.Contains(db.GetCollection("metricsEntries").FindAll(), e => e["Msg"].AsString == "Stars rating clicked=4");
+            }
+        }
+
+        // B8: a remote's PAUSE_DOG and RESUME_DOG over BLE change the walk's status.
+        [Fact]
+        public void bleRemotePausesAndResumesTheWalk()
+        {
+            var manager = new SpotWalkProgressManager();
+            SpotWalkProgressStatus? status = null;
+            manager.onUpdate(s => status = s, null, null);
+            manager.startBLEListening();
+            EngineLoop.runFramesFor(0.3f);
+
+            SimpleBLENetworkingClient.instance(null).ConnectToServer("DOGWALK_SERVER", "PAUSE_DOG", null);
+            Assert.Equal(SpotWalkProgressStatus.pause, status);
+            SimpleBLENetworkingClient.instance(null).ConnectToServer("DOGWALK_SERVER", "RESUME_DOG", null);
+            Assert.Equal(SpotWalkProgressStatus.resume, status);
+            manager.stopBleListening();
+        }
+    }
+}
