@@ -11,6 +11,7 @@ using static LoadProjectExtension;
 /// Manual screen that opens PhotoSphereUI in view mode with the loading view, once with and once
 /// without project write permission.
 /// </summary>
+[RequireComponent(typeof(SimpleUiScreen))]
 public class PhotoSphereUITest : MonoBehaviour, UiScreen
 {
     public void createUi(SimpleUiScreen ui, SimpleUiFactory f, GameObject target)

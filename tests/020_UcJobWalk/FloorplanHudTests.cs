@@ -49,6 +49,8 @@ namespace Tests.UcJobWalk
 
         internal static JwaFloorplanHudV3 openFirstSheet(Project project)
         {
+            // The project details screen sets up the project's 2D-image store before a sheet opens.
+            IElementManager.initIElementManager(project);
             var sc = project.getSlideContainer();
             var hud = new JwaFloorplanHudV3(project, sc, sc.getFloorplanSlides().First());
             JobWalkStart.getMainScreen().show(hud);

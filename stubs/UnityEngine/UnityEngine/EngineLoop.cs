@@ -68,6 +68,7 @@ namespace UnityEngine
             try
             {
                 if (mainThread == null) mainThread = Thread.CurrentThread;
+                if (mainThread == Thread.CurrentThread && SynchronizationContext.Current == null) SynchronizationContext.SetSynchronizationContext(new UnitySynchronizationContext());
                 Time.beginFrame();
                 List<Action> queued;
                 lock (mainThreadQueue) { queued = mainThreadQueue.ToList(); mainThreadQueue.Clear(); }
