@@ -12,26 +12,12 @@ using ZentaFen;
 namespace Tests.UcJobWalk
 {
     [Collection("UnityEngine scene")]
-    public class FloorplanDebugTests : IDisposable
+    public class FloorplanDebugTests
     {
-        SynchronizationContext xunitContext;
 
         public FloorplanDebugTests()
         {
             EngineLoop.reset();
-        }
-
-        // As on the player's main thread, awaits in the menu continue on the frame loop (the
-        // engine sets its context on a thread that has none).
-        void runOnTheFrameLoopsContext()
-        {
-            xunitContext = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
-        }
-
-        public void Dispose()
-        {
-            SynchronizationContext.SetSynchronizationContext(xunitContext);
         }
 
         // E8: in debug mode the sheet has a debug menu; simulating 15 captures with the test
@@ -39,19 +25,21 @@ namespace Tests.UcJobWalk
         [Fact]
         public void simulatingFifteenCapturesMakesFifteenWaypoints()
         {
-            runOnTheFrameLoopsContext();
-            FloorplanHudTests.shipSamplePicture();
-            ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
-            var project = FloorplanHudTests.newLocalProject();
-            FloorplanHudTests.openFirstSheet(project);
+            FloorplanHudTests.onTheFrameLoopsContext(() =>
+            {
+                FloorplanHudTests.shipSamplePicture();
+                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+                var project = FloorplanHudTests.newLocalProject();
+                FloorplanHudTests.openFirstSheet(project);
 
-            ViewerUi.click("DebugMenuButton");
-            EngineLoop.runFrame();
-            ViewerUi.click("SimulateCaptureButton");
+                ViewerUi.click("DebugMenuButton");
+                EngineLoop.runFrame();
+                ViewerUi.click("SimulateCaptureButton");
 
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Simulate capture done"), 60));
-            var sheet = project.getSlideContainer().getFloorplanSlides().First();
-            Assert.Equal(15, sheet.slideNodesV2.Count(s => s.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true));
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Simulate capture done"), 60));
+                var sheet = project.getSlideContainer().getFloorplanSlides().First();
+                Assert.Equal(15, sheet.slideNodesV2.Count(s => s.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true));
+            });
         }
     }
 }

@@ -26,13 +26,27 @@ namespace Tests.UcJobWalk
             EngineLoop.reset();
         }
 
-        // Unity copies StreamingAssets into the player's data folder; the test does that copy.
+        // Unity copies StreamingAssets (the test camera's picture, the link icon) into the player's
+        // data folder; the test does that copy.
         internal static void shipSamplePicture()
         {
-            var src = Path.Combine(Resources.appRoot, "020_UcJobWalk/src/StreamingAssets/UcJobWalk/Test360Camera/360mock.jpg");
-            var dst = Path.Combine(Application.streamingAssetsPath, "UcJobWalk/Test360Camera/360mock.jpg");
-            Directory.CreateDirectory(Path.GetDirectoryName(dst));
-            File.Copy(src, dst, true);
+            foreach (var file in new[] { "Test360Camera/360mock.jpg", "LinkIcon/ic_gotoSlide.png" })
+            {
+                var src = Path.Combine(Resources.appRoot, "020_UcJobWalk/src/StreamingAssets/UcJobWalk", file);
+                var dst = Path.Combine(Application.streamingAssetsPath, "UcJobWalk", file);
+                Directory.CreateDirectory(Path.GetDirectoryName(dst));
+                File.Copy(src, dst, true);
+            }
+        }
+
+        // Runs a test as on the player's main thread, where awaits continue on the frame loop (the
+        // engine sets its context on a thread that has none); xunit's context is back afterwards.
+        internal static void onTheFrameLoopsContext(Action test)
+        {
+            var xunitContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try { test(); }
+            finally { SynchronizationContext.SetSynchronizationContext(xunitContext); }
         }
 
         // A local project with one sheet, made as the app makes one from a picked picture.
@@ -75,23 +89,27 @@ namespace Tests.UcJobWalk
         }
 
         // E1: tap an empty spot, Capture 360 with the test camera: the photo is saved as the new
-        // waypoint's slide and the bottom bar opens for it.
+        // waypoint's slide.
         [Fact]
         public void captureWithTheTestCameraSavesThePhotoOnANewWaypoint()
         {
-            shipSamplePicture();
-            Test360Camera.seconds = 0;
-            ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
-            var project = newLocalProject();
-            var hud = openFirstSheet(project);
+            onTheFrameLoopsContext(() =>
+            {
+                shipSamplePicture();
+                Test360Camera.seconds = 0;
+                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+                PlayerPrefs.SetInt("EnablePreview", 0); // the settings' 360 preview after capture is on
+                var project = newLocalProject();
+                var hud = openFirstSheet(project);
 
-            tapSheet(hud, 0.5f, 0.5f);
-            EngineLoop.runFramesFor(0.5f);
-            clickButton("CaptureButton");
+                tapSheet(hud, 0.5f, 0.5f);
+                EngineLoop.runFramesFor(0.5f);
+                clickButton("CaptureButton");
 
-            var sc = project.getSlideContainer();
-            var sheet = sc.getFloorplanSlides().First();
-            Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2?.Any(s => s.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true) == true, 20));
+                var sc = project.getSlideContainer();
+                var sheet = sc.getFloorplanSlides().First();
+                Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2?.Any(s => s.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true) == true, 20));
+            });
         }
     }
 }

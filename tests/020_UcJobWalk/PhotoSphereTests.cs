@@ -1,4 +1,12 @@
+using System;
 using System.Linq;
+using System.Threading;
+using GalroLia.Osc;
+using UcHoloplayer.DataModel;
+using UcJobWalk;
+using UcJobWalk.OscApi;
+using UcJobWalk.UI;
+using ZentaFen;
 using RenraVo.SimpleUi.Util;
 using Tests.HoloViewer;
 using UnityEngine;
@@ -10,10 +18,63 @@ namespace Tests.UcJobWalk
     [Collection("UnityEngine scene")]
     public class PhotoSphereTests
     {
+
         public PhotoSphereTests()
         {
             EngineLoop.reset();
             MainThread.getInstance(); // the player makes it on loading a scene
+        }
+
+        static int photographed(Slide sheet)
+        {
+            return sheet.slideNodesV2?.Count(s => s.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true) ?? 0;
+        }
+
+        static void captureAt(JwaFloorplanHudV3 hud, Slide sheet, float x, float y)
+        {
+            var before = photographed(sheet);
+            FloorplanHudTests.tapSheet(hud, x, y);
+            EngineLoop.runFramesFor(0.3f);
+            FloorplanHudTests.clickButton("CaptureButton");
+            Assert.True(EngineLoop.runUntil(() => photographed(sheet) == before + 1, 20));
+            EngineLoop.runFramesFor(0.3f);
+        }
+
+        // E2: a captured waypoint's 360 view opens from the bottom bar; a link to the other scene
+        // is added from the scene list, and the scene is deleted from the scene menu.
+        [Fact]
+        public void aCapturedSceneGetsALinkAndIsDeleted()
+        {
+            FloorplanHudTests.onTheFrameLoopsContext(() =>
+            {
+                FloorplanHudTests.shipSamplePicture();
+                Test360Camera.seconds = 0;
+                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+                PlayerPrefs.SetInt("EnablePreview", 1); // the settings' "no 360 preview after capture"
+                var project = FloorplanHudTests.newLocalProject();
+                var hud = FloorplanHudTests.openFirstSheet(project);
+                var sheet = project.getSlideContainer().getFloorplanSlides().First();
+                captureAt(hud, sheet, 0.3f, 0.3f);
+                captureAt(hud, sheet, 0.7f, 0.7f);
+                var first = sheet.slideNodesV2[0];
+                var second = sheet.slideNodesV2[1];
+
+                ViewerUi.click("Open360Button");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-goTo") != null, 10));
+                ViewerUi.click("button-goTo");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("RoomContainer") != null, 5));
+                EngineLoop.runFrame();
+                ViewerUi.clickLabel(first.slideName);
+                Assert.True(EngineLoop.runUntil(() => second.nodes?.Count == 1, 5));
+
+                ViewerUi.click("more-button");
+                EngineLoop.runFramesFor(0.2f);
+                ViewerUi.click("delete-scene");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("DELETE"), 5));
+                ViewerUi.clickLabel("DELETE");
+                Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2.Count == 1, 5));
+                Assert.Same(first, sheet.slideNodesV2.Single());
+            });
         }
 
         static Button button(string name)

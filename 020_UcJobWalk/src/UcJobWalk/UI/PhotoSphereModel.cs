@@ -254,6 +254,7 @@ namespace UcJobWalk.UI {
             // noSphereInDownloadedSphereContent code.
             try {
                 await currentShownSlide.downloadSphereContentForEachSlideType(holoConfig, project.getProjectFolder(), goSingleton);
+                modelDelegate.ModelDidSetupSphereView(currentShownSlide.createdSlideObject, mode);
             } catch (Exception e) {
                 modelDelegate.ModelDidFinishWithError(new ErrorWithCode(e.Message, (int)Errors.noSphereInDownloadedSphereContent));
             }
