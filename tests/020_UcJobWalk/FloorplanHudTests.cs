@@ -14,6 +14,8 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using GalroLia;
+using Tests.HoloViewer;
 using ZentaFen;
 
 namespace Tests.UcJobWalk
@@ -24,6 +26,7 @@ namespace Tests.UcJobWalk
         public FloorplanHudTests()
         {
             EngineLoop.reset();
+            MainThread.getInstance(); // the player makes it on loading a scene
         }
 
         // Unity copies StreamingAssets (the test camera's picture, the link icon) into the player's
@@ -109,6 +112,24 @@ namespace Tests.UcJobWalk
                 var sc = project.getSlideContainer();
                 var sheet = sc.getFloorplanSlides().First();
                 Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2?.Any(s => s.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true) == true, 20));
+            });
+        }
+
+        // The Wi-Fi procedure screen's OK opens the sheet screen on the project's first sheet.
+        [Fact]
+        public void okOnTheWifiProcedureOpensTheFirstSheet()
+        {
+            onTheFrameLoopsContext(() =>
+            {
+                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+                var project = newLocalProject();
+                IElementManager.initIElementManager(project);
+                JobWalkStart.getMainScreen().show(new StepInfoProcedureViaWiFiV2(project, project.getSlideContainer()));
+                EngineLoop.runFramesFor(0.2f);
+
+                ViewerUi.click("button-ok");
+
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("SheetNameCaption")?.GetComponent<Text>().text == "Level 1", 10));
             });
         }
     }
