@@ -132,5 +132,51 @@ namespace Tests.UcJobWalk
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("SheetNameCaption")?.GetComponent<Text>().text == "Level 1", 10));
             });
         }
+
+        // The sheet's "More" options: "Add sheet" opens the plan picker for the project.
+        [Fact]
+        public void addSheetInTheMoreOptionsOpensThePlanPicker()
+        {
+            onTheFrameLoopsContext(() =>
+            {
+                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+                var project = newLocalProject();
+                openFirstSheet(project);
+
+                ViewerUi.click("MoreButton");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains(project.name), 5));
+                ViewerUi.click("AddSheet");
+
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ChooseFloorplanUIV2") != null, 5));
+            });
+        }
+
+        // The waypoint options of the bottom bar delete the selected waypoint after confirmation.
+        [Fact]
+        public void deleteInTheWaypointOptionsRemovesTheWaypoint()
+        {
+            onTheFrameLoopsContext(() =>
+            {
+                shipSamplePicture();
+                Test360Camera.seconds = 0;
+                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+                PlayerPrefs.SetInt("EnablePreview", 1); // the settings' "no 360 preview after capture"
+                var project = newLocalProject();
+                var hud = openFirstSheet(project);
+                var sheet = project.getSlideContainer().getFloorplanSlides().First();
+                tapSheet(hud, 0.5f, 0.5f);
+                EngineLoop.runFramesFor(0.3f);
+                clickButton("CaptureButton");
+                Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2?.Count == 1 && ViewerUi.find("Open360Button") != null, 20));
+
+                ViewerUi.clickLabel("Waypoint options");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-delete") != null, 5));
+                ViewerUi.click("button-delete");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("DELETE"), 5));
+                ViewerUi.clickLabel("DELETE");
+
+                Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2.Count == 0, 5));
+            });
+        }
     }
 }
