@@ -33,7 +33,7 @@ namespace Tests.UcJobWalk
         // data folder; the test does that copy.
         internal static void shipSamplePicture()
         {
-            foreach (var file in new[] { "Test360Camera/360mock.jpg", "LinkIcon/ic_gotoSlide.png" })
+            foreach (var file in new[] { "Test360Camera/360mock.jpg", "LinkIcon/ic_gotoSlide.png", "LinkIcon/ic_markup.png" })
             {
                 var src = Path.Combine(Resources.appRoot, "020_UcJobWalk/src/StreamingAssets/UcJobWalk", file);
                 var dst = Path.Combine(Application.streamingAssetsPath, "UcJobWalk", file);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using GalroLia.Osc;
@@ -80,6 +81,42 @@ namespace Tests.UcJobWalk
         static Button button(string name)
         {
             return ViewerUi.find(name).GetComponent<Button>();
+        }
+
+        // E2/E3: a markup is added from the 360 view; the dialog keeps it open while the title is
+        // empty and saves the titled markup on the scene.
+        [Fact]
+        public void aMarkupNeedsATitleAndIsSavedOnTheScene()
+        {
+            FloorplanHudTests.onTheFrameLoopsContext(() =>
+            {
+                FloorplanHudTests.shipSamplePicture();
+                Test360Camera.seconds = 0;
+                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+                PlayerPrefs.SetInt("EnablePreview", 1); // the settings' "no 360 preview after capture"
+                var project = FloorplanHudTests.newLocalProject();
+                var hud = FloorplanHudTests.openFirstSheet(project);
+                var sheet = project.getSlideContainer().getFloorplanSlides().First();
+                captureAt(hud, sheet, 0.5f, 0.5f);
+                var scene = sheet.slideNodesV2.Single();
+                // The project's users, as the app keeps them for a project it syncs.
+                var saved = false;
+                project.SaveUserListToJson(new List<User> { new User { name = "Anna Berg", userId = "1", mail = "anna@site.test" } }, ok => saved = ok);
+                Assert.True(EngineLoop.runUntil(() => saved, 5));
+                ViewerUi.click("Open360Button");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-markup") != null, 10));
+
+                ViewerUi.click("button-markup");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("MarkupTitle") != null, 5));
+                ViewerUi.click("ConfirmButton");
+                EngineLoop.runFramesFor(0.3f);
+                Assert.NotNull(ViewerUi.find("MarkupTitle"));
+                ViewerUi.type("MarkupTitle", "Crack in wall");
+                ViewerUi.click("ConfirmButton");
+
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("MarkupTitle") == null, 5));
+                Assert.Equal("Crack in wall", scene.nodes.Single(n => n.isMarkupObj()).displayName);
+            });
         }
 
         // H11: the test scene opens the 360 screen on the mock model; without edit rights the
