@@ -14,6 +14,8 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using GalroLia;
+using Tests.HoloViewer;
 using ZentaFen;
 
 namespace Tests.UcJobWalk
@@ -24,15 +26,30 @@ namespace Tests.UcJobWalk
         public FloorplanHudTests()
         {
             EngineLoop.reset();
+            MainThread.getInstance(); // the player makes it on loading a scene
         }
 
-        // Unity copies StreamingAssets into the player's data folder; the test does that copy.
+        // Unity copies StreamingAssets (the test camera's picture, the link icon) into the player's
+        // data folder; the test does that copy.
         internal static void shipSamplePicture()
         {
-            var src = Path.Combine(Resources.appRoot, "020_UcJobWalk/src/StreamingAssets/UcJobWalk/Test360Camera/360mock.jpg");
-            var dst = Path.Combine(Application.streamingAssetsPath, "UcJobWalk/Test360Camera/360mock.jpg");
-            Directory.CreateDirectory(Path.GetDirectoryName(dst));
-            File.Copy(src, dst, true);
+            foreach (var file in new[] { "Test360Camera/360mock.jpg", "LinkIcon/ic_gotoSlide.png", "LinkIcon/ic_markup.png" })
+            {
+                var src = Path.Combine(Resources.appRoot, "020_UcJobWalk/src/StreamingAssets/UcJobWalk", file);
+                var dst = Path.Combine(Application.streamingAssetsPath, "UcJobWalk", file);
+                Directory.CreateDirectory(Path.GetDirectoryName(dst));
+                File.Copy(src, dst, true);
+            }
+        }
+
+        // Runs a test as on the player's main thread, where awaits continue on the frame loop (the
+        // engine sets its context on a thread that has none); xunit's context is back afterwards.
+        internal static void onTheFrameLoopsContext(Action test)
+        {
+            var xunitContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try { test(); }
+            finally { SynchronizationContext.SetSynchronizationContext(xunitContext); }
         }
 
         // A local project with one sheet, made as the app makes one from a picked picture.
@@ -49,6 +66,8 @@ namespace Tests.UcJobWalk
 
         internal static JwaFloorplanHudV3 openFirstSheet(Project project)
         {
+            // The project details screen sets up the project's 2D-image store before a sheet opens.
+            IElementManager.initIElementManager(project);
             var sc = project.getSlideContainer();
             var hud = new JwaFloorplanHudV3(project, sc, sc.getFloorplanSlides().First());
             JobWalkStart.getMainScreen().show(hud);
@@ -73,23 +92,91 @@ namespace Tests.UcJobWalk
         }
 
         // E1: tap an empty spot, Capture 360 with the test camera: the photo is saved as the new
-        // waypoint's slide and the bottom bar opens for it.
+        // waypoint's slide.
         [Fact]
         public void captureWithTheTestCameraSavesThePhotoOnANewWaypoint()
         {
-            shipSamplePicture();
-            Test360Camera.seconds = 0;
-            ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
-            var project = newLocalProject();
-            var hud = openFirstSheet(project);
+            onTheFrameLoopsContext(() =>
+            {
+                shipSamplePicture();
+                Test360Camera.seconds = 0;
+                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+                PlayerPrefs.SetInt("EnablePreview", 0); // the settings' 360 preview after capture is on
+                var project = newLocalProject();
+                var hud = openFirstSheet(project);
 
-            tapSheet(hud, 0.5f, 0.5f);
-            EngineLoop.runFramesFor(0.5f);
-            clickButton("CaptureButton");
+                tapSheet(hud, 0.5f, 0.5f);
+                EngineLoop.runFramesFor(0.5f);
+                clickButton("CaptureButton");
 
-            var sc = project.getSlideContainer();
-            var sheet = sc.getFloorplanSlides().First();
-            Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2?.Any(s => s.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true) == true, 20));
+                var sc = project.getSlideContainer();
+                var sheet = sc.getFloorplanSlides().First();
+                Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2?.Any(s => s.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true) == true, 20));
+            });
+        }
+
+        // The Wi-Fi procedure screen's OK opens the sheet screen on the project's first sheet.
+        [Fact]
+        public void okOnTheWifiProcedureOpensTheFirstSheet()
+        {
+            onTheFrameLoopsContext(() =>
+            {
+                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+                var project = newLocalProject();
+                IElementManager.initIElementManager(project);
+                JobWalkStart.getMainScreen().show(new StepInfoProcedureViaWiFiV2(project, project.getSlideContainer()));
+                EngineLoop.runFramesFor(0.2f);
+
+                ViewerUi.click("button-ok");
+
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("SheetNameCaption")?.GetComponent<Text>().text == "Level 1", 10));
+            });
+        }
+
+        // The sheet's "More" options: "Add sheet" opens the plan picker for the project.
+        [Fact]
+        public void addSheetInTheMoreOptionsOpensThePlanPicker()
+        {
+            onTheFrameLoopsContext(() =>
+            {
+                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+                var project = newLocalProject();
+                openFirstSheet(project);
+
+                ViewerUi.click("MoreButton");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains(project.name), 5));
+                ViewerUi.click("AddSheet");
+
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ChooseFloorplanUIV2") != null, 5));
+            });
+        }
+
+        // The waypoint options of the bottom bar delete the selected waypoint after confirmation.
+        [Fact]
+        public void deleteInTheWaypointOptionsRemovesTheWaypoint()
+        {
+            onTheFrameLoopsContext(() =>
+            {
+                shipSamplePicture();
+                Test360Camera.seconds = 0;
+                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+                PlayerPrefs.SetInt("EnablePreview", 1); // the settings' "no 360 preview after capture"
+                var project = newLocalProject();
+                var hud = openFirstSheet(project);
+                var sheet = project.getSlideContainer().getFloorplanSlides().First();
+                tapSheet(hud, 0.5f, 0.5f);
+                EngineLoop.runFramesFor(0.3f);
+                clickButton("CaptureButton");
+                Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2?.Count == 1 && ViewerUi.find("Open360Button") != null, 20));
+
+                ViewerUi.clickLabel("Waypoint options");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-delete") != null, 5));
+                ViewerUi.click("button-delete");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("DELETE"), 5));
+                ViewerUi.clickLabel("DELETE");
+
+                Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2.Count == 0, 5));
+            });
         }
     }
 }
