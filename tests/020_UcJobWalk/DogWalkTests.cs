@@ -8,8 +8,12 @@ using LiteDB;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using TaltaVia;
+using UcHoloplayer.DataModel;
+using UcJobWalk;
 using UcJobWalk.UI;
+using GalroLia.Osc;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 using ZentaFen;
@@ -35,8 +39,78 @@ namespace Tests.UcJobWalk
         internal static Project newProject()
         {
             var picture = Path.Combine(Resources.appRoot, "020_UcJobWalk/src/StreamingAssets/UcJobWalk/Test360Camera/360mock.jpg");
+            // Project folders are named by the second: a fresh second keeps an earlier test's project apart.
+            System.Threading.Thread.Sleep(1000);
             TourManager.newProject(new FileX(picture), out Project project, "Sheet 1");
             return project;
+        }
+
+        // The project's sheet opened in the floor-plan HUD, as the project screen opens it.
+        internal static JwaFloorplanHudV3 openSheet(Project project)
+        {
+            // The test camera is the connected camera, so nothing dials a camera's fixed address.
+            ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+            var sc = project.getSlideContainer();
+            var hud = new JwaFloorplanHudV3(project, sc, sc.getFloorplanSlides().First());
+            JobWalkStart.getMainScreen().show(hud);
+            Assert.True(EngineLoop.runUntil(() => hud.getFloorplanImage()?.sprite != null, 10));
+            return hud;
+        }
+
+        private static GameObject shown(string name) =>
+            UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+
+        private static void click(string name) => shown(name).GetComponent<Button>().onClick.Invoke();
+
+        // B1: with the Spot-walk feature the dog icon shows; a tap opens the welcome box.
+        [Fact]
+        public void dogIconWithTheFeatureOpensTheWelcomeBox()
+        {
+            var project = newProject();
+            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
+            openSheet(project);
+            Assert.NotNull(shown("DogWalk"));
+
+            click("TriggerPlanMode");
+
+            Assert.NotNull(shown("SpotWalkTutorial"));
+            Assert.NotNull(shown("AutoWalk"));
+        }
+
+        // B1: without the feature (and outside the Editor) the dog icon stays hidden.
+        [Fact]
+        public void dogIconIsHiddenWithoutTheFeature()
+        {
+            openSheet(newProject());
+            Assert.Null(shown("DogWalk"));
+        }
+
+        // A tap on the middle of the sheet.
+        internal static void tapSheet(JwaFloorplanHudV3 hud)
+        {
+            var image = hud.getFloorplanImage();
+            var world = image.transform.TransformPoint(new Vector3(image.rectTransform.rect.size.x / 2, image.rectTransform.rect.size.y / 2, 0));
+            var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, pointerPress = image.gameObject, clickCount = 1, position = new Vector2(world.x, world.y) };
+            ExecuteEvents.Execute<IPointerClickHandler>(image.gameObject, data, ExecuteEvents.pointerClickHandler);
+        }
+
+        // B6: in Spot-walk record mode, capturing at a tapped point without a map recording is refused.
+        [Fact]
+        public void captureWithoutRecordingAsksToStartOne()
+        {
+            var project = newProject();
+            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
+            var hud = openSheet(project);
+            click("TriggerPlanMode");
+            click("RecordButton");
+            using (var log = new Tests.RenraVo.LogCapture())
+            {
+                tapSheet(hud);
+                EngineLoop.runFramesFor(0.5f);
+                click("CaptureButton");
+
+                Assert.True(EngineLoop.runUntil(() => log.count("Can't capture, first start a map recording") > 0, 10));
+            }
         }
 
         private static Text shownText(string text) =>
