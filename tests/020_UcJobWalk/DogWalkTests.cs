@@ -116,25 +116,97 @@ namespace Tests.UcJobWalk
         private static Text shownText(string text) =>
             UnityEngine.Object.FindObjectsOfType<Text>().FirstOrDefault(t => t.text == text && t.gameObject.activeInHierarchy);
 
-        // B2: the dialog is prefilled from the stored user; without a robot the login stops at
-        // discovery with the Wi-Fi hint.
+        // B3/B2: powering Spot on without a connection asks for the robot login, prefilled with the
+        // stored user; without a robot the login stops at discovery with the Wi-Fi hint.
         [Fact]
-        public void loginWithoutRobotAsksToJoinTheRobotsWifi()
+        public void powerOnWithoutRobotAsksToLogInThenToJoinTheRobotsWifi()
         {
             PlayerPrefs.SetString("spot_username", "admin");
+            var project = newProject();
+            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
+            openSheet(project);
+            click("TriggerPlanMode");
+            click("RecordButton");
+            EngineLoop.runFrame();
+            click("ConnectButton");
+
+            Assert.Equal("admin", shown("UserName").GetComponent<InputField>().text);
+            shown("Password").GetComponent<InputField>().text = "secret";
+            click("SetupConnectButton");
+
+            Assert.True(EngineLoop.runUntil(() => shownText("Check if you are connected to the robot's WiFi.") != null, 10));
+            Assert.NotNull(shownText("Authentication error"));
+            Assert.Null(shown("AuthenticationFailedText"));
+        }
+
+        // An empty password shows the failure text and does not contact the robot.
+        [Fact]
+        public void emptyPasswordIsRefusedWithoutContactingTheRobot()
+        {
             var bot = BotManager.shared();
             bot.setup(newProject());
             var ui = new GameObject("HUD");
             new DogWalkCredentialUI().setupDogWalkCredentialUI(bot, null, ui, null, null);
             var map = ui.createUiInjectionLinkMap();
-            Assert.Equal("admin", map.getTargetComp<InputField>("UserName").text);
+            using (var log = new Tests.RenraVo.LogCapture())
+            {
+                map.getTargetComp<InputField>("UserName").text = "admin";
+                map.getTargetComp<InputField>("Password").text = "";
+                map.getTargetComp<Button>("SetupConnectButton").onClick.Invoke();
+                EngineLoop.runFramesFor(1.5f);
 
-            map.getTargetComp<InputField>("Password").text = "secret";
-            map.getTargetComp<Button>("SetupConnectButton").onClick.Invoke();
+                Assert.True(map.getTargetComp<Text>("AuthenticationFailedText").gameObject.activeSelf);
+                Assert.Equal(0, log.count("AutoConnect error"));
+            }
+        }
 
-            Assert.True(EngineLoop.runUntil(() => shownText("Check if you are connected to the robot's WiFi.") != null, 10));
-            Assert.NotNull(shownText("Authentication error"));
-            Assert.False(map.getTargetComp<Text>("AuthenticationFailedText").gameObject.activeSelf);
+        // A second tap on the dog icon while the welcome box is open closes it and leaves Spot walk.
+        [Fact]
+        public void secondTapOnTheDogIconClosesTheWelcomeBox()
+        {
+            var project = newProject();
+            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
+            openSheet(project);
+            click("TriggerPlanMode");
+            click("TriggerPlanMode");
+            EngineLoop.runFrame();
+
+            Assert.Null(shown("SpotWalkTutorial"));
+            Assert.NotEqual(FloorplanManagerV2.Mode.dogwalk, FloorplanManagerV2.instance().getMode());
+        }
+
+        // Closing the rating without a star is refused; with three stars and a comment both are logged.
+        [Fact]
+        public void ratingIsSentOnlyAfterAStarIsChosen()
+        {
+            var project = newProject();
+            BotManager.shared().setup(project);
+            var screen = TestUI.getMainScreen();
+            var ui = screen.gameObject.aEx_addChild(new GameObject("Rating"));
+            new DogWalkRatingUI().showDogWalkRatingUI(screen, ui);
+            var map = ui.createUiInjectionLinkMap();
+            using (var log = new Tests.RenraVo.LogCapture())
+            {
+                map.getTargetComp<Button>("CloseButton").onClick.Invoke();
+                Assert.Equal(1, log.count("Please rate first!"));
+            }
+            map.getTargetComp<Button>("Icon3").onClick.Invoke();
+            map.getTargetComp<InputField>("CommentsInputField").text = "ok";
+            map.getTargetComp<Button>("CloseButton").onClick.Invoke();
+            EngineLoop.runFrame();
+
+            Assert.Null(shown("CloseButton"));
+            Assert.Contains("Ratings=3,feedback=ok", metrics(project));
+        }
+
+        private static string[] metrics(Project project)
+        {
+            SpotMetrics.instance(null).cleanup();
+            var dbFile = Directory.GetFiles(project.getProjectFolder(true).getChild("SpotMetrics").getFullPath(), "*.db").Single();
+            using (var db = new LiteDatabase("Filename=" + dbFile + ";Password=<LITEDB_PASSWORD>;ReadOnly=true"))
+            {
+                return db.GetCollection("metricsEntries").FindAll().Select(e => e["Msg"].AsString).ToArray();
+            }
         }
 
         // B11: tapping the 4th star lights four stars and logs the rating to the walk's metrics.
@@ -143,20 +215,16 @@ namespace Tests.UcJobWalk
         {
             var project = newProject();
             BotManager.shared().setup(project);
-            var ui = new GameObject("Rating");
-            new DogWalkRatingUI().showDogWalkRatingUI(TestUI.getMainScreen(), ui);
+            var screen = TestUI.getMainScreen();
+            var ui = screen.gameObject.aEx_addChild(new GameObject("Rating"));
+            new DogWalkRatingUI().showDogWalkRatingUI(screen, ui);
             var map = ui.createUiInjectionLinkMap();
 
             map.getTargetComp<Button>("Icon4").onClick.Invoke();
 
             Assert.True(map.getGameObject("IconFull4").activeSelf);
             Assert.False(map.getGameObject("IconFull5").activeSelf);
-            SpotMetrics.instance(null).cleanup();
-            var dbFile = Directory.GetFiles(project.getProjectFolder(true).getChild("SpotMetrics").getFullPath(), "*.db").Single();
-            using (var db = new LiteDatabase("Filename=" + dbFile + ";Password=<LITEDB_PASSWORD>;ReadOnly=true"))
-            {
-                Assert.Contains(db.GetCollection("metricsEntries").FindAll(), e => e["Msg"].AsString == "Stars rating clicked=4");
-            }
+            Assert.Contains("Stars rating clicked=4", metrics(project));
         }
 
         // B8: a remote's PAUSE_DOG and RESUME_DOG over BLE change the walk's status.
