@@ -175,6 +175,28 @@ namespace Tests.UcJobWalk
             Assert.NotEqual(FloorplanManagerV2.Mode.dogwalk, FloorplanManagerV2.instance().getMode());
         }
 
+        // B1: a tap on the dog icon in Spot-walk mode asks to disconnect; Disconnect leaves Spot walk
+        // and removes its controls.
+        [Fact]
+        public void disconnectLeavesSpotWalkAndRemovesItsControls()
+        {
+            var project = newProject();
+            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
+            openSheet(project);
+            click("TriggerPlanMode");
+            click("RecordButton");
+            EngineLoop.runFrame();
+            Assert.NotNull(shown("ConnectButton"));
+
+            click("TriggerPlanMode");
+            Assert.NotNull(shownText("Disconnect from Spot?"));
+            click("Button:Disconnect");
+            EngineLoop.runFramesFor(0.5f);
+
+            Assert.Null(shown("ConnectButton"));
+            Assert.NotEqual(FloorplanManagerV2.Mode.dogwalk, FloorplanManagerV2.instance().getMode());
+        }
+
         // Closing the rating without a star is refused; with three stars and a comment both are logged.
         [Fact]
         public void ratingIsSentOnlyAfterAStarIsChosen()
