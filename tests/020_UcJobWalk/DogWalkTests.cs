@@ -77,6 +77,29 @@ namespace Tests.UcJobWalk
             Assert.NotNull(shown("AutoWalk"));
         }
 
+        // B1: the welcome box's tutorial walks through the onboarding screens to the power-on tip.
+        [Fact]
+        public void tutorialEndsAtThePowerOnTip()
+        {
+            var project = newProject();
+            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
+            openSheet(project);
+            click("TriggerPlanMode");
+            click("SpotWalkTutorial");
+            EngineLoop.runFrame();
+
+            click("GetStartedButton");
+            Assert.NotNull(shownText("Place QR Codes"));
+            click("ContinueToCredentialButton");
+            Assert.NotNull(shownText("Connect Your Device"));
+            click("ContinueToCredentialButton");
+            EngineLoop.runFrame();
+
+            Assert.Null(shown("GetStartedPanel"));
+            Assert.NotNull(shown("TooltipPowerOnButton"));
+            Assert.True(shown("ConnectButton").GetComponent<Button>().interactable);
+        }
+
         // B1: without the feature (and outside the Editor) the dog icon stays hidden.
         [Fact]
         public void dogIconIsHiddenWithoutTheFeature()
