@@ -8,8 +8,12 @@ using LiteDB;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using TaltaVia;
+using UcHoloplayer.DataModel;
+using UcJobWalk;
 using UcJobWalk.UI;
+using GalroLia.Osc;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 using ZentaFen;
@@ -35,32 +39,219 @@ namespace Tests.UcJobWalk
         internal static Project newProject()
         {
             var picture = Path.Combine(Resources.appRoot, "020_UcJobWalk/src/StreamingAssets/UcJobWalk/Test360Camera/360mock.jpg");
+            // Project folders are named by the second: a fresh second keeps an earlier test's project apart.
+            System.Threading.Thread.Sleep(1000);
             TourManager.newProject(new FileX(picture), out Project project, "Sheet 1");
             return project;
+        }
+
+        // The project's sheet opened in the floor-plan HUD, as the project screen opens it.
+        internal static JwaFloorplanHudV3 openSheet(Project project)
+        {
+            // The test camera is the connected camera, so nothing dials a camera's fixed address.
+            ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+            var sc = project.getSlideContainer();
+            var hud = new JwaFloorplanHudV3(project, sc, sc.getFloorplanSlides().First());
+            JobWalkStart.getMainScreen().show(hud);
+            Assert.True(EngineLoop.runUntil(() => hud.getFloorplanImage()?.sprite != null, 10));
+            return hud;
+        }
+
+        private static GameObject shown(string name) =>
+            UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+
+        private static void click(string name) => shown(name).GetComponent<Button>().onClick.Invoke();
+
+        // B1: with the Spot-walk feature the dog icon shows; a tap opens the welcome box.
+        [Fact]
+        public void dogIconWithTheFeatureOpensTheWelcomeBox()
+        {
+            var project = newProject();
+            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
+            openSheet(project);
+            Assert.NotNull(shown("DogWalk"));
+
+            click("TriggerPlanMode");
+
+            Assert.NotNull(shown("SpotWalkTutorial"));
+            Assert.NotNull(shown("AutoWalk"));
+        }
+
+        // B1: the welcome box's tutorial walks through the onboarding screens to the power-on tip.
+        [Fact]
+        public void tutorialEndsAtThePowerOnTip()
+        {
+            var project = newProject();
+            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
+            openSheet(project);
+            click("TriggerPlanMode");
+            click("SpotWalkTutorial");
+            EngineLoop.runFrame();
+
+            click("GetStartedButton");
+            Assert.NotNull(shownText("Place QR Codes"));
+            click("ContinueToCredentialButton");
+            Assert.NotNull(shownText("Connect Your Device"));
+            click("ContinueToCredentialButton");
+            EngineLoop.runFrame();
+
+            Assert.Null(shown("GetStartedPanel"));
+            Assert.NotNull(shown("TooltipPowerOnButton"));
+            Assert.True(shown("ConnectButton").GetComponent<Button>().interactable);
+        }
+
+        // B1: without the feature (and outside the Editor) the dog icon stays hidden.
+        [Fact]
+        public void dogIconIsHiddenWithoutTheFeature()
+        {
+            openSheet(newProject());
+            Assert.Null(shown("DogWalk"));
+        }
+
+        // A tap on the middle of the sheet.
+        internal static void tapSheet(JwaFloorplanHudV3 hud)
+        {
+            var image = hud.getFloorplanImage();
+            var world = image.transform.TransformPoint(new Vector3(image.rectTransform.rect.size.x / 2, image.rectTransform.rect.size.y / 2, 0));
+            var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, pointerPress = image.gameObject, clickCount = 1, position = new Vector2(world.x, world.y) };
+            ExecuteEvents.Execute<IPointerClickHandler>(image.gameObject, data, ExecuteEvents.pointerClickHandler);
+        }
+
+        // B6: in Spot-walk record mode, capturing at a tapped point without a map recording is refused.
+        [Fact]
+        public void captureWithoutRecordingAsksToStartOne()
+        {
+            var project = newProject();
+            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
+            var hud = openSheet(project);
+            click("TriggerPlanMode");
+            click("RecordButton");
+            using (var log = new Tests.RenraVo.LogCapture())
+            {
+                tapSheet(hud);
+                EngineLoop.runFramesFor(0.5f);
+                click("CaptureButton");
+
+                Assert.True(EngineLoop.runUntil(() => log.count("Can't capture, first start a map recording") > 0, 10));
+            }
         }
 
         private static Text shownText(string text) =>
             UnityEngine.Object.FindObjectsOfType<Text>().FirstOrDefault(t => t.text == text && t.gameObject.activeInHierarchy);
 
-        // B2: the dialog is prefilled from the stored user; without a robot the login stops at
-        // discovery with the Wi-Fi hint.
+        // B3/B2: powering Spot on without a connection asks for the robot login, prefilled with the
+        // stored user; without a robot the login stops at discovery with the Wi-Fi hint.
         [Fact]
-        public void loginWithoutRobotAsksToJoinTheRobotsWifi()
+        public void powerOnWithoutRobotAsksToLogInThenToJoinTheRobotsWifi()
         {
             PlayerPrefs.SetString("spot_username", "admin");
+            var project = newProject();
+            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
+            openSheet(project);
+            click("TriggerPlanMode");
+            click("RecordButton");
+            EngineLoop.runFrame();
+            click("ConnectButton");
+
+            Assert.Equal("admin", shown("UserName").GetComponent<InputField>().text);
+            shown("Password").GetComponent<InputField>().text = "secret";
+            click("SetupConnectButton");
+
+            Assert.True(EngineLoop.runUntil(() => shownText("Check if you are connected to the robot's WiFi.") != null, 10));
+            Assert.NotNull(shownText("Authentication error"));
+            Assert.Null(shown("AuthenticationFailedText"));
+        }
+
+        // An empty password shows the failure text and does not contact the robot.
+        [Fact]
+        public void emptyPasswordIsRefusedWithoutContactingTheRobot()
+        {
             var bot = BotManager.shared();
             bot.setup(newProject());
             var ui = new GameObject("HUD");
             new DogWalkCredentialUI().setupDogWalkCredentialUI(bot, null, ui, null, null);
             var map = ui.createUiInjectionLinkMap();
-            Assert.Equal("admin", map.getTargetComp<InputField>("UserName").text);
+            using (var log = new Tests.RenraVo.LogCapture())
+            {
+                map.getTargetComp<InputField>("UserName").text = "admin";
+                map.getTargetComp<InputField>("Password").text = "";
+                map.getTargetComp<Button>("SetupConnectButton").onClick.Invoke();
+                EngineLoop.runFramesFor(1.5f);
 
-            map.getTargetComp<InputField>("Password").text = "secret";
-            map.getTargetComp<Button>("SetupConnectButton").onClick.Invoke();
+                Assert.True(map.getTargetComp<Text>("AuthenticationFailedText").gameObject.activeSelf);
+                Assert.Equal(0, log.count("AutoConnect error"));
+            }
+        }
 
-            Assert.True(EngineLoop.runUntil(() => shownText("Check if you are connected to the robot's WiFi.") != null, 10));
-            Assert.NotNull(shownText("Authentication error"));
-            Assert.False(map.getTargetComp<Text>("AuthenticationFailedText").gameObject.activeSelf);
+        // A second tap on the dog icon while the welcome box is open closes it and leaves Spot walk.
+        [Fact]
+        public void secondTapOnTheDogIconClosesTheWelcomeBox()
+        {
+            var project = newProject();
+            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
+            openSheet(project);
+            click("TriggerPlanMode");
+            click("TriggerPlanMode");
+            EngineLoop.runFrame();
+
+            Assert.Null(shown("SpotWalkTutorial"));
+            Assert.NotEqual(FloorplanManagerV2.Mode.dogwalk, FloorplanManagerV2.instance().getMode());
+        }
+
+        // B1: a tap on the dog icon in Spot-walk mode asks to disconnect; Disconnect leaves Spot walk
+        // and removes its controls.
+        [Fact]
+        public void disconnectLeavesSpotWalkAndRemovesItsControls()
+        {
+            var project = newProject();
+            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
+            openSheet(project);
+            click("TriggerPlanMode");
+            click("RecordButton");
+            EngineLoop.runFrame();
+            Assert.NotNull(shown("ConnectButton"));
+
+            click("TriggerPlanMode");
+            Assert.NotNull(shownText("Disconnect from Spot?"));
+            click("Button:Disconnect");
+            EngineLoop.runFramesFor(0.5f);
+
+            Assert.Null(shown("ConnectButton"));
+            Assert.NotEqual(FloorplanManagerV2.Mode.dogwalk, FloorplanManagerV2.instance().getMode());
+        }
+
+        // Closing the rating without a star is refused; with three stars and a comment both are logged.
+        [Fact]
+        public void ratingIsSentOnlyAfterAStarIsChosen()
+        {
+            var project = newProject();
+            BotManager.shared().setup(project);
+            var screen = TestUI.getMainScreen();
+            var ui = screen.gameObject.aEx_addChild(new GameObject("Rating"));
+            new DogWalkRatingUI().showDogWalkRatingUI(screen, ui);
+            var map = ui.createUiInjectionLinkMap();
+            using (var log = new Tests.RenraVo.LogCapture())
+            {
+                map.getTargetComp<Button>("CloseButton").onClick.Invoke();
+                Assert.Equal(1, log.count("Please rate first!"));
+            }
+            map.getTargetComp<Button>("Icon3").onClick.Invoke();
+            map.getTargetComp<InputField>("CommentsInputField").text = "ok";
+            map.getTargetComp<Button>("CloseButton").onClick.Invoke();
+            EngineLoop.runFrame();
+
+            Assert.Null(shown("CloseButton"));
+            Assert.Contains("Ratings=3,feedback=ok", metrics(project));
+        }
+
+        private static string[] metrics(Project project)
+        {
+            SpotMetrics.instance(null).cleanup();
+            var dbFile = Directory.GetFiles(project.getProjectFolder(true).getChild("SpotMetrics").getFullPath(), "*.db").Single();
+            using (var db = new LiteDatabase("Filename=" + dbFile + ";Password=<LITEDB_PASSWORD>;ReadOnly=true"))
+            {
+                return db.GetCollection("metricsEntries").FindAll().Select(e => e["Msg"].AsString).ToArray();
+            }
         }
 
         // B11: tapping the 4th star lights four stars and logs the rating to the walk's metrics.
@@ -69,20 +260,16 @@ namespace Tests.UcJobWalk
         {
             var project = newProject();
             BotManager.shared().setup(project);
-            var ui = new GameObject("Rating");
-            new DogWalkRatingUI().showDogWalkRatingUI(TestUI.getMainScreen(), ui);
+            var screen = TestUI.getMainScreen();
+            var ui = screen.gameObject.aEx_addChild(new GameObject("Rating"));
+            new DogWalkRatingUI().showDogWalkRatingUI(screen, ui);
             var map = ui.createUiInjectionLinkMap();
 
             map.getTargetComp<Button>("Icon4").onClick.Invoke();
 
             Assert.True(map.getGameObject("IconFull4").activeSelf);
             Assert.False(map.getGameObject("IconFull5").activeSelf);
-            SpotMetrics.instance(null).cleanup();
-            var dbFile = Directory.GetFiles(project.getProjectFolder(true).getChild("SpotMetrics").getFullPath(), "*.db").Single();
-            using (var db = new LiteDatabase("Filename=" + dbFile + ";Password=<LITEDB_PASSWORD>;ReadOnly=true"))
-            {
-                Assert.Contains(db.GetCollection("metricsEntries").FindAll(), e => e["Msg"].AsString == "Stars rating clicked=4");
-            }
+            Assert.Contains("Stars rating clicked=4", metrics(project));
         }
 
         // B8: a remote's PAUSE_DOG and RESUME_DOG over BLE change the walk's status.
