@@ -4780,7 +4780,6 @@ public static partial class HoloModelExtensions
     /// <param name="project">project whose quotas are to be modified</param>
     public static void LoadProjectQuotasFile(this Project project)
     {
-        // The loaded list is discarded, and project.quotas is not assigned.
-        project.GetProjectQuotasFile().loadJsonFile<List<Quotas>>();
+        project.quotas = project.GetProjectQuotasFile().loadJsonFile<List<Quotas>>();
     }
 }
