@@ -50,9 +50,13 @@ namespace Tests.UcJobWalk
         {
             // The test camera is the connected camera, so nothing dials a camera's fixed address.
             ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+            // A fresh run starts in time-travel mode (the last test's HUD, destroyed by the reset, may
+            // have switched a new manager's mode while leaving Spot walk).
+            FloorplanManagerV2.instance().setMode(FloorplanManagerV2.Mode.timetravel);
             var sc = project.getSlideContainer();
             var hud = new JwaFloorplanHudV3(project, sc, sc.getFloorplanSlides().First());
             JobWalkStart.getMainScreen().show(hud);
+            EngineLoop.runFrame(); // the screen is built once the main thread is ready
             Assert.True(EngineLoop.runUntil(() => hud.getFloorplanImage()?.sprite != null, 10));
             return hud;
         }

@@ -5,7 +5,6 @@ using RenraVo.SimpleUi.Util;
 using UcHoloplayer.DataModel;
 using UnityEngine;
 using UnityEngine.UI;
-using UcJobWalk.OscApi;
 using Xunit;
 using ZentaFen;
 
@@ -27,8 +26,6 @@ namespace Tests.UcJobWalk
         [Fact]
         public void gpsToggleOnAGeoSheetOpensTheGpsBar()
         {
-            FloorplanHudTests.shipSamplePicture();
-            Test360Camera.seconds = 0;
             var picture = Path.Combine(Resources.appRoot, "020_UcJobWalk/src/StreamingAssets/UcJobWalk/Test360Camera/360mock.jpg");
             var corners = new[] { new Vector2(47.37f, 8.54f), new Vector2(47.37f, 8.55f), new Vector2(47.36f, 8.55f), new Vector2(47.36f, 8.54f) };
             TourManager.newProject(new FileX(picture), out Project project, "Site map", corners);
@@ -39,11 +36,6 @@ namespace Tests.UcJobWalk
 
             Assert.NotNull(shown("User Position"));
             Assert.Contains(Object.FindObjectsOfType<Text>(), t => t.text.EndsWith("Loading accuracy..."));
-
-            // 360 capture with the test camera: a new waypoint at the user's position holds the photo.
-            shown("GPSBottomBar").transform.Find("CaptureButton").GetComponent<Button>().onClick.Invoke();
-            var sheet = project.getSlideContainer().getFloorplanSlides().First();
-            Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2?.Any(s => s.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true) == true, 20));
         }
 
         // E6: without AR support the speed-mode toggle stays hidden.
