@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using GalroLia.Osc;
+using UcHoloplayer.DataModel;
+using UcJobWalk;
+using UcJobWalk.OscApi;
+using UcJobWalk.UI;
+using ZentaFen;
+using RenraVo.SimpleUi.Util;
+using Tests.HoloViewer;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests.UcJobWalk
+{
+    [Collection("UnityEngine scene")]
+    public class PhotoSphereTests
+    {
+
+        public PhotoSphereTests()
+        {
+            EngineLoop.reset();
+            MainThread.getInstance(); // the player makes it on loading a scene
+        }
+
+        static int photographed(Slide sheet)
+        {
+            return sheet.slideNodesV2?.Count(s => s.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true) ?? 0;
+        }
+
+        static void captureAt(JwaFloorplanHudV3 hud, Slide sheet, float x, float y)
+        {
+            var before = photographed(sheet);
+            FloorplanHudTests.tapSheet(hud, x, y);
+            EngineLoop.runFramesFor(0.3f);
+            FloorplanHudTests.clickButton("CaptureButton");
+            Assert.True(EngineLoop.runUntil(() => photographed(sheet) == before + 1, 20));
+            EngineLoop.runFramesFor(0.3f);
+        }
+
+        // E2: a captured waypoint's 360 view opens from the bottom bar; a link to the other scene
+        // is added from the scene list, and the scene is deleted from the scene menu.
+        [Fact]
+        public void aCapturedSceneGetsALinkAndIsDeleted()
+        {
+            FloorplanHudTests.onTheFrameLoopsContext(() =>
+            {
+                FloorplanHudTests.shipSamplePicture();
+                Test360Camera.seconds = 0;
+                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+                PlayerPrefs.SetInt("EnablePreview", 1); // the settings' "no 360 preview after capture"
+                var project = FloorplanHudTests.newLocalProject();
+                var hud = FloorplanHudTests.openFirstSheet(project);
+                var sheet = project.getSlideContainer().getFloorplanSlides().First();
+                captureAt(hud, sheet, 0.3f, 0.3f);
+                captureAt(hud, sheet, 0.7f, 0.7f);
+                var first = sheet.slideNodesV2[0];
+                var second = sheet.slideNodesV2[1];
+
+                ViewerUi.click("Open360Button");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-goTo") != null, 10));
+                ViewerUi.click("button-goTo");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("RoomContainer") != null, 5));
+                EngineLoop.runFrame();
+                ViewerUi.clickLabel(first.slideName);
+                Assert.True(EngineLoop.runUntil(() => second.nodes?.Count == 1, 5));
+
+                ViewerUi.click("more-button");
+                EngineLoop.runFramesFor(0.2f);
+                ViewerUi.click("delete-scene");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("DELETE"), 5));
+                ViewerUi.clickLabel("DELETE");
+                Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2.Count == 1, 5));
+                Assert.Same(first, sheet.slideNodesV2.Single());
+            });
+        }
+
+        static Button button(string name)
+        {
+            return ViewerUi.find(name).GetComponent<Button>();
+        }
+
+        // E2/E3: a markup is added from the 360 view; the dialog keeps it open while the title is
+        // empty and saves the titled markup on the scene.
+        [Fact]
+        public void aMarkupNeedsATitleAndIsSavedOnTheScene()
+        {
+            FloorplanHudTests.onTheFrameLoopsContext(() =>
+            {
+                FloorplanHudTests.shipSamplePicture();
+                Test360Camera.seconds = 0;
+                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+                PlayerPrefs.SetInt("EnablePreview", 1); // the settings' "no 360 preview after capture"
+                var project = FloorplanHudTests.newLocalProject();
+                var hud = FloorplanHudTests.openFirstSheet(project);
+                var sheet = project.getSlideContainer().getFloorplanSlides().First();
+                captureAt(hud, sheet, 0.5f, 0.5f);
+                var scene = sheet.slideNodesV2.Single();
+                // The project's users, as the app keeps them for a project it syncs.
+                var saved = false;
+                project.SaveUserListToJson(new List<User> { new User { name = "Anna Berg", userId = "1", mail = "anna@site.test" } }, ok => saved = ok);
+                Assert.True(EngineLoop.runUntil(() => saved, 5));
+                ViewerUi.click("Open360Button");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-markup") != null, 10));
+
+                ViewerUi.click("button-markup");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("MarkupTitle") != null, 5));
+                ViewerUi.click("ConfirmButton");
+                EngineLoop.runFramesFor(0.3f);
+                Assert.NotNull(ViewerUi.find("MarkupTitle"));
+                ViewerUi.type("MarkupTitle", "Crack in wall");
+                ViewerUi.click("ConfirmButton");
+
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("MarkupTitle") == null, 5));
+                Assert.Equal("Crack in wall", scene.nodes.Single(n => n.isMarkupObj()).displayName);
+            });
+        }
+
+        // H11: the test scene opens the 360 screen on the mock model; without edit rights the
+        // scene name and the scene menu cannot be used.
+        [Fact]
+        public void withoutEditRightsTheEditControlsCannotBeUsed()
+        {
+            new GameObject("PhotoSphereUITest").AddComponent<PhotoSphereUITest>();
+            EngineLoop.runFramesFor(0.2f);
+
+            ViewerUi.clickLabel("WITHOUT edit rights");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Loading 360 image..."), 5));
+
+            Assert.False(button("button-edit").interactable);
+            Assert.False(ViewerUi.find("input-slideName").GetComponent<InputField>().interactable);
+        }
+    }
+}
