@@ -104,6 +104,29 @@ namespace Tests.UcJobWalk
             Assert.True(shown("ConnectButton").GetComponent<Button>().interactable);
         }
 
+        // In Spot-walk mode, More → Spot walk tips shows the safety, controlling and recording tips in turn.
+        [Fact]
+        public void spotWalkTipsFromTheMoreMenu()
+        {
+            var project = newProject();
+            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
+            openSheet(project);
+            click("TriggerPlanMode");
+            click("RecordButton");
+            EngineLoop.runFrame();
+            click("MoreButton");
+            EngineLoop.runFrame();
+            click("SpotWalkTips");
+            EngineLoop.runFrame();
+
+            Assert.NotNull(shown("DogWalk_Safety_Tips"));
+            click("GotItButton");
+            EngineLoop.runFrame();
+            click("GotItButton");
+            EngineLoop.runFrame();
+            Assert.NotNull(shown("LetsBeginButton"));
+        }
+
         // B1: without the feature (and outside the Editor) the dog icon stays hidden.
         [Fact]
         public void dogIconIsHiddenWithoutTheFeature()
