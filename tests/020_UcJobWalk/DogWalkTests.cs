@@ -50,9 +50,13 @@ namespace Tests.UcJobWalk
         {
             // The test camera is the connected camera, so nothing dials a camera's fixed address.
             ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+            // A fresh run starts in time-travel mode (the last test's HUD, destroyed by the reset, may
+            // have switched a new manager's mode while leaving Spot walk).
+            FloorplanManagerV2.instance().setMode(FloorplanManagerV2.Mode.timetravel);
             var sc = project.getSlideContainer();
             var hud = new JwaFloorplanHudV3(project, sc, sc.getFloorplanSlides().First());
             JobWalkStart.getMainScreen().show(hud);
+            EngineLoop.runFrame(); // the screen is built once the main thread is ready
             Assert.True(EngineLoop.runUntil(() => hud.getFloorplanImage()?.sprite != null, 10));
             return hud;
         }
@@ -98,6 +102,29 @@ namespace Tests.UcJobWalk
             Assert.Null(shown("GetStartedPanel"));
             Assert.NotNull(shown("TooltipPowerOnButton"));
             Assert.True(shown("ConnectButton").GetComponent<Button>().interactable);
+        }
+
+        // In Spot-walk mode, More → Spot walk tips shows the safety, controlling and recording tips in turn.
+        [Fact]
+        public void spotWalkTipsFromTheMoreMenu()
+        {
+            var project = newProject();
+            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
+            openSheet(project);
+            click("TriggerPlanMode");
+            click("RecordButton");
+            EngineLoop.runFrame();
+            click("MoreButton");
+            EngineLoop.runFrame();
+            click("SpotWalkTips");
+            EngineLoop.runFrame();
+
+            Assert.NotNull(shown("DogWalk_Safety_Tips"));
+            click("GotItButton");
+            EngineLoop.runFrame();
+            click("GotItButton");
+            EngineLoop.runFrame();
+            Assert.NotNull(shown("LetsBeginButton"));
         }
 
         // B1: without the feature (and outside the Editor) the dog icon stays hidden.
