@@ -44,6 +44,7 @@ namespace Tests.UcJobWalk
         public void uploadingAFrozenProjectShowsTheFrozenPopupInstead()
         {
             project.quotas = new List<Quotas> { new Quotas { identifier = "number_of_waypoints", limit = 10, current = 12, deadline = "2020-01-01T00:00:00Z" } };
+            project.SaveProjectQuotasToFile(); // as a download stores them
             openProject();
 
             ViewerUi.click("button-upload");
