@@ -56,7 +56,7 @@ namespace Tests.UcJobWalk
         private void pickPlanInFileBrowser()
         {
             ViewerUi.click("pickAFileGO");
-            EngineLoop.runFrame();
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("t020b-plan.jpg"), 5));
             ViewerUi.clickLabel("t020b-plan.jpg");
             ViewerUi.click("FileBrowserFooterPrefab");
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("SheetPreviewUIV2") != null, 5));
@@ -68,9 +68,8 @@ namespace Tests.UcJobWalk
             openAddSheet();
 
             ViewerUi.click("gridline");
-            EngineLoop.runFrame();
 
-            Assert.Equal(2, sheetNames().Length);
+            Assert.True(EngineLoop.runUntil(() => sheetNames().Length == 2, 10));
         }
 
         [Fact]
@@ -79,7 +78,7 @@ namespace Tests.UcJobWalk
             openAddSheet();
 
             ViewerUi.click("pickAFileGO");
-            EngineLoop.runFrame();
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("t020b-plan.jpg"), 5));
 
             Assert.Contains("t020b-plan.jpg", ViewerUi.texts());
             Assert.Contains("t020b-plan.pdf", ViewerUi.texts());
@@ -94,7 +93,7 @@ namespace Tests.UcJobWalk
 
             ViewerUi.type("input-caption", "Level 2");
             ViewerUi.click("button-confirm");
-            EngineLoop.runFrame();
+            EngineLoop.runUntil(() => sheetNames().Length == 2, 10);
 
             Assert.Equal(new[] { "Ground floor", "Level 2" }, sheetNames());
         }
