@@ -27,14 +27,14 @@ public static class PlayerMain
         var type = findBehaviour(args[0]);
         if (type == null) return 2;
 
-        runOnLoadMethods(type.Assembly, RuntimeInitializeLoadType.BeforeSceneLoad);
+        EngineLoop.runOnLoadMethods(type.Assembly, RuntimeInitializeLoadType.BeforeSceneLoad);
         // a fresh scene as Unity makes one: a main camera, then the started component
         var cam = new GameObject("Main Camera");
         cam.tag = "MainCamera";
         cam.AddComponent<Camera>();
         var go = new GameObject(type.Name);
         go.AddComponent(type);
-        runOnLoadMethods(type.Assembly, RuntimeInitializeLoadType.AfterSceneLoad);
+        EngineLoop.runOnLoadMethods(type.Assembly, RuntimeInitializeLoadType.AfterSceneLoad);
 
         var reader = new Thread(() =>
         {
@@ -52,19 +52,6 @@ public static class PlayerMain
         Console.Out.Flush();
         Environment.Exit(0);
         return 0;
-    }
-
-    /// <summary>Runs the program's static methods marked [RuntimeInitializeOnLoadMethod] for this load step.</summary>
-    static void runOnLoadMethods(Assembly asm, RuntimeInitializeLoadType loadType)
-    {
-        Type[] types;
-        try { types = asm.GetTypes(); }
-        catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-        foreach (var m in types.SelectMany(t => t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)))
-        {
-            var a = m.GetCustomAttribute<RuntimeInitializeOnLoadMethodAttribute>();
-            if (a != null && a.loadType == loadType) m.Invoke(null, null);
-        }
     }
 
     /// <summary>The MonoBehaviour type with this full or simple name in the program's assembly.</summary>

@@ -19,7 +19,7 @@ namespace Tests.HoloViewer
             {
                 var ui = SimpleUiScreen.getOrAddScreen("MainScreen");
                 var proxyScreen = (UiScreen)Activator.CreateInstance(typeof(IHoloViewerProjectListModelDelegate).Assembly.GetType("EltaZo.SetupProxySettingsUI"), new object[] { null });
-                ui.show(proxyScreen);
+                Assert.True(ui.show(proxyScreen));
                 EngineLoop.runFrame();
 
                 ViewerUi.type("username", "u");

@@ -55,6 +55,8 @@ namespace Tests.UcJobWalk
             FloorplanManagerV2.instance().setMode(FloorplanManagerV2.Mode.timetravel);
             var sc = project.getSlideContainer();
             var hud = new JwaFloorplanHudV3(project, sc, sc.getFloorplanSlides().First());
+            // The HUD's awaits continue on the frame loop, as in the player (xunit's context comes back after the test).
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
             JobWalkStart.getMainScreen().show(hud);
             EngineLoop.runFrame(); // the screen is built once the main thread is ready
             // The view's links exist only once the screen is built.
@@ -169,7 +171,7 @@ namespace Tests.UcJobWalk
 
         // B3/B2: powering Spot on without a connection asks for the robot login, prefilled with the
         // stored user; without a robot the login stops at discovery with the Wi-Fi hint.
-        [Fact(Skip = "after the other 020 test classes the sheet does not open; left for the next session")]
+        [Fact]
         public void powerOnWithoutRobotAsksToLogInThenToJoinTheRobotsWifi()
         {
             PlayerPrefs.SetString("spot_username", "admin");
@@ -228,7 +230,7 @@ namespace Tests.UcJobWalk
 
         // B1: a tap on the dog icon in Spot-walk mode asks to disconnect; Disconnect leaves Spot walk
         // and removes its controls.
-        [Fact(Skip = "after some other tests the sheet does not open in time; left for the next session")]
+        [Fact]
         public void disconnectLeavesSpotWalkAndRemovesItsControls()
         {
             var project = newProject();

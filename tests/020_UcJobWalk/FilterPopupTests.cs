@@ -30,8 +30,7 @@ namespace Tests.UcJobWalk
             var popup = MenuOverlayV2.show(new PopupSelectFilter(
                 new List<Pair<Label, bool>> { new Pair<Label, bool>(quality, true), new Pair<Label, bool>(marker, true) },
                 4, (label, isChecked) => changes.Add(new Pair<Label, bool>(label, isChecked)), "Filter"));
-            EngineLoop.runFrame();
-            EngineLoop.runFrame();
+            Assert.True(EngineLoop.runUntil(() => Object.FindObjectsOfType<Toggle>().Length == 2));
 
             var rows = Object.FindObjectsOfType<Toggle>().ToList();
             var qualityRow = rows.Single(t => t.GetComponentInChildren<Text>().text == "Quality Control");

@@ -129,12 +129,30 @@ namespace UnityEngine
         /// <summary>Runs frames until Application.Quit.</summary>
         public static void runUntilQuit() { while (!quitRequested) runPacedFrame(); }
 
-        /// <summary>Destroys every object of the scene and clears the quit flag, so a test can start afresh.</summary>
+        /// <summary>Destroys every object of the scene, drops queued completions and the main thread, clears the quit flag and loads a fresh scene, so a test can start afresh.</summary>
         public static void reset()
         {
             foreach (var go in GameObject.sceneObjects().Where(g => g.transform.parent == null)) destroyNow(go);
             lock (pendingDestroy) pendingDestroy.Clear();
+            lock (mainThreadQueue) mainThreadQueue.Clear();
+            mainThread = null; // the next frame's thread is the main thread
             quitRequested = false;
+            // the fresh scene gets what the program's [RuntimeInitializeOnLoadMethod(BeforeSceneLoad)] methods make, on this thread
+            var program = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == "Assembly-CSharp");
+            if (program != null) runOnLoadMethods(program, RuntimeInitializeLoadType.BeforeSceneLoad);
+        }
+
+        /// <summary>Runs the program's static methods marked [RuntimeInitializeOnLoadMethod] for this load step.</summary>
+        public static void runOnLoadMethods(System.Reflection.Assembly asm, RuntimeInitializeLoadType loadType)
+        {
+            Type[] types;
+            try { types = asm.GetTypes(); }
+            catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+            foreach (var m in types.SelectMany(t => t.GetMethods(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)))
+            {
+                var a = (RuntimeInitializeOnLoadMethodAttribute)Attribute.GetCustomAttribute(m, typeof(RuntimeInitializeOnLoadMethodAttribute));
+                if (a != null && a.loadType == loadType) m.Invoke(null, null);
+            }
         }
     }
 }
