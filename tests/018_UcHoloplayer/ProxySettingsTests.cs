@@ -34,7 +34,7 @@ namespace Tests.HoloViewer
                 var credentials = (NetworkCredential)proxy.Credentials;
                 Assert.Equal("u", credentials.UserName);
                 Assert.Equal("p", credentials.Password);
-                Assert.Null(ViewerUi.find("ProxySettingsUI"));
+                Assert.Null(ViewerUi.find("Prefab_ProxySettingsUI"));
             }
             finally
             {

@@ -59,7 +59,7 @@ namespace Tests.HoloViewer
 
                 lock (log) Assert.True(log.Contains("SystemHelper: window title Project Viewer Sample (ID: h018-viewer)"), string.Join("\n", log));
                 Assert.True(ViewerUi.find("Entrance later") != null, string.Join("\n", log) + "\n" + string.Join(",", UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.name + (t.gameObject.activeInHierarchy ? "" : "(off)"))));
-                Assert.True(ViewerUi.find("TimeTravelDropDown") != null, string.Join("\n", log) + "\n" + string.Join(",", UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.name + (t.gameObject.activeInHierarchy ? "" : "(off)"))));
+                Assert.True(ViewerUi.find("Prefab_TimeTravelDropDown") != null, string.Join("\n", log) + "\n" + string.Join(",", UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.name + (t.gameObject.activeInHierarchy ? "" : "(off)"))));
             }
             finally
             {

@@ -120,7 +120,7 @@ namespace Tests.UcJobWalk
             click("SpotWalkTips");
             EngineLoop.runFrame();
 
-            Assert.NotNull(shown("DogWalk_Safety_Tips"));
+            Assert.NotNull(shown("Prefab_DogWalk_Safety_Tips"));
             click("GotItButton");
             EngineLoop.runFrame();
             click("GotItButton");

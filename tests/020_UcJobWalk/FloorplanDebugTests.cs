@@ -32,7 +32,7 @@ namespace Tests.UcJobWalk
                 var project = FloorplanHudTests.newLocalProject();
                 FloorplanHudTests.openFirstSheet(project);
 
-                ViewerUi.click("DebugMenuButton");
+                ViewerUi.click("Prefab_DebugMenuButton");
                 EngineLoop.runFrame();
                 ViewerUi.click("SimulateCaptureButton");
 

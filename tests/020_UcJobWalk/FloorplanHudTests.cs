@@ -147,7 +147,34 @@ namespace Tests.UcJobWalk
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains(project.name), 5));
                 ViewerUi.click("AddSheet");
 
-                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ChooseFloorplanUIV2") != null, 5));
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_ChooseFloorplanUIV2") != null, 5));
+            });
+        }
+
+        // A second capture elsewhere on the sheet: the first waypoint's bottom bar gives way to the
+        // second's, so one bar shows.
+        [Fact]
+        public void aSecondCaptureShowsOneBottomBar()
+        {
+            onTheFrameLoopsContext(() =>
+            {
+                shipSamplePicture();
+                Test360Camera.seconds = 0;
+                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+                PlayerPrefs.SetInt("EnablePreview", 1); // the settings' "no 360 preview after capture"
+                var project = newLocalProject();
+                var hud = openFirstSheet(project);
+                var sheet = project.getSlideContainer().getFloorplanSlides().First();
+                for (var n = 1; n <= 2; n++)
+                {
+                    tapSheet(hud, 0.3f * n, 0.5f);
+                    EngineLoop.runFramesFor(0.3f);
+                    clickButton("CaptureButton");
+                    Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2?.Count == n && ViewerUi.find("Open360Button") != null, 20));
+                }
+                EngineLoop.runFramesFor(1f);
+
+                Assert.Single(ViewerUi.active().Where(g => g.name == "Open360Button"));
             });
         }
 

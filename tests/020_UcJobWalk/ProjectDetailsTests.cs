@@ -28,7 +28,7 @@ namespace Tests.UcJobWalk
             JobWalkStartTests.startOffline();
             EngineLoop.runFramesFor(0.3f);
             ViewerUi.click("ProjectButton");
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("JwaProjDetailScreenV4") != null, 5));
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_JwaProjDetailScreenV4") != null, 5));
         }
 
         [Fact]
@@ -50,7 +50,7 @@ namespace Tests.UcJobWalk
             ViewerUi.click("button-upload");
             EngineLoop.runFrame();
 
-            Assert.NotNull(ViewerUi.find("VPMProjectFrozenPopup"));
+            Assert.NotNull(ViewerUi.find("Prefab_VPMProjectFrozenPopup"));
         }
 
         [Fact]

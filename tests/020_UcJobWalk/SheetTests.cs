@@ -50,7 +50,7 @@ namespace Tests.UcJobWalk
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("NewAddSheet") != null, 5));
             ViewerUi.click("NewAddSheet");
             EngineLoop.runFrame();
-            Assert.NotNull(ViewerUi.find("ChooseFloorplanUIV2"));
+            Assert.NotNull(ViewerUi.find("Prefab_ChooseFloorplanUIV2"));
         }
 
         private void pickPlanInFileBrowser()
@@ -58,8 +58,8 @@ namespace Tests.UcJobWalk
             ViewerUi.click("pickAFileGO");
             Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("t020b-plan.jpg"), 5));
             ViewerUi.clickLabel("t020b-plan.jpg");
-            ViewerUi.click("FileBrowserFooterPrefab");
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("SheetPreviewUIV2") != null, 5));
+            ViewerUi.click("Prefab_FileBrowserFooterPrefab");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_SheetPreviewUIV2") != null, 5));
         }
 
         [Fact]

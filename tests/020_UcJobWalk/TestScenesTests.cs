@@ -21,7 +21,7 @@ namespace Tests.UcJobWalk
             new GameObject("TestUI").AddComponent<TestUI>();
             EngineLoop.runFrame();
 
-            var rows = Object.FindObjectsOfType<Toggle>().Where(t => t.gameObject.name == "DefaultCheckBoxV2").ToList();
+            var rows = Object.FindObjectsOfType<Toggle>().Where(t => t.gameObject.name == "Prefab_DefaultCheckBoxV2").ToList();
             Assert.Equal(6, rows.Count);
             Assert.All(rows, r => Assert.False(r.isOn));
             Assert.Contains(Object.FindObjectsOfType<Text>(), t => t.text == "RFI Documentation");

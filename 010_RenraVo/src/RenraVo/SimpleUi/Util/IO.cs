@@ -13,8 +13,8 @@ namespace RenraVo.SimpleUi.Util
 
         public static string assetsFolderOfUnityProject { get { return Application.dataPath; } }
 
-        /// Instantiates the prefab Resources/<prefabName>; the copy is named like the prefab
-        /// unless keepPrefabName is false.
+        /// Instantiates the prefab Resources/<prefabName>; the copy is named "Prefab_" plus the
+        /// prefab's name (its file name, without folders) unless keepPrefabName is false.
         public static GameObject loadPrefab(string prefabName, bool keepPrefabName = true)
         {
             var prefab = Resources.Load<GameObject>(prefabName);
@@ -24,7 +24,7 @@ namespace RenraVo.SimpleUi.Util
             }
             var go = Object.Instantiate(prefab);
             if (keepPrefabName) {
-                go.name = prefab.name;
+                go.name = "Prefab_" + prefab.name;
             }
             return go;
         }
