@@ -48,13 +48,15 @@ namespace Tests.UcJobWalk
             File.Copy(Path.Combine(Resources.appRoot, "020_UcJobWalk/src/StreamingAssets/UcJobWalk/Test360Camera/Short10_longer.mp4"), dst, true);
         }
 
-        [Fact(Skip = "the name panel stays open after OK here; left for the next session")]
+        [Fact]
         public void testCameraVideoWalkIsTransferredAndWaitsForInternetToUpload()
         {
             shipTestVideo();
             // A first video walk: the tutorial and the ready-to-go info show.
             PlayerPrefsV2.SetBool("videoModeTutorialShown", false);
             PlayerPrefsV2.SetBool("readyToGoInfoShown", false);
+            // A camera used before: no HDR tip, whose own OkButton would take the name panel's click.
+            PlayerPrefs.SetInt("HDRInfoscreenShown", 1);
             var project = DogWalkTests.newProject();
             // A sheet pulled from the backend has its floor plan's address.
             project.getSlideContainer().getFloorplanSlides().First().floorplanDetails.url = "http://127.0.0.1/plan.jpg";
