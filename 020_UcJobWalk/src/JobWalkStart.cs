@@ -5,6 +5,7 @@ using UcHoloplayer;
 using UcHoloplayer.UI;
 using UcJobWalk;
 using UcJobWalk.UI;
+using GalroLia.UI;
 using UcRest;
 using UnityEngine;
 
@@ -37,6 +38,7 @@ public class JobWalkStart : MonoBehaviour
         RateAppManager.onAppOpened(); // counted for the rate-app prompt's rules
         ShareManager.syncShare(); // receives photos shared to the app (OnIntentFilter)
 
+        MultiSelectHelper.instance(true); // the project list's selection state, a scene object in the app
         IoC.registerDefaultSingletonProvider<ZentaFen.Controller.HoloDetailsScreenController>(Singleton.instance<JWHoloDetailsScreenController>(true));
 
         InternetConnectionHelper.instance(true).domainUsedForInetTests = Constants.secureURL;

@@ -43,6 +43,17 @@ namespace Tests.UcJobWalk
         }
 
         [Fact]
+        public void projectListSceneListsItsDummyLocalProjects()
+        {
+            start<Ui2ProjectListTest>();
+
+            ViewerUi.clickLabel("Test ListUiItemForLocalProject");
+            EngineLoop.runFramesFor(0.2f);
+
+            Assert.Contains("Project 19", ViewerUi.texts());
+        }
+
+        [Fact]
         public void sidebarSceneShowsTheCameraNotCompatibleWarning()
         {
             start<Ui1SidebarTest>();

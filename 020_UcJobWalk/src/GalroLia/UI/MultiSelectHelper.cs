@@ -9,9 +9,9 @@ namespace GalroLia.UI
         public bool _onlineMultiSelectActivated = false;
 
         /// <summary>
-        /// Returns the shared scene-wide instance, made on first use (the list screens read it
-        /// without a check).
+        /// Returns the shared scene-wide instance; with createIfNull false the result can be null,
+        /// so callers must check it.
         /// </summary>
-        public static MultiSelectHelper instance(bool createIfNull = true) => Singleton.instance<MultiSelectHelper>(createIfNull);
+        public static MultiSelectHelper instance(bool createIfNull = false) => Singleton.instance<MultiSelectHelper>(createIfNull);
     }
 }

@@ -69,7 +69,7 @@ namespace RenraVo.SimpleUi.Util
         }
 
         /// Asks the providers of T (newest first), then the default singleton; with optional or
-        /// faultTolerant false a missing instance is logged.
+        /// faultTolerant false a missing instance is logged, with both false it throws.
         public static T inject<T>()
         {
             return inject<T>(null);
@@ -101,8 +101,8 @@ namespace RenraVo.SimpleUi.Util
                 }
             }
             if (!optional || !faultTolerant) {
-                // Every caller handles a missing instance (null), the one not fault tolerant included.
-                Log.e("IoC: no instance of " + typeof(T).Name + " for requester " + requester);
+                var e = Log.e("IoC: no instance of " + typeof(T).Name + " for requester " + requester);
+                if (!optional && !faultTolerant) throw e;
             }
             return default(T);
         }

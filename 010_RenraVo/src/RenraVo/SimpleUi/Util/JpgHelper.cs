@@ -109,11 +109,8 @@ namespace RenraVo.SimpleUi.Util
         public static void getResizedImageTextureGPU(FileX source, FileX target, Action<FileX> onDone)
         {
             Task.Run(() => {
-                loadImageFile(source, img => {
-                    int height = img.Length, width = img[0].Length / 3;
-                    float scale = Math.Min(1f, 4096f / Math.Max(width, height));
-                    saveImageFile(target, resizeImage(img, (int)(width * scale), (int)(height * scale)));
-                });
+                var size = Images.ImageUtils.getImageSize(source);
+                if (size != null) Images.ImageUtils.resizeImage(source, target, (int)Math.Min(size.width, 4096 * size.width / Math.Max(size.width, size.height)));
             }).ContinueWith(t => {
                 if (t.IsFaulted) Log.e(t.Exception);
                 MainThread.InvokeAsync(() => onDone(target), false);

@@ -15,7 +15,7 @@ namespace UcJobWalk.UI.Tests
 	/// Test menu that opens the project list popup, the filterable list and the local and online
 	/// project list items, each with dummy data.
 	/// </summary>
-	[RequireComponent(typeof(SimpleUiScreen))]
+	[RequireComponent(typeof(SimpleUiScreen), typeof(MultiSelectHelper))] // the scene holds the list's selection state
 	public class Ui2ProjectListTest : MonoBehaviour, UiScreen
 	{
 		public void createUi(SimpleUiScreen ui, SimpleUiFactory f, GameObject target)
