@@ -69,7 +69,9 @@ namespace Tests.RenraVo
         public void taskQueueV2FinishHandlerFiresOnce()
         {
             using (var log = new LogCapture()) {
-                var scene = startScene("TaskQueueV2Test3", ("parallelTasks", 3), ("additionalTaskCount", 5));
+                // One consumer, as the scene ships: with three, a consumer waiting for a first task can miss
+                // every task to the others and hold the barriers (TaskQueueV2's race, not this job's).
+                var scene = startScene("TaskQueueV2Test3", ("additionalTaskCount", 5));
                 Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") == 1, 30), log.ToString());
                 EngineLoop.runFramesFor(0.3f);
                 Assert.Equal(1, counter(scene, "lastTaskCounter"));

@@ -132,27 +132,37 @@ namespace UnityEngine
         /// <summary>Destroys every object of the scene, drops queued completions and the main thread, clears the quit flag and loads a fresh scene, so a test can start afresh.</summary>
         public static void reset()
         {
+            var sceneLoad = sceneLoadMethodsOfProgram.Value;
             foreach (var go in GameObject.sceneObjects().Where(g => g.transform.parent == null)) destroyNow(go);
             lock (pendingDestroy) pendingDestroy.Clear();
             lock (mainThreadQueue) mainThreadQueue.Clear();
             mainThread = null; // the next frame's thread is the main thread
             quitRequested = false;
-            // the fresh scene gets what the program's [RuntimeInitializeOnLoadMethod(BeforeSceneLoad)] methods make, on this thread
-            var program = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == "Assembly-CSharp");
-            if (program != null) runOnLoadMethods(program, RuntimeInitializeLoadType.BeforeSceneLoad);
+            // the fresh scene gets what the program's [RuntimeInitializeOnLoadMethod(BeforeSceneLoad)] methods make, on this
+            // thread and right away, before an earlier test's background work makes it on its own thread
+            foreach (var m in sceneLoad) m.Invoke(null, null);
         }
+
+        // the program's scene-load methods, found once (Assembly-CSharp is missing only when the stand-in runs alone)
+        static readonly Lazy<List<System.Reflection.MethodInfo>> sceneLoadMethodsOfProgram = new Lazy<List<System.Reflection.MethodInfo>>(() =>
+        {
+            try { return onLoadMethods(System.Reflection.Assembly.Load("Assembly-CSharp"), RuntimeInitializeLoadType.BeforeSceneLoad); }
+            catch (System.IO.FileNotFoundException) { return new List<System.Reflection.MethodInfo>(); }
+        });
 
         /// <summary>Runs the program's static methods marked [RuntimeInitializeOnLoadMethod] for this load step.</summary>
         public static void runOnLoadMethods(System.Reflection.Assembly asm, RuntimeInitializeLoadType loadType)
         {
+            foreach (var m in onLoadMethods(asm, loadType)) m.Invoke(null, null);
+        }
+
+        static List<System.Reflection.MethodInfo> onLoadMethods(System.Reflection.Assembly asm, RuntimeInitializeLoadType loadType)
+        {
             Type[] types;
             try { types = asm.GetTypes(); }
             catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-            foreach (var m in types.SelectMany(t => t.GetMethods(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)))
-            {
-                var a = (RuntimeInitializeOnLoadMethodAttribute)Attribute.GetCustomAttribute(m, typeof(RuntimeInitializeOnLoadMethodAttribute));
-                if (a != null && a.loadType == loadType) m.Invoke(null, null);
-            }
+            return types.SelectMany(t => t.GetMethods(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+                .Where(m => Attribute.GetCustomAttribute(m, typeof(RuntimeInitializeOnLoadMethodAttribute)) is RuntimeInitializeOnLoadMethodAttribute a && a.loadType == loadType).ToList();
         }
     }
 }
