@@ -152,9 +152,9 @@ namespace Tests.UcJobWalk
         }
 
         // A second capture elsewhere on the sheet: the first waypoint's bottom bar gives way to the
-        // second's, so one bar shows.
+        // second's, so one bar shows; its waypoint options delete that waypoint after confirmation.
         [Fact]
-        public void aSecondCaptureShowsOneBottomBar()
+        public void aSecondCaptureShowsOneBottomBarWhoseOptionsDeleteItsWaypoint()
         {
             onTheFrameLoopsContext(() =>
             {
@@ -173,28 +173,7 @@ namespace Tests.UcJobWalk
                     Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2?.Count == n && ViewerUi.find("Open360Button") != null, 20));
                 }
                 EngineLoop.runFramesFor(1f);
-
                 Assert.Single(ViewerUi.active().Where(g => g.name == "Open360Button"));
-            });
-        }
-
-        // The waypoint options of the bottom bar delete the selected waypoint after confirmation.
-        [Fact]
-        public void deleteInTheWaypointOptionsRemovesTheWaypoint()
-        {
-            onTheFrameLoopsContext(() =>
-            {
-                shipSamplePicture();
-                Test360Camera.seconds = 0;
-                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
-                PlayerPrefs.SetInt("EnablePreview", 1); // the settings' "no 360 preview after capture"
-                var project = newLocalProject();
-                var hud = openFirstSheet(project);
-                var sheet = project.getSlideContainer().getFloorplanSlides().First();
-                tapSheet(hud, 0.5f, 0.5f);
-                EngineLoop.runFramesFor(0.3f);
-                clickButton("CaptureButton");
-                Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2?.Count == 1 && ViewerUi.find("Open360Button") != null, 20));
 
                 ViewerUi.clickLabel("Waypoint options");
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-delete") != null, 5));
@@ -202,7 +181,7 @@ namespace Tests.UcJobWalk
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("DELETE"), 5));
                 ViewerUi.clickLabel("DELETE");
 
-                Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2.Count == 0, 5));
+                Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2.Count == 1, 5));
             });
         }
     }
