@@ -64,6 +64,14 @@ namespace Tests.UcJobWalk
             return hud;
         }
 
+        // A new project with the Spot-walk feature, its sheet opened in the HUD.
+        private static JwaFloorplanHudV3 openSpotWalkSheet()
+        {
+            var project = newProject();
+            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
+            return openSheet(project);
+        }
+
         private static GameObject shown(string name) =>
             UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 
@@ -73,9 +81,7 @@ namespace Tests.UcJobWalk
         [Fact]
         public void dogIconWithTheFeatureOpensTheWelcomeBox()
         {
-            var project = newProject();
-            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
-            openSheet(project);
+            openSpotWalkSheet();
             Assert.NotNull(shown("DogWalk"));
 
             click("TriggerPlanMode");
@@ -88,9 +94,7 @@ namespace Tests.UcJobWalk
         [Fact]
         public void tutorialEndsAtThePowerOnTip()
         {
-            var project = newProject();
-            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
-            openSheet(project);
+            openSpotWalkSheet();
             click("TriggerPlanMode");
             click("SpotWalkTutorial");
             EngineLoop.runFrame();
@@ -111,9 +115,7 @@ namespace Tests.UcJobWalk
         [Fact]
         public void spotWalkTipsFromTheMoreMenu()
         {
-            var project = newProject();
-            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
-            openSheet(project);
+            openSpotWalkSheet();
             click("TriggerPlanMode");
             click("RecordButton");
             EngineLoop.runFrame();
@@ -151,9 +153,7 @@ namespace Tests.UcJobWalk
         [Fact]
         public void captureWithoutRecordingAsksToStartOne()
         {
-            var project = newProject();
-            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
-            var hud = openSheet(project);
+            var hud = openSpotWalkSheet();
             click("TriggerPlanMode");
             click("RecordButton");
             using (var log = new Tests.RenraVo.LogCapture())
@@ -175,9 +175,7 @@ namespace Tests.UcJobWalk
         public void powerOnWithoutRobotAsksToLogInThenToJoinTheRobotsWifi()
         {
             PlayerPrefs.SetString("spot_username", "admin");
-            var project = newProject();
-            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
-            openSheet(project);
+            openSpotWalkSheet();
             click("TriggerPlanMode");
             click("RecordButton");
             EngineLoop.runFrame();
@@ -217,9 +215,7 @@ namespace Tests.UcJobWalk
         [Fact]
         public void secondTapOnTheDogIconClosesTheWelcomeBox()
         {
-            var project = newProject();
-            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
-            openSheet(project);
+            openSpotWalkSheet();
             click("TriggerPlanMode");
             click("TriggerPlanMode");
             EngineLoop.runFrame();
@@ -233,9 +229,7 @@ namespace Tests.UcJobWalk
         [Fact]
         public void disconnectLeavesSpotWalkAndRemovesItsControls()
         {
-            var project = newProject();
-            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
-            openSheet(project);
+            openSpotWalkSheet();
             click("TriggerPlanMode");
             click("RecordButton");
             EngineLoop.runFrame();

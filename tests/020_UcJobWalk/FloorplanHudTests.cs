@@ -64,6 +64,16 @@ namespace Tests.UcJobWalk
             return project;
         }
 
+        // The test camera, taking its sample picture at once, is the connected camera; the settings'
+        // 360 preview after capture is on or off (EnablePreview 1 means no preview).
+        internal static void connectTestCamera(bool previewAfterCapture)
+        {
+            shipSamplePicture();
+            Test360Camera.seconds = 0;
+            ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+            PlayerPrefs.SetInt("EnablePreview", previewAfterCapture ? 0 : 1);
+        }
+
         internal static JwaFloorplanHudV3 openFirstSheet(Project project)
         {
             // The project details screen sets up the project's 2D-image store before a sheet opens.
@@ -98,10 +108,7 @@ namespace Tests.UcJobWalk
         {
             onTheFrameLoopsContext(() =>
             {
-                shipSamplePicture();
-                Test360Camera.seconds = 0;
-                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
-                PlayerPrefs.SetInt("EnablePreview", 0); // the settings' 360 preview after capture is on
+                connectTestCamera(true);
                 var project = newLocalProject();
                 var hud = openFirstSheet(project);
 
@@ -158,10 +165,7 @@ namespace Tests.UcJobWalk
         {
             onTheFrameLoopsContext(() =>
             {
-                shipSamplePicture();
-                Test360Camera.seconds = 0;
-                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
-                PlayerPrefs.SetInt("EnablePreview", 1); // the settings' "no 360 preview after capture"
+                connectTestCamera(false);
                 var project = newLocalProject();
                 var hud = openFirstSheet(project);
                 var sheet = project.getSlideContainer().getFloorplanSlides().First();

@@ -48,10 +48,7 @@ namespace Tests.UcJobWalk
         {
             FloorplanHudTests.onTheFrameLoopsContext(() =>
             {
-                FloorplanHudTests.shipSamplePicture();
-                Test360Camera.seconds = 0;
-                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
-                PlayerPrefs.SetInt("EnablePreview", 1); // the settings' "no 360 preview after capture"
+                FloorplanHudTests.connectTestCamera(false);
                 var project = FloorplanHudTests.newLocalProject();
                 var hud = FloorplanHudTests.openFirstSheet(project);
                 var sheet = project.getSlideContainer().getFloorplanSlides().First();
@@ -90,10 +87,7 @@ namespace Tests.UcJobWalk
         {
             FloorplanHudTests.onTheFrameLoopsContext(() =>
             {
-                FloorplanHudTests.shipSamplePicture();
-                Test360Camera.seconds = 0;
-                ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
-                PlayerPrefs.SetInt("EnablePreview", 1); // the settings' "no 360 preview after capture"
+                FloorplanHudTests.connectTestCamera(false);
                 var project = FloorplanHudTests.newLocalProject();
                 var hud = FloorplanHudTests.openFirstSheet(project);
                 var sheet = project.getSlideContainer().getFloorplanSlides().First();
