@@ -32,7 +32,10 @@ public static class PlayerMain
         var cam = new GameObject("Main Camera");
         cam.tag = "MainCamera";
         cam.AddComponent<Camera>();
-        var go = new GameObject(type.Name);
+        // a test scene whose UI its scene held: the view of the component's name, where one ships
+        var view = Resources.Load<GameObject>(type.Name);
+        var go = view != null ? UnityEngine.Object.Instantiate(view) : new GameObject(type.Name);
+        go.name = type.Name;
         go.AddComponent(type);
         EngineLoop.runOnLoadMethods(type.Assembly, RuntimeInitializeLoadType.AfterSceneLoad);
 
