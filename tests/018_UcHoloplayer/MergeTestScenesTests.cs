@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
@@ -12,7 +13,9 @@ namespace Tests.HoloViewer
     [Collection("UnityEngine scene")]
     public class MergeTestScenesTests
     {
-        static List<string> runScene<T>(string doneLine = null) where T : MonoBehaviour
+        static List<string> runScene<T>(string doneLine = null) where T : MonoBehaviour => runScene(typeof(T), doneLine);
+
+        static List<string> runScene(Type scene, string doneLine = null)
         {
             EngineLoop.reset();
             ViewerUi.copyTestData("UcMergeTests", Path.Combine(Application.persistentDataPath, "Assets/Editor/UcMergeTests"));
@@ -21,7 +24,7 @@ namespace Tests.HoloViewer
             Application.logMessageReceivedThreaded += onLog;
             try
             {
-                new GameObject(typeof(T).Name).AddComponent<T>();
+                new GameObject(scene.Name).AddComponent(scene);
                 EngineLoop.runFrame();
                 if (doneLine != null)
                     Assert.True(EngineLoop.runUntil(() => { lock (log) return log.Exists(l => l.Contains(doneLine)); }, 10), string.Join("\n", log));
@@ -40,6 +43,18 @@ namespace Tests.HoloViewer
             Assert.Contains(log, l => l.Contains("##### Done. ARMOB_5031_1_useLocal"));
             Assert.Contains(log, l => l.Contains("##### Done. ARMOB_5031_1_useOnline"));
             Assert.Contains(log, l => l.Contains("##### Done. ARMOB_5031_2"));
+        }
+    
+        // The other five scenes merge their sample's base, local and online versions to the end,
+        // each as its case sets up (kept or deleted slides, conflicts resolved either way).
+        [Fact]
+        public void theOtherMergeScenesMergeTheirSamplesWithoutAThrow()
+        {
+            foreach (var scene in new[] { typeof(ARMOB_5620), typeof(ARMOB_5687), typeof(ARMOB_5761), typeof(ARWEB_13516), typeof(ARWEB_13518) })
+            {
+                var log = runScene(scene);
+                Assert.DoesNotContain(log, l => l.Contains("Exception"));
+            }
         }
     }
 }
