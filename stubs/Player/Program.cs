@@ -33,7 +33,9 @@ public static class PlayerMain
         cam.tag = "MainCamera";
         cam.AddComponent<Camera>();
         // a test scene whose UI its scene held: the view of the component's name, where one ships
+        // (not a view that holds the component itself)
         var view = Resources.Load<GameObject>(type.Name);
+        if (view != null && view.GetComponent(type) != null) view = null;
         var go = view != null ? UnityEngine.Object.Instantiate(view) : new GameObject(type.Name);
         go.name = type.Name;
         go.AddComponent(type);
