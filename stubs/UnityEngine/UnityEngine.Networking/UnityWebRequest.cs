@@ -121,53 +121,20 @@ namespace UnityEngine.Networking
                 if (Path.IsPathRooted(url) && File.Exists(url)) u = new Uri(Path.GetFullPath(url));
                 else if (!Uri.TryCreate(url, UriKind.Absolute, out u)) { fail(Result.ConnectionError, "Malformed URL"); return; }
                 if (u.IsFile) { performFile(u); return; }
-                var req = (HttpWebRequest)WebRequest.Create(u);
-                running = req;
-                req.Method = method ?? kHttpVerbGET;
-                req.Timeout = timeout > 0 ? timeout * 1000 : System.Threading.Timeout.Infinite;
-                req.ReadWriteTimeout = req.Timeout;
-                req.AllowAutoRedirect = redirectLimit > 0;
-                if (redirectLimit > 0) req.MaximumAutomaticRedirections = redirectLimit;
-                req.ServicePoint.Expect100Continue = useHttpContinue;
-                req.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
-                if (certificateHandler != null)
-                    req.ServerCertificateValidationCallback = (s, cert, chain, errors) => errors == System.Net.Security.SslPolicyErrors.None || certificateHandler.validate(cert?.GetRawCertData());
-                string contentType = uploadHandler?.contentType;
-                foreach (var h in requestHeaders)
-                {
-                    switch (h.Key.ToLowerInvariant())
-                    {
-                        case "content-type": contentType = h.Value; break;
-                        case "user-agent": req.UserAgent = h.Value; break;
-                        case "accept": req.Accept = h.Value; break;
-                        case "referer": req.Referer = h.Value; break;
-                        case "connection": if (h.Value.Equals("keep-alive", StringComparison.OrdinalIgnoreCase)) req.KeepAlive = true; else if (h.Value.Equals("close", StringComparison.OrdinalIgnoreCase)) req.KeepAlive = false; break;
-                        case "content-length": case "host": case "transfer-encoding": break;
-                        case "expect": break;
-                        case "if-modified-since": req.IfModifiedSince = DateTime.Parse(h.Value); break;
-                        case "date": req.Date = DateTime.Parse(h.Value); break;
-                        default: req.Headers[h.Key] = h.Value; break;
-                    }
-                }
+                var verb = method ?? kHttpVerbGET;
                 var body = uploadHandler?.data;
-                if (body != null && req.Method != kHttpVerbGET && req.Method != kHttpVerbHEAD)
-                {
-                    req.ContentType = contentType ?? "application/octet-stream";
-                    req.ContentLength = body.Length;
-                    if (chunkedTransfer) req.SendChunked = true;
-                    using (var s = req.GetRequestStream()) s.Write(body, 0, body.Length);
-                    uploadedBytes = (ulong)body.Length;
-                    if (uploadHandler != null) uploadHandler.progress = 1f;
-                }
-                else if (contentType != null && requestHeaders.ContainsKey("Content-Type")) req.ContentType = contentType;
-                // A POST or PUT with no body says so (Content-Length: 0), as Unity's transport does.
-                if (body == null && (req.Method == kHttpVerbPOST || req.Method == kHttpVerbPUT)) req.ContentLength = 0;
-
                 HttpWebResponse resp;
-                try { resp = (HttpWebResponse)req.GetResponse(); }
-                catch (WebException we) when (we.Response is HttpWebResponse)
+                // Redirects are followed here, so that each hop goes through the name resolution.
+                for (int hops = 0; ; hops++)
                 {
-                    resp = (HttpWebResponse)we.Response;
+                    resp = send(u, verb, body);
+                    var code = (int)resp.StatusCode;
+                    var location = resp.Headers["Location"];
+                    if (redirectLimit <= 0 || location == null || (code != 301 && code != 302 && code != 303 && code != 307 && code != 308)) break;
+                    resp.Close();
+                    if (hops >= redirectLimit) { fail(Result.ConnectionError, "Redirect limit exceeded"); return; }
+                    u = new Uri(u, location);
+                    if (code == 303 || (code <= 302 && verb == kHttpVerbPOST)) { verb = kHttpVerbGET; body = null; }
                 }
                 using (resp)
                 {
@@ -200,6 +167,57 @@ namespace UnityEngine.Networking
                 fail(aborted ? Result.ConnectionError : Result.DataProcessingError, aborted ? "Request aborted" : e.Message);
             }
             finally { running = null; }
+        }
+
+        /// <summary>Sends one request to u (at the address the name resolution gives, its own host in the Host header).</summary>
+        HttpWebResponse send(Uri u, string verb, byte[] body)
+        {
+            var to = HostMap.resolve(u);
+            var req = (HttpWebRequest)WebRequest.Create(to);
+            running = req;
+            if (to != u) req.Host = u.Authority;
+            req.Method = verb;
+            req.Timeout = timeout > 0 ? timeout * 1000 : System.Threading.Timeout.Infinite;
+            req.ReadWriteTimeout = req.Timeout;
+            req.AllowAutoRedirect = false;
+            req.ServicePoint.Expect100Continue = useHttpContinue;
+            req.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
+            if (certificateHandler != null)
+                req.ServerCertificateValidationCallback = (s, cert, chain, errors) => errors == System.Net.Security.SslPolicyErrors.None || certificateHandler.validate(cert?.GetRawCertData());
+            string contentType = uploadHandler?.contentType;
+            foreach (var h in requestHeaders)
+            {
+                switch (h.Key.ToLowerInvariant())
+                {
+                    case "content-type": contentType = h.Value; break;
+                    case "user-agent": req.UserAgent = h.Value; break;
+                    case "accept": req.Accept = h.Value; break;
+                    case "referer": req.Referer = h.Value; break;
+                    case "connection": if (h.Value.Equals("keep-alive", StringComparison.OrdinalIgnoreCase)) req.KeepAlive = true; else if (h.Value.Equals("close", StringComparison.OrdinalIgnoreCase)) req.KeepAlive = false; break;
+                    case "content-length": case "host": case "transfer-encoding": break;
+                    case "expect": break;
+                    case "if-modified-since": req.IfModifiedSince = DateTime.Parse(h.Value); break;
+                    case "date": req.Date = DateTime.Parse(h.Value); break;
+                    default: req.Headers[h.Key] = h.Value; break;
+                }
+            }
+            if (body != null && verb != kHttpVerbGET && verb != kHttpVerbHEAD)
+            {
+                req.ContentType = contentType ?? "application/octet-stream";
+                req.ContentLength = body.Length;
+                if (chunkedTransfer) req.SendChunked = true;
+                using (var s = req.GetRequestStream()) s.Write(body, 0, body.Length);
+                uploadedBytes = (ulong)body.Length;
+                if (uploadHandler != null) uploadHandler.progress = 1f;
+            }
+            else if (contentType != null && requestHeaders.ContainsKey("Content-Type")) req.ContentType = contentType;
+            // A POST or PUT with no body says so (Content-Length: 0), as Unity's transport does.
+            if (body == null && (verb == kHttpVerbPOST || verb == kHttpVerbPUT)) req.ContentLength = 0;
+            try { return (HttpWebResponse)req.GetResponse(); }
+            catch (WebException we) when (we.Response is HttpWebResponse)
+            {
+                return (HttpWebResponse)we.Response;
+            }
         }
 
         void performFile(Uri u)
