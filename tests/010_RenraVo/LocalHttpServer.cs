@@ -8,13 +8,16 @@ using System.Threading;
 namespace Tests.RenraVo
 {
     /// A small HTTP server on this machine: answer gives the status and body for a request (path
-    /// and body read); every request body is kept in lastBody.
+    /// and body read); every request body is kept in lastBody, its headers in lastHeaders; setCookie,
+    /// when set, is sent as Set-Cookie. It answers whatever the Host header names.
     sealed class LocalHttpServer : IDisposable
     {
         private readonly HttpListener listener = new HttpListener();
         private readonly Func<string, string, Tuple<int, string>> answer;
         public readonly string baseUrl;
         public volatile string lastBody;
+        public volatile System.Collections.Specialized.NameValueCollection lastHeaders;
+        public volatile string setCookie;
         public int requests;
 
         public LocalHttpServer(Func<string, string, Tuple<int, string>> answer)
@@ -25,7 +28,7 @@ namespace Tests.RenraVo
             var port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             baseUrl = "http://localhost:" + port + "/";
-            listener.Prefixes.Add(baseUrl);
+            listener.Prefixes.Add("http://*:" + port + "/");
             listener.Start();
             new Thread(serve) { IsBackground = true }.Start();
         }
@@ -38,10 +41,12 @@ namespace Tests.RenraVo
                 string body;
                 using (var reader = new StreamReader(ctx.Request.InputStream)) body = reader.ReadToEnd();
                 lastBody = body;
+                lastHeaders = ctx.Request.Headers;
                 Interlocked.Increment(ref requests);
                 var result = answer(ctx.Request.Url.PathAndQuery, body);
                 var bytes = Encoding.UTF8.GetBytes(result.Item2);
                 ctx.Response.StatusCode = result.Item1;
+                if (setCookie != null) ctx.Response.AddHeader("Set-Cookie", setCookie);
                 ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 ctx.Response.Close();
             }

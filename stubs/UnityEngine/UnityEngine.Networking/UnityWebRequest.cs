@@ -213,12 +213,22 @@ namespace UnityEngine.Networking
             else if (contentType != null && requestHeaders.ContainsKey("Content-Type")) req.ContentType = contentType;
             // A POST or PUT with no body says so (Content-Length: 0), as Unity's transport does.
             if (body == null && (verb == kHttpVerbPOST || verb == kHttpVerbPUT)) req.ContentLength = 0;
-            try { return (HttpWebResponse)req.GetResponse(); }
+            var kept = cookies.GetCookieHeader(u);
+            if (kept != "") req.Headers["Cookie"] = requestHeaders.TryGetValue("Cookie", out var own) && own != "" ? own + "; " + kept : kept;
+            HttpWebResponse resp;
+            try { resp = (HttpWebResponse)req.GetResponse(); }
             catch (WebException we) when (we.Response is HttpWebResponse)
             {
-                return (HttpWebResponse)we.Response;
+                resp = (HttpWebResponse)we.Response;
             }
+            var set = resp.Headers["Set-Cookie"];
+            if (!string.IsNullOrEmpty(set)) try { cookies.SetCookies(u, set); } catch (CookieException) { }
+            return resp;
         }
+
+        /// <summary>Unity's cookie store: cookies a response sets, sent back to their domain (the URL's own host) for the rest of the run.</summary>
+        static volatile CookieContainer cookies = new CookieContainer();
+        public static void ClearCookieCache() { cookies = new CookieContainer(); }
 
         void performFile(Uri u)
         {
