@@ -29,7 +29,31 @@ namespace UnityEngine
 
         public static string persistentDataPath { get { return sub("persistent"); } }
         public static string temporaryCachePath { get { return sub("cache"); } }
-        public static string streamingAssetsPath { get { return sub("streamingassets"); } }
+        static bool streamingAssetsCopied;
+
+        /// <summary>As a built player holds them: the files of every 0*/src/**/StreamingAssets folder, copied in once a run (a file changed there is copied again).</summary>
+        public static string streamingAssetsPath
+        {
+            get
+            {
+                var path = sub("streamingassets");
+                lock (typeof(Application))
+                {
+                    if (streamingAssetsCopied) return path;
+                    streamingAssetsCopied = true;
+                    foreach (var folder in Resources.partFolders("StreamingAssets"))
+                        foreach (var f in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+                        {
+                            if (f.EndsWith(".meta")) continue;
+                            var to = Path.Combine(path, f.Substring(folder.Length + 1));
+                            if (File.Exists(to) && File.GetLastWriteTimeUtc(to) >= File.GetLastWriteTimeUtc(f)) continue;
+                            Directory.CreateDirectory(Path.GetDirectoryName(to));
+                            File.Copy(f, to, true);
+                        }
+                }
+                return path;
+            }
+        }
         public static string dataPath { get { return sub("data"); } }
         public static string consoleLogPath { get { return Path.Combine(dataRoot, "player.log"); } }
 

@@ -28,16 +28,21 @@ namespace UnityEngine
         /// <summary>Every folder named Resources under 0*/src of the repository.</summary>
         internal static List<string> resourceFolders()
         {
-            if (folders != null) return folders;
+            return folders ?? (folders = partFolders("Resources"));
+        }
+
+        /// <summary>Every folder with that name under 0*/src of the repository.</summary>
+        internal static List<string> partFolders(string name)
+        {
             var list = new List<string>();
             var root = appRoot;
             foreach (var part in Directory.Exists(root) ? Directory.GetDirectories(root, "0*") : new string[0])
             {
                 var src = Path.Combine(part, "src");
-                if (Directory.Exists(src)) list.AddRange(Directory.GetDirectories(src, "Resources", SearchOption.AllDirectories));
+                if (Directory.Exists(src)) list.AddRange(Directory.GetDirectories(src, name, SearchOption.AllDirectories));
             }
             list.Sort(StringComparer.Ordinal);
-            return folders = list;
+            return list;
         }
 
         static readonly string[] imageExt = { ".png", ".jpg", ".jpeg" };
