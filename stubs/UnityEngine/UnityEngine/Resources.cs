@@ -85,6 +85,11 @@ namespace UnityEngine
                 if (type != typeof(Sprite)) return tex;
                 return Sprite.Create(tex, new Rect(0f, 0f, tex.width, tex.height), new Vector2(0.5f, 0.5f));
             }
+            if (type == typeof(Font))
+            {
+                var ext = Path.GetExtension(f).ToLowerInvariant();
+                return ext == ".ttf" || ext == ".otf" ? new Font(Path.GetFileNameWithoutExtension(f)) : null;
+            }
             if (typeof(ScriptableObject).IsAssignableFrom(type))
             {
                 if (!f.EndsWith(".asset.json")) return null;
