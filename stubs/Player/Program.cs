@@ -1,6 +1,7 @@
 // The host's part: starts one MonoBehaviour of the program in a fresh scene, runs frames and takes commands on stdin.
 // Usage: mono Player.exe <MonoBehaviour class name>; stdin: screen | click <name or text> | type <name> <text> | wait <seconds> | quit
 // (type also picks a Dropdown option by its text or index and sets a Slider's value.)
+// What the OS hands the app: intent <text> (a native intent, as Android's side sends it) | clipboard <text>.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -90,7 +91,9 @@ public static class PlayerMain
                     EngineLoop.runFramesFor(s);
                     break;
                 case "quit": Application.Quit(); break;
-                default: Console.WriteLine("commands: screen | click <name or text> | type <name> <text or option> | wait <seconds> | quit"); break;
+                case "intent": intent(rest); break;
+                case "clipboard": GUIUtility.systemCopyBuffer = rest; break;
+                default: Console.WriteLine("commands: screen | click <name or text> | type <name> <text or option> | wait <seconds> | intent <text> | clipboard <text> | quit"); break;
             }
         }
         catch (Exception e)
@@ -98,6 +101,14 @@ public static class PlayerMain
             Debug.LogException(e);
         }
         Console.Out.Flush();
+    }
+
+    /// <summary>A native intent as Android's side delivers it: the message OnIntentFilter to the GameObject named IntentFilter.</summary>
+    static void intent(string text)
+    {
+        var receiver = GameObject.Find("IntentFilter");
+        if (receiver == null) { Console.WriteLine("intent: no GameObject named IntentFilter"); return; }
+        receiver.SendMessage("OnIntentFilter", text);
     }
 
     static string unquote(string s) { return s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"' ? s.Substring(1, s.Length - 2) : s; }
