@@ -39,7 +39,7 @@ public class RevitUploaderStart : MonoBehaviour {
     void OnEnable() {
         MainThread.getInstance(); //important: init the maintthread before any async requests to make sure it is created on the correct thread!
 
-        InternetConnectionHelper.instance().domainUsedForInetTests = "https://core.api.uploader.example";
+        InternetConnectionHelper.instance().domainUsedForInetTests = UcHoloplayer.Constants.secureURL;
 
         // The main screen must keep its last screen open, so the user can never close it down to
         // an empty window.
@@ -60,7 +60,7 @@ public class RevitUploaderStart : MonoBehaviour {
             ErrorTrackingViaSentrySetup.setupSentry("<SENTRY_DSN_AUTODESK_PLUGIN>");
         }
 
-        const string remoteVersionFilePath = "https://static.uploader.example/downloads/revit_plugin/revitUploaderVersions.txt";
+        const string remoteVersionFilePath = UcHoloplayer.Constants.revitUpdateUrl;
         AppUpdateChecker.setupDefaultUpdateChecker(remoteVersionFilePath);
 
         // The first screen is shown only after headers, login, error tracking and the update check

@@ -249,7 +249,7 @@ public static class LoadProjectExtension
 		}
 
 		// it doesn't matter which url. We can open projects with two different urls or with a code. All get redirected to AppStore if app is not installed
-		return "https://app.tourviewer.example/app/?p=" + self.id;
+		return Constants.shareUrl + self.id;
 	}
 	#endregion
 
@@ -1273,7 +1273,7 @@ public static class LoadProjectExtension
 			return false;
 		}
 
-		string url = getCompleteUrl("https://core.api.tourviewer.example/v2/projects/" + holo.id);
+		string url = getCompleteUrl(Constants.secureURL + "/v2/projects/" + holo.id);
 
 		UnityWebRequest www = UnityWebRequest.Get(url);
 		www.SendV2(61000).onSuccess(delegate (HoloResponse resp)
@@ -1317,7 +1317,7 @@ public static class LoadProjectExtension
 			throw new Exception("downloadRemoteHoloProject: invalid holo id? holo=" + holo);
 		}
 
-		string url = "https://core.api.tourviewer.example/v2/projects/" + holo.id;
+		string url = Constants.secureURL + "/v2/projects/" + holo.id;
 		TaskCompletionSource<HoloResponse> tcs = new TaskCompletionSource<HoloResponse>();
 		UnityWebRequest www = UnityWebRequest.Get(getCompleteUrl(url));
 		www.SendV2(61000).onSuccess(delegate (HoloResponse resp)
@@ -1364,7 +1364,7 @@ public static class LoadProjectExtension
 			throw new Exception("downloadPermissionList: invalid holo id? holo=" + holo);
 		}
 
-		string url = "https://core.api.tourviewer.example/v2/projects/" + holo.id + "/permission";
+		string url = Constants.secureURL + "/v2/projects/" + holo.id + "/permission";
 
 		TaskCompletionSource<PermissionResponse> tcs = new TaskCompletionSource<PermissionResponse>();
 
@@ -1392,7 +1392,7 @@ public static class LoadProjectExtension
 			throw new Exception("SendNotification: invalid holo id? holo=" + holo);
 		}
 
-		string url = "https://core.api.tourviewer.example/v3/projects/" + holo.id + "/notifications/send";
+		string url = Constants.secureURL + "/v3/projects/" + holo.id + "/notifications/send";
 		TaskCompletionSource<bool> src = new TaskCompletionSource<bool>();
 		
 		NotificationPayload payload = NotificationUtils.GetNotificationPayload(holo);
@@ -1421,7 +1421,7 @@ public static class LoadProjectExtension
 	
 	private static void getProjectContext(string id, Action<Context> remoteContext, Action<Exception, string> onError)
 	{
-		UnityWebRequest www = UnityWebRequest.Get(getCompleteUrl("https://core.api.tourviewer.example/v3/projects/" + id + "/context"));
+		UnityWebRequest www = UnityWebRequest.Get(getCompleteUrl(Constants.secureURL + "/v3/projects/" + id + "/context"));
 		www.SetRequestHeader("Accept", "application/json");
 
 		UnityWebResponse resp = www.SendV2(61000);
@@ -1477,11 +1477,11 @@ public static class LoadProjectExtension
 		}
 		else if (url.Contains("blob-key"))
 		{
-			resultUrl = "https://files-legacy.tourviewer.example" + url;
+			resultUrl = Constants.legacyURL + url;
 		}
 		else
 		{
-			resultUrl = "https://core.api.tourviewer.example" + url;
+			resultUrl = Constants.secureURL + url;
 		}
 
 		if (!Uri.TryCreate(resultUrl, UriKind.Absolute, out uriResult)

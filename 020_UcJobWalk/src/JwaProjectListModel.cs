@@ -185,7 +185,7 @@ public class JwaProjectListModel
     private void setupAppUpdateChecker()
     {
         //AppUpdateChecker
-        AppUpdateChecker.setupDefaultUpdateChecker("https://updates.example/apps/jobwalk_com/jobWalkVersions.txt",
+        AppUpdateChecker.setupDefaultUpdateChecker(UcHoloplayer.Constants.jobwalkUpdateUrl,
             (details) =>
             {
                 appShouldBeUpdatedDetails = details;

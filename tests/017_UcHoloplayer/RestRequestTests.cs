@@ -26,8 +26,8 @@ namespace Tests.UcHoloplayer
         [Fact]
         public void aRelativeFileUrlIsCompletedAgainstTheApiHost()
         {
-            Assert.Equal("https://core.api.tourviewer.example/v2/x", "/v2/x".getCompleteUrl());
-            Assert.Equal("https://files-legacy.tourviewer.example/blob-key/1", "/blob-key/1".getCompleteUrl());
+            Assert.Equal(Constants.secureURL + "/v2/x", "/v2/x".getCompleteUrl());
+            Assert.Equal(Constants.legacyURL + "/blob-key/1", "/blob-key/1".getCompleteUrl());
         }
     }
 }

@@ -75,7 +75,7 @@ namespace BraneVio
             }), 1);
 
             MainThread.getInstance();
-            InternetConnectionHelper.instance().domainUsedForInetTests = "https://core.api.example";
+            InternetConnectionHelper.instance().domainUsedForInetTests = UcHoloplayer.Constants.secureURL;
 
 
             IntentFilter.instance().getCurrentIntents();
@@ -91,7 +91,7 @@ namespace BraneVio
             UserManager.InstanceV2(this).loginScreenUIPrefabName = "AutodeskSignIn";
 
             RollbarApi.instance().accessToken = "YOUR_ROLLBAR_ACCESS_TOKEN";
-            AppUpdateChecker.setupDefaultUpdateChecker("https://static.example/downloads/navisworks_plugin/navisworksUploaderVersions.txt", null, null, null);
+            AppUpdateChecker.setupDefaultUpdateChecker(UcHoloplayer.Constants.navisworksUpdateUrl, null, null, null);
 
             UploaderWebServer.instance().onAlignReceived = (eventt) => {
             };

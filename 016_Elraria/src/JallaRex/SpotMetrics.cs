@@ -201,7 +201,7 @@ namespace JallaRex
                 return;
             }
             
-            var r = new UnityWebRequest("https://core.api.metrics-service.example/v2/server/log/spotwalk", UnityWebRequest.kHttpVerbPOST) {
+            var r = new UnityWebRequest(Constants.spotwalkMetricsMail, UnityWebRequest.kHttpVerbPOST) {
                 downloadHandler = new DownloadHandlerBuffer(),
                 useHttpContinue = false
             };

@@ -63,7 +63,7 @@ namespace UcHoloplayer
 			// given, else only to the log.
 			if (fileToUpload.isNotNullAndExists())
 			{
-				startCoroutine(FileUpload(fileToUpload, callback, callbackErr, 0, "https://core.api.backend.example"));
+				startCoroutine(FileUpload(fileToUpload, callback, callbackErr, 0, Constants.secureURL));
 				return;
 			}
 			string text = "Cant upload non-existing file=" + fileToUpload;
@@ -139,7 +139,7 @@ namespace UcHoloplayer
 		}
 
 		[Obsolete("use uploadFileV2, only use this for OnPremises", false)]
-		public static IEnumerator FileUpload(FileX fileToUpload, UnityAction<HoloUpload.ServerAsset> callback, UnityAction<string> callbackErr = null, int uploadretry = 0, string secureUrl = "https://core.api.backend.example")
+		public static IEnumerator FileUpload(FileX fileToUpload, UnityAction<HoloUpload.ServerAsset> callback, UnityAction<string> callbackErr = null, int uploadretry = 0, string secureUrl = Constants.secureURL)
 		{
 			// Timing starts before the URL request so the logged duration covers only URL
 			// generation.
@@ -301,7 +301,7 @@ namespace UcHoloplayer
 		private static Task<HoloResponse> sendUploadPostRequest(ProjectUpload p)
 		{
 			TaskCompletionSource<HoloResponse> s = new TaskCompletionSource<HoloResponse>();
-			new Rest().post<ProjectUpload, HoloResponse>("https://core.api.backend.example/v2/projects", p, delegate(HoloResponse response)
+			new Rest().post<ProjectUpload, HoloResponse>(Constants.secureURL + "/v2/projects", p, delegate(HoloResponse response)
 			{
 				s.SetResult(response);
 			}).setOnErrorV2(delegate(UnityWebRequest req)
@@ -343,7 +343,7 @@ namespace UcHoloplayer
 		public static void uploadHoloProjectV2(ProjectUpload p, Action<string> callback)
 		{
 			string data = IO.newDefaultJsonWriter().Write(p);
-			startCoroutine(uploadHoloProjectCoroutine("https://core.api.backend.example/v2/projects", data, callback));
+			startCoroutine(uploadHoloProjectCoroutine(Constants.secureURL + "/v2/projects", data, callback));
 		}
 
 		/// <summary>
@@ -425,7 +425,7 @@ namespace UcHoloplayer
 		public static Task<Project> downloadProjectDetailsForIdV2(string id)
 		{
 			TaskCompletionSource<Project> s = new TaskCompletionSource<Project>();
-			string baseUrl = "https://core.api.backend.example/v2/projects/" + id;
+			string baseUrl = Constants.secureURL + "/v2/projects/" + id;
 			new Rest().get<HoloProjectResponse>(baseUrl.getCompleteUrl(), delegate(HoloProjectResponse r)
 			{
 				// A reply without a project or with an invalid id becomes an exception, so a
@@ -448,7 +448,7 @@ namespace UcHoloplayer
 		public static Task<ProjectContext> downloadProjectContext(string id)
 		{
 			TaskCompletionSource<ProjectContext> s = new TaskCompletionSource<ProjectContext>();
-			UnityWebRequest.Get("https://core.api.backend.example/v3/projects/" + id + "/context").SendV2().onSuccess(delegate(ProjectContextResponse resp)
+			UnityWebRequest.Get(Constants.secureURL + "/v3/projects/" + id + "/context").SendV2().onSuccess(delegate(ProjectContextResponse resp)
 			{
 				s.SetResult(resp.data);
 			}).onErrorV2 = delegate
@@ -474,7 +474,7 @@ namespace UcHoloplayer
 		public static Task<Project> downloadProjectDetailsForIdV3AdminRoute(string projId)
 		{
 			TaskCompletionSource<Project> s = new TaskCompletionSource<Project>();
-			UnityWebRequest req = UnityWebRequest.Get("https://core.api.backend.example/v1/admin/getProjectDetails?projectId=" + projId);
+			UnityWebRequest req = UnityWebRequest.Get(Constants.secureURL + "/v1/admin/getProjectDetails?projectId=" + projId);
 			req.SendV2().onSuccess(delegate(HoloProjectAdminResponse resp)
 			{
 				Project project = getProjectFromProjAdmin(resp.data);
@@ -522,27 +522,27 @@ namespace UcHoloplayer
 
 		private static string getBaseAndCurrentVersionUrl(long id)
 		{
-			return "https://core.api.backend.example/v2/projects/" + id + "/baseAndCurrentVersion";
+			return Constants.secureURL + "/v2/projects/" + id + "/baseAndCurrentVersion";
 		}
 
 		private static string getProjectVersionsUrl(string id)
 		{
-			return "https://core.api.backend.example/v2/projects/" + id + "/versions";
+			return Constants.secureURL + "/v2/projects/" + id + "/versions";
 		}
 
 		private static string getUrlToArchiveProj(long id)
 		{
-			return "https://core.api.backend.example/v2/projects/" + id + "/archive";
+			return Constants.secureURL + "/v2/projects/" + id + "/archive";
 		}
 
 		private static string getUrlToRestoreArchivedProj(long id)
 		{
-			return "https://core.api.backend.example/v2/projects/" + id + "/restore";
+			return Constants.secureURL + "/v2/projects/" + id + "/restore";
 		}
 
 		private static string getUrlDownloadCompletedProj(string id)
 		{
-			return "https://core.api.backend.example/v2/projects/" + id + "/downloadCompleted";
+			return Constants.secureURL + "/v2/projects/" + id + "/downloadCompleted";
 		}
 
 		public static Task<Project> setProjToDownloadCompleted(Project proj)
@@ -560,11 +560,11 @@ namespace UcHoloplayer
 
 		public static void getArchivedProjects(Action<List<Project>> onSuccess, Action<string> onError)
 		{
-			new Rest().get<HoloArchivedProjectResponse>("https://core.api.backend.example/v2/projects/archived", delegate(HoloArchivedProjectResponse projectResponse)
+			new Rest().get<HoloArchivedProjectResponse>(Constants.secureURL + "/v2/projects/archived", delegate(HoloArchivedProjectResponse projectResponse)
 			{
 				if (projectResponse == null)
 				{
-					Log.e("Response of https://core.api.backend.example/v2/projects/archived is null");
+					Log.e("Response of " + Constants.secureURL + "/v2/projects/archived is null");
 					// A null reply is reported as an error, while an empty list is passed to
 					// onSuccess.
 					onError.InvokeIfNotNull("List of archived projects was emtpy");
@@ -611,7 +611,7 @@ namespace UcHoloplayer
 			dictionary.Add("resetpw_email", email ?? "");
 			Dictionary<string, object> dictionary2 = dictionary;
 			string payload = Rest.jsonWriter.Write(dictionary2);
-			UnityWebRequest req = UnityWebRequest.Post("https://core.api.backend.example/v1/auth/resetPw", payload);
+			UnityWebRequest req = UnityWebRequest.Post(Constants.secureURL + "/v1/auth/resetPw", payload);
 			req.setJsonBody(payload);
 			req.SendV2().onSuccess(delegate(string resp)
 			{
@@ -648,7 +648,7 @@ namespace UcHoloplayer
 			// Old cookies are cleared first so the session id taken from this reply is the only
 			// one kept.
 			iOSUtils.clearCookie();
-			new Rest().post("https://core.api.backend.example/v1/auth/basicLogin", formParams, delegate(UnityWebRequest www)
+			new Rest().post(Constants.secureURL + "/v1/auth/basicLogin", formParams, delegate(UnityWebRequest www)
 			{
 				// The header holds name=value; only the part after the last = is stored as the
 				// session cookie.
@@ -674,7 +674,7 @@ namespace UcHoloplayer
 		{
 			TaskCompletionSource<KeyValuePair<bool, HoloUser>> s = new TaskCompletionSource<KeyValuePair<bool, HoloUser>>();
 			CookieJar.Instance.ClearCookies(true);
-			UnityWebRequest post = UnityWebRequest.Post("https://core.api.backend.example/v1/auth/basicLogin", formParams);
+			UnityWebRequest post = UnityWebRequest.Post(Constants.secureURL + "/v1/auth/basicLogin", formParams);
 			post.SendV2().onSuccess(delegate(string resp)
 			{
 				UserManager.addJsessionCookie(post.getResponseHeaders().getJsessionId().Split("=")
@@ -711,7 +711,7 @@ namespace UcHoloplayer
 		public static Task<KeyValuePair<bool, HoloUserResponse>> getLoggedInUserV2()
 		{
 			TaskCompletionSource<KeyValuePair<bool, HoloUserResponse>> s = new TaskCompletionSource<KeyValuePair<bool, HoloUserResponse>>();
-			UnityWebRequest.Get("https://core.api.backend.example/v1/users/getLoggedInUser").SendV2().onSuccess(delegate(HoloUserResponse resp)
+			UnityWebRequest.Get(Constants.secureURL + "/v1/users/getLoggedInUser").SendV2().onSuccess(delegate(HoloUserResponse resp)
 			{
 				// A reply without a user id counts as not logged in and completes normally with
 				// false instead of faulting.
@@ -742,7 +742,7 @@ namespace UcHoloplayer
 		public static Task<IEnumerable<UserCompany>> GetUserCompanies()
 		{
 			TaskCompletionSource<IEnumerable<UserCompany>> completionSource = new TaskCompletionSource<IEnumerable<UserCompany>>();
-			UnityWebRequest.Get("https://core.api.backend.example/v3/dashboard/company").SendV2().onSuccess(delegate(UserCompanyResponse response)
+			UnityWebRequest.Get(Constants.secureURL + "/v3/dashboard/company").SendV2().onSuccess(delegate(UserCompanyResponse response)
 			{
 				// A null or empty list reply completes with an empty list, never null.
 				if (response == null || response.data.isNullOrEmpty())
@@ -800,7 +800,7 @@ namespace UcHoloplayer
 
 		public static void getUserCompanies(Action<bool, UserCompany[]> onCompaniesResult)
 		{
-			new Rest().get<UserCompanyResponse>("https://core.api.backend.example/v3/dashboard/company", delegate(UserCompanyResponse resp)
+			new Rest().get<UserCompanyResponse>(Constants.secureURL + "/v3/dashboard/company", delegate(UserCompanyResponse resp)
 			{
 				if (resp == null || resp.data.isNullOrEmpty())
 				{
@@ -863,7 +863,7 @@ namespace UcHoloplayer
 		/// </summary>
 		public static bool applyTrialIfPossible(HoloUser loggedInUser)
 		{
-			new Rest().get<HoloUserResponse>("https://core.api.backend.example/v2/payments/applyTrial", delegate(HoloUserResponse resp)
+			new Rest().get<HoloUserResponse>(Constants.secureURL + "/v2/payments/applyTrial", delegate(HoloUserResponse resp)
 			{
 				// The trial overlay takes precedence; the multi-sheet overlay is shown only when
 				// the trial plan was not just activated.

@@ -168,7 +168,7 @@ namespace UcHoloplayer {
 		/// </summary>
 		public static Task<List<Project>> loadSharedProjects(string startOffsetKey = null, int stepSize = 5) {
 			var tsc = new TaskCompletionSource<List<Project>>();
-			var loading = UnityWebRequest.Get("https://core.api.zenterio.eu/v2/projects/shared").SendV2(61000).onSuccess<SharedProjectsResponse>(sharedProjects => {
+			var loading = UnityWebRequest.Get(Constants.secureURL + "/v2/projects/shared").SendV2(61000).onSuccess<SharedProjectsResponse>(sharedProjects => {
 				if (sharedProjects == null || sharedProjects.data == null) {
 					// When the response object itself is null, building this message reads its
 					// fields and throws inside the success callback, so the task is not completed

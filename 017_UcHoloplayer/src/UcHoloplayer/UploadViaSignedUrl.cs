@@ -135,7 +135,7 @@ namespace UcHoloplayer
             // Uses a 61000 timeout, the same value passed to SendV2 in the V2 and V3 requests.
             new Rest(61000, false)
                 .get<SignedURLResponse>(
-                    "https://core.api.backend.example/v1/file/signedUrl"
+                    Constants.secureURL + "/v1/file/signedUrl"
                     , context, onSignedUrlRespSucc
                 )
                 .setOnError(e =>
@@ -144,7 +144,7 @@ namespace UcHoloplayer
                     // receives the message.
                     if (!callbackErr.InvokeIfNotNull(e.Message))
                     {
-                        Log.e("failed get signedUrl for url=https://core.api.backend.example/v1/file/signedUrl");
+                        Log.e("failed get signedUrl for url=" + Constants.secureURL + "/v1/file/signedUrl");
                     }
                 });
         }
@@ -160,7 +160,7 @@ namespace UcHoloplayer
 
             // The context dictionary becomes the query string appended to the endpoint.
             var query = RestHelper.queryParamsToString(context);
-            var url = $"https://core.api.backend.example/v1/file/signedUrl{query}";
+            var url = Constants.secureURL + $"/v1/file/signedUrl{query}";
 
             MainThread.InvokeAsync(() =>
             {
@@ -195,7 +195,7 @@ namespace UcHoloplayer
             var tcs = new TaskCompletionSource<SignedURLResponseV2>();
 
             var query = RestHelper.queryParamsToString(context);
-            var url = $"https://core.api.backend.example/v3/files/signedUrl/chunked{query}";
+            var url = Constants.secureURL + $"/v3/files/signedUrl/chunked{query}";
 
             MainThread.InvokeAsync(() =>
             {

@@ -228,7 +228,7 @@ namespace ZentaFen
             };
             
             var json = Rest.jsonWriter.Write(body);
-            var post = UnityWebRequest.Post("https://project.api.zenterio.eu/v1/image2ds/" + iElementsUuid+ "/moveToDifferentRootSection", json);
+            var post = UnityWebRequest.Post(UcHoloplayer.Constants.projectApi + UcHoloplayer.Constants.domainName + "/v1/image2ds/" + iElementsUuid+ "/moveToDifferentRootSection", json);
             post.setJsonBody(json);
             if(!setUploadAuthorizationHeader(post, onError))
                 return;
@@ -255,7 +255,7 @@ namespace ZentaFen
         private static Task<Image2d> uploadNewImage2dToBackend(Image2d elementToSend)
         {
             var json = JsonHelper.newDefaultWriter().Write(elementToSend);
-            var post = UnityWebRequest.Post("https://project.api.zenterio.eu/v1/image2ds", json);
+            var post = UnityWebRequest.Post(UcHoloplayer.Constants.projectApi + UcHoloplayer.Constants.domainName + "/v1/image2ds", json);
             post.setJsonBody(json);
             setUploadAuthorizationHeaderV2(post);
             TaskCompletionSource<Image2d> defTask =
@@ -286,7 +286,7 @@ namespace ZentaFen
         /// </summary>
         public static Task<Image2d> getImage2DFromBackend(string uuid)
         {
-            var post = UnityWebRequest.Get("https://project.api.zenterio.eu/v1/image2ds/" + uuid);
+            var post = UnityWebRequest.Get(UcHoloplayer.Constants.projectApi + UcHoloplayer.Constants.domainName + "/v1/image2ds/" + uuid);
             
             setUploadAuthorizationHeaderV2(post);
             TaskCompletionSource<Image2d> defTask = new TaskCompletionSource<Image2d>();
@@ -358,7 +358,7 @@ namespace ZentaFen
             };
 
             var json = Rest.jsonWriter.Write(reqObj);
-            var post = UnityWebRequest.Post("https://project.api.zenterio.eu/v1/image2ds/" + uuid, json);
+            var post = UnityWebRequest.Post(UcHoloplayer.Constants.projectApi + UcHoloplayer.Constants.domainName + "/v1/image2ds/" + uuid, json);
             // UnityWebRequest.Post builds the upload handler; the verb is then switched to PATCH.
             post.method = "PATCH";
             post.setJsonBody(json);
@@ -515,7 +515,7 @@ namespace ZentaFen
         private static Task<Image2d> deleteImage2dInBackend(string uuid)
         {
             // An empty Post body is sent, and the verb is then changed to DELETE.
-            var post = UnityWebRequest.Post("https://project.api.zenterio.eu/v1/image2ds/" + uuid, "");
+            var post = UnityWebRequest.Post(UcHoloplayer.Constants.projectApi + UcHoloplayer.Constants.domainName + "/v1/image2ds/" + uuid, "");
             post.method = "DELETE";
             setUploadAuthorizationHeaderV2(post);
             TaskCompletionSource<Image2d> defTask =
@@ -564,7 +564,7 @@ namespace ZentaFen
             };
             
             var json = Rest.jsonWriter.Write(body);
-            var post = UnityWebRequest.Post("https://project.api.zenterio.eu/v1/projects/" + projId, json);
+            var post = UnityWebRequest.Post(UcHoloplayer.Constants.projectApi + UcHoloplayer.Constants.domainName + "/v1/projects/" + projId, json);
             post.setJsonBody(json);
             // A missing upload token is reported as (null, 403) instead of being thrown, which
             // lets the retry wrapper renew the token.
@@ -605,7 +605,7 @@ namespace ZentaFen
                 { "name", name },
             };
             var json = Rest.jsonWriter.Write(body);
-            var post = UnityWebRequest.Post("https://project.api.zenterio.eu/v1/sections", json);
+            var post = UnityWebRequest.Post(UcHoloplayer.Constants.projectApi + UcHoloplayer.Constants.domainName + "/v1/sections", json);
             post.setJsonBody(json);
             if(!setUploadAuthorizationHeader(post, (exc, responseCode403) =>
                 {
@@ -762,7 +762,7 @@ namespace ZentaFen
 
             var bulkUuidsReq = new BulkUuids{uuids = chunkedUUIDs};
             var json = Rest.jsonWriter.Write(bulkUuidsReq);
-            var post = UnityWebRequest.Post("https://project.api.zenterio.eu/v1/image2ds/bulk", json);
+            var post = UnityWebRequest.Post(UcHoloplayer.Constants.projectApi + UcHoloplayer.Constants.domainName + "/v1/image2ds/bulk", json);
             post.setJsonBody(json);
             
             // If no download token is stored, or projId is "-1", the request is sent without an
@@ -832,7 +832,7 @@ namespace ZentaFen
             }
             string json = Rest.jsonWriter.Write(jwtReqObj);
 
-            var post = UnityWebRequest.Post("https://core.api.zenterio.eu/v3/auth/token",json);
+            var post = UnityWebRequest.Post(UcHoloplayer.Constants.secureURL + "/v3/auth/token",json);
             post.setJsonBody(json);
             post.SendV2()
                 .onSuccess<JwtResponseBody>(resp =>
@@ -866,7 +866,7 @@ namespace ZentaFen
             }
             string json = Rest.jsonWriter.Write(jwtReqObj);
 
-            var post = UnityWebRequest.Post("https://core.api.zenterio.eu/v3/auth/token",json);
+            var post = UnityWebRequest.Post(UcHoloplayer.Constants.secureURL + "/v3/auth/token",json);
             post.setJsonBody(json);
             post.SendV2()
                 .onSuccess<JwtResponseBody>(resp =>
@@ -912,7 +912,7 @@ namespace ZentaFen
             };
         
             string json = Rest.jsonWriter.Write(jwtTokenObj);
-            var post = UnityWebRequest.Post("https://project.api.zenterio.eu/token/redeem",json);
+            var post = UnityWebRequest.Post(UcHoloplayer.Constants.projectApi + UcHoloplayer.Constants.domainName + "/token/redeem",json);
             post.setJsonBody(json);
             
             post.SendV2()
@@ -937,7 +937,7 @@ namespace ZentaFen
         private static void updateSectionElement(string uuid, Dictionary<string, object> body, Action<SectionResponseJson> onSectionUpdated, Action<Exception, long> onError)
         {
             var json = Rest.jsonWriter.Write(body);
-            var post = UnityWebRequest.Post("https://project.api.zenterio.eu/v1/sections/" + uuid, json);
+            var post = UnityWebRequest.Post(UcHoloplayer.Constants.projectApi + UcHoloplayer.Constants.domainName + "/v1/sections/" + uuid, json);
             post.method = "PATCH";
             post.setJsonBody(json);
             if(!setUploadAuthorizationHeader(post, onError))
@@ -1013,7 +1013,7 @@ namespace ZentaFen
         /// </summary>
         public static void getSectionElement(string projId, string sectionUuid, Action<IElement> onSucc, Action<Exception, long> onError)
         {
-            var post = UnityWebRequest.Get("https://project.api.zenterio.eu/v1/sections/" + sectionUuid);
+            var post = UnityWebRequest.Get(UcHoloplayer.Constants.projectApi + UcHoloplayer.Constants.domainName + "/v1/sections/" + sectionUuid);
             if (!setUploadAuthorizationHeader(post, onError))
                 return;
             

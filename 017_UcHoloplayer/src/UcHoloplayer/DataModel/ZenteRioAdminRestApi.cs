@@ -17,13 +17,13 @@ namespace UcHoloplayer.DataModel
     [System.Obsolete("Use GetProjectIncludingVersionHistoryAsync")]
     public static UnityWebResponse getProjectIncludingVersionHistory(string projectId, System.Action<AdminGetProjectDetailsResponse> onResponse) {
       // The project id is appended without URL escaping.
-      var response = UnityWebRequest.Get("https://app.tourcloud.example/v1/admin/getProjectDetails?projectId=" + projectId)
+      var response = UnityWebRequest.Get(Constants.secureAppURL + "/v1/admin/getProjectDetails?projectId=" + projectId)
                           .SendV2(61000)
                           .onSuccess<AdminGetProjectDetailsResponse>(onResponse);
       response.onError = (e) => {
         Log.e(e);
-        ShareHelper.openUrl("https://app.tourcloud.example/user-module/");
-        ShareHelper.openUrl("https://app.tourcloud.example/admin/index.jsp");
+        ShareHelper.openUrl(Constants.secureAppURL + "/user-module/");
+        ShareHelper.openUrl(Constants.secureAppURL + "/admin/index.jsp");
       };
       return response;
     }
@@ -37,7 +37,7 @@ namespace UcHoloplayer.DataModel
       var taskSource = new TaskCompletionSource<AdminGetProjectDetailsResponse>();
       
       // Uses a different host than the older callback variant.
-      UnityWebRequest.Get("https://core.api.tourcloud.example/v1/admin/getProjectDetails?projectId=" + projectId)
+      UnityWebRequest.Get(Constants.secureURL + "/v1/admin/getProjectDetails?projectId=" + projectId)
       .SendV2(61000)
       .onSuccess<AdminGetProjectDetailsResponse>((AdminGetProjectDetailsResponse response) => { taskSource.SetResult(response); }).onError = (e) => {
         taskSource.SetException(e);

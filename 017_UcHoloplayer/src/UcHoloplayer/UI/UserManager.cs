@@ -180,7 +180,7 @@ namespace UcHoloplayer.UI
                 return;
             }
             
-            var postReq = UnityWebRequest.Post("https://core.api.platform.example/v1/auth/logout", "");
+            var postReq = UnityWebRequest.Post(Constants.secureURL + "/v1/auth/logout", "");
             // 61000 ms timeout because the logout response can take very long even when the logout
             // itself succeeded.
             postReq.SendV2(61000).onSuccess<string>(resp => //backend takes a bit very long for some reason for this request, even if logout is completed, we need to give it that time to prevent such errors
@@ -378,7 +378,7 @@ namespace UcHoloplayer.UI
 
         public static string getLoginPageUrl(string redirectUrlSchemeAfterLogin)
         {
-            return "https://core.api.platform.example/user-module/#login" + generateAllQueryParamsForLoginPageUrl(redirectUrlSchemeAfterLogin);
+            return Constants.loginPageUrl + generateAllQueryParamsForLoginPageUrl(redirectUrlSchemeAfterLogin);
         }
 
         /**
@@ -508,11 +508,11 @@ namespace UcHoloplayer.UI
         /// </summary>
         public static void addJsessionCookie(string jsessionString)
         {
-            CookieJar.Instance.SetCookie(new Cookie("JSESSIONID=" + jsessionString + "; path=/; domain=platform.example"));
+            CookieJar.Instance.SetCookie(new Cookie("JSESSIONID=" + jsessionString + "; path=/; domain=" + Constants.domainName));
             CookieJar.Instance.SetCookie(
-                new Cookie("JSESSIONID=" + jsessionString + "; path=/; domain=core.api.platform.example"));
+                new Cookie("JSESSIONID=" + jsessionString + "; path=/; domain=" + Constants.apiSubdomain + Constants.domainName));
             CookieJar.Instance.SetCookie(
-                new Cookie("JSESSIONID=" + jsessionString + "; path=/; domain=app.platform.example"));
+                new Cookie("JSESSIONID=" + jsessionString + "; path=/; domain=" + Constants.appSubdomain + Constants.domainName));
         }
 
 
@@ -624,9 +624,9 @@ namespace UcHoloplayer.UI
             else
             {
                 new Rest(60_000)
-                        .get<HoloProjectList>("https://core.api.platform.example/v2/projects", (projectResponse) =>
+                        .get<HoloProjectList>(Constants.secureURL + "/v2/projects", (projectResponse) =>
                         {
-                            new Rest(60_000).get<HoloProjectList>("https://core.api.platform.example/v2/projects/shared",
+                            new Rest(60_000).get<HoloProjectList>(Constants.secureURL + "/v2/projects/shared",
                                 projectResponseShared =>
                                 {
                                     var allProjects = new List<Project>();
@@ -662,7 +662,7 @@ namespace UcHoloplayer.UI
 
         public string getJsessionFromCookie()
         {
-            var rawValue = CookieJar.Instance.GetCookie(JSESSIONID, new CookieAccessInfo("platform.example", "/"));
+            var rawValue = CookieJar.Instance.GetCookie(JSESSIONID, new CookieAccessInfo(Constants.domainName, "/"));
 
             return rawValue.value;
         }

@@ -10,7 +10,7 @@ namespace UcHoloplayer.Util
             {
                 // Only requests to the core backend get the component header, so third-party hosts
                 // such as storage links are left untouched.
-                if (!r.url.StartsWith("https://core.api.backend.example")) return;
+                if (!r.url.StartsWith(Constants.secureURL)) return;
 
                 r.SetRequestHeader("X-Zenterio-Component", applicationName);
             };

@@ -84,7 +84,7 @@ namespace ZentaFen.Controller
                 await IElementApiRoute.addUploadJwtTokenWithRetryV2(projectId);
             }
 
-            var request = UnityWebRequest.Get($"https://v2.project.api.example/v1/{projectId}/ielements/legacyclients/{oldElementId}");
+            var request = UnityWebRequest.Get(UcHoloplayer.Constants.projectApiV2Route + $"/{projectId}/ielements/legacyclients/{oldElementId}");
             IElementApiRoute.setUploadAuthorizationHeaderV2(request);
             var tcs = new TaskCompletionSource<List<IElementProjectApiV2>>();
             // The callback-style send is bridged to a Task. Exactly one of the success or error
@@ -187,7 +187,7 @@ namespace ZentaFen.Controller
             {
                 await IElementApiRoute.addUploadJwtTokenWithRetryV2(projectId);
             }
-            var request = UnityWebRequest.Get($"https://v2.project.api.example/v1/{projectId}/ielements/{newElementId}");
+            var request = UnityWebRequest.Get(UcHoloplayer.Constants.projectApiV2Route + $"/{projectId}/ielements/{newElementId}");
             IElementApiRoute.setUploadAuthorizationHeaderV2(request);
             var tcs = new TaskCompletionSource<IElementProjectApiV2>();
             request.SendV2()
@@ -284,7 +284,7 @@ namespace ZentaFen.Controller
             // The body is serialized once and then set again as JSON, so the request is sent with
             // a JSON content type rather than as form data.
             var jsonBodyStr = JsonHelper.newDefaultWriter().Write(videoMutationList);
-            var request = UnityWebRequest.Post($"https://v2.project.api.example/v1/mutations/{projectId}", jsonBodyStr);
+            var request = UnityWebRequest.Post(UcHoloplayer.Constants.projectApiV2Route + $"/mutations/{projectId}", jsonBodyStr);
             request.setJsonBody(jsonBodyStr);
             IElementApiRoute.setUploadAuthorizationHeaderV2(request);
             var tcs = new TaskCompletionSource<bool>();
@@ -310,7 +310,7 @@ namespace ZentaFen.Controller
                 await IElementApiRoute.addUploadJwtTokenWithRetryV2(projectId);
             }
 
-            var request = UnityWebRequest.Get($"https://v2.project.api.example/v1/{projectId}/ielements?itemsPerPage=100&Type=Video360");
+            var request = UnityWebRequest.Get(UcHoloplayer.Constants.projectApiV2Route + $"/{projectId}/ielements?itemsPerPage=100&Type=Video360");
             IElementApiRoute.setUploadAuthorizationHeaderV2(request);
             var tcs = new TaskCompletionSource<string>();
             request.SendV2()
