@@ -113,6 +113,17 @@ namespace Server
             }
         }
 
+        /// A project made as the company dashboard makes it, in the user's first group.
+        public ProjectRec createProject(User u, string name)
+        {
+            lock (gate)
+            {
+                var rec = newProject(u, state.groups.First(g => g.members.Contains(u.userId)), new JObject { ["name"] = name, ["accessLevel"] = "unlisted" });
+                save();
+                return rec;
+            }
+        }
+
         Res handle(Req r)
         {
             lock (gate)

@@ -65,6 +65,24 @@ namespace RenraVo.SimpleUi.UI.ListUi
         }
 
         /// <summary>
+        /// Adds the items and updates the filtered view and its listeners.
+        /// </summary>
+        public new void AddRange(IEnumerable<T> items)
+        {
+            base.AddRange(items);
+            refreshList();
+        }
+
+        /// <summary>
+        /// Empties the list and updates the filtered view and its listeners.
+        /// </summary>
+        public new void Clear()
+        {
+            base.Clear();
+            refreshList();
+        }
+
+        /// <summary>
         /// Inserts the item at the index; with refresh the filtered view and its listeners are
         /// updated right away.
         /// </summary>
