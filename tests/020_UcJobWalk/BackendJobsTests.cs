@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+using CaldaDor.DataModel;
+using Tests.HoloViewer;
+using UcHoloplayer;
+using UcHoloplayer.UI;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.UcJobWalk
+{
+    /// The program's backend jobs, from JobWalkStart's screens, against the backend stand-in.
+    [Collection("UnityEngine scene")]
+    public class BackendJobsTests : IDisposable
+    {
+        readonly BackendSession backend = new BackendSession();
+
+        public void Dispose() => backend.Dispose();
+
+        [Fact]
+        public void aWrongPasswordIsRefusedTheRightOneLogsInAndLogOutEndsTheSession()
+        {
+            backend.startApp();
+
+            Assert.False(backend.logInOnScreen("wrong", 3));
+            Assert.NotNull(ViewerUi.find("PasswordInput"));
+
+            Assert.True(backend.logInOnScreen());
+            ViewerUi.click("SidebarButton");
+            EngineLoop.runFramesFor(0.2f);
+            Assert.Contains(BackendSession.email, ViewerUi.texts());
+
+            ViewerUi.click("BtnLogout");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Log in to see your online projects"), 10));
+            Assert.Null(UserManager.InstanceV2().loggedInUser);
+            var stillIn = HoloRestHelper.getLoggedInUserV2();
+            Assert.True(EngineLoop.runUntil(() => stillIn.IsCompleted, 10));
+            Assert.True(stillIn.IsFaulted || !stillIn.Result.Key);
+        }
+    
+        [Fact]
+        public void theOnlineListPagesRefreshesAndSearches()
+        {
+            for (int i = 1; i <= 12; i++) backend.server.createProject(backend.user, "Site " + i);
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Site 3"), 10));
+            Assert.DoesNotContain("Site 2", ViewerUi.texts());
+
+            // The end of the list scrolls into view: the next page arrives.
+            var content = ViewerUi.find("Content").GetComponent<RectTransform>();
+            content.anchoredPosition = new Vector2(0, 100000);
+            EngineLoop.runFramesFor(0.2f);
+            content.anchoredPosition = Vector2.zero;
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Site 1"), 10));
+
+            // Pull to refresh shows a project made online meanwhile.
+            backend.server.createProject(backend.user, "Yard 13");
+            content.anchoredPosition = new Vector2(0, -100);
+            EngineLoop.runFramesFor(0.3f);
+            content.anchoredPosition = Vector2.zero;
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Yard 13"), 10));
+
+            ViewerUi.type("SearchInput", "yard");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Yard 13") && !ViewerUi.texts().Contains("Site 12"), 10));
+        }
+    }
+}

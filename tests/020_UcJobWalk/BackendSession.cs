@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Linq;
+using CaldaDor.DataModel;
+using Server;
+using RenraVo.SimpleUi.Util;
+using Tests.HoloViewer;
+using UcHoloplayer.UI;
+using UnityEngine;
+using ZentaFen;
+
+namespace Tests.UcJobWalk
+{
+    /// <summary>
+    /// The backend stand-in (stubs/Server) started in this process on a free port, with one free account;
+    /// the engine's name resolution (UNITY_HOSTS) points the program's backend hosts at it.
+    /// </summary>
+    sealed class BackendSession : IDisposable
+    {
+        public const string email = "walker@site.example", password = "pw-walker";
+        public readonly Backend server;
+        public readonly Server.User user;
+        readonly string data = Path.Combine(Path.GetTempPath(), "backend-" + Guid.NewGuid().ToString("N"));
+
+        public BackendSession()
+        {
+            server = new Backend(0, data);
+            user = server.addUser(email, password);
+            Environment.SetEnvironmentVariable("UNITY_HOSTS", $"*.capture-cloud.example={server.baseUrl},*.capture-global.example={server.baseUrl}");
+            Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", null);
+        }
+
+        public ProjectRec project(string name) => server.state.projects.Values.Single(p => p.p.Value<string>("name") == name);
+
+        /// <summary>Starts the program as the Player does, online.</summary>
+        public void startApp(Action beforeStart = null)
+        {
+            EngineLoop.reset();
+            MainThread.getInstance();
+            var cam = new GameObject("Main Camera");
+            cam.tag = "MainCamera";
+            cam.AddComponent<Camera>();
+            beforeStart?.Invoke();
+            new GameObject("JobWalkStart").AddComponent<JobWalkStart>();
+            EngineLoop.runFramesFor(0.3f);
+        }
+
+        /// <summary>Logs in on the program's login screen, opened from the project list.</summary>
+        public bool logInOnScreen(string pw = password, float wait = 10)
+        {
+            if (!EngineLoop.runUntil(() => ViewerUi.find("LoginButton") != null || ViewerUi.find("PasswordInput") != null, 10)) return false;
+            if (ViewerUi.find("PasswordInput") == null) ViewerUi.click("LoginButton");
+            EngineLoop.runUntil(() => ViewerUi.find("PasswordInput") != null, 5);
+            ViewerUi.type("EmailInput", email);
+            ViewerUi.type("PasswordInput", pw);
+            ViewerUi.click("SignInButton");
+            return EngineLoop.runUntil(() => UserManager.InstanceV2().loggedInUser?.userId == user.userId, wait);
+        }
+
+        public void Dispose()
+        {
+            foreach (var p in ProjectStatusManager.getTours().Select(t => t.first).ToList()) ProjectStatusManager.deleteHoloFromDevice(p);
+            UserManager.InstanceV2().loggedInUser = null;
+            EngineLoop.reset();
+            Environment.SetEnvironmentVariable("UNITY_HOSTS", null);
+            server.Dispose();
+            try { Directory.Delete(data, true); } catch (IOException) { }
+        }
+    }
+}
