@@ -5,6 +5,8 @@ using Tests.HoloViewer;
 using UcHoloplayer;
 using UcHoloplayer.UI;
 using UnityEngine;
+using UnityEngine.UI;
+using ZentaFen;
 using Xunit;
 
 namespace Tests.UcJobWalk
@@ -63,6 +65,36 @@ namespace Tests.UcJobWalk
 
             ViewerUi.type("SearchInput", "yard");
             Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Yard 13") && !ViewerUi.texts().Contains("Site 12"), 10));
+        }
+    
+        static void choose(string dropdownHolder, int entry)
+        {
+            ViewerUi.find(dropdownHolder).GetComponentInChildren<Dropdown>().value = entry;
+        }
+
+        [Fact]
+        public void aProjectIsCreatedInTheChosenGroupAndDownloaded()
+        {
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("NoOnlineProjectsLeft") != null, 10));
+            ViewerUi.click("NewProjectButton");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("group-dropdown")?.GetComponentInChildren<Dropdown>()?.options.Count == 2, 10));
+
+            ViewerUi.type("project-name-input-field", "Tower");
+            ViewerUi.type("project-area-input-field", "120");
+            ViewerUi.type("project-address-input-field", "Main Street 1");
+            choose("group-dropdown", 1);
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("project-manager-dropdown").GetComponentInChildren<Dropdown>().options.Count == 2
+                && ViewerUi.find("project-manager-dropdown").GetComponentInChildren<Dropdown>().options[1].text == "walker", 10));
+            choose("project-manager-dropdown", 1);
+            ViewerUi.click("upload-button");
+
+            Assert.True(EngineLoop.runUntil(() => ProjectStatusManager.getTours().Any(t => t.first.name == "Tower" && t.first.hasValidId()), 20));
+            var online = backend.project("Tower");
+            Assert.Equal(backend.server.state.groups.Single().id, online.groupId);
+            Assert.Equal(120, online.p.Value<long>("sqrftUse"));
+            Assert.Equal(online.p.Value<string>("id"), ProjectStatusManager.getTours().Single(t => t.first.name == "Tower").first.id);
         }
     }
 }
