@@ -91,6 +91,14 @@ namespace Server
             lock (gate) File.WriteAllText(statePath, JsonConvert.SerializeObject(state, Formatting.Indented));
         }
 
+        /// Where stored files are served: the files host of the domain the request was made to (the client keeps
+        /// scheme, host and path of an upload URL), else this server's own address.
+        string filesBase(Req r)
+        {
+            int i = r == null ? -1 : r.host.IndexOf(".api.");
+            return i < 0 ? baseUrl : "https://files." + r.host.Substring(i + 5);
+        }
+
         string newId() => (state.nextId++).ToString();
         static long now() => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
         static string secret() => Guid.NewGuid().ToString("N");
@@ -118,7 +126,7 @@ namespace Server
         {
             lock (gate)
             {
-                var rec = newProject(u, state.groups.First(g => g.members.Contains(u.userId)), new JObject { ["name"] = name, ["accessLevel"] = "unlisted" });
+                var rec = newProject(null, u, state.groups.First(g => g.members.Contains(u.userId)), new JObject { ["name"] = name, ["accessLevel"] = "unlisted" });
                 save();
                 return rec;
             }
@@ -399,7 +407,7 @@ namespace Server
         }
 
         /// A new project in a group: its file is a .holo zip holding an empty slides.json.
-        ProjectRec newProject(User u, Group g, JObject fields)
+        ProjectRec newProject(Req r, User u, Group g, JObject fields)
         {
             var id = newId();
             var p = new JObject { ["id"] = id };
@@ -423,7 +431,7 @@ namespace Server
                 using (var zip = ZipFile.Open(file, ZipArchiveMode.Create))
                 using (var w = new StreamWriter(zip.CreateEntry("slides.json").Open()))
                     w.Write(new JObject { ["slides"] = new JArray(), ["settings"] = new JObject { ["projectFormatVersion"] = projectFormatVersion } }.ToString());
-                p["fileUrl"] = baseUrl + "/" + key;
+                p["fileUrl"] = filesBase(r) + "/" + key;
             }
             state.projects[id] = rec;
             addVersion(rec, u, 0, t);
@@ -446,7 +454,7 @@ namespace Server
             var b = (JObject)r.json;
             var g = state.groups.FirstOrDefault(x => x.companyId == c.id && x.id == b.Value<string>("groupId"));
             if (g == null) return err(404, "not_found_error", "No such group");
-            var rec = newProject(u, g, new JObject { ["name"] = b["name"], ["clientName"] = b["clientName"], ["address"] = b["address"], ["accessLevel"] = b["accessLevel"] ?? "unlisted",
+            var rec = newProject(r, u, g, new JObject { ["name"] = b["name"], ["clientName"] = b["clientName"], ["address"] = b["address"], ["accessLevel"] = b["accessLevel"] ?? "unlisted",
                 ["projectManagerIdentity"] = b["projectManagerIdentity"], ["sqrftUse"] = b.Value<long?>("sqft") ?? 0 });
             return ok(projectJson(rec, u));
         }
@@ -476,7 +484,7 @@ namespace Server
                     return Res.json(o, 400);
                 }
                 var fields = new JObject(b.Properties().Where(x => !serverOwned.Contains(x.Name)));
-                rec = newProject(u, gs[0], fields);
+                rec = newProject(r, u, gs[0], fields);
                 return ok(projectJson(rec, u));
             }
             if (!state.projects.TryGetValue(id, out rec)) return err(404, "not_found_error", "Project not found");
@@ -525,7 +533,7 @@ namespace Server
             if (refused != null) return refused;
             var sig = secret();
             signedPaths[key] = sig;
-            var url = baseUrl + key + "?sig=" + sig;
+            var url = filesBase(r) + key + "?sig=" + sig;
             return ok(new JObject { ["uploadUrl"] = url, ["largeUploadUrl"] = url, ["method"] = "PUT", ["type"] = type, ["headers"] = new JObject() });
         }
 
@@ -551,8 +559,8 @@ namespace Server
             for (long start = 0, i = 0; start < size || i == 0; start += chunkSize, i++)
                 chunks.Add(new JObject { ["url"] = $"{baseUrl}/uploads/{id}/chunk/{i}", ["method"] = "PUT", ["headers"] = new JObject { ["Content-Type"] = type },
                     ["bytes"] = new JObject { ["start"] = start, ["length"] = Math.Min(chunkSize, size - start) } });
-            chunkedUploads[id] = new JObject { ["target"] = target, ["count"] = chunks.Count };
-            return ok(new JObject { ["chunks"] = chunks, ["downloadUrl"] = baseUrl + target, ["expiration"] = DateTime.UtcNow.AddDays(1).ToString("o"),
+            chunkedUploads[id] = new JObject { ["target"] = target, ["count"] = chunks.Count, ["base"] = filesBase(r) };
+            return ok(new JObject { ["chunks"] = chunks, ["downloadUrl"] = filesBase(r) + target, ["expiration"] = DateTime.UtcNow.AddDays(1).ToString("o"),
                 ["finalize"] = new JObject { ["url"] = $"{baseUrl}/uploads/{id}/finalize", ["method"] = "PUT", ["headers"] = new JObject(), ["body"] = new JObject { ["uploadId"] = id }.ToString(Formatting.None) } });
         }
 
@@ -570,7 +578,7 @@ namespace Server
             using (var o = File.Create(file)) foreach (var x in parts) { var bytes = File.ReadAllBytes(x); o.Write(bytes, 0, bytes.Length); }
             Directory.Delete(dir, true);
             chunkedUploads.Remove(seg[1]);
-            return ok(new JObject { ["downloadUrl"] = baseUrl + up.Value<string>("target") });
+            return ok(new JObject { ["downloadUrl"] = up.Value<string>("base") + up.Value<string>("target") });
         }
 
         Res serveFile(Req r)

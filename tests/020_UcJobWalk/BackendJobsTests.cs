@@ -3,6 +3,7 @@ using System.Linq;
 using CaldaDor.DataModel;
 using Tests.HoloViewer;
 using UcHoloplayer;
+using UcHoloplayer.DataModel;
 using UcHoloplayer.UI;
 using UnityEngine;
 using UnityEngine.UI;
@@ -95,6 +96,42 @@ namespace Tests.UcJobWalk
             Assert.Equal(backend.server.state.groups.Single().id, online.groupId);
             Assert.Equal(120, online.p.Value<long>("sqrftUse"));
             Assert.Equal(online.p.Value<string>("id"), ProjectStatusManager.getTours().Single(t => t.first.name == "Tower").first.id);
+        }
+    
+        /// <summary>Opens the project on the device and presses its upload button.</summary>
+        static void uploadFromProjectScreen(Project project)
+        {
+            if (ViewerUi.find("Prefab_JwaProjDetailScreenV4") == null)
+            {
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProjectButton") != null, 10));
+                ViewerUi.click("ProjectButton");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_JwaProjDetailScreenV4") != null, 5));
+            }
+            ViewerUi.click("button-upload");
+        }
+
+        [Fact]
+        public void aLocalProjectIsUploadedAndAChangeBecomesANewVersion()
+        {
+            var project = JobWalkStartTests.newLocalProject("Ground floor");
+            project.name = "Depot";
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => project.hasValidId() && project.status == HoloStatus.Synced, 30));
+            var online = backend.project("Depot");
+            Assert.Equal(project.id, online.p.Value<string>("id"));
+            Assert.Single(online.versions);
+
+            project.description = "second walk";
+            project.setStatus(HoloStatus.TOUR_STATUS_INIT);
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => online.versions.Count == 2 && project.status == HoloStatus.Synced, 30));
+            Assert.Equal("second walk", online.p.Value<string>("description"));
+            Assert.Equal(online.p.Value<long>("modifiedAt"), project.modifiedAt);
+            var holo = backend.server.dataDir + new Uri(online.p.Value<string>("fileUrl")).AbsolutePath;
+            Assert.True(System.IO.File.Exists(holo));
         }
     }
 }
