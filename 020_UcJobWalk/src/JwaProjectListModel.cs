@@ -348,7 +348,7 @@ public class JwaProjectListModel
     {
         // The matches are collected into a list first, because removing from a list while it is
         // being walked would fail.
-        getCurrentOnlineList().Where(p => localProjects.AnyIncludingFilterObject(e => e.first.id == p.first.id)).
+        getCurrentOnlineList().Where(p => localProjects.AnyIncludingFilterObject(e => e.first.id == p.first.id)).ToList().
             ForEach(p => getCurrentOnlineList().Remove(p));
     }
 

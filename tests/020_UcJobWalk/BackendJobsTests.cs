@@ -133,5 +133,37 @@ namespace Tests.UcJobWalk
             var holo = backend.server.dataDir + new Uri(online.p.Value<string>("fileUrl")).AbsolutePath;
             Assert.True(System.IO.File.Exists(holo));
         }
+    
+        [Fact]
+        public void anOnlineProjectIsDownloadedWithItsSheet()
+        {
+            var project = JobWalkStartTests.newLocalProject("Ground floor");
+            project.name = "Annex";
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => project.hasValidId() && project.status == HoloStatus.Synced, 30));
+            EngineLoop.runFramesFor(3f);
+
+            backend.startApp();
+            ViewerUi.click("ProjMenuButton");
+            EngineLoop.runFrame();
+            ViewerUi.click("RemoveFromDeviceButton");
+            EngineLoop.runFrame();
+            ViewerUi.clickLabel("DELETE");
+            Assert.True(EngineLoop.runUntil(() => !ProjectStatusManager.getTours().Any(), 5));
+            var content = ViewerUi.find("Content").GetComponent<RectTransform>();
+            content.anchoredPosition = new Vector2(0, -100);
+            EngineLoop.runFramesFor(0.3f);
+            content.anchoredPosition = Vector2.zero;
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("OnlineProjects")?.GetComponentsInChildren<Text>().Any(t => t.text == "Annex") == true, 10));
+            ViewerUi.clickLabel("Select");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("DownloadFullProj") != null, 5));
+            ViewerUi.click("DownloadFullProj");
+
+            Assert.True(EngineLoop.runUntil(() => ProjectStatusManager.getTours().Any(t => t.first.name == "Annex" && t.first.status == HoloStatus.Synced), 30));
+            var local = ProjectStatusManager.getTours().Single(t => t.first.name == "Annex").first;
+            Assert.Contains("\"slideName\":\"Ground floor\"", System.IO.File.ReadAllText(System.IO.Path.Combine(local.getProjectFolder().path, "slides.json")));
+        }
     }
 }

@@ -62,6 +62,10 @@ namespace Tests.UcJobWalk
             foreach (var p in ProjectStatusManager.getTours().Select(t => t.first).ToList()) ProjectStatusManager.deleteHoloFromDevice(p);
             UserManager.InstanceV2().loggedInUser = null;
             EngineLoop.reset();
+            var stored = Path.Combine(Application.persistentDataPath, "user");
+            if (Directory.Exists(stored)) Directory.Delete(stored, true);
+            UnityEngine.Networking.UnityWebRequest.ClearCookieCache();
+            HTTP.CookieJar.Instance.ClearCookies();
             Environment.SetEnvironmentVariable("UNITY_HOSTS", null);
             server.Dispose();
             try { Directory.Delete(data, true); } catch (IOException) { }
