@@ -165,5 +165,26 @@ namespace Tests.UcJobWalk
             var local = ProjectStatusManager.getTours().Single(t => t.first.name == "Annex").first;
             Assert.Contains("\"slideName\":\"Ground floor\"", System.IO.File.ReadAllText(System.IO.Path.Combine(local.getProjectFolder().path, "slides.json")));
         }
+    
+        void publishVersion(string version, bool enforce)
+        {
+            var feed = System.IO.Path.Combine(backend.server.dataDir, "apps", "jobwalk_com", "jobWalkVersions.txt");
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(feed));
+            System.IO.File.WriteAllText(feed, "{\"id\":\"jobwalk\",\"latestVersions\":[{\"platform\":\"win64\",\"version\":\"" + version +
+                "\",\"updateUrl\":\"https://capture-links.example/update\",\"enforceUpdate\":" + (enforce ? "true" : "false") + "}]}");
+        }
+
+        [Fact]
+        public void aNewerVersionShowsTheUpdateBannerAndAnEnforcedOneTheForcedUpdateScreen()
+        {
+            publishVersion("99.0.0", false);
+            backend.startApp();
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("DownloadButton") != null, 10));
+            Assert.Null(ViewerUi.find("UpdateButton"));
+
+            publishVersion("99.0.0", true);
+            backend.startApp();
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("UpdateButton") != null, 10));
+        }
     }
 }
