@@ -8,6 +8,8 @@ using UcHoloplayer.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using ZentaFen;
+using JallaRex;
+using RenraVo.SimpleUi.Util;
 using Xunit;
 
 namespace Tests.UcJobWalk
@@ -185,6 +187,25 @@ namespace Tests.UcJobWalk
             publishVersion("99.0.0", true);
             backend.startApp();
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("UpdateButton") != null, 10));
+        }
+    
+        [Fact]
+        public void theRobotWalkMetricsAreUploadedAndMailedWithTheProject()
+        {
+            var project = JobWalkStartTests.newLocalProject("Ground floor");
+            project.name = "Plant";
+            backend.startApp();
+            IoC.injectComp<SpotMetrics>(this, true).setup(project); // as the dog walk starts
+            Assert.True(backend.logInOnScreen());
+
+            uploadFromProjectScreen(project);
+
+            var mails = System.IO.Path.Combine(backend.server.dataDir, "_server", "mail");
+            Assert.True(EngineLoop.runUntil(() => System.IO.Directory.GetFiles(mails, "*spotwalk*").Length == 1, 30));
+            var mail = Newtonsoft.Json.Linq.JObject.Parse(System.IO.File.ReadAllText(System.IO.Directory.GetFiles(mails, "*spotwalk*")[0]));
+            Assert.Equal(project.id, mail.Value<string>("projectId"));
+            var metricsFile = backend.server.dataDir + new Uri(mail.Value<string>("metricsUrl")).AbsolutePath;
+            Assert.True(System.IO.File.Exists(metricsFile));
         }
     }
 }
