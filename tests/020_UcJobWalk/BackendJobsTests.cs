@@ -207,5 +207,28 @@ namespace Tests.UcJobWalk
             var metricsFile = backend.server.dataDir + new Uri(mail.Value<string>("metricsUrl")).AbsolutePath;
             Assert.True(System.IO.File.Exists(metricsFile));
         }
+    
+        [Fact]
+        public void aChangeOnTopOfAnOlderVersionLeadsToTheMergeScreen() => FloorplanHudTests.onTheFrameLoopsContext(() =>
+        {
+            var project = JobWalkStartTests.newLocalProject("Ground floor");
+            project.name = "Hall";
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => project.hasValidId() && project.status == HoloStatus.Synced, 30));
+            var online = backend.project("Hall");
+            online.p["modifiedAt"] = online.p.Value<long>("modifiedAt") + 60000; // saved meanwhile on another device
+
+            project.description = "my change";
+            project.setStatus(HoloStatus.TOUR_STATUS_INIT);
+            uploadFromProjectScreen(project);
+
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("KeepMyVersion") != null, 30));
+            ViewerUi.click("KeepMyVersion");
+            EngineLoop.runFramesFor(0.2f);
+            ViewerUi.clickLabel("DELETE ONLINE CHANGES");
+            Assert.True(EngineLoop.runUntil(() => online.p.Value<string>("description") == "my change" && online.versions.Count == 2, 30));
+        });
     }
 }
