@@ -230,5 +230,26 @@ namespace Tests.UcJobWalk
             ViewerUi.clickLabel("DELETE ONLINE CHANGES");
             Assert.True(EngineLoop.runUntil(() => online.p.Value<string>("description") == "my change" && online.versions.Count == 2, 30));
         });
+    
+        [Fact]
+        public void aProjectFrozenOnTheServerIsRefusedAndShownFrozen() => FloorplanHudTests.onTheFrameLoopsContext(() =>
+        {
+            var project = JobWalkStartTests.newLocalProject("Ground floor");
+            project.name = "Quay";
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => project.hasValidId() && project.status == HoloStatus.Synced, 30));
+            var online = backend.project("Quay");
+            online.quotas.Add(Newtonsoft.Json.Linq.JObject.Parse("{\"identifier\":\"waypoint\",\"current\":12,\"limit\":10,\"deadline\":\"2020-01-01T00:00:00Z\",\"tentative\":false}"));
+
+            project.description = "after the deadline";
+            project.setStatus(HoloStatus.TOUR_STATUS_INIT);
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => project.status == HoloStatus.UPLOAD_FAILURE, 30));
+            Assert.Single(online.versions);
+
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Any(t => t.StartsWith("Upload failed.")), 5));
+        });
     }
 }
