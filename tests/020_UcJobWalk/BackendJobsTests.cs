@@ -8,6 +8,8 @@ using UcHoloplayer.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using ZentaFen;
+using JallaRex;
+using RenraVo.SimpleUi.Util;
 using Xunit;
 
 namespace Tests.UcJobWalk
@@ -165,5 +167,89 @@ namespace Tests.UcJobWalk
             var local = ProjectStatusManager.getTours().Single(t => t.first.name == "Annex").first;
             Assert.Contains("\"slideName\":\"Ground floor\"", System.IO.File.ReadAllText(System.IO.Path.Combine(local.getProjectFolder().path, "slides.json")));
         }
+    
+        void publishVersion(string version, bool enforce)
+        {
+            var feed = System.IO.Path.Combine(backend.server.dataDir, "apps", "jobwalk_com", "jobWalkVersions.txt");
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(feed));
+            System.IO.File.WriteAllText(feed, "{\"id\":\"jobwalk\",\"latestVersions\":[{\"platform\":\"win64\",\"version\":\"" + version +
+                "\",\"updateUrl\":\"https://capture-links.example/update\",\"enforceUpdate\":" + (enforce ? "true" : "false") + "}]}");
+        }
+
+        [Fact]
+        public void aNewerVersionShowsTheUpdateBannerAndAnEnforcedOneTheForcedUpdateScreen()
+        {
+            publishVersion("99.0.0", false);
+            backend.startApp();
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("DownloadButton") != null, 10));
+            Assert.Null(ViewerUi.find("UpdateButton"));
+
+            publishVersion("99.0.0", true);
+            backend.startApp();
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("UpdateButton") != null, 10));
+        }
+    
+        [Fact]
+        public void theRobotWalkMetricsAreUploadedAndMailedWithTheProject()
+        {
+            var project = JobWalkStartTests.newLocalProject("Ground floor");
+            project.name = "Plant";
+            backend.startApp();
+            IoC.injectComp<SpotMetrics>(this, true).setup(project); // as the dog walk starts
+            Assert.True(backend.logInOnScreen());
+
+            uploadFromProjectScreen(project);
+
+            var mails = System.IO.Path.Combine(backend.server.dataDir, "_server", "mail");
+            Assert.True(EngineLoop.runUntil(() => System.IO.Directory.GetFiles(mails, "*spotwalk*").Length == 1, 30));
+            var mail = Newtonsoft.Json.Linq.JObject.Parse(System.IO.File.ReadAllText(System.IO.Directory.GetFiles(mails, "*spotwalk*")[0]));
+            Assert.Equal(project.id, mail.Value<string>("projectId"));
+            var metricsFile = backend.server.dataDir + new Uri(mail.Value<string>("metricsUrl")).AbsolutePath;
+            Assert.True(System.IO.File.Exists(metricsFile));
+        }
+    
+        [Fact]
+        public void aChangeOnTopOfAnOlderVersionLeadsToTheMergeScreen() => FloorplanHudTests.onTheFrameLoopsContext(() =>
+        {
+            var project = JobWalkStartTests.newLocalProject("Ground floor");
+            project.name = "Hall";
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => project.hasValidId() && project.status == HoloStatus.Synced, 30));
+            var online = backend.project("Hall");
+            online.p["modifiedAt"] = online.p.Value<long>("modifiedAt") + 60000; // saved meanwhile on another device
+
+            project.description = "my change";
+            project.setStatus(HoloStatus.TOUR_STATUS_INIT);
+            uploadFromProjectScreen(project);
+
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("KeepMyVersion") != null, 30));
+            ViewerUi.click("KeepMyVersion");
+            EngineLoop.runFramesFor(0.2f);
+            ViewerUi.clickLabel("DELETE ONLINE CHANGES");
+            Assert.True(EngineLoop.runUntil(() => online.p.Value<string>("description") == "my change" && online.versions.Count == 2, 30));
+        });
+    
+        [Fact]
+        public void aProjectFrozenOnTheServerIsRefusedAndShownFrozen() => FloorplanHudTests.onTheFrameLoopsContext(() =>
+        {
+            var project = JobWalkStartTests.newLocalProject("Ground floor");
+            project.name = "Quay";
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => project.hasValidId() && project.status == HoloStatus.Synced, 30));
+            var online = backend.project("Quay");
+            online.quotas.Add(Newtonsoft.Json.Linq.JObject.Parse("{\"identifier\":\"waypoint\",\"current\":12,\"limit\":10,\"deadline\":\"2020-01-01T00:00:00Z\",\"tentative\":false}"));
+
+            project.description = "after the deadline";
+            project.setStatus(HoloStatus.TOUR_STATUS_INIT);
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => project.status == HoloStatus.UPLOAD_FAILURE, 30));
+            Assert.Single(online.versions);
+
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Any(t => t.StartsWith("Upload failed.")), 5));
+        });
     }
 }
