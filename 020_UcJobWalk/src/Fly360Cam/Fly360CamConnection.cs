@@ -336,9 +336,7 @@ namespace Fly360Cam
             String ip = iOSUtils.getRouterIP();
             if (ip != null)
             {
-                // The value is used as the whole base, so it must carry its own scheme for the
-                // URLs built from it to work.
-                fly360CameraBaseUrl = ip;
+                fly360CameraBaseUrl = http + ip;
             }
 
             // Same retry rule as the other camera: the counter is decremented per failure, and a

@@ -1284,6 +1284,35 @@ namespace UcJobWalk.Osc
             Action<Error> onError,
             ref Action cancelAction)
         {
+            var queue = new TaskQueueV3<bool>(1);
+            var hdrFiles = new List<FileX>();
+            queue.OnFinishedLastTask = () =>
+            {
+                onProgress.InvokeIfNotNull(100f);
+                if (cancelImage)
+                {
+                    onError.InvokeIfNotNull(new Error("-2", "Take picture canceled by user"));
+                    return;
+                }
+                if (hdrFiles.Count != imageURLS.Length || hdrFiles.Any(f => f == null || !f.exists))
+                {
+                    onError.InvokeIfNotNull(new Error("-1", "Image download failed. HDR mode"));
+                    return;
+                }
+                string dstImage = Application.temporaryCachePath + INSTA_ONEX_STITCHED_IMG;
+                new FileX(dstImage).aEx_delete();
+                var onDone = new Action(() => onPictureTaken.Invoke(new FileX(dstImage).readAllBytes()));
+                Action<string> onErr = err => onError.InvokeIfNotNull(new Error("-2", "Error stitching the image"));
+                if (!stitchHDRInstaONEX(hdrFiles[0].getFullPath(), hdrFiles[1].getFullPath(), hdrFiles[2].getFullPath(),
+                        dstImage, onDone, onErr))
+                {
+                    onErr("HDR stitching not available");
+                }
+            };
+            for (var i = 0; i < imageURLS.Length; i++)
+            {
+                addDownloadTask(imageURLS[i], queue, hdrFiles, new FileX(getHDRTempFileName(i)));
+            }
         }
 
         private static async void addDownloadTask(string url, TaskQueueV3<bool> queue, List<FileX> hdrFiles,
