@@ -5,7 +5,7 @@
 // Host header, so each host is one camera with its own files, options, sessions and capture state, kept in
 // memory. Every capture stores a 2:1 JPEG drawn here with its sequence number; a video capture stores a
 // placeholder file. `--sd-card none` and `--battery <0..1>` make every camera report a missing card and that
-// battery level the way each kind reports them.
+// battery level the way each kind reports them (an OSC camera, a Theta, still captures into its internal memory).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -231,11 +231,11 @@ namespace Camera360
                 ["state"] = new JObject {
                     ["sessionId"] = cam.sessions.LastOrDefault(),
                     ["batteryLevel"] = Math.Round(battery, 2),
-                    ["storageUri"] = sdCard ? "http://" + cam.host + "/files/" : "",
+                    ["storageUri"] = storage(cam) ? "http://" + cam.host + "/files/" : "",
                     ["storageChanged"] = false,
                     ["_captureStatus"] = cam.recordingSince.HasValue ? "shooting" : "idle",
                     ["_recordedTime"] = cam.recordingSince.HasValue ? (int)(now - cam.recordingSince.Value).TotalSeconds : 0,
-                    ["_recordableTime"] = sdCard ? 1500 : 0,
+                    ["_recordableTime"] = storage(cam) ? 1500 : 0,
                     ["_latestFileUrl"] = latest == null ? "" : fileUrl(cam, latest),
                     ["_batteryState"] = "disconnect",
                     ["_apiVersion"] = 2,
@@ -270,9 +270,12 @@ namespace Camera360
             return hdr != null && (hdr.Type == JTokenType.Boolean ? (bool)hdr : (string)hdr != "off" && (string)hdr != "");
         }
 
-        private long totalSpace => sdCard ? 64L * 1024 * 1024 * 1024 : 0;
+        /// The OSC cameras (a Theta) also have internal memory; the others store on their card.
+        private bool storage(Camera cam) => sdCard || cam.kind == "osc";
 
-        private long remainingSpace(Camera cam) => sdCard ? totalSpace - cam.files.Sum(f => (long)f.data.Length) : 0;
+        private long totalSpace(Camera cam) => storage(cam) ? 64L * 1024 * 1024 * 1024 : 0;
+
+        private long remainingSpace(Camera cam) => storage(cam) ? totalSpace(cam) - cam.files.Sum(f => (long)f.data.Length) : 0;
 
         private StoredFile capture(Camera cam, string prefix, float exposure = 0)
         {
@@ -316,9 +319,9 @@ namespace Camera360
                     foreach (var n in p["optionNames"] ?? new JArray()) {
                         var option = (string)n;
                         switch (option) {
-                            case "totalSpace": options[option] = totalSpace; break;
+                            case "totalSpace": options[option] = totalSpace(cam); break;
                             case "remainingSpace": options[option] = remainingSpace(cam); break;
-                            case "remainingPictures": options[option] = sdCard ? remainingSpace(cam) / 400000 : 0; break;
+                            case "remainingPictures": options[option] = remainingSpace(cam) / 400000; break;
                             case "captureStatus": options[option] = cam.recordingSince.HasValue ? "shooting" : "idle"; break;
                             default: if (cam.options[option] != null) options[option] = cam.options[option]; break;
                         }
@@ -326,7 +329,7 @@ namespace Camera360
                     return Reply.json(done(name, new JObject { ["options"] = options }));
                 }
                 case "camera.takePicture": {
-                    if (!sdCard) return error(name, "serviceUnavailable", "No SD card inserted");
+                    if (!storage(cam)) return error(name, "serviceUnavailable", "No SD card inserted");
                     if ((string)cam.options["captureMode"] == "video")
                         return cam.kind == "insta"
                             ? error(name, "disabledCommand", "currently camera is not working in image mode")
@@ -364,7 +367,7 @@ namespace Camera360
                     return gone > 0 || urls.Count == 0 ? Reply.json(done(name)) : error(name, "invalidParameterValue", "No such file");
                 }
                 case "camera.startCapture":
-                    if (!sdCard) return error(name, "serviceUnavailable", "No SD card inserted");
+                    if (!storage(cam)) return error(name, "serviceUnavailable", "No SD card inserted");
                     if ((string)cam.options["captureMode"] != "video") return error(name, "disabledCommand", "Not in video mode");
                     cam.recordingSince = DateTime.UtcNow;
                     return Reply.json(done(name));
@@ -403,7 +406,7 @@ namespace Camera360
                     cam.fingerprint = "";
                     return Reply.json(done(name));
                 case "camera._takePicture": {
-                    if (!sdCard) return error(name, "serviceUnavailable", "No SD card inserted");
+                    if (!storage(cam)) return error(name, "serviceUnavailable", "No SD card inserted");
                     var f = capture(cam, "PRO_");
                     cam.proCaptures[cam.sequence] = new Running {
                         readyAt = DateTime.UtcNow.AddSeconds(0.5),
@@ -498,7 +501,7 @@ namespace Camera360
                             ["high_temperature"] = false, ["rec_error"] = 0,
                         },
                         ["battery"] = new JObject { ["charge_mode"] = 0, ["level"] = (int)Math.Round(battery * 100), ["status"] = 0 },
-                        ["storage"] = new JObject { ["capacity"] = totalSpace / 1048576, ["usage"] = (totalSpace - remainingSpace(cam)) / 1048576, ["available"] = remainingSpace(cam) / 1048576 },
+                        ["storage"] = new JObject { ["capacity"] = totalSpace(cam) / 1048576, ["usage"] = (totalSpace(cam) - remainingSpace(cam)) / 1048576, ["available"] = remainingSpace(cam) / 1048576 },
                         ["power"] = new JObject { ["mode"] = 0 },
                     });
                 case "/360fly/camera/photo":
@@ -533,8 +536,8 @@ namespace Camera360
             switch (command) {
                 case "status":
                     return Reply.json(new JObject {
-                        ["result"] = 1, ["apiMin"] = 1, ["apiMax"] = 4, ["totalSpace"] = totalSpace, ["availableSpace"] = remainingSpace(cam),
-                        ["photosRemaining"] = sdCard ? remainingSpace(cam) / 400000 : 0, ["photoCount"] = cam.files.Count,
+                        ["result"] = 1, ["apiMin"] = 1, ["apiMax"] = 4, ["totalSpace"] = totalSpace(cam), ["availableSpace"] = remainingSpace(cam),
+                        ["photosRemaining"] = remainingSpace(cam) / 400000, ["photoCount"] = cam.files.Count,
                         ["recordingTimeRemaining"] = sdCard ? 7200 : 0, ["recordingTime"] = 0, ["wifiMode"] = "AP", ["state"] = "idle",
                         ["batteryLevel"] = Math.Round(battery * 100), ["batteryChargingState"] = 0,
                     });
