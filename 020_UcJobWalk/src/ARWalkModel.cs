@@ -69,7 +69,7 @@ public interface IPhotoSphereModel
 	/// running capture.
 	/// </summary>
 	void Capture360PhotoOnCurrentSlide(bool blockingProgress, ref Action cancelRequestCmd, GameObject UIGameObject);
-	bool IsSDCardMissingAndRequired();
+	Task<bool> IsSDCardMissingAndRequired();
 	Task DownloadSphereContentAndSaveInGameObject(Camera topCamera, GameObject goSingleton, Func<Node, FileX, GameObject, UnityEngine.Events.UnityAction> onCreateCommandForNode);
 	void SaveNewCaptured360Sphere();
 	void OnPhotoSphereUIDisabled();

@@ -156,9 +156,9 @@ public partial class PhotoSphereModelMock : MonoBehaviour, IPhotoSphereModel
         return true;
     }
 
-    public bool IsSDCardMissingAndRequired()
+    public Task<bool> IsSDCardMissingAndRequired()
     {
-        return false;
+        return Task.FromResult(false);
     }
 
     public bool IsSlideAllowedToBeDeletedFromUser()

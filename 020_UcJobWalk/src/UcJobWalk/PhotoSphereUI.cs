@@ -609,7 +609,7 @@ namespace UcJobWalk
 
             // A missing SD card ends the capture attempt and closes the whole screen after the
             // error screen has been awaited.
-            if (photoSphereModel.IsSDCardMissingAndRequired())
+            if (await photoSphereModel.IsSDCardMissingAndRequired())
             {
                 await OscErrorScreens.ShowNoSDCardScreen(photoSphereUIGameObject);
                 Toast.show(Tex.t("Image capture failed! Please try again."), 16, 5f);

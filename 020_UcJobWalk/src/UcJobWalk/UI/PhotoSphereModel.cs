@@ -163,8 +163,8 @@ namespace UcJobWalk.UI {
             return JobWalkSettings.getGyroModeEnabled();
         }
 
-        public bool IsSDCardMissingAndRequired() {
-            return Cam360Manager.getConnection().IsSDCardMissingAndRequired().Result;
+        public Task<bool> IsSDCardMissingAndRequired() {
+            return Cam360Manager.getConnection().IsSDCardMissingAndRequired();
         }
 
         public bool IsSlideAllowedToBeDeletedFromUser() {
