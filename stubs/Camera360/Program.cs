@@ -294,7 +294,7 @@ namespace Camera360
             var name = (string)cmd["name"];
             var p = cmd["parameters"] as JObject ?? new JObject();
             var reply = executeCommand(cam, name, p);
-            reply.note = name;
+            reply.note = name + (p["options"] is JObject o ? " " + string.Join(",", o.Properties().Select(x => x.Name + "=" + x.Value)) : "");
             return reply;
         }
 
