@@ -8,6 +8,7 @@ using GalroLia.Osc;
 using RenraVo.SimpleUi.Util;
 using UcHoloplayer.DataModel;
 using UcJobWalk;
+using UcJobWalk.Osc;
 using UcJobWalk.OscApi;
 using UcJobWalk.UI;
 using UnityEngine;
@@ -15,6 +16,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 using GalroLia;
+using RenraVo.SimpleUi;
 using Tests.HoloViewer;
 using ZentaFen;
 
@@ -119,6 +121,74 @@ namespace Tests.UcJobWalk
                 var sc = project.getSlideContainer();
                 var sheet = sc.getFloorplanSlides().First();
                 Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2?.Any(s => s.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true) == true, 20));
+            });
+        }
+
+        // E1 with a Theta (the cameras' stand-in at the Theta's address): the sheet screen connects it
+        // on opening; tap an empty spot, Capture 360: the camera's 2:1 picture is saved on the new waypoint.
+        [Fact]
+        public void captureWithTheThetaSavesItsPictureOnANewWaypoint()
+        {
+            onTheFrameLoopsContext(() =>
+            {
+                using (var cameras = new CamerasOnThisMachine())
+                {
+                    PlayerPrefs.SetInt("EnablePreview", 1);
+                    var project = newLocalProject();
+                    var hud = openFirstSheet(project);
+                    Assert.True(EngineLoop.runUntil(() => Cam360Manager.getConnection()?.isConnectedToCamera() == true, 20));
+
+                    tapSheet(hud, 0.5f, 0.5f);
+                    EngineLoop.runFramesFor(0.5f);
+                    clickButton("CaptureButton");
+
+                    var sheet = project.getSlideContainer().getFloorplanSlides().First();
+                    FileX photo = null;
+                    Assert.True(EngineLoop.runUntil(() => (photo = sheet.slideNodesV2?.Select(s => s.markerV3?.getLatestLocal360Photo()?.localPhotoFile).FirstOrDefault(f => f?.exists == true)) != null, 20));
+                    Assert.True(cameras.saw("192.168.1.1/files/R0000001.JPG"));
+                    using (var picture = System.Drawing.Image.FromFile(photo.getFullPath())) Assert.Equal(2 * picture.Height, picture.Width);
+                }
+            });
+        }
+
+        // D1 warnings, then E1: an Insta One X with no SD card and a low battery. The connect screen
+        // shows the battery warning for the Theta it finds first and for the Insta One X picked after;
+        // Capture 360 on the sheet (with the 360 preview) then shows the no-SD-card warning and takes
+        // no picture.
+        [Fact]
+        public void lowBatteryAndMissingSdCardAreShownBeforeCapturing()
+        {
+            onTheFrameLoopsContext(() =>
+            {
+                using (var cameras = new CamerasOnThisMachine(sdCard: false, battery: 0.2))
+                {
+                    PlayerPrefs.SetInt("HDRInfoscreenShown", 1);
+                    PlayerPrefs.SetInt("EnablePreview", 0);
+                    int connects = 0;
+                    SimpleUiScreen.getOrAddScreen("CamHost").show(new ConnectCamInfoUIV3(ui => connects++));
+                    Assert.True(EngineLoop.runUntil(() => ViewerUi.find("BatteryOkButton") != null, 20));
+                    ViewerUi.click("BatteryOkButton");
+                    Assert.True(EngineLoop.runUntil(() => connects == 1, 5));
+                    var models = UnityEngine.Object.FindObjectsOfType<Dropdown>().Single();
+                    models.value = models.options.FindIndex(o => o.text.Contains("Insta360 One X2"));
+                    clickButton("button-connect");
+                    Assert.True(EngineLoop.runUntil(() => ViewerUi.find("BatteryOkButton") != null, 20));
+                    ViewerUi.click("BatteryOkButton");
+                    Assert.True(EngineLoop.runUntil(() => connects == 2, 5));
+                    Assert.IsType<InstaOneXOSC>(Cam360Manager.getConnection());
+
+                    var project = newLocalProject();
+                    var hud = openFirstSheet(project);
+                    tapSheet(hud, 0.5f, 0.5f);
+                    EngineLoop.runFramesFor(0.5f);
+                    clickButton("CaptureButton");
+                    Assert.True(EngineLoop.runUntil(() => ViewerUi.find("NoSdCardCancelButton") != null, 20));
+                    ViewerUi.click("NoSdCardCancelButton");
+
+                    EngineLoop.runFramesFor(1f);
+                    Assert.Null(ViewerUi.find("SDCardNotInsertedWarning"));
+                    Assert.DoesNotContain(cameras.log, l => l.Contains("camera.takePicture"));
+                }
             });
         }
 

@@ -31,6 +31,31 @@ namespace Tests.UcJobWalk
             Assert.False(found);
         }
 
+        // G1: a Theta in client mode, reported by the discovery intent (as the OS, or the player's
+        // `intent` command, hands it to the IntentFilter object), is listed by its SSID; picked, the
+        // camera accepts the password after "YL" and the discovery reports the camera found.
+        [Fact]
+        public void cameraFromTheDiscoveryIntentIsListedPickedAndAccepted()
+        {
+            using (var cameras = new CamerasOnThisMachine(moreHosts: new[] { "192.168.80.50", "192.168.80.50:8888" }))
+            {
+                var found = false;
+                var ui = SimpleUiScreen.getOrAddScreen("MainScreen");
+                ui.show(new SiteStreamGetTokenTest());
+                EngineLoop.runFrame();
+                AlgoFloorplanManagerHud.startSiteStreamDiscovery(ui, () => found = true);
+                EngineLoop.runFramesFor(0.5f);
+
+                IntentFilter.instance().gameObject.SendMessage("OnIntentFilter", "osc/192.168.80.50:80:THETAYL00177790");
+
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("THETAYL00177790"), 10));
+                ViewerUi.clickLabel("THETAYL00177790");
+                Assert.True(EngineLoop.runUntil(() => found, 20), string.Join("\n", cameras.log) + "\n" + string.Join("|", ViewerUi.texts()));
+                Assert.True(cameras.saw("192.168.80.50:8888/api/isConfigured"));
+                Assert.True(cameras.saw("192.168.80.50/osc/info"));
+            }
+        }
+
         // H10: the token test asks for a login first when nobody is logged in.
         [Fact]
         public void getTokenAsksToLogInFirst()
