@@ -28,16 +28,21 @@ namespace UnityEngine
         /// <summary>Every folder named Resources under 0*/src of the repository.</summary>
         internal static List<string> resourceFolders()
         {
-            if (folders != null) return folders;
+            return folders ?? (folders = partFolders("Resources"));
+        }
+
+        /// <summary>Every folder with that name under 0*/src of the repository.</summary>
+        internal static List<string> partFolders(string name)
+        {
             var list = new List<string>();
             var root = appRoot;
             foreach (var part in Directory.Exists(root) ? Directory.GetDirectories(root, "0*") : new string[0])
             {
                 var src = Path.Combine(part, "src");
-                if (Directory.Exists(src)) list.AddRange(Directory.GetDirectories(src, "Resources", SearchOption.AllDirectories));
+                if (Directory.Exists(src)) list.AddRange(Directory.GetDirectories(src, name, SearchOption.AllDirectories));
             }
             list.Sort(StringComparer.Ordinal);
-            return folders = list;
+            return list;
         }
 
         static readonly string[] imageExt = { ".png", ".jpg", ".jpeg" };
@@ -79,6 +84,11 @@ namespace UnityEngine
                 tex.LoadImage(File.ReadAllBytes(f));
                 if (type != typeof(Sprite)) return tex;
                 return Sprite.Create(tex, new Rect(0f, 0f, tex.width, tex.height), new Vector2(0.5f, 0.5f));
+            }
+            if (type == typeof(Font))
+            {
+                var ext = Path.GetExtension(f).ToLowerInvariant();
+                return ext == ".ttf" || ext == ".otf" ? new Font(Path.GetFileNameWithoutExtension(f)) : null;
             }
             if (typeof(ScriptableObject).IsAssignableFrom(type))
             {
