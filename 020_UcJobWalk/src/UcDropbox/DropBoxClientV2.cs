@@ -68,13 +68,22 @@ namespace UcDropbox
         }
 
         /// <summary>
-        /// Lists a folder (null or "" is the root) and hands on its entries.
+        /// Lists a folder (null or "" is the root) and hands on its entries. A token the service
+        /// refuses (HTTP 401: wrong or expired) is forgotten, then onSignInNeeded runs.
         /// </summary>
-        public static void GetFolderList(string path, Action<List<Metadata>> onContents)
+        public static void GetFolderList(string path, Action<List<Metadata>> onContents, Action onSignInNeeded = null)
         {
             getInstance().GetListFolder(path ?? "", false, false, false, false,
                 (requestId, resp) => onContents(resp.entries ?? new List<Metadata>()),
-                (requestId, error) => Log.e("Dropbox list folder " + path + " failed: " + error));
+                (requestId, error) =>
+                {
+                    Log.e("Dropbox list folder " + path + " failed: " + error);
+                    if (error != null && error.Contains(" 401 "))
+                    {
+                        unlinked();
+                        onSignInNeeded?.Invoke();
+                    }
+                });
         }
 
         public static long downloadFile(Metadata file, string localPath, Action<long, string> onDone,

@@ -48,18 +48,18 @@ namespace UcDropbox
             if (!string.IsNullOrEmpty(path))
             {
                 var parent = path.Substring(0, Math.Max(0, path.LastIndexOf('/')));
-                list.aEx_addChild(f.newButton("..", _ => open(ui, parent)));
+                list.aEx_addChild(f.newButtonWithImage(iconFolderUpPath, "..", _ => open(ui, parent)));
             }
             foreach (var entry in contents.OrderBy(x => x.name))
             {
                 var item = new DropboxListItemV2(entry);
                 if (item.isFolder)
                 {
-                    list.aEx_addChild(f.newButton(entry.name + "/", _ => open(ui, entry.path_lower)));
+                    list.aEx_addChild(f.newButtonWithImage(iconFolderPath, entry.name + "/", _ => open(ui, entry.path_lower)));
                 }
                 else if (isValid(entry.name))
                 {
-                    list.aEx_addChild(f.newButton(entry.name, _ => pick(ui, item)));
+                    list.aEx_addChild(f.newButtonWithImage(iconFilePath, entry.name, _ => pick(ui, item)));
                 }
             }
             if (allowMultiSelect)

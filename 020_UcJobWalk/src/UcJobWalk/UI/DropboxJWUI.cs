@@ -127,7 +127,7 @@ namespace UcJobWalk.UI
                 DropBoxClientV2.GetFolderList(null, contents => {
                     ui.saveAndCloseScreen();
                     ui.show(new DropboxCRUDListV2(null, contents, allowMultiSelect, iconfolderUpPath, iconFolderPath, iconFilePath, onItemsSelected, JWConstants.jobWalkFloorplanValidType, "Supported image file: .jpeg, .jpg, .pdf, .png"));
-                });
+                }, () => linkDropbox(ui, f));
             }
             else
             {
