@@ -64,7 +64,8 @@ namespace UcDropbox
             }
             if (allowMultiSelect)
             {
-                container.aEx_addChild(f.newButton("Import", _ => onItemsSelected(ui, ticked)));
+                // An accepted import starts afresh: the ticks are not carried to the next pick.
+                container.aEx_addChild(f.newButton("Import", _ => { if (onItemsSelected(ui, ticked)) ticked.Clear(); }));
             }
         }
 
