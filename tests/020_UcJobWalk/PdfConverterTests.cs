@@ -25,7 +25,7 @@ namespace Tests.UcJobWalk
             Directory.Delete(dir, true);
         }
 
-        static byte[] onePagePdf(int w, int h)
+        internal static byte[] onePagePdf(int w, int h)
         {
             var objs = new[] { "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
                 "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 " + w + " " + h + "] >>" };

@@ -14,7 +14,9 @@ namespace UcJobWalk
             tex.LoadImage(System.IO.File.ReadAllBytes(imageFile.getFullPath()));
             System.IO.File.WriteAllBytes(jpgFile.getFullPath(), tex.EncodeToJPG());
             UnityEngine.Object.Destroy(tex);
-            onConverted?.Invoke(jpgFile);
+            // The result comes back on the main thread, where the callers show their screens with it.
+            if (MainThread.isReady && !MainThread.isMainThread) MainThread.InvokeAsync(() => onConverted?.Invoke(jpgFile));
+            else onConverted?.Invoke(jpgFile);
         }
     }
 }

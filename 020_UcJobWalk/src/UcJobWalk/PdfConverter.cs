@@ -34,7 +34,9 @@ namespace UcJobWalk
                     System.IO.File.WriteAllBytes(pngFile.getFullPath(), tex.EncodeToPNG());
                 }
             }
-            onConverted?.Invoke(pngFile);
+            // The result comes back on the main thread, where the callers show their screens with it.
+            if (MainThread.isReady && !MainThread.isMainThread) MainThread.InvokeAsync(() => onConverted?.Invoke(pngFile));
+            else onConverted?.Invoke(pngFile);
         }
     }
 }
