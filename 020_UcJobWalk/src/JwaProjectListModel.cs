@@ -185,7 +185,7 @@ public class JwaProjectListModel
     private void setupAppUpdateChecker()
     {
         //AppUpdateChecker
-        AppUpdateChecker.setupDefaultUpdateChecker("https://updates.example/apps/jobwalk_com/jobWalkVersions.txt",
+        AppUpdateChecker.setupDefaultUpdateChecker(UcHoloplayer.Constants.jobwalkUpdateUrl,
             (details) =>
             {
                 appShouldBeUpdatedDetails = details;
@@ -348,7 +348,7 @@ public class JwaProjectListModel
     {
         // The matches are collected into a list first, because removing from a list while it is
         // being walked would fail.
-        getCurrentOnlineList().Where(p => localProjects.AnyIncludingFilterObject(e => e.first.id == p.first.id)).
+        getCurrentOnlineList().Where(p => localProjects.AnyIncludingFilterObject(e => e.first.id == p.first.id)).ToList().
             ForEach(p => getCurrentOnlineList().Remove(p));
     }
 
