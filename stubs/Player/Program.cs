@@ -238,10 +238,11 @@ public static class PlayerMain
         input.endEdit(false);
     }
 
-    /// <summary>A Dropdown's option (by text, else index) or a Slider's value, by GameObject name.</summary>
+    /// <summary>A Dropdown's option (by text, else index) or a Slider's value, by GameObject name (or the end of its path, "parent/name").</summary>
     static bool choose(string name, string value)
     {
-        var objs = activeObjects().Where(g => string.Equals(g.name, name, StringComparison.OrdinalIgnoreCase)).ToList();
+        var objs = activeObjects().Where(g => string.Equals(g.name, name, StringComparison.OrdinalIgnoreCase)
+            || path(g.transform).EndsWith("/" + name, StringComparison.OrdinalIgnoreCase)).ToList();
         var dropdown = objs.Select(g => g.GetComponent<Dropdown>()).FirstOrDefault(d => d != null && d.enabled);
         if (dropdown != null)
         {
