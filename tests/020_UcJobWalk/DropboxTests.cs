@@ -4,16 +4,13 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
-using CaldaDor.DataModel;
 using DropboxStandIn;
 using RenraVo.SimpleUi.Util;
 using Tests.HoloViewer;
 using UcDropbox;
-using UcRest;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using ZentaFen;
 
 namespace Tests.UcJobWalk
 {
@@ -27,7 +24,7 @@ namespace Tests.UcJobWalk
         private readonly string root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dropbox_" + Guid.NewGuid().ToString("N"))).FullName;
         private readonly DropboxServer server;
         private readonly int port;
-        private readonly Project project = JobWalkStartTests.newLocalProject("Ground floor");
+        private readonly BackendSession backend = new BackendSession();
         private readonly StringWriter output = new StringWriter();
         private readonly TextWriter console = Console.Out;
 
@@ -43,8 +40,8 @@ namespace Tests.UcJobWalk
             probe.Stop();
             server = new DropboxServer(root, "walker@example.com", TimeSpan.FromHours(1), TextWriter.Null);
             server.start(port);
-            var local = "=http://127.0.0.1:" + port;
-            Environment.SetEnvironmentVariable("UNITY_HOSTS", "www.dropbox.com" + local + ",api.dropboxapi.com" + local + ",content.dropboxapi.com" + local + ",*.example" + local);
+            Environment.SetEnvironmentVariable("UNITY_HOSTS", Environment.GetEnvironmentVariable("UNITY_HOSTS")
+                + ",www.dropbox.com=http://127.0.0.1:" + port + ",*.dropboxapi.com=http://127.0.0.1:" + port);
             deleteCachedPlans();
             Console.SetOut(TextWriter.Synchronized(output));
         }
@@ -52,14 +49,10 @@ namespace Tests.UcJobWalk
         public void Dispose()
         {
             Console.SetOut(console);
-            Environment.SetEnvironmentVariable("UNITY_HOSTS", null);
-            Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", null);
-            EngineLoop.reset();
+            backend.Dispose();
             server.Dispose();
             PlayerPrefs.DeleteKey("_BoxitClient_Token");
             PlayerPrefs.DeleteKey("DropBoxClientV2_email");
-            if (ProjectStatusManager.getTours().Exists(p => p.first == project)) ProjectStatusManager.deleteHoloFromDevice(project);
-            EngineLoop.reset();
             deleteCachedPlans();
             Directory.Delete(root, true);
         }
@@ -71,22 +64,24 @@ namespace Tests.UcJobWalk
         }
 
         /// <summary>
-        /// From the start: the project, Add sheet, Dropbox.
+        /// From the start, logged in: New project, its form, then Dropbox as the new project's first sheet.
         /// </summary>
-        private void openDropbox(string refusedToken = null)
+        private void openDropboxForANewProject()
         {
-            JobWalkStartTests.startOffline(() => Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", null));
-            EngineLoop.runFramesFor(0.3f);
-            InternetConnectionHelper.instance().domainUsedForInetTests = null;
-            if (refusedToken != null)
-            {
-                DropBoxClientV2.getInstance().Token = refusedToken;
-                PlayerPrefs.SetString("DropBoxClientV2_email", "walker@example.com");
-            }
-            ViewerUi.click("ProjectButton");
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("NewAddSheet") != null, 5));
-            ViewerUi.click("NewAddSheet");
-            EngineLoop.runFrame();
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("NoOnlineProjectsLeft") != null, 10));
+            ViewerUi.click("NewProjectButton");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("group-dropdown")?.GetComponentInChildren<Dropdown>()?.options.Count == 2, 10));
+            ViewerUi.type("project-name-input-field", "Tower");
+            ViewerUi.type("project-area-input-field", "120");
+            ViewerUi.type("project-address-input-field", "Main Street 1");
+            ViewerUi.find("group-dropdown").GetComponentInChildren<Dropdown>().value = 1;
+            Func<Dropdown> manager = () => ViewerUi.find("project-manager-dropdown").GetComponentInChildren<Dropdown>();
+            Assert.True(EngineLoop.runUntil(() => manager().options.Count == 2 && manager().options[1].text == "walker", 10));
+            manager().value = 1;
+            ViewerUi.click("upload-button");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_ChooseFloorplanUIV2") != null, 20));
             ViewerUi.click("dropBoxLine");
         }
 
@@ -129,7 +124,7 @@ namespace Tests.UcJobWalk
         [Fact]
         public void aPdfAndThenAPictureFromDropboxOpenInTheSheetPreviewAndTheSettingsSignOut()
         {
-            openDropbox();
+            openDropboxForANewProject();
             signInInTheBrowser(signInPage());
 
             Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Plans/"), 5));
@@ -145,8 +140,7 @@ namespace Tests.UcJobWalk
             pick("Site.jpg");
             Assert.StartsWith("site", caption());
 
-            JobWalkStartTests.startOffline();
-            EngineLoop.runFramesFor(0.3f);
+            backend.startApp();
             ViewerUi.click("SidebarButton");
             EngineLoop.runFrame();
             ViewerUi.click("BtnSettings");
@@ -161,7 +155,15 @@ namespace Tests.UcJobWalk
         [Fact]
         public void aTokenDropboxRefusesIsForgottenAndTheSignInComesBack()
         {
-            openDropbox("issued-by-nobody");
+            JobWalkStartTests.newLocalProject("Ground floor");
+            backend.startApp();
+            DropBoxClientV2.getInstance().Token = "issued-by-nobody";
+            PlayerPrefs.SetString("DropBoxClientV2_email", "walker@example.com");
+            ViewerUi.click("ProjectButton");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("NewAddSheet") != null, 5));
+            ViewerUi.click("NewAddSheet");
+            EngineLoop.runFrame();
+            ViewerUi.click("dropBoxLine");
 
             Assert.NotNull(signInPage());
             Assert.Null(DropBoxClientV2.getEmailAddr());

@@ -92,7 +92,8 @@ namespace UcHoloplayer.DataModel
             var slideContainer = TourManager.getSlideContainer(proj);
             var projectFolder = proj.getProjectFolder();
             var downloads = new List<Task>();
-            foreach (var slide in slideContainer.getSlidesNeededToWorkOffline(proj))
+            // A new project has no slides yet (null): nothing to download.
+            foreach (var slide in slideContainer.getSlidesNeededToWorkOffline(proj) ?? new HashSet<Slide>())
             {
                 var floorplan = slide.floorplanDetails;
                 if (floorplan != null && !floorplan.url.isNullOrEmpty())
