@@ -48,23 +48,24 @@ namespace UcDropbox
             if (!string.IsNullOrEmpty(path))
             {
                 var parent = path.Substring(0, Math.Max(0, path.LastIndexOf('/')));
-                list.aEx_addChild(f.newButton("..", _ => open(ui, parent)));
+                list.aEx_addChild(f.newButtonWithImage(iconFolderUpPath, "..", _ => open(ui, parent)));
             }
             foreach (var entry in contents.OrderBy(x => x.name))
             {
                 var item = new DropboxListItemV2(entry);
                 if (item.isFolder)
                 {
-                    list.aEx_addChild(f.newButton(entry.name + "/", _ => open(ui, entry.path_lower)));
+                    list.aEx_addChild(f.newButtonWithImage(iconFolderPath, entry.name + "/", _ => open(ui, entry.path_lower)));
                 }
                 else if (isValid(entry.name))
                 {
-                    list.aEx_addChild(f.newButton(entry.name, _ => pick(ui, item)));
+                    list.aEx_addChild(f.newButtonWithImage(iconFilePath, entry.name, _ => pick(ui, item)));
                 }
             }
             if (allowMultiSelect)
             {
-                container.aEx_addChild(f.newButton("Import", _ => onItemsSelected(ui, ticked)));
+                // An accepted import starts afresh: the ticks are not carried to the next pick.
+                container.aEx_addChild(f.newButton("Import", _ => { if (onItemsSelected(ui, ticked)) ticked.Clear(); }));
             }
         }
 
