@@ -47,24 +47,28 @@ namespace Tests.BraneVioScenes
             Assert.Contains(ViewerUi.texts(), t => t.StartsWith("Uploading to Bluuub ("));
         }
 
-        // 014: the two-point wizard scene reads the sample sheets shipped in tests/014_BraneVio and
-        // goes from the tutorial to the first step.
+        // 014: the two-point wizard scene reads the sample sheets shipped in tests/014_BraneVio, goes
+        // from the tutorial through the four marks to the overlay HUD, which turns the project sheet so
+        // both point pairs meet.
         [Fact]
-        public void twoPointWizardSceneOpensOnTheSampleSheets()
+        public void twoPointWizardSceneAlignsTheSampleSheets()
         {
             var samples = Path.Combine(Application.dataPath, "Scripts/BraneVioTest/NavisworksTest");
             copySamples(samples);
+            // The wizard's Next handler waits for all four marks: on the frame loop's context, as in
+            // the player, so it goes on there and the test does not wait for it.
+            SynchronizationContext.SetSynchronizationContext(null);
             new GameObject("Scene").AddComponent<UiTwoPointAlignmentTest>();
             EngineLoop.runFramesFor(0.3f);
             Assert.Contains("Align the Navisworks sheet with the Zenterio sheet in two points", ViewerUi.texts());
 
-            // The wizard's Next handler waits for all four clicks; outside xunit's context so the
-            // test does not wait for it.
-            SynchronizationContext.SetSynchronizationContext(null);
             ViewerUi.clickLabel("Next");
             EngineLoop.runFramesFor(0.3f);
 
             Assert.Contains("Mark a point on the Navisworks floor plan that you can also mark on the Zenterio sheet to align the two", ViewerUi.texts());
+            Tests.BraneVio.UploaderUi.markBothPointPairs();
+
+            Assert.Equal(270f, Tests.BraneVio.UploaderUi.overlayTurn(), 1);
         }
 
         // 014: the server scene posts its idle message to the plugin's server on this machine.
