@@ -27,6 +27,8 @@ public static class PlayerMain
         var type = findBehaviour(args[0]);
         if (type == null) return 2;
 
+        // an empty first frame: this thread is the main thread, with Unity's synchronization context, before any script runs
+        EngineLoop.runFrame();
         EngineLoop.runOnLoadMethods(type.Assembly, RuntimeInitializeLoadType.BeforeSceneLoad);
         // a fresh scene as Unity makes one: a main camera, then the started component
         var cam = new GameObject("Main Camera");
