@@ -201,6 +201,9 @@ namespace UnityEngine.Networking
                     default: req.Headers[h.Key] = h.Value; break;
                 }
             }
+            // the kept cookies go with the headers, before a body is written (the headers are sent with it)
+            var kept = cookies.GetCookieHeader(u);
+            if (kept != "") req.Headers["Cookie"] = requestHeaders.TryGetValue("Cookie", out var own) && own != "" ? own + "; " + kept : kept;
             if (body != null && verb != kHttpVerbGET && verb != kHttpVerbHEAD)
             {
                 req.ContentType = contentType ?? "application/octet-stream";
@@ -213,8 +216,6 @@ namespace UnityEngine.Networking
             else if (contentType != null && requestHeaders.ContainsKey("Content-Type")) req.ContentType = contentType;
             // A POST or PUT with no body says so (Content-Length: 0), as Unity's transport does.
             if (body == null && (verb == kHttpVerbPOST || verb == kHttpVerbPUT)) req.ContentLength = 0;
-            var kept = cookies.GetCookieHeader(u);
-            if (kept != "") req.Headers["Cookie"] = requestHeaders.TryGetValue("Cookie", out var own) && own != "" ? own + "; " + kept : kept;
             HttpWebResponse resp;
             try { resp = (HttpWebResponse)req.GetResponse(); }
             catch (WebException we) when (we.Response is HttpWebResponse)
