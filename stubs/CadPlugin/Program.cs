@@ -76,33 +76,33 @@ public static class CadPlugin
 
     static int listen(string folder, int count)
     {
-        using (var listener = new HttpListener())
+        var listener = new HttpListener();
+        listener.Prefixes.Add(pluginUrl);
+        listener.Start();
+        Console.WriteLine("plugin listening at " + pluginUrl);
+        for (var i = 0; i < count; i++)
         {
-            listener.Prefixes.Add(pluginUrl);
-            listener.Start();
-            Console.WriteLine("plugin listening at " + pluginUrl);
-            for (var i = 0; i < count; i++)
+            var context = listener.GetContext();
+            var messageType = context.Request.QueryString["messageType"];
+            var body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+            Console.WriteLine("uploader -> plugin " + messageType + " " + body);
+            var message = body.Trim().StartsWith("{") ? JObject.Parse(body) : new JObject();
+            if (message["floorplanSlide"] is JObject sheet)
             {
-                var context = listener.GetContext();
-                var messageType = context.Request.QueryString["messageType"];
-                var body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                Console.WriteLine("uploader -> plugin " + messageType + " " + body);
-                var message = body.Trim().StartsWith("{") ? JObject.Parse(body) : new JObject();
-                if (message["floorplanSlide"] is JObject sheet)
-                {
-                    File.WriteAllText(Path.Combine(folder, "alignment.json"), body);
-                    Console.WriteLine("alignment: sheet " + sheet["sId"] + " '" + sheet["slideName"] + "' of " + message["pathToProject"]
-                        + ", plugin sheet " + message["pluginSheetWidthInPixel"] + "x" + message["pluginSheetHeightInPixel"]
-                        + ", " + ((sheet["floorplanDetails"]?["hotspotsV2"] as JArray)?.Count ?? 0) + " waypoints on it, "
-                        + ((message["sidToMetadata"] as JArray)?.Count ?? 0) + " views");
-                }
-                var mode = messageType == "AlignmentMode" ? 1 : messageType == "UploadMode" ? 2 : 0;
-                var answer = Encoding.UTF8.GetBytes(new JObject { ["status"] = "success", ["mode"] = mode, ["message"] = messageType + " received" }.ToString(Formatting.None));
-                context.Response.ContentType = "application/json";
-                context.Response.OutputStream.Write(answer, 0, answer.Length);
-                context.Response.Close();
+                File.WriteAllText(Path.Combine(folder, "alignment.json"), body);
+                Console.WriteLine("alignment: sheet " + sheet["sId"] + " '" + sheet["slideName"] + "' of " + message["pathToProject"]
+                    + ", plugin sheet " + message["pluginSheetWidthInPixel"] + "x" + message["pluginSheetHeightInPixel"]
+                    + ", " + ((sheet["floorplanDetails"]?["hotspotsV2"] as JArray)?.Count ?? 0) + " waypoints on it, "
+                    + ((message["sidToMetadata"] as JArray)?.Count ?? 0) + " views");
             }
+            var mode = messageType == "AlignmentMode" ? 1 : messageType == "UploadMode" ? 2 : 0;
+            var answer = Encoding.UTF8.GetBytes(new JObject { ["status"] = "success", ["mode"] = mode, ["message"] = messageType + " received" }.ToString(Formatting.None));
+            context.Response.ContentType = "application/json";
+            context.Response.OutputStream.Write(answer, 0, answer.Length);
+            context.Response.Close();
         }
+        // Closed without aborting, so the last answer still reaches the uploader.
+        listener.Close();
         return 0;
     }
 
