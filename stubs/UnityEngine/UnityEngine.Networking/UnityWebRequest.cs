@@ -201,7 +201,7 @@ namespace UnityEngine.Networking
                     default: req.Headers[h.Key] = h.Value; break;
                 }
             }
-            // the kept cookies go with the headers, before a body is written (the headers are sent with it)
+            // Before the body: writing it sends the headers.
             var kept = cookies.GetCookieHeader(u);
             if (kept != "") req.Headers["Cookie"] = requestHeaders.TryGetValue("Cookie", out var own) && own != "" ? own + "; " + kept : kept;
             if (body != null && verb != kHttpVerbGET && verb != kHttpVerbHEAD)

@@ -1,0 +1,169 @@
+using System;
+using System.Linq;
+using CaldaDor.DataModel;
+using Tests.HoloViewer;
+using UcHoloplayer;
+using UcHoloplayer.DataModel;
+using UcHoloplayer.UI;
+using UnityEngine;
+using UnityEngine.UI;
+using ZentaFen;
+using Xunit;
+
+namespace Tests.UcJobWalk
+{
+    /// The program's backend jobs, from JobWalkStart's screens, against the backend stand-in.
+    [Collection("UnityEngine scene")]
+    public class BackendJobsTests : IDisposable
+    {
+        readonly BackendSession backend = new BackendSession();
+
+        public void Dispose() => backend.Dispose();
+
+        [Fact]
+        public void aWrongPasswordIsRefusedTheRightOneLogsInAndLogOutEndsTheSession()
+        {
+            backend.startApp();
+
+            Assert.False(backend.logInOnScreen("wrong", 3));
+            Assert.NotNull(ViewerUi.find("PasswordInput"));
+
+            Assert.True(backend.logInOnScreen());
+            ViewerUi.click("SidebarButton");
+            EngineLoop.runFramesFor(0.2f);
+            Assert.Contains(BackendSession.email, ViewerUi.texts());
+
+            ViewerUi.click("BtnLogout");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Log in to see your online projects"), 10));
+            Assert.Null(UserManager.InstanceV2().loggedInUser);
+            var stillIn = HoloRestHelper.getLoggedInUserV2();
+            Assert.True(EngineLoop.runUntil(() => stillIn.IsCompleted, 10));
+            Assert.True(stillIn.IsFaulted || !stillIn.Result.Key);
+        }
+    
+        [Fact]
+        public void theOnlineListPagesRefreshesAndSearches()
+        {
+            for (int i = 1; i <= 12; i++) backend.server.createProject(backend.user, "Site " + i);
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Site 3"), 10));
+            Assert.DoesNotContain("Site 2", ViewerUi.texts());
+
+            // The end of the list scrolls into view: the next page arrives.
+            var content = ViewerUi.find("Content").GetComponent<RectTransform>();
+            content.anchoredPosition = new Vector2(0, 100000);
+            EngineLoop.runFramesFor(0.2f);
+            content.anchoredPosition = Vector2.zero;
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Site 1"), 10));
+
+            // Pull to refresh shows a project made online meanwhile.
+            backend.server.createProject(backend.user, "Yard 13");
+            content.anchoredPosition = new Vector2(0, -100);
+            EngineLoop.runFramesFor(0.3f);
+            content.anchoredPosition = Vector2.zero;
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Yard 13"), 10));
+
+            ViewerUi.type("SearchInput", "yard");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Yard 13") && !ViewerUi.texts().Contains("Site 12"), 10));
+        }
+    
+        static void choose(string dropdownHolder, int entry)
+        {
+            ViewerUi.find(dropdownHolder).GetComponentInChildren<Dropdown>().value = entry;
+        }
+
+        [Fact]
+        public void aProjectIsCreatedInTheChosenGroupAndDownloaded()
+        {
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("NoOnlineProjectsLeft") != null, 10));
+            ViewerUi.click("NewProjectButton");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("group-dropdown")?.GetComponentInChildren<Dropdown>()?.options.Count == 2, 10));
+
+            ViewerUi.type("project-name-input-field", "Tower");
+            ViewerUi.type("project-area-input-field", "120");
+            ViewerUi.type("project-address-input-field", "Main Street 1");
+            choose("group-dropdown", 1);
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("project-manager-dropdown").GetComponentInChildren<Dropdown>().options.Count == 2
+                && ViewerUi.find("project-manager-dropdown").GetComponentInChildren<Dropdown>().options[1].text == "walker", 10));
+            choose("project-manager-dropdown", 1);
+            ViewerUi.click("upload-button");
+
+            Assert.True(EngineLoop.runUntil(() => ProjectStatusManager.getTours().Any(t => t.first.name == "Tower" && t.first.hasValidId()), 20));
+            var online = backend.project("Tower");
+            Assert.Equal(backend.server.state.groups.Single().id, online.groupId);
+            Assert.Equal(120, online.p.Value<long>("sqrftUse"));
+            Assert.Equal(online.p.Value<string>("id"), ProjectStatusManager.getTours().Single(t => t.first.name == "Tower").first.id);
+        }
+    
+        /// <summary>Opens the project on the device and presses its upload button.</summary>
+        static void uploadFromProjectScreen(Project project)
+        {
+            if (ViewerUi.find("Prefab_JwaProjDetailScreenV4") == null)
+            {
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProjectButton") != null, 10));
+                ViewerUi.click("ProjectButton");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_JwaProjDetailScreenV4") != null, 5));
+            }
+            ViewerUi.click("button-upload");
+        }
+
+        [Fact]
+        public void aLocalProjectIsUploadedAndAChangeBecomesANewVersion()
+        {
+            var project = JobWalkStartTests.newLocalProject("Ground floor");
+            project.name = "Depot";
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => project.hasValidId() && project.status == HoloStatus.Synced, 30));
+            var online = backend.project("Depot");
+            Assert.Equal(project.id, online.p.Value<string>("id"));
+            Assert.Single(online.versions);
+
+            project.description = "second walk";
+            project.setStatus(HoloStatus.TOUR_STATUS_INIT);
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => online.versions.Count == 2 && project.status == HoloStatus.Synced, 30));
+            Assert.Equal("second walk", online.p.Value<string>("description"));
+            Assert.Equal(online.p.Value<long>("modifiedAt"), project.modifiedAt);
+            var holo = backend.server.dataDir + new Uri(online.p.Value<string>("fileUrl")).AbsolutePath;
+            Assert.True(System.IO.File.Exists(holo));
+        }
+    
+        [Fact]
+        public void anOnlineProjectIsDownloadedWithItsSheet()
+        {
+            var project = JobWalkStartTests.newLocalProject("Ground floor");
+            project.name = "Annex";
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => project.hasValidId() && project.status == HoloStatus.Synced, 30));
+            EngineLoop.runFramesFor(3f);
+
+            backend.startApp();
+            ViewerUi.click("ProjMenuButton");
+            EngineLoop.runFrame();
+            ViewerUi.click("RemoveFromDeviceButton");
+            EngineLoop.runFrame();
+            ViewerUi.clickLabel("DELETE");
+            Assert.True(EngineLoop.runUntil(() => !ProjectStatusManager.getTours().Any(), 5));
+            var content = ViewerUi.find("Content").GetComponent<RectTransform>();
+            content.anchoredPosition = new Vector2(0, -100);
+            EngineLoop.runFramesFor(0.3f);
+            content.anchoredPosition = Vector2.zero;
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("OnlineProjects")?.GetComponentsInChildren<Text>().Any(t => t.text == "Annex") == true, 10));
+            ViewerUi.clickLabel("Select");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("DownloadFullProj") != null, 5));
+            ViewerUi.click("DownloadFullProj");
+
+            Assert.True(EngineLoop.runUntil(() => ProjectStatusManager.getTours().Any(t => t.first.name == "Annex" && t.first.status == HoloStatus.Synced), 30));
+            var local = ProjectStatusManager.getTours().Single(t => t.first.name == "Annex").first;
+            Assert.Contains("\"slideName\":\"Ground floor\"", System.IO.File.ReadAllText(System.IO.Path.Combine(local.getProjectFolder().path, "slides.json")));
+        }
+    }
+}
