@@ -18,6 +18,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
+using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -101,7 +102,8 @@ public static class CadPlugin
             context.Response.OutputStream.Write(answer, 0, answer.Length);
             context.Response.Close();
         }
-        // Closed without aborting, so the last answer still reaches the uploader.
+        // Closed without aborting and after a moment, so the last answer still reaches the uploader.
+        Thread.Sleep(500);
         listener.Close();
         return 0;
     }
@@ -176,8 +178,10 @@ public static class CadPlugin
             // The views go onto the sheet aligned in the uploader, placed through the alignment's matrices.
             sheet["sId"] = alignment["floorplanSlide"]["sId"];
             sheet["slideName"] = alignment["floorplanSlide"]["slideName"];
-            foreach (var key in new[] { "autodeskLocalToWorld", "zenterioWorldToLocal", "pluginSheetWidthInPixel", "pluginSheetHeightInPixel" })
-                export[key] = alignment[key];
+            export["autodeskLocalToWorld"] = alignment["autodeskLocalToWorld"];
+            export["zenterioWorldToLocal"] = alignment["zenterioWorldToLocal"];
+            export["pluginSheetWidthInPixel"] = (int)(double)alignment["pluginSheetWidthInPixel"];
+            export["pluginSheetHeightInPixel"] = (int)(double)alignment["pluginSheetHeightInPixel"];
             Console.WriteLine("views placed on the aligned sheet " + sheet["sId"] + " of " + alignment["pathToProject"]);
         }
         else
