@@ -21,11 +21,17 @@ namespace Tests.BraneVioScenes
             MainThread.getInstance();
         }
 
-        static void copySamples(string target)
+        /// <summary>The 014 sample sheets and slides.json in tests/014_BraneVio.</summary>
+        internal static string samples()
         {
             var d = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(d, "App.sln"))) d = Path.GetDirectoryName(d);
-            var source = Path.Combine(d, "tests", "014_BraneVio", "NavisworksTest");
+            return Path.Combine(d, "tests", "014_BraneVio", "NavisworksTest");
+        }
+
+        static void copySamples(string target)
+        {
+            var source = samples();
             foreach (var file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
             {
                 var dest = Path.Combine(target, file.Substring(source.Length + 1));

@@ -1,0 +1,252 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using BraneVio;
+using Newtonsoft.Json.Linq;
+using RenraVo.SimpleUi.Util;
+using Tests.HoloViewer;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.BraneVio
+{
+    /// <summary>
+    /// The uploaders' jobs from their starts, driven by the CAD plugin's stand-in, against the backend
+    /// stand-in with its user signed in. The uploader's ports (5677, 5688) are fixed in its code.
+    /// </summary>
+    [Collection("UnityEngine scene")]
+    public class UploaderJobTests : IDisposable
+    {
+        readonly string export = Path.Combine(Path.GetTempPath(), "plugin-" + Guid.NewGuid().ToString("N"));
+        readonly Tests.UcJobWalk.BackendSession backend;
+
+        public UploaderJobTests()
+        {
+            EngineLoop.reset();
+            // The plugin commands go to this test's uploader only, not to the ones earlier tests started.
+            EventBus.RemoveAllEventListenersForEvent(UploaderWebServer.EVENT_UPLOAD_MODE);
+            backend = new Tests.UcJobWalk.BackendSession();
+            // Awaits of the screens continue on the frame loop, as in the player.
+            SynchronizationContext.SetSynchronizationContext(null);
+            EngineLoop.runFrame();
+        }
+
+        public void Dispose()
+        {
+            backend.Dispose();
+        }
+
+        /// <summary>Starts the uploader and signs its user in on the login screen.</summary>
+        void startSignedIn<T>() where T : MonoBehaviour
+        {
+            new GameObject("Uploader").AddComponent<T>();
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("email-inputField") != null, 10));
+            // A screen that asked for the sign-in at the same time asks again; the user signs in there too.
+            while (EngineLoop.runUntil(() => ViewerUi.find("email-inputField") != null, 1))
+            {
+                ViewerUi.type("email-inputField", Tests.UcJobWalk.BackendSession.email);
+                ViewerUi.type("password-inputField", Tests.UcJobWalk.BackendSession.password);
+                ViewerUi.click("signin-button");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("email-inputField")?.GetComponent<UnityEngine.UI.InputField>().text != Tests.UcJobWalk.BackendSession.email, 10));
+            }
+        }
+
+        /// <summary>One command of the CAD plugin's stand-in on its export folder, while the uploader runs.</summary>
+        Task<int> plugin(string command, params string[] more)
+        {
+            return Task.Run(() => CadPlugin.Main(new[] { command, export }.Concat(more).ToArray()));
+        }
+
+        void send(string command, params string[] more)
+        {
+            var run = plugin(command, more);
+            Assert.True(EngineLoop.runUntil(() => run.IsCompleted, 20));
+            Assert.Equal(0, run.Result);
+        }
+
+        /// <summary>
+        /// A project of the user on the backend, made as the company dashboard makes one; with a sheet its
+        /// content is one floor plan (the 014 sample sheet, served by the backend).
+        /// </summary>
+        void seedProject(string name, bool withSheet)
+        {
+            var fileUrl = (string)backend.server.createProject(backend.user, name).p["fileUrl"];
+            if (!withSheet) return;
+            var sheet = Path.Combine(backend.server.dataDir, "files", "seed", "sheet.png");
+            Directory.CreateDirectory(Path.GetDirectoryName(sheet));
+            File.Copy(Path.Combine(Tests.BraneVioScenes.BraneVioTestScenesTests.samples(), "UI/UiOverlayHud/Testimages/HB_sheet_customsize.png"), sheet, true);
+            var content = Path.Combine(backend.server.dataDir, fileUrl.Substring(backend.server.baseUrl.Length + 1));
+            File.Delete(content);
+            using (var zip = ZipFile.Open(content, ZipArchiveMode.Create))
+            using (var w = new StreamWriter(zip.CreateEntry("slides.json").Open()))
+                w.Write(new JObject { ["slides"] = new JArray { new JObject { ["slideName"] = "Ground floor", ["slideType"] = "floorplan", ["sId"] = 1,
+                    ["floorplanDetails"] = new JObject { ["url"] = backend.server.baseUrl + "/files/seed/sheet.png", ["size"] = new JObject { ["x"] = 16, ["y"] = 12 } } } } }.ToString());
+        }
+
+        /// <summary>
+        /// Clicks the row or button labelled label until text shows (the lists are built again while the
+        /// recent and the shared projects arrive; a click on a row that was just replaced does nothing,
+        /// and the user clicks again).
+        /// </summary>
+        static void clickUntil(string label, string text)
+        {
+            Assert.True(EngineLoop.runUntil(() =>
+            {
+                if (ViewerUi.texts().Any(t => t.Contains(text))) return true;
+                if (ViewerUi.texts().Contains(label)) ViewerUi.clickLabel(label);
+                return EngineLoop.runUntil(() => ViewerUi.texts().Any(t => t.Contains(text)), 1);
+            }, 20), "no \"" + text + "\" in: " + string.Join(" | ", ViewerUi.texts()));
+        }
+
+        /// <summary>Waits for text on screen, then a moment as a user does before going on.</summary>
+        static void see(string text, float seconds = 20)
+        {
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Any(t => t.Contains(text)), seconds), "no \"" + text + "\" in: " + string.Join(" | ", ViewerUi.texts()));
+            EngineLoop.runFramesFor(0.1f);
+        }
+
+        // 013: the plugin asks to align its sheet: the user picks the project's sheet, marks both point
+        // pairs and applies; the plugin receives the alignment with the project's sheet.
+        [Fact]
+        public void alignSendsTheTwoPointAlignmentToThePlugin()
+        {
+            seedProject("Tower B", true);
+            startSignedIn<RevitUploaderStart>();
+            var listening = plugin("listen", "1");
+            send("align");
+            clickUntil("Tower B", "Ground floor");
+            ViewerUi.clickLabel("Ground floor");
+            ViewerUi.click("Button:Next");
+            see("Align the Navisworks sheet with the Zenterio sheet in two points");
+            ViewerUi.click("button-next");
+            UploaderUi.markBothPointPairs();
+            Assert.Equal(270f, UploaderUi.overlayTurn(), 1);
+            ViewerUi.click("button-apply");
+
+            Assert.True(EngineLoop.runUntil(() => listening.IsCompleted, 20));
+            var alignment = JObject.Parse(File.ReadAllText(Path.Combine(export, "alignment.json")));
+            Assert.Equal("Ground floor", (string)alignment["floorplanSlide"]["slideName"]);
+            Assert.Equal(1600, (int)alignment["pluginSheetWidthInPixel"]);
+            see("Waiting for the Navisworks plugin");
+        }
+
+        /// <summary>
+        /// The plugin asks to align its sheet; the user picks the project's sheet and applies the
+        /// overlay without marking points. The uploader keeps the project for the plugin's uploads.
+        /// </summary>
+        void alignOnTheProjectSheet()
+        {
+            seedProject("Tower B", true);
+            startSignedIn<RevitUploaderStart>();
+            var listening = plugin("listen", "1");
+            send("align");
+            clickUntil("Tower B", "Ground floor");
+            ViewerUi.clickLabel("Ground floor");
+            ViewerUi.click("Button:Next");
+            see("Align the Navisworks sheet with the Zenterio sheet in two points");
+            ViewerUi.click("button-skip");
+            UploaderUi.overlayTurn();
+            ViewerUi.click("button-apply");
+            Assert.True(EngineLoop.runUntil(() => listening.IsCompleted, 20));
+            see("Waiting for the Navisworks plugin");
+        }
+
+        // 013: after the alignment the plugin uploads its views with a label: they go into the aligned
+        // project, onto its sheet.
+        [Fact]
+        public void uploadWithALabelToTheAlignedProject()
+        {
+            alignOnTheProjectSheet();
+            send("upload", "label");
+            see("The views will be added to Tower B");
+            ViewerUi.type("label-inputField", "Rev A");
+            ViewerUi.click("button-upload");
+
+            see("Done Uploading project: Tower B", 60);
+        }
+
+        // 013: after the alignment the plugin uploads location markers into the aligned project.
+        [Fact]
+        public void uploadLocationMarkersToTheAlignedProject()
+        {
+            alignOnTheProjectSheet();
+            send("upload", "location");
+            see("Location Markers will be added to Tower B");
+            ViewerUi.click("button-upload");
+
+            see("Done Uploading project: Tower B", 60);
+        }
+
+        // 013: Return to the plugin from the alignment tutorial sends the plugin the empty idle
+        // message and goes back to waiting for it.
+        [Fact]
+        public void returnToThePluginFromTheAlignment()
+        {
+            seedProject("Tower B", true);
+            startSignedIn<RevitUploaderStart>();
+            var listening = plugin("listen", "1");
+            send("align");
+            clickUntil("Tower B", "Ground floor");
+            ViewerUi.clickLabel("Ground floor");
+            ViewerUi.click("Button:Next");
+            see("Align the Navisworks sheet with the Zenterio sheet in two points");
+            ViewerUi.click("button-returnTo");
+
+            Assert.True(EngineLoop.runUntil(() => listening.IsCompleted, 20));
+            Assert.False(File.Exists(Path.Combine(export, "alignment.json")));
+            see("Waiting for the Navisworks plugin");
+        }
+
+        // 013: on the list-first start's project list, Sign out logs the user out and asks for a sign-in
+        // again.
+        [Fact]
+        public void signOutAsksForASignInAgain()
+        {
+            startSignedIn<NavisworksUploaderStart>();
+            see("Choose a project and a sheet");
+            ViewerUi.click("button-SignOut");
+
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("email-inputField") != null, 10));
+        }
+
+        // 013: the update check reads the backend's version file; a newer version that must be
+        // installed blocks the uploader.
+        [Fact]
+        public void aForcedUpdateBlocksTheUploader()
+        {
+            var versions = Path.Combine(backend.server.dataDir, "downloads", "revit_plugin", "revitUploaderVersions.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(versions));
+            File.WriteAllText(versions, new JObject { ["id"] = "revit", ["latestVersions"] = new JArray { new JObject {
+                ["platform"] = "win64", ["version"] = "99.0.0", ["updateUrl"] = backend.server.baseUrl + "/downloads/uploader.exe", ["enforceUpdate"] = true } } }.ToString());
+            new GameObject("Uploader").AddComponent<RevitUploaderStart>();
+
+            see("This app must be updated.");
+        }
+
+        // 013: the plugin uploads without a project: the user makes a new one, labels the views and
+        // uploads them; the backend holds the project with the plugin's sheet.
+        [Fact]
+        public void uploadWithoutAProjectCreatesOneAndUploadsToIt()
+        {
+            startSignedIn<RevitUploaderStart>();
+            send("upload", "label");
+            see("Choose the project to upload to");
+
+            ViewerUi.click("button-newProject");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("input-projName") != null, 5));
+            ViewerUi.type("input-projName", "Tower A");
+            ViewerUi.type("input-projArea", "100");
+            ViewerUi.type("input-projAddress", "Main St 1");
+            ViewerUi.click("button-upload");
+            see("The views will be added to Tower A");
+            ViewerUi.type("label-inputField", "Rev A");
+            ViewerUi.click("button-upload");
+
+            see("Done Uploading project: Tower A", 60);
+            Assert.Contains(backend.server.state.projects.Values, p => (string)p.p["name"] == "Tower A");
+        }
+    }
+}
