@@ -35,6 +35,7 @@ namespace Elraria.Api {
     {
       // Messages that support buffer writing are encoded straight into gRPC's output buffer.
       // Others take the byte-array path below, which allocates an extra copy.
+      #if !GRPC_DISABLE_PROTOBUF_BUFFER_SERIALIZATION
       if (message is global::Google.Protobuf.IBufferMessage)
       {
         // The size is announced before writing so the context can reserve one buffer of the right
@@ -47,6 +48,7 @@ namespace Elraria.Api {
         context.Complete();
         return;
       }
+      #endif
       // Fallback for messages without buffer support: the whole message is serialized into a new
       // array and handed over in one call.
       context.Complete(global::Google.Protobuf.MessageExtensions.ToByteArray(message));
@@ -57,12 +59,14 @@ namespace Elraria.Api {
     {
       // The cached flag only picks the parser overload. Both paths yield an equal message and
       // differ only in copying.
+      #if !GRPC_DISABLE_PROTOBUF_BUFFER_SERIALIZATION
       if (__Helper_MessageCache<T>.IsBufferMessage)
       {
         // Parses directly from the received payload segments without first joining them into one
         // array.
         return parser.ParseFrom(context.PayloadAsReadOnlySequence());
       }
+      #endif
       // Copies the payload into a freshly allocated array before parsing, costing one allocation
       // per message.
       return parser.ParseFrom(context.PayloadAsNewBuffer());

@@ -26,6 +26,7 @@ namespace Elraria.Api {
     {
       // Buffer-capable messages are written straight into gRPC's buffer after the size is set. The
       // return prevents a second Complete on the same context.
+      #if !GRPC_DISABLE_PROTOBUF_BUFFER_SERIALIZATION
       if (message is global::Google.Protobuf.IBufferMessage)
       {
         context.SetPayloadLength(message.CalculateSize());
@@ -33,6 +34,7 @@ namespace Elraria.Api {
         context.Complete();
         return;
       }
+      #endif
       // Other messages are serialized into a new array first, costing one extra copy per message.
       context.Complete(global::Google.Protobuf.MessageExtensions.ToByteArray(message));
     }
@@ -42,10 +44,12 @@ namespace Elraria.Api {
     {
       // The sequence overload parses the received segments in place, while the array overload
       // copies the payload first. Both give the same message.
+      #if !GRPC_DISABLE_PROTOBUF_BUFFER_SERIALIZATION
       if (__Helper_MessageCache<T>.IsBufferMessage)
       {
         return parser.ParseFrom(context.PayloadAsReadOnlySequence());
       }
+      #endif
       return parser.ParseFrom(context.PayloadAsNewBuffer());
     }
 

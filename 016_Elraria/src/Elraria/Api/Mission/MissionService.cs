@@ -24,6 +24,7 @@ namespace Elraria.Api.Mission {
     {
       // The runtime type test is made on every message sent. Messages implementing IBufferMessage
       // are written without an intermediate array, and the rest use the array fallback below.
+      #if !GRPC_DISABLE_PROTOBUF_BUFFER_SERIALIZATION
       if (message is global::Google.Protobuf.IBufferMessage)
       {
         // The length set here must equal the number of bytes written next, and it must be set
@@ -38,6 +39,7 @@ namespace Elraria.Api.Mission {
         context.Complete();
         return;
       }
+      #endif
       // Fallback for messages without IBufferMessage. The whole message is first serialized into a
       // new array, which is then handed over in one piece. Complete with the array both supplies
       // the payload and closes the context.
@@ -65,12 +67,14 @@ namespace Elraria.Api.Mission {
     {
       // Reads the flag cached per type, unlike the serializer, which tests the runtime object on
       // each call. Both choose only how the bytes are moved, never which message type is produced.
+      #if !GRPC_DISABLE_PROTOBUF_BUFFER_SERIALIZATION
       if (__Helper_MessageCache<T>.IsBufferMessage)
       {
         // Parses directly from the payload sequence, which may be split into segments, without
         // first copying it into one contiguous array.
         return parser.ParseFrom(context.PayloadAsReadOnlySequence());
       }
+      #endif
       // PayloadAsNewBuffer copies the whole payload into a fresh array on every call. Only message
       // types that lack IBufferMessage take this path.
       return parser.ParseFrom(context.PayloadAsNewBuffer());

@@ -25,6 +25,7 @@ namespace Elraria.Api.SpotCam {
     /// </summary>
     static void __Helper_SerializeMessage(global::Google.Protobuf.IMessage message, grpc::SerializationContext context)
     {
+      #if !GRPC_DISABLE_PROTOBUF_BUFFER_SERIALIZATION
       if (message is global::Google.Protobuf.IBufferMessage)
       {
         context.SetPayloadLength(message.CalculateSize());
@@ -32,6 +33,7 @@ namespace Elraria.Api.SpotCam {
         context.Complete();
         return;
       }
+      #endif
       // Fallback for messages without buffer support: the whole message is copied into a new byte
       // array and handed over in one piece.
       context.Complete(global::Google.Protobuf.MessageExtensions.ToByteArray(message));
@@ -52,10 +54,12 @@ namespace Elraria.Api.SpotCam {
     /// </summary>
     static T __Helper_DeserializeMessage<T>(grpc::DeserializationContext context, global::Google.Protobuf.MessageParser<T> parser) where T : global::Google.Protobuf.IMessage<T>
     {
+      #if !GRPC_DISABLE_PROTOBUF_BUFFER_SERIALIZATION
       if (__Helper_MessageCache<T>.IsBufferMessage)
       {
         return parser.ParseFrom(context.PayloadAsReadOnlySequence());
       }
+      #endif
       return parser.ParseFrom(context.PayloadAsNewBuffer());
     }
 
