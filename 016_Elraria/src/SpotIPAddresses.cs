@@ -115,4 +115,13 @@ public class SpotIPAddresses
         string setting = System.Environment.GetEnvironmentVariable("ROBOT_ADDRESS");
         return string.IsNullOrEmpty(setting) ? unsetAddress : setting.Split(',')[0];
     }
+    /// <summary>
+    /// The robot's root certificate (PEM): the file the ROBOT_ROOT_CERTIFICATE setting (environment) names
+    /// when set, else the given one (the app's certificate resource).
+    /// </summary>
+    public static string rootCertificate(string unsetCertificate)
+    {
+        string setting = System.Environment.GetEnvironmentVariable("ROBOT_ROOT_CERTIFICATE");
+        return string.IsNullOrEmpty(setting) ? unsetCertificate : System.IO.File.ReadAllText(setting);
+    }
 }

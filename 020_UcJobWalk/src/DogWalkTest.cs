@@ -132,7 +132,7 @@ public class DogWalkTest : MonoBehaviour
         RenraVo.SimpleUi.UI.UiInjectionLinkMap map = gameObject.createUiInjectionLinkMap();
 
         string appToken = Resources.Load<TextAsset>("JallaRex/application_token").text;
-        string certs    = Resources.Load<TextAsset>("JallaRex/certificates/robot").text;
+        string certs    = SpotIPAddresses.rootCertificate(Resources.Load<TextAsset>("JallaRex/certificates/robot").text);
         controller = new SpotController(appToken, certs);
 
         map.setupButton("EStop",

@@ -21,7 +21,7 @@ using ZentaFen;
 namespace Tests.UcJobWalk
 {
     [Collection("UnityEngine scene")]
-    public class DogWalkTests : IDisposable
+    public partial class DogWalkTests : IDisposable
     {
         public DogWalkTests()
         {

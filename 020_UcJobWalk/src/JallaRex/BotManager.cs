@@ -96,7 +96,7 @@ namespace JallaRex
             if (controller == null)
             {
                 string token = Resources.Load<TextAsset>("JallaRex/application_token").text;
-                string certificate = Resources.Load<TextAsset>("JallaRex/certificates/robot").text;
+                string certificate = SpotIPAddresses.rootCertificate(Resources.Load<TextAsset>("JallaRex/certificates/robot").text);
 
                 bool debug;
 #if UNITY_EDITOR

@@ -96,6 +96,15 @@ namespace JallaRex.SpotAPI
         // the default insecure port 1443. If instead using the op-configurable, per-robot ports
         // (configured by FeatureSDK), then port 443 should be used instead.
         private const int DEFAULT_SECURE_CHANNEL_PORT = 443;
+
+        /// <summary>
+        /// The channel's target: the address as given when it names a port ("host:port", e.g. from the
+        /// ROBOT_ADDRESS setting), else the address at the default port.
+        /// </summary>
+        private static string channelTarget(string address)
+        {
+            return address.Contains(":") ? address : address + ":" + DEFAULT_SECURE_CHANNEL_PORT;
+        }
         
         private ChannelCredentials channelCredentials = null;
         
@@ -148,7 +157,7 @@ namespace JallaRex.SpotAPI
                 return channelsByAuthority[authority];
             }
 
-            Channel channel = new Channel(ip, DEFAULT_SECURE_CHANNEL_PORT, channelCredentials, channelAuthorityOptions(authority));
+            Channel channel = new Channel(channelTarget(ip), channelCredentials, channelAuthorityOptions(authority));
             channelsByAuthority.Add(authority, channel);
             return channel;
         }
@@ -194,7 +203,7 @@ namespace JallaRex.SpotAPI
             }
             // Channels are heavy objects, they maintain their own set of resources including network
             // sockets and even a worker thread. To use channels efficiently, reuse them as much as possible.
-            Channel c = new Channel(iPAddresses, DEFAULT_SECURE_CHANNEL_PORT, channelCredentials,
+            Channel c = new Channel(channelTarget(iPAddresses), channelCredentials,
                 channelAuthorityOptions(authority));
             // Generated gRPC clients have a constructor that takes a ChannelBase, which Activator
             // calls here.
@@ -319,7 +328,7 @@ namespace JallaRex.SpotAPI
                 
                 // Create and execute a client for the RobotIDService.
                 RobotIdResponse response =
-                    await new RobotIdService.RobotIdServiceClient(new Channel(address, DEFAULT_SECURE_CHANNEL_PORT,
+                    await new RobotIdService.RobotIdServiceClient(new Channel(channelTarget(address),
                             channelCredentials, channelAuthorityOptions("id.spot.robot")))
                         .GetRobotIdAsync(new RobotIdRequest { Header = header },null, DateTime.UtcNow.AddSeconds(1));
                 LogRobot("GetRobotIdAsync response: " + response);
@@ -345,7 +354,7 @@ namespace JallaRex.SpotAPI
             try
             {
                 AuthService.AuthServiceClient client =
-                    new AuthService.AuthServiceClient(new Channel(ip, DEFAULT_SECURE_CHANNEL_PORT,
+                    new AuthService.AuthServiceClient(new Channel(channelTarget(ip),
                             channelCredentials, channelAuthorityOptions("auth.spot.robot")));
                 
                 var request = new GetAuthTokenRequest {Password = password, Username = user, Header = header};
@@ -641,7 +650,7 @@ namespace JallaRex.SpotAPI
         public async void registerEStop(System.Action<BotError> completion, CancellationTokenSource tokenSource)
         {
             try {
-                Channel c = new Channel(iPAddresses, DEFAULT_SECURE_CHANNEL_PORT,
+                Channel c = new Channel(channelTarget(iPAddresses),
                     channelCredentials, channelAuthorityOptions("estop.spot.robot"));
 
                 EstopService.EstopServiceClient client =
