@@ -9,6 +9,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 using RenraVo.SimpleUi;
+using UcHoloplayer.DataModel;
 using Elraria.Api;
 
 namespace Tests.UcJobWalk
@@ -32,6 +33,12 @@ namespace Tests.UcJobWalk
 
             public void Dispose()
             {
+                // The app leaves the robot as it does on leaving Spot walk, so no loop of this test's robot runs on.
+                if (BotManager.shared().isConnected())
+                {
+                    var left = BotManager.shared().disconnect();
+                    EngineLoop.runUntil(() => left.IsCompleted, 10);
+                }
                 Environment.SetEnvironmentVariable("ROBOT_ROOT_CERTIFICATE", null);
                 server.KillAsync().Wait();
             }
@@ -57,7 +64,10 @@ namespace Tests.UcJobWalk
         // Spot walk entered (record option), logged in and powered on, the safety tips read.
         private static JwaFloorplanHudV3 poweredOnSpotWalk(RobotRun robot)
         {
-            var hud = openSpotWalkSheet();
+            var project = newProject();
+            project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
+            ZentaFen.IElementManager.initIElementManager(project); // as the project screen does
+            var hud = openSheet(project);
             click("TriggerPlanMode");
             click("RecordButton");
             EngineLoop.runFrame();
@@ -77,6 +87,7 @@ namespace Tests.UcJobWalk
         {
             using (var robot = new RobotRun())
             {
+                PlayerPrefs.DeleteKey("spot_password"); // no stored password: the dialog keeps the one typed last
                 openSpotWalkSheet();
                 click("TriggerPlanMode");
                 click("RecordButton");
@@ -108,6 +119,136 @@ namespace Tests.UcJobWalk
                 click("EStopButton");
                 click("EStopButton");
                 Assert.True(until(() => robot.world.motors == PowerState.Types.MotorPowerState.StateOff));
+            }
+        }
+
+        // A tap on the sheet at the given fraction of its width and height.
+        private static void tapSheetAt(JwaFloorplanHudV3 hud, float x, float y)
+        {
+            var image = hud.getFloorplanImage();
+            var world = image.transform.TransformPoint(new Vector3(image.rectTransform.rect.size.x * x, image.rectTransform.rect.size.y * y, 0));
+            var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, pointerPress = image.gameObject, clickCount = 1, position = new Vector2(world.x, world.y) };
+            ExecuteEvents.Execute<IPointerClickHandler>(image.gameObject, data, ExecuteEvents.pointerClickHandler);
+        }
+
+        private static int dogWalkWaypoints(JwaFloorplanHudV3 hud) =>
+            hud.SlideContainer.getFloorplanSlides().First().slideNodesV2?.Count(s => s.hasDogWalkWaypointNameSlide()) ?? 0;
+
+        // Records a walk named name from the QR code Spot sees: three waypoints tapped on the sheet, each saved as a robot waypoint.
+        private static void recordWalk(JwaFloorplanHudV3 hud, RobotRun robot, string name)
+        {
+            click("RecordButton");
+            click("DogWalkNewRecordingScreen1-ContinueButton");
+            Assert.True(until(() => shown("QRCodeDetected-Text-Value") != null));
+            Assert.Equal("3", shown("QRCodeDetected-Text-Value").GetComponent<Text>().text);
+            click("ContinueButton");
+            type("NewRecording-NewMapName-InputField", name);
+            click("StartRecordingButton");
+            Assert.True(until(() => robot.world.recording && robot.world.waypoints.Count == 1));
+            for (int i = 1; i <= 3; i++)
+            {
+                tapSheetAt(hud, 0.25f * i, 0.5f);
+                EngineLoop.runFramesFor(0.5f);
+                click("CaptureButton");
+                Assert.True(until(() => robot.world.waypoints.Count == 1 + i && dogWalkWaypoints(hud) == i));
+            }
+            click("RecordButton");
+            click("FinishRecordingButton");
+            Assert.True(until(() => shown("DismissButton") != null));
+            Assert.Equal(name, shown("Confirmation-MapName").GetComponent<Text>().text);
+            click("DismissButton");
+        }
+
+        // B6: a new walk recorded at the QR code Spot sees, with three waypoints: the robot's graph holds them (and the
+        // home waypoint), the project's map lists the QR code and the sheet's waypoints carry the robot's waypoint ids.
+        [Fact]
+        public void recordANewWalkWithThreeWaypoints()
+        {
+            using (var robot = new RobotRun())
+            {
+                var hud = poweredOnSpotWalk(robot);
+                recordWalk(hud, robot, "Floor 1");
+
+                Assert.False(robot.world.recording);
+                var map = hud.SlideContainer.dogWalkContainer.maps.Single();
+                Assert.Equal("Floor 1", map.name);
+                Assert.Equal(new[] { 3 }, map.qrCode);
+                var ids = hud.SlideContainer.getFloorplanSlides().First().slideNodesV2.Where(s => s.hasDogWalkWaypointNameSlide()).Select(s => s.metadata.waypointName);
+                Assert.Subset(robot.world.waypoints.Select(w => w.Id).ToHashSet(), ids.ToHashSet());
+            }
+        }
+
+        // B7: the recorded walk played with the Spot camera: the QR code and the map chosen, the map uploaded and Spot
+        // localized, then a pano photo at each waypoint, pinned on the sheet; the walk's metrics are stored.
+        [Fact]
+        public void playARecordedWalkCapturesAPanoAtEachWaypoint()
+        {
+            using (var robot = new RobotRun())
+            {
+                SpotSettingsPrefs.autoWalkCountdownSeconds = 5;
+                var hud = poweredOnSpotWalk(robot);
+                recordWalk(hud, robot, "Floor 1");
+                var photosBefore = photos(hud.Project);
+
+                click("PlayButton");
+                shown("dropdown").GetComponent<Dropdown>().value = 0; // SpotCam
+                click("ContinueButton");
+                click("PlayRecordingContinueButton");
+                Assert.True(until(() => shown("button-QRCode-item") != null));
+                click("button-QRCode-item");
+                click("ContinueButton");
+                Assert.True(until(() => shownText("Floor 1") != null));
+                click("button-QRCode-item");
+                click("ContinueButton");
+                Assert.True(until(() => shown("ContinueText") != null));
+                Assert.NotNull(robot.world.localizedAt);
+                click("ContinueButton");
+                click("TapToStart");
+
+                Assert.True(until(() => shown("DoneSpotWalkButton") != null, 90));
+                Assert.Equal(3, robot.world.captures);
+                Assert.Equal(photosBefore + 3, photos(hud.Project));
+                Assert.Contains("User started auto walk", metrics(hud.Project));
+                Assert.Contains(robot.world.annotations, a => a.EndsWith("User started auto walk"));
+            }
+        }
+
+        private static int photos(CaldaDor.DataModel.Project project) =>
+            Directory.GetFiles(project.getProjectFolder(true).getFullPath(), "*.jpg", SearchOption.AllDirectories).Length;
+
+        // B1: leaving Spot walk sits Spot, powers it off and returns the lease to the robot.
+        [Fact]
+        public void leavingSpotWalkReturnsTheLease()
+        {
+            using (var robot = new RobotRun())
+            {
+                poweredOnSpotWalk(robot);
+                Assert.NotNull(robot.world.latestLease);
+
+                click("TriggerPlanMode");
+                click("Button:Disconnect");
+
+                Assert.True(until(() => robot.world.latestLease == null));
+                Assert.Equal(PowerState.Types.MotorPowerState.StateOff, robot.world.motors);
+            }
+        }
+
+        // B6: the QR-code search waits until Spot has a QR code in view, then shows it.
+        [Fact]
+        public void qrCodeSearchShowsTheCodeOnceSpotSeesIt()
+        {
+            using (var robot = new RobotRun())
+            {
+                poweredOnSpotWalk(robot);
+                lock (robot.world) robot.world.x = 10;
+                click("RecordButton");
+                click("DogWalkNewRecordingScreen1-ContinueButton");
+                EngineLoop.runFramesFor(2);
+                Assert.Null(shown("QRCodeDetected-Text-Value"));
+
+                lock (robot.world) robot.world.x = 0.5;
+                Assert.True(until(() => shown("QRCodeDetected-Text-Value") != null));
+                Assert.Equal("3", shown("QRCodeDetected-Text-Value").GetComponent<Text>().text);
             }
         }
     }

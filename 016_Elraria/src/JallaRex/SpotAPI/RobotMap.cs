@@ -155,16 +155,14 @@ namespace JallaRex.SpotAPI
         }
 
         /// <summary>
-        /// A new map named mapName, kept in the project's folder "RobotMaps/&lt;map id&gt;".
+        /// A new map named mapName: the project's map record (its map container made if the project has none yet) and
+        /// its folder "SpotMaps/&lt;map id&gt;", where the project's sync keeps a map's files.
         /// </summary>
         public static RobotMap create(string mapName, Project project, SlideContainer slideContainer)
         {
-            var dogWalk = new DogWalkMap {
-                id = System.Guid.NewGuid().ToString(),
-                name = mapName,
-                createDate = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
-                sheetSlideIds = new List<long>()
-            };
+            var dogWalk = DogWalkDataModel.createDogWalkMapFolder(System.Guid.NewGuid().ToString(), project, slideContainer, project.getProjectFolder(true));
+            dogWalk.name = mapName;
+            dogWalk.sheetSlideIds = new List<long>();
             return new RobotMap(dogWalk.id, mapFolder(project, dogWalk).getFullPath()) { dogWalkMap = dogWalk };
         }
 
@@ -175,7 +173,7 @@ namespace JallaRex.SpotAPI
 
         private static FileX mapFolder(Project project, DogWalkMap dogWalk)
         {
-            return project.getProjectFolder(true).getChild("RobotMaps", true).getChild(dogWalk.id, false);
+            return DogWalkDataModel.getDogWalkMapFolder(dogWalk, project.getProjectFolder(true));
         }
 
         public static Task<RobotMap> load(DogWalkMap dogWalk, Project project)
@@ -189,6 +187,8 @@ namespace JallaRex.SpotAPI
         /// </summary>
         public void saveJsonGraph()
         {
+            // The project's map record lists the QR codes the map was recorded at, as the walk's map choice filters on them.
+            if (dogWalkMap != null) dogWalkMap.qrCode = new List<int>(fiducials);
             Directory.CreateDirectory(folder);
             var graph = new JObject {
                 ["homeWaypointID"] = homeWaypointID,
