@@ -209,7 +209,7 @@ namespace Tests.UcJobWalk
                 Assert.Equal(3, robot.world.captures);
                 Assert.Equal(photosBefore + 3, photos(hud.Project));
                 Assert.Contains("User started auto walk", metrics(hud.Project));
-                Assert.Contains(robot.world.annotations, a => a.EndsWith("User started auto walk"));
+                lock (robot.world) Assert.Contains(robot.world.annotations, a => a.EndsWith("User started auto walk"));
             }
         }
 
