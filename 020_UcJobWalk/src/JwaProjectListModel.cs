@@ -397,8 +397,7 @@ public class JwaProjectListModel
     // update UI & filter list & apply local filter
     public bool updateList()
     {
-        localProjects.setFilter(e => e != null && onSearchFilterRequest(e.first, searchText));
-        bool result = true;
+        bool result = localProjects.setFilter(e => e != null && onSearchFilterRequest(e.first, searchText));
         modelDelegate?.loadingStateDidUpdate();
         modelDelegate?.modelDidUpdate();
         

@@ -233,8 +233,7 @@ public class MarkupModel : ISearchResultModel<User>
 
         try
         {
-            IO.saveToFile(fileToSave, bytes);
-            success = true;
+            success = IO.saveToFile(fileToSave, bytes);
         }
         catch(Exception e)
         {

@@ -97,9 +97,6 @@ public class SpotWalkProgressManager
         isBLEListening = true;
 
         string lastTriggeredTask = "";
-        Action<string> onMessage = null;
-        // A remote's command arrives as data from the client: it goes to the same message handler.
-        SimpleBLENetworkingServer.instance(this).onDataFromClient = (device, message) => onMessage(message);
         SimpleBLENetworkingServer.instance(this).StartServer("DOGWALK_SERVER", (newDevice) =>
         {
             string task = "";
@@ -133,7 +130,7 @@ public class SpotWalkProgressManager
 
             Toast.show(Tex.t("message=") + newDevice, 6, 1.5f, false);
 
-        }, onMessage = (message) =>
+        }, (message) =>
         {
             Toast.show(Tex.t("message=") + message, 6, 1.5f, false);
 

@@ -13,6 +13,10 @@ public class OnlineMaps : MonoBehaviour
     /// <summary>Size of the map texture in pixels.</summary>
     public int width = 1024;
     public int height = 1024;
+    /// <summary>Tile provider and map type, e.g. "google.satellite".</summary>
+    public string mapType = "google.satellite";
+    /// <summary>While set, dragging and zooming leave the map where it is.</summary>
+    public bool blockAllInteractions;
 
     public readonly OnlineMapsProjection projection = new OnlineMapsProjection();
 

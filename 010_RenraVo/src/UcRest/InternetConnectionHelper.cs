@@ -38,11 +38,6 @@ namespace UcRest
             }
         }
 
-        public static bool currentlyInWifiMode()
-        {
-            return currentMode() == InetMode.WIFI;
-        }
-
         /// True if the device is online and (when a test address is set) that address answers
         /// within timeoutInS.
         public static Task<bool> hasInternetV2(float timeoutInS = 3f)

@@ -109,6 +109,7 @@ namespace UcRest
             var handle = new RestResultFactory<T>();
             if (onError != null) handle.setOnError(onError);
             req.timeout = Math.Max(1, timeoutInMs / 1000);
+            req.applyApiRequestHeaders();
             MainThread.InvokeAsync(() => MainThread.startCoroutine(run(req, read, onResult, handle, logErrors)));
             return handle;
         }

@@ -7,8 +7,9 @@ using static Shatalmic.Networking;
 namespace TaltaVia {
 	/// <summary>
 	/// The remote control's side of the BLE link to SimpleBLENetworkingServer: each command opens a
-	/// connection to the named server, sends the command text and hands the reply to the caller,
-	/// then closes the connection.
+	/// connection to the named server under the command as the client's name (the walk's server reads
+	/// the command from the new device's name), sends the command text and hands the reply to the
+	/// caller, then closes the connection.
 	/// </summary>
 	public class SimpleBLENetworkingClient : MonoBehaviour {
 		private Shatalmic.Networking networking;
@@ -29,7 +30,7 @@ namespace TaltaVia {
 			}, (string status) => {
 				BluetoothLEHardwareInterface.Log(status);
 			});
-			networking.StartClient(networkName, SystemInfo.deviceName, (NetworkDevice server) => {
+			networking.StartClient(networkName, message, (NetworkDevice server) => {
 				isConnecting = false;
 				isConnected = true;
 				networking.WriteDevice(server, Encoding.UTF8.GetBytes(message), null);

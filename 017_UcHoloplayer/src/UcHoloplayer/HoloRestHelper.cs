@@ -887,6 +887,21 @@ namespace UcHoloplayer
 		public static Task<Project> uploadProjectPropertiesWithGroup(Project p, string userId, string groupId, string companyId)
 		{
 			TaskCompletionSource<Project> s = new TaskCompletionSource<Project>();
+			sendProjectPropertiesWithGroup(p, userId, groupId, companyId).onSuccess(delegate(HoloResponse x)
+			{
+				s.SetResult(x.data);
+			}).onErrorV2 = delegate(UnityWebRequest req)
+			{
+				s.SetException(Log.e("Exception uploading the project " + p?.ToString() + " with group. Response code: " + req.responseCode));
+			};
+			return s.Task;
+		}
+
+		/// <summary>
+		/// Sends the request that creates the project in the given group of a company; its answer is a HoloResponse.
+		/// </summary>
+		public static UnityWebResponse sendProjectPropertiesWithGroup(Project p, string userId, string groupId, string companyId)
+		{
 			string text = Constants.companyDashboard + companyId + "/project";
 			Dictionary<string, object> dictionary = new Dictionary<string, object>();
 			dictionary.Add("name", p.name);
@@ -901,14 +916,7 @@ namespace UcHoloplayer
 			string payload = Rest.jsonWriter.Write(dictionary2);
 			UnityWebRequest uploadRequest = UnityWebRequest.Post(text, payload);
 			uploadRequest.setJsonBody(payload);
-			uploadRequest.SendV2().onSuccess(delegate(HoloResponse x)
-			{
-				s.SetResult(x.data);
-			}).onErrorV2 = delegate(UnityWebRequest req)
-			{
-				s.SetException(Log.e("Exception uploading the project " + p?.ToString() + " with group. Response code: " + req.responseCode));
-			};
-			return s.Task;
+			return uploadRequest.SendV2();
 		}
 	}
 }

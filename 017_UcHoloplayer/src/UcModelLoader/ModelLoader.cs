@@ -12,8 +12,11 @@ namespace UcModelLoader
     /// </summary>
     public class ModelLoader
     {
+        private readonly Dictionary<string, GameObject> loadedModels = new Dictionary<string, GameObject>();
+
         /// <summary>
-        /// Returns false for a missing file; otherwise hands the model to onModelCreated.
+        /// Returns false for a missing file; otherwise hands the model to onModelCreated. With
+        /// removeModelIfAlreadyExists the model this loader made from the same file before is destroyed.
         /// </summary>
         public bool load(FileX objFile, Action<GameObject> onModelCreated, Action<int> onProgress,
             bool removeModelIfAlreadyExists, bool skipUseLowQualityMainThread)
@@ -24,6 +27,8 @@ namespace UcModelLoader
             }
 
             var vertices = new List<Vector3>();
+            var textureCoordinates = new List<Vector2>();
+            var uvs = new Dictionary<int, Vector2>();
             var triangles = new List<int>();
             var lines = objFile.readAllText().Split('\n');
             for (var i = 0; i < lines.Length; i++)
@@ -34,8 +39,20 @@ namespace UcModelLoader
                 {
                     vertices.Add(new Vector3(parse(parts[1]), parse(parts[2]), parse(parts[3])));
                 }
+                else if (parts[0] == "vt" && parts.Length >= 3)
+                {
+                    textureCoordinates.Add(new Vector2(parse(parts[1]), parse(parts[2])));
+                }
                 else if (parts[0] == "f" && parts.Length >= 4)
                 {
+                    for (var k = 1; k < parts.Length; k++)
+                    {
+                        var indices = parts[k].Split('/');
+                        if (indices.Length > 1 && indices[1].Length > 0)
+                        {
+                            uvs[vertexIndex(indices[0], vertices.Count)] = textureCoordinates[vertexIndex(indices[1], textureCoordinates.Count)];
+                        }
+                    }
                     var first = vertexIndex(parts[1], vertices.Count);
                     for (var k = 2; k + 1 < parts.Length; k++)
                     {
@@ -50,10 +67,21 @@ namespace UcModelLoader
             var mesh = new Mesh();
             mesh.SetVertices(vertices);
             mesh.SetTriangles(triangles, 0);
+            if (uvs.Count > 0)
+            {
+                var uv = new List<Vector2>();
+                for (var i = 0; i < vertices.Count; i++) uv.Add(uvs.TryGetValue(i, out var t) ? t : Vector2.zero);
+                mesh.SetUVs(0, uv);
+            }
             mesh.RecalculateNormals();
             mesh.RecalculateBounds();
 
+            if (removeModelIfAlreadyExists && loadedModels.TryGetValue(objFile.path, out var existing) && existing != null)
+            {
+                UnityEngine.Object.Destroy(existing);
+            }
             var model = new GameObject(objFile.GetFileNameWithoutExtension());
+            loadedModels[objFile.path] = model;
             model.AddComponent<MeshFilter>().mesh = mesh;
             model.AddComponent<MeshRenderer>();
             onModelCreated(model);

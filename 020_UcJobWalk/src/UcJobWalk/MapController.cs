@@ -29,11 +29,12 @@ namespace UcJobWalk
             onlineMaps = gameObject.aEx_GetOrAddComponent<OnlineMaps>();
         }
 
-        public void scrollMode() { isSelectMode = false; }
-        public void selectMode() { isSelectMode = true; }
-        public void setMapTypeToGoogleMapsSatellite() { mapType = "google.satellite"; }
-        public void setMapTypeToGoogleMapsTerrain() { mapType = "google.terrain"; }
-        public void setMapTypeToGoogleMapsRelief() { mapType = "google.relief"; }
+        /// In select mode the map holds still under the selection box; in scroll mode it moves.
+        public void scrollMode() { onlineMaps.blockAllInteractions = isSelectMode = false; }
+        public void selectMode() { onlineMaps.blockAllInteractions = isSelectMode = true; }
+        public void setMapTypeToGoogleMapsSatellite() { onlineMaps.mapType = mapType = "google.satellite"; }
+        public void setMapTypeToGoogleMapsTerrain() { onlineMaps.mapType = mapType = "google.terrain"; }
+        public void setMapTypeToGoogleMapsRelief() { onlineMaps.mapType = mapType = "google.relief"; }
 
         /// <summary>
         /// start and end are the selection's corner handles in screen pixels.

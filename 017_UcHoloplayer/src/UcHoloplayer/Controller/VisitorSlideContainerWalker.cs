@@ -25,7 +25,7 @@ namespace UcHoloplayer.Controller
             {
                 foreach (var slide in self.slides)
                 {
-                    if (!slide.visit(visitor, warnIfVisitIsStopped, visitTimeTravelSlides))
+                    if (!slide.visit(visitor, warnIfVisitIsStopped))
                     {
                         return false;
                     }
@@ -61,7 +61,7 @@ namespace UcHoloplayer.Controller
 
             // Only child slides already in memory are visited, so unloaded children are never
             // reached.
-            if (shouldContinue && visitTimeTravelSlides && self.hasLoadedSlideNodes())
+            if (shouldContinue && self.hasLoadedSlideNodes())
             {
                 foreach (var slideNode in self.slideNodesV2)
                 {

@@ -9,6 +9,7 @@ using UcHoloplayer.Controller;
 using ZentaFen;
 using static HoloUpload;
 using ZentaFen.Controller;
+using UcRest;
 
 namespace UcHoloplayer.DataModel
 {
@@ -137,13 +138,16 @@ namespace UcHoloplayer.DataModel
         }
 
         /// <summary>
-        /// Creates the project in the given group of a company; the answer carries the created
-        /// project as data.
+        /// Creates the project in the given group of a company and hands on the server's answer (the
+        /// created project as data, or its error); null when no answer came.
         /// </summary>
-        public static async Task<HoloResponse> uploadProjectPropertiesWithGroupV2(Project proj, string userId, string groupId, string companyId)
+        public static Task<HoloResponse> uploadProjectPropertiesWithGroupV2(Project proj, string userId, string groupId, string companyId)
         {
-            var createdProject = await HoloRestHelper.uploadProjectPropertiesWithGroup(proj, userId, groupId, companyId);
-            return new HoloResponse { status = HoloResponse.STATUS_SUCCESS, data = createdProject };
+            var s = new TaskCompletionSource<HoloResponse>();
+            var response = HoloRestHelper.sendProjectPropertiesWithGroup(proj, userId, groupId, companyId);
+            response.onResult = req => s.TrySetResult(req.downloadHandler.text.isNullOrEmpty() ? null : Rest.castTo<HoloResponse>(req.downloadHandler.text));
+            response.onError = e => s.TrySetResult(null);
+            return s.Task;
         }
 
         public static async Task UploadAll360Videos(Project proj)

@@ -29,6 +29,8 @@ namespace UcHoloplayer.DataModel
             }
             var remote = (await proj.downloadRemoteHoloProjectV2(null)).data;
             var onlineIsNewer = remote.modifiedAt > proj.modifiedAt;
+            proj.updateProjectValues(remote);
+            proj.saveToJson();
             if (proj.isStatusWhereLocalChangesPossible())
             {
                 proj.setProjToPendingUpload();

@@ -19,5 +19,14 @@ namespace RenraVo.SimpleUi.Commands
 
         /// Asks for a larger click area than the object's own bounds (small 3D markers).
         public bool forceBiggerHitbox;
+
+        void Start()
+        {
+            // The larger click area: a box collider twice the size of the object's own box.
+            if (forceBiggerHitbox) {
+                var box = gameObject.aEx_GetOrAddComponent<BoxCollider>();
+                box.size *= 2f;
+            }
+        }
     }
 }

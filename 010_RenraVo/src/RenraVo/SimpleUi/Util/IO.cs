@@ -134,10 +134,12 @@ namespace RenraVo.SimpleUi.Util
             targetFile.saveToJsonFile(obj);
         }
 
-        public static void saveToFile(FileX targetFile, byte[] bytes)
+        /// Writes the bytes; true when the file is there afterwards.
+        public static bool saveToFile(FileX targetFile, byte[] bytes)
         {
             targetFile.parentDir.createDir();
             File.WriteAllBytes(targetFile.path, bytes);
+            return File.Exists(targetFile.path);
         }
 
         public static Task saveToFileAsync(FileX targetFile, byte[] bytes)
@@ -168,11 +170,6 @@ namespace RenraVo.SimpleUi.Util
             return File.ReadAllBytes(Path.Combine(Application.streamingAssetsPath, relativePath));
         }
 
-        public static string uriToFilePath(string fileUri)
-        {
-            return new Uri(fileUri).LocalPath;
-        }
-    
         /// The version of the program's scripts assembly, e.g. "1.0.0.0".
         public static string getDllVersion()
         {

@@ -53,7 +53,7 @@ namespace RenraVo.SimpleUi.UI.ListUi
             {
                 list.aEx_addChild(f.newButton("..", _ => showFolder(ui, f, folder.parentDir)));
             }
-            var children = folder.getChildren().OrderBy(x => x.getFileName()).ToList();
+            var children = folder.getChildren().Where(x => root.showHiddenFiles || !x.getFileName().StartsWith(".")).OrderBy(x => x.getFileName()).ToList();
             foreach (var dir in children.Where(x => x.isDirectory()))
             {
                 var d = dir;
