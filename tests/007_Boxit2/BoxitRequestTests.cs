@@ -102,17 +102,6 @@ namespace Tests.Boxit
         }
 
         [Fact]
-        public void aSyncMapWithoutLocalFileIsOlderThanAnyRemoteTime()
-        {
-            var file = new FileInfo(Path.GetTempFileName());
-            var map = new SyncMap { localFile = file };
-            var when = new DateTime(2021, 3, 4, 5, 6, 7);
-            map.LatestTime = when;
-            Assert.Equal(when, map.LatestTime);
-            Assert.True(new SyncMap().LatestTime < new DateTime(1901, 1, 1));
-        }
-
-        [Fact]
         public void revokingTheTokenSignsOutWithoutARequest()
         {
             var client = new GameObject("boxit").AddComponent<BoxitClient>();

@@ -188,17 +188,19 @@ namespace Tests.RenraVo
             }
         }
 
-        // 010-47: the scene logs its Awake and OnEnable.
+        // 010-43: the DelayedTaskExecutorTests scene: of the ten adds made at once for one key and
+        // the one made while they wait, only one runs.
         [Fact]
-        public void staticFieldSceneLogsItsLifecycle()
+        public void delayedTaskSceneRunsOneOfTheMergedTasks()
         {
             using (var log = new LogCapture()) {
-                startScene("StaticFieldTests");
-                Assert.Equal(1, log.count("Awake"));
-                Assert.Equal(1, log.count("OnEnable"));
+                startScene("DelayedTaskExecutorTests");
+                Assert.True(EngineLoop.runUntil(() => log.count("Executed second action") > 0, 20), log.ToString());
+                EngineLoop.runFramesFor(1f);
+                Assert.Equal(1, log.count("starting second action"));
             }
         }
-   
+
         // 010-49: the demo screen's button shows a toast; disabling the singletons container is
         // reported.
         [Fact]

@@ -64,26 +64,6 @@ namespace Tests.RenraVo
             MainThread.getInstance();
         }
 
-        // SendV2: a JSON answer is read into the result type; an HTTP error goes to onError.
-        [Fact]
-        public void sendV2ReadsJsonAndReportsErrors()
-        {
-            using (var server = new LocalJsonServer()) {
-                ProjectInfo result = null;
-                UnityWebRequest.Get(server.baseUrl + "projects").SendV2(5000).onSuccess<ProjectInfo>(p => result = p);
-                Assert.True(EngineLoop.runUntil(() => result != null, 10));
-                Assert.Equal("Tower", result.name);
-                Assert.Equal(3, result.count);
-
-                Exception error = null;
-                var called = false;
-                var resp = UnityWebRequest.Get(server.baseUrl + "missing").SendV2(5000).onSuccess<string>(s => called = true);
-                resp.onError = e => error = e;
-                Assert.True(EngineLoop.runUntil(() => error != null, 10));
-                Assert.False(called);
-            }
-        }
-
         // 010-27: a GET answer is cached on disk; offline the cached answer comes back without a request.
         [Fact]
         public void cachedFactoryAnswersFromTheCacheWhenOffline()

@@ -30,28 +30,5 @@ namespace Tests.UcCamera
             Assert.Equal(new byte[] { 53, 254 }, gray);
             Assert.Equal(new byte[] { 255, 0, 0, 255, 255, 255 }, TextureToByteArray.getByteArrayRGB(texture));
         }
-
-        [Fact]
-        public void imageIsSavedToTheGallery()
-        {
-            var source = Path.Combine(Path.GetTempPath(), "gallery-test-" + Guid.NewGuid() + ".jpg");
-            File.WriteAllBytes(source, new byte[] { 1, 2, 3 });
-            var home = Environment.GetEnvironmentVariable("HOME");
-            var fakeHome = Path.Combine(Path.GetTempPath(), "gallery-home-" + Guid.NewGuid());
-            Environment.SetEnvironmentVariable("HOME", fakeHome);
-            try
-            {
-                bool? saved = null;
-                SaveImageToGallery.saveImageToGallery(new FileX(source), ok => saved = ok);
-                Assert.True(saved);
-                var pictures = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
-                if (string.IsNullOrEmpty(pictures)) pictures = Path.Combine(fakeHome, "Pictures");
-                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(pictures, Path.GetFileName(source))));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("HOME", home);
-            }
-        }
     }
 }

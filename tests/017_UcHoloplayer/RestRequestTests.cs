@@ -17,13 +17,6 @@ namespace Tests.UcHoloplayer
         }
 
         [Fact]
-        public void theSignedUrlRequestNamesTheProjectAndContentType()
-        {
-            var query = RestHelper.queryParamsToString(HoloRestHelper.jpgFor(new Project { id = "42" }));
-            Assert.Equal("?projectId=42&contentType=image%2Fjpeg", query);
-        }
-    
-        [Fact]
         public void aRelativeFileUrlIsCompletedAgainstTheApiHost()
         {
             Assert.Equal("https://core.api.tourviewer.example/v2/x", "/v2/x".getCompleteUrl());

@@ -77,25 +77,15 @@ namespace Tests.UcJobWalk
 
         private static void click(string name) => shown(name).GetComponent<Button>().onClick.Invoke();
 
-        // B1: with the Spot-walk feature the dog icon shows; a tap opens the welcome box.
-        [Fact]
-        public void dogIconWithTheFeatureOpensTheWelcomeBox()
-        {
-            openSpotWalkSheet();
-            Assert.NotNull(shown("DogWalk"));
-
-            click("TriggerPlanMode");
-
-            Assert.NotNull(shown("SpotWalkTutorial"));
-            Assert.NotNull(shown("AutoWalk"));
-        }
-
-        // B1: the welcome box's tutorial walks through the onboarding screens to the power-on tip.
+        // B1: with the Spot-walk feature the dog icon shows; a tap opens the welcome box, whose
+        // tutorial walks through the onboarding screens to the power-on tip.
         [Fact]
         public void tutorialEndsAtThePowerOnTip()
         {
             openSpotWalkSheet();
             click("TriggerPlanMode");
+            Assert.NotNull(shownText("Welcome to Spot walk"));
+            Assert.NotNull(shown("AutoWalk"));
             click("SpotWalkTutorial");
             EngineLoop.runFrame();
 
@@ -124,11 +114,13 @@ namespace Tests.UcJobWalk
             click("SpotWalkTips");
             EngineLoop.runFrame();
 
-            Assert.NotNull(shown("Prefab_DogWalk_Safety_Tips"));
+            Assert.NotNull(shownText("Keep a safe distance from Spot while it moves."));
             click("GotItButton");
             EngineLoop.runFrame();
+            Assert.NotNull(shownText("Drive Spot with the two joysticks."));
             click("GotItButton");
             EngineLoop.runFrame();
+            Assert.NotNull(shownText("Record a map by walking Spot through the site."));
             Assert.NotNull(shown("LetsBeginButton"));
         }
 
@@ -244,7 +236,7 @@ namespace Tests.UcJobWalk
             Assert.NotEqual(FloorplanManagerV2.Mode.dogwalk, FloorplanManagerV2.instance().getMode());
         }
 
-        // Closing the rating without a star is refused; with three stars and a comment both are logged.
+        // B11: closing the rating without a star is refused; the 4th star lights four stars, and it and the comment are logged.
         [Fact]
         public void ratingIsSentOnlyAfterAStarIsChosen()
         {
@@ -259,13 +251,17 @@ namespace Tests.UcJobWalk
                 map.getTargetComp<Button>("CloseButton").onClick.Invoke();
                 Assert.Equal(1, log.count("Please rate first!"));
             }
-            map.getTargetComp<Button>("Icon3").onClick.Invoke();
+            map.getTargetComp<Button>("Icon4").onClick.Invoke();
+            Assert.True(map.getGameObject("IconFull4").activeSelf);
+            Assert.False(map.getGameObject("IconFull5").activeSelf);
             map.getTargetComp<InputField>("CommentsInputField").text = "ok";
             map.getTargetComp<Button>("CloseButton").onClick.Invoke();
             EngineLoop.runFrame();
 
             Assert.Null(shown("CloseButton"));
-            Assert.Contains("Ratings=3,feedback=ok", metrics(project));
+            var logged = metrics(project);
+            Assert.Contains("Stars rating clicked=4", logged);
+            Assert.Contains("Ratings=4,feedback=ok", logged);
         }
 
         private static string[] metrics(Project project)
@@ -276,24 +272,6 @@ namespace Tests.UcJobWalk
             {
                 return db.GetCollection("metricsEntries").FindAll().Select(e => e["Msg"].AsString).ToArray();
             }
-        }
-
-        // B11: tapping the 4th star lights four stars and logs the rating to the walk's metrics.
-        [Fact]
-        public void fourthStarIsLoggedAsRatingFour()
-        {
-            var project = newProject();
-            BotManager.shared().setup(project);
-            var screen = TestUI.getMainScreen();
-            var ui = screen.gameObject.aEx_addChild(new GameObject("Rating"));
-            new DogWalkRatingUI().showDogWalkRatingUI(screen, ui);
-            var map = ui.createUiInjectionLinkMap();
-
-            map.getTargetComp<Button>("Icon4").onClick.Invoke();
-
-            Assert.True(map.getGameObject("IconFull4").activeSelf);
-            Assert.False(map.getGameObject("IconFull5").activeSelf);
-            Assert.Contains("Stars rating clicked=4", metrics(project));
         }
 
         // B8: a remote's PAUSE_DOG and RESUME_DOG over BLE change the walk's status.

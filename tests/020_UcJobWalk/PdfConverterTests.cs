@@ -22,6 +22,7 @@ namespace Tests.UcJobWalk
             var tex = new Texture2D(2, 2);
             Assert.True(tex.LoadImage(File.ReadAllBytes(result.getFullPath())));
             Assert.Equal(2 * tex.height, tex.width);
+            Assert.Equal(Color.white, tex.GetPixel(tex.width / 2, tex.height / 2));
             Directory.Delete(dir, true);
         }
 

@@ -99,25 +99,19 @@ namespace Tests.UcJobWalk
             Assert.Contains("Please enter feedback text", ViewerUi.texts());
         }
 
+        // The rating prompt is due only once seven days have passed since the first use.
         [Fact]
-        public void aWeekAfterFirstUseTheSecondOpeningMakesTheRatingPromptDue()
+        public void theRatingPromptIsDueOnlyAWeekAfterFirstUse()
         {
             JobWalkStartTests.startOffline();
             JobWalkStartTests.startOffline();
             var model = JsonUtility.FromJson<RateAppModel>(PlayerPrefs.GetString("RATE_APP_KEY"));
             Assert.Equal(2, model.appOpenCount);
 
-            model.firstUseDate = DateTime.UtcNow.AddDays(-8).toUnixTimestamp();
-
-            Assert.True(new BaseRateRule().shouldShowRateApp(model));
-        }
-
-        [Fact]
-        public void inTheFirstWeekTheRatingPromptIsNotDue()
-        {
-            var model = new RateAppModel { appOpenCount = 5, firstUseDate = DateTime.UtcNow.AddDays(-6).toUnixTimestamp() };
-
+            model.firstUseDate = DateTime.UtcNow.AddDays(-7).AddMinutes(1).toUnixTimestamp();
             Assert.False(new BaseRateRule().shouldShowRateApp(model));
+            model.firstUseDate = DateTime.UtcNow.AddDays(-7).AddMinutes(-1).toUnixTimestamp();
+            Assert.True(new BaseRateRule().shouldShowRateApp(model));
         }
     }
 }

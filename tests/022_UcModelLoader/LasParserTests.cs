@@ -73,12 +73,7 @@ namespace Tests.ModelLoader
             Assert.Equal(-20f, positions[0].z, 3);
             Assert.Equal(65535f, colors[0].r);
             Assert.Equal(256f, colors[0].b);
-        }
-
-        [Fact]
-        public void v2ReadsNegativeCoordinatesAsSigned()
-        {
-            var positions = (Vector3[])parseV2(writeTemp(lasFile(2, points, colours)))[0];
+            // Negative coordinates are read as signed.
             Assert.Equal(499f, positions[1].x, 3);
             Assert.Equal(0f, positions[1].z, 3);
         }
