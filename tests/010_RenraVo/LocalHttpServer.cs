@@ -18,6 +18,8 @@ namespace Tests.RenraVo
         public volatile string lastBody;
         public volatile System.Collections.Specialized.NameValueCollection lastHeaders;
         public volatile string setCookie;
+        /// When set, adds response headers for a request (path and body bytes read).
+        public volatile Action<string, byte[], HttpListenerResponse> addHeaders;
         public int requests;
 
         public LocalHttpServer(Func<string, string, Tuple<int, string>> answer)
@@ -38,8 +40,9 @@ namespace Tests.RenraVo
             while (listener.IsListening) {
                 HttpListenerContext ctx;
                 try { ctx = listener.GetContext(); } catch (Exception) { return; }
-                string body;
-                using (var reader = new StreamReader(ctx.Request.InputStream)) body = reader.ReadToEnd();
+                var raw = new MemoryStream();
+                ctx.Request.InputStream.CopyTo(raw);
+                var body = Encoding.UTF8.GetString(raw.ToArray());
                 lastBody = body;
                 lastHeaders = ctx.Request.Headers;
                 Interlocked.Increment(ref requests);
@@ -47,6 +50,7 @@ namespace Tests.RenraVo
                 var bytes = Encoding.UTF8.GetBytes(result.Item2);
                 ctx.Response.StatusCode = result.Item1;
                 if (setCookie != null) ctx.Response.AddHeader("Set-Cookie", setCookie);
+                addHeaders?.Invoke(ctx.Request.Url.PathAndQuery, raw.ToArray(), ctx.Response);
                 ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 ctx.Response.Close();
             }

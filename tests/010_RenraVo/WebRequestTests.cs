@@ -87,5 +87,25 @@ namespace Tests.RenraVo
                 }
             }
         }
+
+        // The Downloader names the file as the server's headers say, and an unchanged file is not
+        // downloaded again (only its headers are asked for).
+        [Fact]
+        public void theDownloaderNamesTheFileByTheHeadersAndSkipsAnUnchangedOne()
+        {
+            using (var server = new LocalHttpServer((path, body) => Tuple.Create(200, "plan"))) {
+                server.addHeaders = (path, body, response) => response.AddHeader("Content-Disposition", "attachment; filename=\"a.pdf\"; filename*=UTF-8''pl%C3%A4n.pdf");
+                var folder = new FileX(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dl-" + Guid.NewGuid())).createDir();
+                var file = new global::UcHttp.Downloader().downloadToFolderIfNeededAsyncV2(server.baseUrl + "files/1", folder, "fallback.pdf");
+                Assert.True(EngineLoop.runUntil(() => file.IsCompleted, 10));
+                Assert.Equal("plän.pdf", file.Result.getFileName());
+                Assert.Equal("plan", System.IO.File.ReadAllText(file.Result.path));
+
+                var before = server.requests;
+                var again = new global::UcHttp.Downloader().downloadToFolderIfNeededAsyncV2(server.baseUrl + "files/1", folder, "fallback.pdf");
+                Assert.True(EngineLoop.runUntil(() => again.IsCompleted, 10));
+                Assert.Equal(before + 1, server.requests);
+            }
+        }
     }
 }

@@ -57,7 +57,7 @@ namespace Tests.HoloViewer
                 ui.openZenteRioViewer(newOfflineProject());
                 EngineLoop.runFramesFor(0.3f);
 
-                lock (log) Assert.True(log.Contains("SystemHelper: window title Project Viewer Sample (ID: h018-viewer)"), string.Join("\n", log));
+                Assert.Equal("Project Viewer Sample (ID: h018-viewer)", SystemHelper.windowTitle);
                 Assert.True(ViewerUi.find("Entrance later") != null, string.Join("\n", log) + "\n" + string.Join(",", UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.name + (t.gameObject.activeInHierarchy ? "" : "(off)"))));
                 Assert.True(ViewerUi.find("Prefab_TimeTravelDropDown") != null, string.Join("\n", log) + "\n" + string.Join(",", UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.name + (t.gameObject.activeInHierarchy ? "" : "(off)"))));
             }

@@ -18,6 +18,7 @@ namespace Tests.UcJobWalk
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", null);
+            Environment.SetEnvironmentVariable("UNITY_HOSTS", null);
             EngineLoop.reset();
             if (ProjectStatusManager.getTours().Exists(p => p.first == project)) ProjectStatusManager.deleteHoloFromDevice(project);
             EngineLoop.reset();
@@ -45,12 +46,23 @@ namespace Tests.UcJobWalk
         {
             project.quotas = new List<Quotas> { new Quotas { identifier = "number_of_waypoints", limit = 10, current = 12, deadline = "2020-01-01T00:00:00Z" } };
             project.SaveProjectQuotasToFile(); // as a download stores them
-            openProject();
+            var paths = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            using (var backend = new LocalHttpServer((path, body) => { paths.Enqueue(path); return Tuple.Create(200, "{}"); }))
+            {
+                openProject();
+                // Online, with the backend's hosts on this machine.
+                Environment.SetEnvironmentVariable("UNITY_HOSTS", "*.example=" + backend.baseUrl);
+                InternetConnectionHelper.instance().domainUsedForInetTests = backend.baseUrl;
+                Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", null);
+                var status = project.status;
 
-            ViewerUi.click("button-upload");
-            EngineLoop.runFrame();
+                ViewerUi.click("button-upload");
+                EngineLoop.runFramesFor(1f);
 
-            Assert.NotNull(ViewerUi.find("Prefab_VPMProjectFrozenPopup"));
+                Assert.NotNull(ViewerUi.find("Prefab_VPMProjectFrozenPopup"));
+                Assert.Equal(status, project.status);
+                Assert.DoesNotContain(paths, p => p.StartsWith("/v1/file/") || p.StartsWith("/v2/projects"));
+            }
         }
 
         [Fact]

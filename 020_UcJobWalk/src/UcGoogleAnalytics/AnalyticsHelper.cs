@@ -1,7 +1,7 @@
 // AnalyticsHelper: the app's analytics front (screens, events, global dimensions, Sentry tags),
-// written from its callers. No analytics service is reached from this build: while tracking is
-// set up (JobWalkStart.setupAnalyticsManagers) each event is written to the log with the global
-// dimensions and the system parameters; without it events are dropped.
+// written from its callers. While tracking is set up (JobWalkStart.setupAnalyticsManagers) each
+// event goes to the analytics SDK (AnalyticsSdk) with the global dimensions and the system
+// parameters; without it events are dropped.
 using System.Collections.Generic;
 using System.Linq;
 using AmplitudeSDK;
@@ -87,12 +87,7 @@ namespace UcGoogleAnalytics
 
         public static void TrackEventV2(string category, string action, Dictionary<string, object> properties = null, bool sendInstantly = false, Dictionary<string, object> userProperties = null)
         {
-            var props = properties == null ? new Dictionary<string, object>() : new Dictionary<string, object>(properties);
-            if (userProperties != null)
-            {
-                foreach (var p in userProperties) props["user." + p.Key] = p.Value;
-            }
-            send(sendInstantly ? "event-instant" : "event", category + "/" + action, props);
+            send("event", category + "/" + action, properties, userProperties, sendInstantly);
         }
 
         private static void setSentryTag(string key, string value)
@@ -107,7 +102,7 @@ namespace UcGoogleAnalytics
             }
         }
 
-        private static void send(string kind, string name, Dictionary<string, object> properties)
+        private static void send(string kind, string name, Dictionary<string, object> properties, Dictionary<string, object> userProperties = null, bool sendInstantly = false)
         {
             var tracker = instance(false);
             if (tracker == null)
@@ -124,7 +119,7 @@ namespace UcGoogleAnalytics
             {
                 foreach (var p in properties) all[p.Key] = p.Value;
             }
-            Debug.Log("[Analytics] " + kind + " " + name + " {" + string.Join(", ", all.Select(p => p.Key + "=" + p.Value)) + "}");
+            AnalyticsSdk.logEvent(kind + " " + name, all, userProperties, sendInstantly);
         }
     }
 }

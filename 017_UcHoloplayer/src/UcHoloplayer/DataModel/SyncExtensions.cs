@@ -31,6 +31,7 @@ namespace UcHoloplayer.DataModel
             var onlineIsNewer = remote.modifiedAt > proj.modifiedAt;
             proj.updateProjectValues(remote);
             proj.saveToJson();
+            proj.SaveProjectQuotasToFile();
             if (proj.isStatusWhereLocalChangesPossible())
             {
                 proj.setProjToPendingUpload();

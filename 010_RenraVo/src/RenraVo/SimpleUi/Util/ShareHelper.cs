@@ -3,8 +3,8 @@ using UnityEngine;
 
 namespace RenraVo.SimpleUi.Util
 {
-    /// Sharing and opening things in other apps. The host has no share sheet, mail app or Wi-Fi
-    /// settings: these log what would be shared; URLs and files go to Application.OpenURL.
+    /// Sharing and opening things in other apps: URLs, files and mails go to Application.OpenURL, a
+    /// share to the system's share sheet (OsShell), the Wi-Fi settings to the system's settings app.
     public static class ShareHelper
     {
         public static void openUrl(string url, bool inAppBrowser = false)
@@ -18,14 +18,19 @@ namespace RenraVo.SimpleUi.Util
             openUrl(new Uri(System.IO.Path.GetFullPath(path)).AbsoluteUri);
         }
 
+        /// Shares the URL after the text (if any), with the title as the subject.
         public static void shareUrl(string url, string text = null, string title = null)
         {
-            Debug.Log("ShareHelper.shareUrl " + title + ": " + text + " " + url);
+            OsShell.share(title, string.IsNullOrEmpty(text) ? url : text + " " + url, null, "text/plain");
         }
 
+        /// Shares the file, typed by its extension.
         public static void shareFile(string path)
         {
-            Debug.Log("ShareHelper.shareFile " + path);
+            var extension = System.IO.Path.GetExtension(path).TrimStart('.').ToLowerInvariant();
+            var mimeType = extension == "jpg" || extension == "jpeg" ? "image/jpeg" : extension == "png" ? "image/png"
+                : extension == "pdf" ? "application/pdf" : "application/octet-stream";
+            OsShell.share(null, null, System.IO.Path.GetFullPath(path), mimeType);
         }
 
         public static void sendMail(string to, string subject = "", string body = "", string attachmentPath = null)
@@ -38,9 +43,17 @@ namespace RenraVo.SimpleUi.Util
             return SystemHelper.isMobile();
         }
 
+        /// Android's Wi-Fi settings page through the Java bridge, iOS's through its settings URL.
         public static void openWifiSettings()
         {
-            Debug.Log("ShareHelper.openWifiSettings");
+            if (SystemHelper.isAndroid()) {
+                var activity = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
+                activity.Call("startActivity", new AndroidJavaObject("android.content.Intent", "android.settings.WIFI_SETTINGS"));
+            } else if (SystemHelper.is_iOS()) {
+                Application.OpenURL("App-Prefs:root=WIFI");
+            } else {
+                OsShell.openSettings("wifi");
+            }
         }
     }
 }

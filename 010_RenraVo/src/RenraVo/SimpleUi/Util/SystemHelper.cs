@@ -43,12 +43,15 @@ namespace RenraVo.SimpleUi.Util
 
         public static int setScreenToNeverSleep() { var old = Screen.sleepTimeout; Screen.sleepTimeout = SleepTimeout.NeverSleep; return old; }
 
-        /// Window calls of the desktop host; the host here has no window, so they only log.
-        public static void MinimizeWindow() { Debug.Log("SystemHelper: minimize window"); }
+        /// The title the program gave its window (null until set).
+        public static string windowTitle { get; private set; }
 
-        public static void BringApplicationWindowToFront() { Debug.Log("SystemHelper: bring window to front"); }
+        /// Window calls of the desktop host, handed to the system's window manager (OsShell).
+        public static void MinimizeWindow() { OsShell.showWindow("minimized"); }
 
-        public static void setWindowTitle(string title) { Debug.Log("SystemHelper: window title " + title); }
+        public static void BringApplicationWindowToFront() { OsShell.showWindow("restored, in front"); }
+
+        public static void setWindowTitle(string title) { windowTitle = title; OsShell.setWindowTitle(title); }
 
         /// proxy as "user:password@host:port" (or "host:port"): used for all web requests.
         public static void setupProxyServer(string proxy)

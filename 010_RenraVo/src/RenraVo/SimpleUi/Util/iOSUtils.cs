@@ -2,14 +2,15 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using RenraVo.SimpleUi.Util.Images;
 using UnityEngine;
 
 namespace RenraVo.SimpleUi.Util
 {
     /// The calls into the iOS native plugin. Off iOS (and in this build, which has no native
-    /// plugin) each does the nearest plain .NET thing: cookies live in UnityHTTP's CookieJar and
-    /// the web requests' own handling, the router address is the gateway guess x.x.x.1 of the
-    /// local IPv4 address, and resizing copies the image unchanged.
+    /// plugin) each does the nearest plain thing: the engine's cookie store is cleared, the router
+    /// address is the gateway guess x.x.x.1 of the local IPv4 address, and images are resized with
+    /// ImageUtils.
     public static class iOSUtils
     {
         public enum ImageFormat { JPG, PNG }
@@ -18,7 +19,7 @@ namespace RenraVo.SimpleUi.Util
         /// before a new login).
         public static void clearCookie()
         {
-            Debug.Log("iOSUtils.clearCookie: no native cookie store here");
+            UnityEngine.Networking.UnityWebRequest.ClearCookieCache();
         }
 
         /// Opens the app's page in the system settings.
@@ -45,11 +46,12 @@ namespace RenraVo.SimpleUi.Util
             return null;
         }
 
-        /// Writes the image at sourcePath to targetPath with its longer side at most maxSize;
-        /// without the native plugin the image is copied unchanged.
+        /// Writes the image at sourcePath to targetPath with its longer side at most maxSize (a JPG
+        /// maxSize wide).
         public static void CreateResizedImage(string sourcePath, string targetPath, int maxSize, int quality, ImageFormat format)
         {
-            File.Copy(sourcePath, targetPath, true);
+            if (format == ImageFormat.PNG) ImageUtils.createResizedPng(new FileX(sourcePath), new FileX(targetPath), maxSize);
+            else ImageUtils.resizeImage(new FileX(sourcePath), new FileX(targetPath), maxSize);
         }
     }
 }
