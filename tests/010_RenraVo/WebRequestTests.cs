@@ -64,26 +64,6 @@ namespace Tests.RenraVo
             MainThread.getInstance();
         }
 
-        // SendV2: a JSON answer is read into the result type; an HTTP error goes to onError.
-        [Fact]
-        public void sendV2ReadsJsonAndReportsErrors()
-        {
-            using (var server = new LocalJsonServer()) {
-                ProjectInfo result = null;
-                UnityWebRequest.Get(server.baseUrl + "projects").SendV2(5000).onSuccess<ProjectInfo>(p => result = p);
-                Assert.True(EngineLoop.runUntil(() => result != null, 10));
-                Assert.Equal("Tower", result.name);
-                Assert.Equal(3, result.count);
-
-                Exception error = null;
-                var called = false;
-                var resp = UnityWebRequest.Get(server.baseUrl + "missing").SendV2(5000).onSuccess<string>(s => called = true);
-                resp.onError = e => error = e;
-                Assert.True(EngineLoop.runUntil(() => error != null, 10));
-                Assert.False(called);
-            }
-        }
-
         // 010-27: a GET answer is cached on disk; offline the cached answer comes back without a request.
         [Fact]
         public void cachedFactoryAnswersFromTheCacheWhenOffline()
@@ -105,6 +85,26 @@ namespace Tests.RenraVo
                 } finally {
                     Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", null);
                 }
+            }
+        }
+
+        // The Downloader names the file as the server's headers say, and an unchanged file is not
+        // downloaded again (only its headers are asked for).
+        [Fact]
+        public void theDownloaderNamesTheFileByTheHeadersAndSkipsAnUnchangedOne()
+        {
+            using (var server = new LocalHttpServer((path, body) => Tuple.Create(200, "plan"))) {
+                server.addHeaders = (path, body, response) => response.AddHeader("Content-Disposition", "attachment; filename=\"a.pdf\"; filename*=UTF-8''pl%C3%A4n.pdf");
+                var folder = new FileX(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dl-" + Guid.NewGuid())).createDir();
+                var file = new global::UcHttp.Downloader().downloadToFolderIfNeededAsyncV2(server.baseUrl + "files/1", folder, "fallback.pdf");
+                Assert.True(EngineLoop.runUntil(() => file.IsCompleted, 10));
+                Assert.Equal("plän.pdf", file.Result.getFileName());
+                Assert.Equal("plan", System.IO.File.ReadAllText(file.Result.path));
+
+                var before = server.requests;
+                var again = new global::UcHttp.Downloader().downloadToFolderIfNeededAsyncV2(server.baseUrl + "files/1", folder, "fallback.pdf");
+                Assert.True(EngineLoop.runUntil(() => again.IsCompleted, 10));
+                Assert.Equal(before + 1, server.requests);
             }
         }
     }

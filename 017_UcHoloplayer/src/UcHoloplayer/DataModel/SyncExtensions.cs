@@ -29,6 +29,9 @@ namespace UcHoloplayer.DataModel
             }
             var remote = (await proj.downloadRemoteHoloProjectV2(null)).data;
             var onlineIsNewer = remote.modifiedAt > proj.modifiedAt;
+            proj.updateProjectValues(remote);
+            proj.saveToJson();
+            proj.SaveProjectQuotasToFile();
             if (proj.isStatusWhereLocalChangesPossible())
             {
                 proj.setProjToPendingUpload();
