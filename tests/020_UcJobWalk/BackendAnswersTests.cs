@@ -119,13 +119,13 @@ namespace Tests.UcJobWalk
                 {
                     UserManager.InstanceV2().loggedInUser = new HoloUser { userId = "u-22" };
                     new GameObject("Uploader").AddComponent<global::BraneVio.NavisworksUploaderStart>();
-                    Assert.True(EngineLoop.runUntil(() => seen.Contains("core.api.backend.example/v1/users/getLoggedInUser navisworks-plugin"), 10), string.Join("\n", seen));
+                    Assert.True(EngineLoop.runUntil(() => seen.Contains("core.api.capture-cloud.example/v1/users/getLoggedInUser navisworks-plugin"), 10), string.Join("\n", seen));
                     bool? companies = null;
                     HoloRestHelper.getUserCompanies((found, list) => companies = found);
                     Assert.True(EngineLoop.runUntil(() => companies != null, 10));
 
-                    Assert.Contains("core.api.backend.example/v3/dashboard/company navisworks-plugin", seen);
-                    Assert.Contains("static.example/downloads/navisworks_plugin/navisworksUploaderVersions.txt ", seen);
+                    Assert.Contains("core.api.capture-cloud.example/v3/dashboard/company navisworks-plugin", seen);
+                    Assert.Contains("static.capture-global.example/downloads/navisworks_plugin/navisworksUploaderVersions.txt ", seen);
                 }
                 finally
                 {
