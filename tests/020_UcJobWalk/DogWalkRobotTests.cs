@@ -8,7 +8,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
-using ZentaFen;
 using RenraVo.SimpleUi;
 using UcHoloplayer.DataModel;
 using Elraria.Api;
@@ -40,8 +39,6 @@ namespace Tests.UcJobWalk
                     var left = BotManager.shared().disconnect();
                     EngineLoop.runUntil(() => left.IsCompleted, 10);
                 }
-                // Its projects (with their Spot maps and metrics) leave the device, so no later online start uploads them.
-                foreach (var p in ProjectStatusManager.getTours().Select(t => t.first).ToList()) ProjectStatusManager.deleteHoloFromDevice(p);
                 Environment.SetEnvironmentVariable("ROBOT_ROOT_CERTIFICATE", null);
                 server.KillAsync().Wait();
             }
