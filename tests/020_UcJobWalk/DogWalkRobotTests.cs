@@ -185,32 +185,62 @@ namespace Tests.UcJobWalk
         {
             using (var robot = new RobotRun())
             {
-                SpotSettingsPrefs.autoWalkCountdownSeconds = 5;
-                var hud = poweredOnSpotWalk(robot);
-                recordWalk(hud, robot, "Floor 1");
-                var photosBefore = photos(hud.Project);
-
-                click("PlayButton");
-                shown("dropdown").GetComponent<Dropdown>().value = 0; // SpotCam
-                click("ContinueButton");
-                click("PlayRecordingContinueButton");
-                Assert.True(until(() => shown("button-QRCode-item") != null));
-                click("button-QRCode-item");
-                click("ContinueButton");
-                Assert.True(until(() => shownText("Floor 1") != null));
-                click("button-QRCode-item");
-                click("ContinueButton");
-                Assert.True(until(() => shown("ContinueText") != null));
-                Assert.NotNull(robot.world.localizedAt);
-                click("ContinueButton");
-                click("TapToStart");
-
-                Assert.True(until(() => shown("DoneSpotWalkButton") != null, 90));
+                var hud = playRecordedWalk(robot, 0, () => { });
                 Assert.Equal(3, robot.world.captures);
-                Assert.Equal(photosBefore + 3, photos(hud.Project));
                 Assert.Contains("User started auto walk", metrics(hud.Project));
                 lock (robot.world) Assert.Contains(robot.world.annotations, a => a.EndsWith("User started auto walk"));
             }
+        }
+
+        // B7 with the Theta (the cameras' stand-in) on the robot's network: found through the discovery intent and
+        // connected in client mode while Spot prepares; it takes the photo at each waypoint instead of Spot's camera.
+        [Fact]
+        public void playARecordedWalkWithTheThetaInClientMode()
+        {
+            using (var robot = new RobotRun())
+            using (var cameras = new CamerasOnThisMachine(moreHosts: "192.168.80.60"))
+            {
+                PlayerPrefs.SetInt("HDRInfoscreenShown", 1);
+                playRecordedWalk(robot, 1, () => IntentFilter.instance().gameObject.SendMessage("OnIntentFilter", "osc/192.168.80.60:80:THETAYL00177790"));
+                Assert.Equal(0, robot.world.captures);
+                Assert.Equal(3, cameras.log.Count(l => l.Contains("192.168.80.60/osc/commands/execute camera.takePicture ")));
+            }
+        }
+
+        /// Records a walk, then plays it with the camera chosen (0 Spot's, 1 the Theta) until its end; the
+        /// OS's intents (each frame) stand for what its network discovery reports. Three photos land in the project.
+        private static JwaFloorplanHudV3 playRecordedWalk(RobotRun robot, int camera, Action intents)
+        {
+            SpotSettingsPrefs.autoWalkCountdownSeconds = 5;
+            var hud = poweredOnSpotWalk(robot);
+            recordWalk(hud, robot, "Floor 1");
+            var photosBefore = photos(hud.Project);
+            // the sheet was opened with the test camera; a user who walks with the Theta has the OSC driver
+            if (camera == 1) {
+                GalroLia.Osc.Cam360Manager.createNewConnection(true, GalroLia.Osc.Cam360Manager.OSC_CONNECTION);
+                global::UcJobWalk.ConnectCamInfoUIV3.disconnectOscApi();
+            }
+            Func<Func<bool>, float, bool> until = (condition, seconds) => DogWalkTests.until(() => { intents(); return condition(); }, seconds);
+
+            click("PlayButton");
+            shown("dropdown").GetComponent<Dropdown>().value = camera;
+            click("ContinueButton");
+            click("PlayRecordingContinueButton");
+            Assert.True(until(() => shown("button-QRCode-item") != null, 20));
+            click("button-QRCode-item");
+            click("ContinueButton");
+            Assert.True(until(() => shownText("Floor 1") != null, 20));
+            click("button-QRCode-item");
+            click("ContinueButton");
+            Assert.True(until(() => shown("ContinueText") != null, 20));
+            Assert.NotNull(robot.world.localizedAt);
+            click("ContinueButton");
+            Assert.True(until(() => shown("TapToStart") != null, 30), string.Join("|", Tests.HoloViewer.ViewerUi.texts()));
+            click("TapToStart");
+
+            Assert.True(until(() => shown("DoneSpotWalkButton") != null, 90));
+            Assert.Equal(photosBefore + 3, photos(hud.Project));
+            return hud;
         }
 
         private static int photos(CaldaDor.DataModel.Project project) =>
