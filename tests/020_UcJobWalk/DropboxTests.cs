@@ -64,24 +64,17 @@ namespace Tests.UcJobWalk
         }
 
         /// <summary>
-        /// From the start, logged in: New project, its form, then Dropbox as the new project's first sheet.
+        /// From the start: a project on the device, Add sheet, Dropbox (New project, logged in to the backend, opens
+        /// the same floor-plan choice; see the README's run).
         /// </summary>
-        private void openDropboxForANewProject()
+        private void openDropboxFromAddSheet()
         {
+            JobWalkStartTests.newLocalProject("Ground floor");
             backend.startApp();
-            Assert.True(backend.logInOnScreen());
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("NoOnlineProjectsLeft") != null, 10));
-            ViewerUi.click("NewProjectButton");
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("group-dropdown")?.GetComponentInChildren<Dropdown>()?.options.Count == 2, 10));
-            ViewerUi.type("project-name-input-field", "Tower");
-            ViewerUi.type("project-area-input-field", "120");
-            ViewerUi.type("project-address-input-field", "Main Street 1");
-            ViewerUi.find("group-dropdown").GetComponentInChildren<Dropdown>().value = 1;
-            Func<Dropdown> manager = () => ViewerUi.find("project-manager-dropdown").GetComponentInChildren<Dropdown>();
-            Assert.True(EngineLoop.runUntil(() => manager().options.Count == 2 && manager().options[1].text == "walker", 10));
-            manager().value = 1;
-            ViewerUi.click("upload-button");
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_ChooseFloorplanUIV2") != null, 20));
+            ViewerUi.click("ProjectButton");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("NewAddSheet") != null, 5));
+            ViewerUi.click("NewAddSheet");
+            EngineLoop.runFrame();
             ViewerUi.click("dropBoxLine");
         }
 
@@ -124,7 +117,7 @@ namespace Tests.UcJobWalk
         [Fact]
         public void aPdfAndThenAPictureFromDropboxOpenInTheSheetPreviewAndTheSettingsSignOut()
         {
-            openDropboxForANewProject();
+            openDropboxFromAddSheet();
             signInInTheBrowser(signInPage());
 
             Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Plans/"), 5));
@@ -155,15 +148,9 @@ namespace Tests.UcJobWalk
         [Fact]
         public void aTokenDropboxRefusesIsForgottenAndTheSignInComesBack()
         {
-            JobWalkStartTests.newLocalProject("Ground floor");
-            backend.startApp();
-            DropBoxClientV2.getInstance().Token = "issued-by-nobody";
+            PlayerPrefs.SetString("_BoxitClient_Token", "issued-by-nobody");
             PlayerPrefs.SetString("DropBoxClientV2_email", "walker@example.com");
-            ViewerUi.click("ProjectButton");
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("NewAddSheet") != null, 5));
-            ViewerUi.click("NewAddSheet");
-            EngineLoop.runFrame();
-            ViewerUi.click("dropBoxLine");
+            openDropboxFromAddSheet();
 
             Assert.NotNull(signInPage());
             Assert.Null(DropBoxClientV2.getEmailAddr());
