@@ -37,6 +37,10 @@ namespace Tests.UcJobWalk
         public void Dispose()
         {
             System.Threading.SynchronizationContext.SetSynchronizationContext(xunitContext);
+            // No user stays logged in for the next test.
+            UserManager.InstanceV2().loggedInUser = null;
+            var stored = System.IO.Path.Combine(Application.persistentDataPath, "user");
+            if (System.IO.Directory.Exists(stored)) System.IO.Directory.Delete(stored, true);
             Environment.SetEnvironmentVariable("UNITY_HOSTS", null);
             Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", null);
             EngineLoop.reset();
@@ -119,13 +123,15 @@ namespace Tests.UcJobWalk
                 {
                     UserManager.InstanceV2().loggedInUser = new HoloUser { userId = "u-22" };
                     new GameObject("Uploader").AddComponent<global::BraneVio.NavisworksUploaderStart>();
-                    Assert.True(EngineLoop.runUntil(() => seen.Contains("core.api.backend.example/v1/users/getLoggedInUser navisworks-plugin"), 10), string.Join("\n", seen));
+                    var backendHost = new Uri(Constants.secureURL).Host;
+                    Assert.True(EngineLoop.runUntil(() => seen.Contains(backendHost + "/v1/users/getLoggedInUser navisworks-plugin"), 10), string.Join("\n", seen));
                     bool? companies = null;
                     HoloRestHelper.getUserCompanies((found, list) => companies = found);
                     Assert.True(EngineLoop.runUntil(() => companies != null, 10));
 
-                    Assert.Contains("core.api.backend.example/v3/dashboard/company navisworks-plugin", seen);
-                    Assert.Contains("static.example/downloads/navisworks_plugin/navisworksUploaderVersions.txt ", seen);
+                    Assert.Contains(backendHost + "/v3/dashboard/company navisworks-plugin", seen);
+                    var versions = new Uri(Constants.navisworksUpdateUrl);
+                    Assert.Contains(versions.Host + versions.AbsolutePath + " ", seen);
                 }
                 finally
                 {
