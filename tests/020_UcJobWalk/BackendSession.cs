@@ -24,6 +24,7 @@ namespace Tests.UcJobWalk
 
         public BackendSession()
         {
+            forgetLocalProjects();
             server = new Backend(0, data);
             user = server.addUser(email, password);
             Environment.SetEnvironmentVariable("UNITY_HOSTS", $"*.capture-cloud.example={server.baseUrl},*.capture-global.example={server.baseUrl}");
@@ -57,9 +58,23 @@ namespace Tests.UcJobWalk
             return EngineLoop.runUntil(() => UserManager.InstanceV2().loggedInUser?.userId == user.userId, wait);
         }
 
+        /// <summary>
+        /// The device's projects taken off it: the app syncs every local project with the backend when it starts online,
+        /// so those an earlier test left would reach this server. One whose slides a test's scene already destroyed is
+        /// still removed from the list.
+        /// </summary>
+        static void forgetLocalProjects()
+        {
+            foreach (var p in ProjectStatusManager.getTours().Select(t => t.first).ToList())
+            {
+                try { ProjectStatusManager.deleteHoloFromDevice(p); }
+                catch (Exception) { ProjectStatusManager.getTours().RemoveAll(t => t.first == p); }
+            }
+        }
+
         public void Dispose()
         {
-            foreach (var p in ProjectStatusManager.getTours().Select(t => t.first).ToList()) ProjectStatusManager.deleteHoloFromDevice(p);
+            forgetLocalProjects();
             UserManager.InstanceV2().loggedInUser = null;
             EngineLoop.reset();
             var stored = Path.Combine(Application.persistentDataPath, "user");

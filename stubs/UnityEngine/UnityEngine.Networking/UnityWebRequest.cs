@@ -83,7 +83,8 @@ namespace UnityEngine.Networking
             operation = new UnityWebRequestAsyncOperation { webRequest = this };
             result = Result.InProgress;
             var op = operation;
-            Task.Run(() => perform()).ContinueWith(t => EngineLoop.post(() => { isDone = true; op.complete(); }));
+            // each request on a thread of its own, as the engine's native web threads: none waits for a free pool thread
+            new System.Threading.Thread(() => { try { perform(); } finally { EngineLoop.post(() => { isDone = true; op.complete(); }); } }) { IsBackground = true }.Start();
             return op;
         }
 
