@@ -113,14 +113,7 @@ namespace Tests.BraneVio
         [Fact]
         public void alignSendsTheTwoPointAlignmentToThePlugin()
         {
-            seedProject("Tower B", true);
-            startSignedIn<RevitUploaderStart>();
-            var listening = plugin("listen", "1");
-            send("align");
-            clickUntil("Tower B", "Ground floor");
-            ViewerUi.clickLabel("Ground floor");
-            ViewerUi.click("Button:Next");
-            see("Align the Navisworks sheet with the Zenterio sheet in two points");
+            var listening = openTheAlignmentOnTheProjectSheet();
             ViewerUi.click("button-next");
             UploaderUi.markBothPointPairs();
             Assert.Equal(270f, UploaderUi.overlayTurn(), 1);
@@ -133,11 +126,8 @@ namespace Tests.BraneVio
             see("Waiting for the Navisworks plugin");
         }
 
-        /// <summary>
-        /// The plugin asks to align its sheet; the user picks the project's sheet and applies the
-        /// overlay without marking points. The uploader keeps the project for the plugin's uploads.
-        /// </summary>
-        void alignOnTheProjectSheet()
+        /// <summary>The plugin asks to align its sheet and the user picks the project's sheet; answers the plugin's listening.</summary>
+        Task<int> openTheAlignmentOnTheProjectSheet()
         {
             seedProject("Tower B", true);
             startSignedIn<RevitUploaderStart>();
@@ -147,6 +137,16 @@ namespace Tests.BraneVio
             ViewerUi.clickLabel("Ground floor");
             ViewerUi.click("Button:Next");
             see("Align the Navisworks sheet with the Zenterio sheet in two points");
+            return listening;
+        }
+
+        /// <summary>
+        /// The plugin asks to align its sheet; the user picks the project's sheet and applies the
+        /// overlay without marking points. The uploader keeps the project for the plugin's uploads.
+        /// </summary>
+        void alignOnTheProjectSheet()
+        {
+            var listening = openTheAlignmentOnTheProjectSheet();
             ViewerUi.click("button-skip");
             UploaderUi.overlayTurn();
             ViewerUi.click("button-apply");
@@ -185,14 +185,7 @@ namespace Tests.BraneVio
         [Fact]
         public void returnToThePluginFromTheAlignment()
         {
-            seedProject("Tower B", true);
-            startSignedIn<RevitUploaderStart>();
-            var listening = plugin("listen", "1");
-            send("align");
-            clickUntil("Tower B", "Ground floor");
-            ViewerUi.clickLabel("Ground floor");
-            ViewerUi.click("Button:Next");
-            see("Align the Navisworks sheet with the Zenterio sheet in two points");
+            var listening = openTheAlignmentOnTheProjectSheet();
             ViewerUi.click("button-returnTo");
 
             Assert.True(EngineLoop.runUntil(() => listening.IsCompleted, 20));
