@@ -148,6 +148,8 @@ namespace Tests.UcJobWalk
             EngineLoop.runFramesFor(3f);
 
             backend.startApp();
+            // The upload the click queued may still run on this start: it ends before the project is removed.
+            Assert.True(EngineLoop.runUntil(() => ProjectStatusManager.getTours().All(t => t.first.status == HoloStatus.Synced), 30));
             ViewerUi.click("ProjMenuButton");
             EngineLoop.runFrame();
             ViewerUi.click("RemoveFromDeviceButton");
@@ -166,6 +168,9 @@ namespace Tests.UcJobWalk
             Assert.True(EngineLoop.runUntil(() => ProjectStatusManager.getTours().Any(t => t.first.name == "Annex" && t.first.status == HoloStatus.Synced), 30));
             var local = ProjectStatusManager.getTours().Single(t => t.first.name == "Annex").first;
             Assert.Contains("\"slideName\":\"Ground floor\"", System.IO.File.ReadAllText(System.IO.Path.Combine(local.getProjectFolder().path, "slides.json")));
+            var sheet = TourManager.getSlideContainer(local).slides.Single().floorplanDetails;
+            Assert.Contains("/files/", sheet.url);
+            Assert.True(sheet.getFloorplanToShow(local.getProjectFolder()).isNotNullAndExists());
         }
     
         void publishVersion(string version, bool enforce)

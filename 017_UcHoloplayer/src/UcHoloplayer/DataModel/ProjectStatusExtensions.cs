@@ -136,6 +136,8 @@ namespace UcHoloplayer.DataModel
         public static Task<bool> updateStatusV2(this SlideContainer self, Project project)
         {
             var saved = new TaskCompletionSource<bool>();
+            // Written now, not only by the delayed save: callers may drop the container once this ends.
+            self.saveSlideJsonFileWithBackups(project.getSlideContainerFileUnzipped());
             self.updateStatus(project, success => saved.SetResult(success));
             return saved.Task;
         }
