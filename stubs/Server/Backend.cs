@@ -609,6 +609,8 @@ namespace Server
                 {
                     var uuid = body.Value<string>("uuid");
                     if (string.IsNullOrEmpty(uuid) || state.image2ds.ContainsKey(uuid)) return Res.json(new { errorCode = "unique_violation" }, 400);
+                    // An image2d sent without its project belongs to the project of its root section.
+                    if (body.Value<string>("projectLegacyId") == null && state.elements.TryGetValue(body.Value<string>("rootUuid") ?? "", out var root)) body["projectLegacyId"] = root["projectLegacyId"];
                     if (!mayUseProject(u, body.Value<string>("projectLegacyId"), true)) return denied();
                     body["creatorId"] = u.userId;
                     body["modifiedAt"] = now();
@@ -631,7 +633,8 @@ namespace Server
             if (seg[1] == "projects" && seg.Length == 3)
             {
                 if (!mayUseProject(u, seg[2], true)) return denied();
-                var root = new JObject { ["uuid"] = Guid.NewGuid().ToString(), ["type"] = "Section", ["name"] = "root", ["projectLegacyId"] = seg[2], ["creatorId"] = u.userId,
+                var rootUuid = Guid.NewGuid().ToString();
+                var root = new JObject { ["uuid"] = rootUuid, ["rootUuid"] = rootUuid, ["type"] = "Section", ["name"] = "root", ["projectLegacyId"] = seg[2], ["creatorId"] = u.userId,
                     ["createdAt"] = now(), ["modifiedAt"] = now(), ["deleted"] = false };
                 state.elements[root.Value<string>("uuid")] = root;
                 return Res.json(root);
