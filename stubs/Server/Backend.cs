@@ -674,7 +674,7 @@ namespace Server
                     if (sheet == null)
                     {
                         sheet = new JObject { ["id"] = Guid.NewGuid().ToString(), ["type"] = "Section", ["typeHint"] = "Sheet", ["name"] = "Sheet " + seg[4], ["projectId"] = pid,
-                            ["legacyClientId"] = seg[4], ["rootId"] = pid, ["root_Id"] = pid, ["childrenIds"] = new JArray(), ["children_Ids"] = new JArray(), ["createdBy"] = u.userId, ["createdAt"] = DateTime.UtcNow.ToString("o") };
+                            ["legacyClientId"] = seg[4], ["rootId"] = state.projects[pid].p["uuid"], ["root_Id"] = state.projects[pid].p["uuid"], ["childrenIds"] = new JArray(), ["children_Ids"] = new JArray(), ["createdBy"] = u.userId, ["createdAt"] = DateTime.UtcNow.ToString("o") };
                         state.elements[sheet.Value<string>("id")] = sheet;
                         save();
                     }

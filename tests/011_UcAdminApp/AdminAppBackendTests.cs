@@ -114,6 +114,8 @@ namespace Tests.UcAdminApp
             Assert.True(EngineLoop.runUntil(() => uploaded.exists, 20));
             var url = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(uploaded.path))["slides"][0]["floorplanDetails"].Value<string>("url");
             Assert.True(File.Exists(backend.server.dataDir + new Uri(url).AbsolutePath));
+            // The admin app leaves its element manager registered for every project (its own program): later tests' projects need theirs.
+            IoC.unregisterAllProviders<ZentaFen.IElementManager>();
         });
 
         [Fact]

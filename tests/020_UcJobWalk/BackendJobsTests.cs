@@ -256,5 +256,25 @@ namespace Tests.UcJobWalk
 
             Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Any(t => t.StartsWith("Upload failed.")), 5));
         });
+
+        [Fact]
+        public void aVideoWalkIsUploadedInChunksAndRegisteredOnItsSheet() => FloorplanHudTests.onTheFrameLoopsContext(() =>
+        {
+            VideoModeTests.shipTestVideo();
+            PlayerPrefs.SetInt("HDRInfoscreenShown", 1);
+            var project = JobWalkStartTests.newLocalProject("Ground floor");
+            project.name = "Garage";
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => project.hasValidId() && project.status == HoloStatus.Synced, 30));
+
+            VideoModeTests.walkAVideo(DogWalkTests.openSheet(project));
+
+            Assert.True(EngineLoop.runUntil(() => backend.server.state.elements.Values.Any(e => e.Value<string>("type") == "Video360"), 60));
+            var video = backend.server.state.elements.Values.Single(e => e.Value<string>("type") == "Video360");
+            Assert.Equal(project.id, video.Value<string>("projectId"));
+            Assert.True(System.IO.File.Exists(backend.server.dataDir + new Uri(video.Value<string>("uri")).AbsolutePath));
+        });
     }
 }

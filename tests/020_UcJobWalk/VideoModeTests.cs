@@ -40,7 +40,7 @@ namespace Tests.UcJobWalk
         }
 
         // Unity copies StreamingAssets (the test camera's video) into the player's data folder; the test does that copy.
-        private static void shipTestVideo()
+        internal static void shipTestVideo()
         {
             var dst = Path.Combine(Application.streamingAssetsPath, "UcJobWalk/Test360Camera/Short10_longer.mp4");
             Directory.CreateDirectory(Path.GetDirectoryName(dst));
@@ -48,8 +48,8 @@ namespace Tests.UcJobWalk
         }
 
         // A first video walk on the project's sheet (tutorial and ready-to-go info shown): start,
-        // record, stop, name, end and transfer from the camera; the upload then waits for the internet.
-        private static void walkAVideo(JwaFloorplanHudV3 hud)
+        // record, stop, name, end and transfer from the camera, then upload.
+        internal static void walkAVideo(JwaFloorplanHudV3 hud)
         {
             PlayerPrefsV2.SetBool("videoModeTutorialShown", false);
             PlayerPrefsV2.SetBool("readyToGoInfoShown", false);
@@ -68,7 +68,6 @@ namespace Tests.UcJobWalk
             Assert.True(click("OkButton"), "OkButton");
 
             Assert.True(click("upload-and-process"), "upload-and-process");
-            Assert.True(EngineLoop.runUntil(() => shown("continue-to-upload-button") != null, 20));
         }
 
         // E7: with the test camera, a video walk is recorded, stopped, named and transferred from the
@@ -85,6 +84,7 @@ namespace Tests.UcJobWalk
             var hud = DogWalkTests.openSheet(project);
 
             walkAVideo(hud);
+            Assert.True(EngineLoop.runUntil(() => shown("continue-to-upload-button") != null, 20));
             Assert.True(project.getVideoFolder().getChildren().Single().getChild("video-test.mp4").exists);
         }
 
@@ -105,6 +105,7 @@ namespace Tests.UcJobWalk
                 Assert.True(EngineLoop.runUntil(() => { try { return Cam360Manager.getConnection().GetCameraModelWhenAlreadyConnected() != null; } catch (Exception) { return false; } }, 20));
 
                 walkAVideo(hud);
+                Assert.True(EngineLoop.runUntil(() => shown("continue-to-upload-button") != null, 20));
                 Assert.True(cameras.saw("camera.startCapture") && cameras.saw("camera.stopCapture"));
                 var video = project.getVideoFolder().getChildren().Single().getChildren().Single(f => f.getFullPath().EndsWith(".mp4"));
                 Assert.StartsWith("placeholder 360 video", File.ReadAllText(video.getFullPath()));

@@ -98,6 +98,7 @@ namespace UcHoloplayer.DataModel
                                 var response = await HoloRestHelper.uploadFileV3(floorplan.localPathToFloorplanImg, HoloRestHelper.jpgFor(proj));
                                 floorplan.url = response.uploadUrl;
                                 floorplan.md5hash = response.md5hash;
+                                floorplan.renameWithUrl(projectFolder);
                                 return true;
                             }));
                         }
@@ -202,11 +203,18 @@ namespace UcHoloplayer.DataModel
             proj.DeleteVideoFromVideoList(video);
         }
 
-        public static Task<SignedURLResponseV2> GetSignedUrlForChunks(Project proj, FileX localVideoFile)
+        /// <summary>
+        /// Asked for with the project's upload token, fetched first when the stored one is another project's.
+        /// </summary>
+        public static async Task<SignedURLResponseV2> GetSignedUrlForChunks(Project proj, FileX localVideoFile)
         {
+            if (HoloUploadHelper.instance().getProjectIdOfUploadingJwtToken() != proj.id)
+            {
+                await IElementApiRoute.addUploadJwtTokenWithRetryV2(proj.id, 10);
+            }
             var context = HoloRestHelper.Mp4For(proj);
             context["fileSize"] = localVideoFile.sizeInBytes.ToString();
-            return UploadViaSignedUrl.GetSignedUrlV3(context);
+            return await UploadViaSignedUrl.GetSignedUrlV3(context);
         }
     }
 }
