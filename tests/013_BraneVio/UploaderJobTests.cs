@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using BraneVio;
@@ -168,6 +169,38 @@ namespace Tests.BraneVio
             see("Done Uploading project: Tower B", 60);
         }
 
+        // 013: the plugin uploads with a label and no project; the user chooses an existing project in
+        // the chooser and the views go into it, labelled as the plugin's. The Revit flavour is the one
+        // whose data path lies in the Revit plugin's folder.
+        [Theory]
+        [InlineData("navisworks")]
+        [InlineData("revit")]
+        public void uploadWithALabelToAProjectChosenInTheChooser(string flavour)
+        {
+            var root = typeof(Application).GetField("root", BindingFlags.NonPublic | BindingFlags.Static);
+            var before = Application.dataRoot;
+            // For Revit the same data folder, reached through a folder of the Revit plugin's name.
+            if (flavour == "revit") root.SetValue(null, Directory.CreateDirectory(Path.Combine(before, "ZenteRioRevitPlugin")).FullName + "/..");
+            try
+            {
+                seedProject("Tower C", false);
+                startSignedIn<RevitUploaderStart>();
+                send("upload", "label");
+                see("Tower C");
+                ViewerUi.clickLabel("Tower C");
+                see("The views will be added to Tower C");
+                ViewerUi.type("label-inputField", "Rev A");
+                ViewerUi.click("button-upload");
+                see("Done Uploading project: Tower C", 60);
+            }
+            finally { root.SetValue(null, before); }
+
+            var fileUrl = new Uri((string)backend.project("Tower C").p["fileUrl"]);
+            using (var zip = ZipFile.OpenRead(Path.Combine(backend.server.dataDir, fileUrl.AbsolutePath.Substring(1))))
+            using (var r = new StreamReader(zip.GetEntry("slides.json").Open()))
+                Assert.Contains(JObject.Parse(r.ReadToEnd())["labels"]["allowedToUse"], l => (string)l["name"] == "Rev A" && (string)l["type"] == flavour);
+        }
+
         // 013: after the alignment the plugin uploads location markers into the aligned project.
         [Fact]
         public void uploadLocationMarkersToTheAlignedProject()
@@ -193,13 +226,15 @@ namespace Tests.BraneVio
             see("Waiting for the Navisworks plugin");
         }
 
-        // 013: on the list-first start's project list, Sign out logs the user out and asks for a sign-in
-        // again.
+        // 013: the list-first start lists the user's projects once signed in; Sign out logs the user out
+        // and asks for a sign-in again.
         [Fact]
-        public void signOutAsksForASignInAgain()
+        public void signInListsTheProjectsAndSignOutAsksAgain()
         {
+            seedProject("Tower B", false);
             startSignedIn<NavisworksUploaderStart>();
             see("Choose a project and a sheet");
+            see("Tower B");
             ViewerUi.click("button-SignOut");
 
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("email-inputField") != null, 10));

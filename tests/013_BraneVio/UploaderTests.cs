@@ -85,16 +85,5 @@ namespace Tests.BraneVio
 
             Assert.Contains("Can't find file from plugin", ViewerUi.texts());
         }
-
-        // 013: the list-first start opens the project and sheet list; without a login no project is listed.
-        [Fact]
-        public void navisworksUploaderStartShowsTheProjectList()
-        {
-            new GameObject("Uploader").AddComponent<NavisworksUploaderStart>();
-            EngineLoop.runFramesFor(0.5f);
-
-            Assert.Contains("Choose a project and a sheet", ViewerUi.texts());
-            Assert.Contains("No projects found", ViewerUi.texts());
-        }
     }
 }

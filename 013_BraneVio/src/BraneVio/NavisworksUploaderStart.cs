@@ -62,8 +62,8 @@ namespace BraneVio
 
         void OnEnable()
         {
-            // The listener, login and main list start one frame later. Login is not awaited: the
-            // list shows at once and login errors are only logged.
+            // The listener and login start one frame later; the main list shows once the user is
+            // logged in, and login errors are only logged.
             gameObject.execOnNextFrame(new Action(() => {
                 EventBus.AddEventListener<float>(gameObject, "slowInternetConnectionDetected", (pingInSecond) =>
                 {
@@ -71,7 +71,6 @@ namespace BraneVio
                 });
 
                 login().LogTaskErrors();
-                showProjectMainList();
             }), 1);
 
             MainThread.getInstance();
@@ -102,6 +101,7 @@ namespace BraneVio
         {
             HoloUser loggedInUser = await UserManager.InstanceV2(this).getLoggedInUserAndShowLoginScreenIfNotLoggedIn(getMainScreen());
             UserManager.InstanceV2(this).setLoggedInUser(loggedInUser);
+            showProjectMainList();
         }
 
         private void showProjectMainList()

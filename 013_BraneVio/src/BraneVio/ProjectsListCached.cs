@@ -75,7 +75,7 @@ namespace BraneVio
                 return false;
 
             //this goes into onNewOnlineProjectArrived
-            bool recentWorked = loadNextRecentProjectsPage();
+            bool recentWorked = await loadNextRecentProjectsPage();
 
             bool sharedWorked = false;
             try
@@ -121,7 +121,7 @@ namespace BraneVio
         /// We can get a specific page number here. We get 5 tours / pages per standard router.
         /// Increase it via paging.setLoadSize
         /// </summary>
-        public bool loadNextRecentProjectsPage()
+        public async Task<bool> loadNextRecentProjectsPage()
         {
             if (UserManager.InstanceV2(this).loggedInUser == null)
                 return false;
@@ -132,9 +132,7 @@ namespace BraneVio
             }
             try
             {
-                // This catches only errors raised while starting the request. Errors inside the
-                // callback are not caught here.
-                recentProjectsRequest.loadNextPage(
+                await recentProjectsRequest.loadNextPageV2(
                     (List<Project> listOfProjects) =>
                     {
                         onNewOnlineProjectArrived(listOfProjects);
