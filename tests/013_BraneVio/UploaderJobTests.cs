@@ -87,21 +87,6 @@ namespace Tests.BraneVio
                     ["floorplanDetails"] = new JObject { ["url"] = backend.server.baseUrl + "/files/seed/sheet.png", ["size"] = new JObject { ["x"] = 16, ["y"] = 12 } } } } }.ToString());
         }
 
-        /// <summary>
-        /// Clicks the row or button labelled label until text shows (the lists are built again while the
-        /// recent and the shared projects arrive; a click on a row that was just replaced does nothing,
-        /// and the user clicks again).
-        /// </summary>
-        static void clickUntil(string label, string text)
-        {
-            Assert.True(EngineLoop.runUntil(() =>
-            {
-                if (ViewerUi.texts().Any(t => t.Contains(text))) return true;
-                if (ViewerUi.texts().Contains(label)) ViewerUi.clickLabel(label);
-                return EngineLoop.runUntil(() => ViewerUi.texts().Any(t => t.Contains(text)), 1);
-            }, 20), "no \"" + text + "\" in: " + string.Join(" | ", ViewerUi.texts()));
-        }
-
         /// <summary>Waits for text on screen, then a moment as a user does before going on.</summary>
         static void see(string text, float seconds = 20)
         {
@@ -134,7 +119,9 @@ namespace Tests.BraneVio
             startSignedIn<RevitUploaderStart>();
             var listening = plugin("listen", "1");
             send("align");
-            clickUntil("Tower B", "Ground floor");
+            see("Tower B");
+            ViewerUi.clickLabel("Tower B");
+            see("Ground floor");
             ViewerUi.clickLabel("Ground floor");
             ViewerUi.click("Button:Next");
             see("Align the Navisworks sheet with the Zenterio sheet in two points");
