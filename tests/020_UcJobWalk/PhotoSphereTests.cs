@@ -75,6 +75,39 @@ namespace Tests.UcJobWalk
             });
         }
 
+        // E2: a second photo at the same place, then the 360 view: the photo before it is shown
+        // beside it, and the sheet preview is centred on the place.
+        [Fact]
+        public void aPlaceWithTwoPhotosIsComparedAndTheSheetShowsWhere()
+        {
+            FloorplanHudTests.onTheFrameLoopsContext(() =>
+            {
+                FloorplanHudTests.connectTestCamera(false);
+                var project = FloorplanHudTests.newLocalProject();
+                var hud = FloorplanHudTests.openFirstSheet(project);
+                var sheet = project.getSlideContainer().getFloorplanSlides().First();
+                captureAt(hud, sheet, 0.3f, 0.3f);
+                var first = sheet.slideNodesV2.Single();
+                FloorplanHudTests.clickButton("CaptureButton");
+                Assert.True(EngineLoop.runUntil(() => first.slideNodesV2?.SingleOrDefault()?.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true, 20));
+                var latest = first.slideNodesV2.Single();
+                EngineLoop.runFramesFor(0.3f);
+
+                ViewerUi.click("Open360Button");
+                Assert.True(EngineLoop.runUntil(() => latest.createdSlideObject != null && first.createdSlideObject != null, 10));
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-goTo") != null, 5));
+                Assert.Equal(0.5f, ViewerUi.find("previousPhotoCamera").GetComponent<Camera>().rect.x);
+                Assert.Contains(first.getReadableTimeStampString(), ViewerUi.texts());
+
+                var sheetImage = ViewerUi.find("SheetImage").GetComponent<Image>();
+                var texture = hud.getFloorplanImage().sprite.texture;
+                Assert.Same(texture, sheetImage.sprite.texture);
+                var scale = sheetImage.transform.localScale;
+                Assert.InRange(sheetImage.rectTransform.anchoredPosition.x, -0.32f * texture.width * scale.x, -0.28f * texture.width * scale.x);
+                Assert.InRange(sheetImage.rectTransform.anchoredPosition.y, -0.32f * texture.height * scale.y, -0.28f * texture.height * scale.y);
+            });
+        }
+
         static Button button(string name)
         {
             return ViewerUi.find(name).GetComponent<Button>();

@@ -650,7 +650,18 @@ namespace UcJobWalk
 
         private void ShowSphereInUI()
         {
-            photoSphereModel.DownloadSphereContentAndSaveInGameObject(this.mainCamera, GetSphereObjSingleton(), InitializeOnClickAndDraggable(this.mainCamera));
+            showSphereWhenDownloaded().LogTaskErrors();
+        }
+
+        private async Task showSphereWhenDownloaded()
+        {
+            await photoSphereModel.DownloadSphereContentAndSaveInGameObject(this.mainCamera, GetSphereObjSingleton(), InitializeOnClickAndDraggable(this.mainCamera));
+            // A failed download was reported by the model and left the slide without a sphere.
+            var sphere = photoSphereModel.GetCurrentShownSlide().createdSlideObject;
+            if (sphere != null)
+            {
+                ModelDidSetupSphereView(sphere, photoSphereModel.GetMode());
+            }
         }
         #endregion
 

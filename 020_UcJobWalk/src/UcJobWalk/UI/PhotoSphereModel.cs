@@ -254,7 +254,6 @@ namespace UcJobWalk.UI {
             // noSphereInDownloadedSphereContent code.
             try {
                 await currentShownSlide.downloadSphereContentForEachSlideType(holoConfig, project.getProjectFolder(), goSingleton);
-                modelDelegate.ModelDidSetupSphereView(currentShownSlide.createdSlideObject, mode);
             } catch (Exception e) {
                 modelDelegate.ModelDidFinishWithError(new ErrorWithCode(e.Message, (int)Errors.noSphereInDownloadedSphereContent));
             }
