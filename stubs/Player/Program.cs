@@ -189,10 +189,10 @@ public static class PlayerMain
         Console.WriteLine(sb.ToString());
     }
 
-    /// <summary>An active button or toggle (also any other click handler) by GameObject name, else by label text.</summary>
+    /// <summary>An active button or toggle (also any other click or pointer-up handler, e.g. a draggable icon) by GameObject name, else by label text.</summary>
     static GameObject findClickable(string what)
     {
-        var all = activeObjects().Where(g => g.GetComponents<IPointerClickHandler>().Any(h => !(h is Behaviour b) || b.enabled)).ToList();
+        var all = activeObjects().Where(g => g.GetComponents<IPointerClickHandler>().Concat<object>(g.GetComponents<IPointerUpHandler>()).Any(h => !(h is Behaviour b) || b.enabled)).ToList();
         return all.FirstOrDefault(g => g.name == what)
             ?? all.FirstOrDefault(g => label(g) == what)
             ?? all.FirstOrDefault(g => string.Equals(g.name, what, StringComparison.OrdinalIgnoreCase))
