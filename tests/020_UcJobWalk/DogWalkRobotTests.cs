@@ -62,9 +62,9 @@ namespace Tests.UcJobWalk
         }
 
         // Spot walk entered (record option), logged in and powered on, the safety tips read.
-        private static JwaFloorplanHudV3 poweredOnSpotWalk(RobotRun robot)
+        private static JwaFloorplanHudV3 poweredOnSpotWalk(RobotRun robot, CaldaDor.DataModel.Project project = null)
         {
-            var project = newProject();
+            project = project ?? newProject();
             project.features = new ProjectFeatures { ft_spotwalk = new ProjectFeature { enabled = true } };
             ZentaFen.IElementManager.initIElementManager(project); // as the project screen does
             var hud = openSheet(project);
@@ -279,6 +279,39 @@ namespace Tests.UcJobWalk
                 lock (robot.world) robot.world.x = 0.5;
                 Assert.True(until(() => shown("QRCodeDetected-Text-Value") != null));
                 Assert.Equal("3", shown("QRCodeDetected-Text-Value").GetComponent<Text>().text);
+            }
+        }
+
+        // A12: the walk's metrics mailed: after a Spot-walk session, Help in the project's menu on the list uploads the
+        // walk's metrics file to the backend, and the metrics service gets the report with the file's address.
+        [Fact]
+        public void helpInTheProjectMenuMailsTheWalksMetrics()
+        {
+            using (var robot = new RobotRun())
+            using (var backend = new BackendSession())
+            {
+                Environment.SetEnvironmentVariable("UNITY_HOSTS", Environment.GetEnvironmentVariable("UNITY_HOSTS") + ",core.api.metrics-service.example=" + backend.server.baseUrl);
+                var project = newProject();
+                backend.startApp();
+                Assert.True(backend.logInOnScreen());
+                poweredOnSpotWalk(robot, project);
+                click("TriggerPlanMode");
+                click("Button:Disconnect");
+                Assert.True(until(() => robot.world.latestLease == null));
+
+                Tests.HoloViewer.ViewerUi.click("BackButton");
+                Assert.True(until(() => shownText(project.name) != null));
+                var row = shownText(project.name).transform;
+                while (row.GetComponentsInChildren<Transform>().All(t => t.name != "ProjMenuButton")) row = row.parent;
+                Tests.HoloViewer.ViewerUi.click(row.GetComponentsInChildren<Transform>().First(t => t.name == "ProjMenuButton").gameObject);
+                EngineLoop.runFrame();
+                Tests.HoloViewer.ViewerUi.click("HelpButton");
+
+                var mails = Path.Combine(backend.server.dataDir, "_server", "mail");
+                Assert.True(until(() => Directory.Exists(mails) && Directory.GetFiles(mails, "*-spotwalk-*").Any(), 60));
+                var report = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Directory.GetFiles(mails, "*-spotwalk-*").Single()));
+                Assert.StartsWith("https://", (string)report["metricsUrl"]);
+                Assert.True(until(() => Directory.GetFiles(project.getProjectFolder(true).getChild("SpotMetrics").getFullPath(), "*.db.upload").Any()));
             }
         }
     }
