@@ -193,6 +193,9 @@ public static class PlayerMain
     static GameObject findClickable(string what)
     {
         var all = activeObjects().Where(g => g.GetComponents<IPointerClickHandler>().Any(h => !(h is Behaviour b) || b.enabled)).ToList();
+        // "<name>#n": the n-th of several with that name, in the order `screen` lists them.
+        var nth = System.Text.RegularExpressions.Regex.Match(what, "^(.+)#([0-9]+)$");
+        if (nth.Success) return all.Where(g => g.name == nth.Groups[1].Value).Skip(int.Parse(nth.Groups[2].Value) - 1).FirstOrDefault();
         return all.FirstOrDefault(g => g.name == what)
             ?? all.FirstOrDefault(g => label(g) == what)
             ?? all.FirstOrDefault(g => string.Equals(g.name, what, StringComparison.OrdinalIgnoreCase))

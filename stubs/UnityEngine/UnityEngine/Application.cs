@@ -108,8 +108,10 @@ namespace UnityEngine
 
         public static void OpenURL(string url) { Console.Out.WriteLine("Application.OpenURL: " + url); }
 
-        public static bool HasUserAuthorization(UserAuthorization mode) { return false; }
-        public static AsyncOperation RequestUserAuthorization(UserAuthorization mode) { var op = new AsyncOperation(); op.complete(); return op; }
+        // The user allows the camera and microphone when asked (a desktop or phone with a camera grants it).
+        private static UserAuthorization authorized;
+        public static bool HasUserAuthorization(UserAuthorization mode) { return (authorized & mode) == mode; }
+        public static AsyncOperation RequestUserAuthorization(UserAuthorization mode) { authorized |= mode; var op = new AsyncOperation(); op.complete(); return op; }
         public static bool CanStreamedLevelBeLoaded(string levelName) { return false; }
     }
 }
