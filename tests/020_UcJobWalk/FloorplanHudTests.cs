@@ -210,6 +210,70 @@ namespace Tests.UcJobWalk
             });
         }
 
+        // A 2D photo with the device's camera (the user allows it): tap an empty spot, Add photo, the
+        // shutter, then keep: the photo lands on a new waypoint, and its thumbnail opens it.
+        [Fact]
+        public void twoDPhotoFromTheCameraLandsOnANewWaypointAndOpens()
+        {
+            onTheFrameLoopsContext(() =>
+            {
+                using (var log = new global::Tests.RenraVo.LogCapture())
+                {
+                    ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+                    var project = newLocalProject();
+                    var hud = openFirstSheet(project);
+                    tapSheet(hud, 0.5f, 0.5f);
+                    Assert.True(EngineLoop.runUntil(() => ViewerUi.find("PhotoButton") != null, 5));
+                    ViewerUi.click("PhotoButton");
+
+                    // The capture screen's icons: back and the shutter; once taken, back, retake and keep.
+                    Button[] icons() => ViewerUi.find("UI for TakePhotoHud")?.GetComponentsInChildren<Button>() ?? new Button[0];
+                    Assert.True(EngineLoop.runUntil(() => icons().Length == 2, 5));
+                    EngineLoop.runFramesFor(0.5f); // the camera's first frame
+                    icons()[1].onClick.Invoke();
+                    Assert.True(EngineLoop.runUntil(() => icons().Length == 3, 5));
+                    icons()[2].onClick.Invoke();
+
+                    var sheet = project.getSlideContainer().getFloorplanSlides().First();
+                    Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Thumbnail")?.GetComponent<UnityEngine.UI.Image>().sprite != null, 10));
+                    Assert.Single(sheet.slideNodesV2.Where(s => s.childrenUUIDs?.elements?.Count == 1));
+                    ViewerUi.click("Prefab_BottomBarV2_ImageButton");
+                    Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Show2DImageV2") != null, 5));
+                    Assert.Equal(0, log.count("Asset not found"));
+                }
+            });
+        }
+
+        // A location marker (as the admin app leaves a waypoint whose label it removes) shows the help
+        // button when tapped; the help opens its view and Back closes it.
+        [Fact]
+        public void aLocationMarkersHelpOpensAndCloses()
+        {
+            onTheFrameLoopsContext(() =>
+            {
+                using (var log = new global::Tests.RenraVo.LogCapture())
+                {
+                    ConnectCamInfoUIV3.connectOscIfNeeded(null, _ => { }, Cam360Manager.TEST360_CONNECTION);
+                    var project = newLocalProject();
+                    var sc = project.getSlideContainer();
+                    var sheet = sc.getFloorplanSlides().First();
+                    var marker = global::UcJobWalk.Algorithms.AlgoFloorplanManager.createNewSlideObj(sheet, sc);
+                    marker.setPositionOnFp(new Float4 { x = 0.5f, y = 0.5f }, sheet);
+                    marker.ConvertToLocationMarkerSlide(sc);
+                    openFirstSheet(project);
+
+                    Assert.True(EngineLoop.runUntil(() => ViewerUi.find("WP_" + marker.sId) != null, 5));
+                    ViewerUi.find("WP_" + marker.sId).GetComponent<global::UcInput.DraggableV3>().OnPointerUp(new PointerEventData(EventSystem.current));
+                    Assert.True(EngineLoop.runUntil(() => ViewerUi.find("HelpButton") != null, 5));
+                    ViewerUi.click("HelpButton");
+                    Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_LocationMarkerHowTo") != null, 5));
+                    ViewerUi.click("Button-Back");
+                    Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_LocationMarkerHowTo") == null, 5));
+                    Assert.Equal(0, log.count("Asset not found"));
+                }
+            });
+        }
+
         // The sheet's "More" options: "Add sheet" opens the plan picker for the project.
         [Fact]
         public void addSheetInTheMoreOptionsOpensThePlanPicker()
