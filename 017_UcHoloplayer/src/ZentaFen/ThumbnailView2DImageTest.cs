@@ -17,6 +17,16 @@ namespace ZentaFen
     public class ThumbnailView2DImageTest : MonoBehaviour, UiScreen
     {
         private const string PREFAB_THUMBNAILVIEW = "2DImageThumbnailView";
+
+        /// <summary>
+        /// What its scene gave: the element store of the test data folder, registered as the default
+        /// IElementManager the way the upload helpers register one.
+        /// </summary>
+        private void Awake()
+        {
+            var testData = new FileX(UnityEngine.Application.dataPath + "/Editor/UcJobwalkTests/TestData");
+            IoC.registerDefaultSingletonProvider(new IElementManager(new Project { _projectPathV2 = testData }, testData, new IElementLiteDB(testData)));
+        }
         
         public void createUi(SimpleUiScreen ui, SimpleUiFactory f, GameObject target)
         {
