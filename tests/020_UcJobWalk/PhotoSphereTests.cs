@@ -113,6 +113,42 @@ namespace Tests.UcJobWalk
             });
         }
 
+        // E2/E4: a 2D image taken from the 360 view (the user allows the camera) shows in the scene
+        // and among the waypoint's photos, which open it.
+        [Fact]
+        public void a2DImageFromThe360ViewShowsInTheSceneAndAmongThePhotos()
+        {
+            FloorplanHudTests.onTheFrameLoopsContext(() =>
+            {
+                FloorplanHudTests.connectTestCamera(false);
+                var project = FloorplanHudTests.newLocalProject();
+                var hud = FloorplanHudTests.openFirstSheet(project);
+                captureAt(hud, project.getSlideContainer().getFloorplanSlides().First(), 0.5f, 0.5f);
+                ViewerUi.click("Open360Button");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-2dImage") != null, 10));
+
+                using (var log = new global::Tests.RenraVo.LogCapture())
+                {
+                    ViewerUi.click("button-2dImage");
+                    // The capture screen's icons: back and the shutter; once taken, back, retake and keep.
+                    Button[] icons() => ViewerUi.find("UI for TakePhotoHud")?.GetComponentsInChildren<Button>() ?? new Button[0];
+                    Assert.True(EngineLoop.runUntil(() => icons().Length == 2, 5));
+                    EngineLoop.runFramesFor(0.5f); // the camera's first frame
+                    icons()[1].onClick.Invoke();
+                    Assert.True(EngineLoop.runUntil(() => icons().Length == 3, 5));
+                    icons()[2].onClick.Invoke();
+                    Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Node Show Image") != null, 10));
+                    EngineLoop.runFramesFor(0.5f);
+                    Assert.Equal(0, log.count("Exception")); // the scene loads the image it shows
+                }
+
+                ViewerUi.click("button-back");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Thumbnail")?.GetComponent<Image>().sprite != null, 10));
+                ViewerUi.click("Prefab_BottomBarV2_ImageButton");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Show2DImageV2") != null, 5));
+            });
+        }
+
         // H11: the test scene opens the 360 screen on the mock model; without edit rights the
         // scene name and the scene menu cannot be used.
         [Fact]

@@ -378,15 +378,15 @@ namespace UcJobWalk.UI {
         }
 
         /// <summary>
-        /// Takes a photo (or picks one) into the project's 2D image folder, saves it to the gallery
-        /// when the setting says so, and hands it to the delegate.
+        /// Takes a photo (or picks one) into the project folder, where the scene loads a show-image
+        /// node's file from, saves it to the gallery when the setting says so, and hands it to the delegate.
         /// </summary>
         public void Capture2DPhotoAndSaveInGallery(SimpleUiScreen ui) {
             capture2DPhoto(ui).LogTaskErrors();
         }
 
         async Task capture2DPhoto(SimpleUiScreen ui) {
-            FileX destFile = IElementManager.instance(project).getImage2DFolder().getChild(DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".jpg", false);
+            FileX destFile = project.getProjectFolder(true).getChild(DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".jpg", false);
             FileX takenImage = await TakePhoto.startCapturePhotoProcessV2(ui, destFile, false, 8192, 8192);
             if (takenImage.isNotNullAndExists()) {
                 if (JobWalkSettings.getSave2dEnabled()) {
