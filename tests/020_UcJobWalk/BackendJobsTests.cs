@@ -75,10 +75,13 @@ namespace Tests.UcJobWalk
             ViewerUi.find(dropdownHolder).GetComponentInChildren<Dropdown>().value = entry;
         }
 
+        // A new project is created in the chosen group and downloaded; its first sheet, a photo from
+        // the device's camera, opens on the sheet screen, where a 360 capture shows the waypoint's bar.
         [Fact]
-        public void aProjectIsCreatedInTheChosenGroupAndDownloaded()
+        public void aProjectIsCreatedInTheChosenGroupAndDownloaded() => FloorplanHudTests.onTheFrameLoopsContext(() =>
         {
             backend.startApp();
+            FloorplanHudTests.connectTestCamera(false);
             Assert.True(backend.logInOnScreen());
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("NoOnlineProjectsLeft") != null, 10));
             ViewerUi.click("NewProjectButton");
@@ -98,7 +101,29 @@ namespace Tests.UcJobWalk
             Assert.Equal(backend.server.state.groups.Single().id, online.groupId);
             Assert.Equal(120, online.p.Value<long>("sqrftUse"));
             Assert.Equal(online.p.Value<string>("id"), ProjectStatusManager.getTours().Single(t => t.first.name == "Tower").first.id);
-        }
+
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("takeAPhotoGO") != null, 10));
+            ViewerUi.click("takeAPhotoGO");
+            // The capture screen's icons: back and the shutter; once taken, back, retake and keep.
+            Button[] icons() => ViewerUi.find("UI for TakePhotoHud")?.GetComponentsInChildren<Button>() ?? new Button[0];
+            Assert.True(EngineLoop.runUntil(() => icons().Length == 2, 5));
+            EngineLoop.runFramesFor(0.5f); // the camera's first frame
+            icons()[1].onClick.Invoke();
+            Assert.True(EngineLoop.runUntil(() => icons().Length == 3, 5));
+            icons()[2].onClick.Invoke();
+            var hud = (global::UcJobWalk.UI.JwaFloorplanHudV3)null;
+            Assert.True(EngineLoop.runUntil(() => (hud = JobWalkStart.getMainScreen().getCurrentUiModifier<global::UcJobWalk.UI.JwaFloorplanHudV3>())?.getFloorplanImage()?.sprite != null, 10));
+
+            using (var log = new global::Tests.RenraVo.LogCapture())
+            {
+                FloorplanHudTests.tapSheet(hud, 0.5f, 0.5f);
+                EngineLoop.runFramesFor(0.3f);
+                FloorplanHudTests.clickButton("CaptureButton");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Open360Button") != null, 20));
+                EngineLoop.runFramesFor(0.5f);
+                Assert.Equal(0, log.count("Exception"));
+            }
+        });
     
         /// <summary>Opens the project on the device and presses its upload button.</summary>
         static void uploadFromProjectScreen(Project project)

@@ -285,6 +285,10 @@ namespace UcJobWalk
 			// which is expected to be the sheet just added.
 			if (walkHud == null)
 			{
+				// A new project's sheet opens here without the project screen, which sets up its
+				// 2D-image store.
+				if (IElementManager.instance(project) == null)
+					IElementManager.initIElementManager(project);
 				FloorplanManagerV2.instance().setMode(FloorplanManagerV2.Mode.timetravel);
 				ui.show(new JwaFloorplanHudV3(project, TourManager.getSlideContainer(project), TourManager.getSlideContainer(project).getFloorplanSlides().Last()));
 			}

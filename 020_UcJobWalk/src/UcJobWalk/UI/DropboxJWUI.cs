@@ -260,7 +260,9 @@ namespace UcJobWalk.UI
                     .setMode(FloorplanManagerV2.Mode.timetravel, 0);
 
                 // Opens the first floorplan slide, so at least one sheet must have been added by
-                // now.
+                // now; a new project has no 2D-image store yet (the project screen sets one up).
+                if (IElementManager.instance(project) == null)
+                    IElementManager.initIElementManager(project);
                 ui.show(new JwaFloorplanHudV3(project,
                     TourManager.getSlideContainer(project),
                     TourManager.getSlideContainer(project).getFloorplanSlides().First()),
