@@ -189,10 +189,10 @@ public static class PlayerMain
         Console.WriteLine(sb.ToString());
     }
 
-    /// <summary>An active button or toggle (also any other click handler) by GameObject name, else by label text.</summary>
+    /// <summary>An active button or toggle (also any other click or pointer-up handler, e.g. a draggable icon) by GameObject name, else by label text.</summary>
     static GameObject findClickable(string what)
     {
-        var all = activeObjects().Where(g => g.GetComponents<IPointerClickHandler>().Any(h => !(h is Behaviour b) || b.enabled)).ToList();
+        var all = activeObjects().Where(g => g.GetComponents<IPointerClickHandler>().Concat<object>(g.GetComponents<IPointerUpHandler>()).Any(h => !(h is Behaviour b) || b.enabled)).ToList();
         // "<name>#n": the n-th of several with that name, in the order `screen` lists them.
         var nth = System.Text.RegularExpressions.Regex.Match(what, "^(.+)#([0-9]+)$");
         if (nth.Success) return all.Where(g => g.name == nth.Groups[1].Value).Skip(int.Parse(nth.Groups[2].Value) - 1).FirstOrDefault();

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using BraneVio;
@@ -86,21 +87,6 @@ namespace Tests.BraneVio
                     ["floorplanDetails"] = new JObject { ["url"] = backend.server.baseUrl + "/files/seed/sheet.png", ["size"] = new JObject { ["x"] = 16, ["y"] = 12 } } } } }.ToString());
         }
 
-        /// <summary>
-        /// Clicks the row or button labelled label until text shows (the lists are built again while the
-        /// recent and the shared projects arrive; a click on a row that was just replaced does nothing,
-        /// and the user clicks again).
-        /// </summary>
-        static void clickUntil(string label, string text)
-        {
-            Assert.True(EngineLoop.runUntil(() =>
-            {
-                if (ViewerUi.texts().Any(t => t.Contains(text))) return true;
-                if (ViewerUi.texts().Contains(label)) ViewerUi.clickLabel(label);
-                return EngineLoop.runUntil(() => ViewerUi.texts().Any(t => t.Contains(text)), 1);
-            }, 20), "no \"" + text + "\" in: " + string.Join(" | ", ViewerUi.texts()));
-        }
-
         /// <summary>Waits for text on screen, then a moment as a user does before going on.</summary>
         static void see(string text, float seconds = 20)
         {
@@ -133,7 +119,9 @@ namespace Tests.BraneVio
             startSignedIn<RevitUploaderStart>();
             var listening = plugin("listen", "1");
             send("align");
-            clickUntil("Tower B", "Ground floor");
+            see("Tower B");
+            ViewerUi.clickLabel("Tower B");
+            see("Ground floor");
             ViewerUi.clickLabel("Ground floor");
             ViewerUi.click("Button:Next");
             see("Align the Navisworks sheet with the Zenterio sheet in two points");
@@ -168,6 +156,38 @@ namespace Tests.BraneVio
             see("Done Uploading project: Tower B", 60);
         }
 
+        // 013: the plugin uploads with a label and no project; the user chooses an existing project in
+        // the chooser and the views go into it, labelled as the plugin's. The Revit flavour is the one
+        // whose data path lies in the Revit plugin's folder.
+        [Theory]
+        [InlineData("navisworks")]
+        [InlineData("revit")]
+        public void uploadWithALabelToAProjectChosenInTheChooser(string flavour)
+        {
+            var root = typeof(Application).GetField("root", BindingFlags.NonPublic | BindingFlags.Static);
+            var before = Application.dataRoot;
+            // For Revit the same data folder, reached through a folder of the Revit plugin's name.
+            if (flavour == "revit") root.SetValue(null, Directory.CreateDirectory(Path.Combine(before, "ZenteRioRevitPlugin")).FullName + "/..");
+            try
+            {
+                seedProject("Tower C", false);
+                startSignedIn<RevitUploaderStart>();
+                send("upload", "label");
+                see("Tower C");
+                ViewerUi.clickLabel("Tower C");
+                see("The views will be added to Tower C");
+                ViewerUi.type("label-inputField", "Rev A");
+                ViewerUi.click("button-upload");
+                see("Done Uploading project: Tower C", 60);
+            }
+            finally { root.SetValue(null, before); }
+
+            var fileUrl = new Uri((string)backend.project("Tower C").p["fileUrl"]);
+            using (var zip = ZipFile.OpenRead(Path.Combine(backend.server.dataDir, fileUrl.AbsolutePath.Substring(1))))
+            using (var r = new StreamReader(zip.GetEntry("slides.json").Open()))
+                Assert.Contains(JObject.Parse(r.ReadToEnd())["labels"]["allowedToUse"], l => (string)l["name"] == "Rev A" && (string)l["type"] == flavour);
+        }
+
         // 013: after the alignment the plugin uploads location markers into the aligned project.
         [Fact]
         public void uploadLocationMarkersToTheAlignedProject()
@@ -193,13 +213,15 @@ namespace Tests.BraneVio
             see("Waiting for the Navisworks plugin");
         }
 
-        // 013: on the list-first start's project list, Sign out logs the user out and asks for a sign-in
-        // again.
+        // 013: the list-first start lists the user's projects once signed in; Sign out logs the user out
+        // and asks for a sign-in again.
         [Fact]
-        public void signOutAsksForASignInAgain()
+        public void signInListsTheProjectsAndSignOutAsksAgain()
         {
+            seedProject("Tower B", false);
             startSignedIn<NavisworksUploaderStart>();
             see("Choose a project and a sheet");
+            see("Tower B");
             ViewerUi.click("button-SignOut");
 
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("email-inputField") != null, 10));
