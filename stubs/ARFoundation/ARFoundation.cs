@@ -1,6 +1,7 @@
-// Stand-in for Unity's AR Foundation package (not served): this machine has no AR device, so
-// the session reports Unsupported and the camera background draws nothing. Only the members the
-// project's callers use.
+// Stand-in for Unity's AR Foundation package (not served), as on a device with AR: a session
+// reports SessionInitializing once its ARSession component runs and SessionTracking from the next
+// frame; the device's pose (TrackedPoseDriver) stays where it is and the camera background draws
+// nothing. Only the members the project's callers use.
 namespace UnityEngine.XR.ARFoundation
 {
     public enum ARSessionState
@@ -17,10 +18,23 @@ namespace UnityEngine.XR.ARFoundation
 
     public class ARSession : MonoBehaviour
     {
-        /// <summary>No AR device here: always Unsupported.</summary>
-        public static ARSessionState state
+        /// <summary>None until a session runs; Ready again once it stops.</summary>
+        public static ARSessionState state { get; private set; }
+
+        void OnEnable()
         {
-            get { return ARSessionState.Unsupported; }
+            state = ARSessionState.SessionInitializing;
+        }
+
+        void Update()
+        {
+            if (state == ARSessionState.SessionInitializing)
+                state = ARSessionState.SessionTracking;
+        }
+
+        void OnDisable()
+        {
+            state = ARSessionState.Ready;
         }
     }
 

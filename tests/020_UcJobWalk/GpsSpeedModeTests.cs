@@ -2,9 +2,12 @@ using System.IO;
 using System.Linq;
 using CaldaDor.DataModel;
 using RenraVo.SimpleUi.Util;
+using Tests.HoloViewer;
+using UcJobWalk.SpeedMode;
 using UcHoloplayer.DataModel;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.XR.ARFoundation;
 using Xunit;
 using ZentaFen;
 
@@ -38,13 +41,37 @@ namespace Tests.UcJobWalk
             Assert.Contains(Object.FindObjectsOfType<Text>(), t => t.text.EndsWith("Loading accuracy..."));
         }
 
-        // E6: without AR support the speed-mode toggle stays hidden.
+        // E6: AR speed mode from the HUD's toggle on a device with AR: the session tracks, the guide
+        // leads from the intro through both taps on the sheet while the device is held forward and
+        // walked 7 m, and the tracking buttons show once the configuration is saved.
         [Fact]
-        public void speedModeToggleIsHiddenWithoutAr()
+        public void arSpeedModeIsSetUpByWalkingBetweenTwoTapsOnTheSheet()
         {
-            DogWalkTests.openSheet(DogWalkTests.newProject());
-            Assert.Null(shown("ARToggle"));
-            Assert.NotNull(shown("VideoModeButton"));
+            var hud = DogWalkTests.openSheet(DogWalkTests.newProject());
+            shown("ARToggle").GetComponent<Toggle>().isOn = true;
+            foreach (var step in new[] { "InfoScreen_1:Continue", "InfoScreen_2:Continue", "InfoScreen_3:Button_Letsgo", "Bottom_Popup:GotItButton", "InfoScreen_SettingsUpSheet:GotItButton" })
+            {
+                var parts = step.Split(':');
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_" + parts[0]) != null, 10), parts[0]);
+                ViewerUi.click(parts[1]);
+                EngineLoop.runFrame();
+            }
+            Assert.Equal(ARSessionState.SessionTracking, ARSession.state);
+            var arCamera = ARTrackingManager.shared().trackerManager.arCamera.transform;
+
+            DogWalkTests.tapSheet(hud);
+            ViewerUi.click("BottomSetup_ConfirmButton");
+            ViewerUi.click("GotItButton");
+            arCamera.rotation = Quaternion.Euler(30, 0, 0);
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Bottom_Popup_SheetScaling") != null, 10));
+            arCamera.position = new Vector3(0, 0, 7);
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Bottom_Popup_TapCurrentLocation_second_waypoint") != null, 10));
+            DogWalkTests.tapSheet(hud);
+            ViewerUi.click("BottomSetup_ConfirmButton");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Button_OK") != null, 10));
+            ViewerUi.click("Button_OK");
+
+            Assert.True(EngineLoop.runUntil(() => shown("SpeedModeTrackingButton") != null, 10));
         }
     }
 }
