@@ -5,6 +5,7 @@ using RenraVo.SimpleUi.Util;
 using Tests.HoloViewer;
 using UcJobWalk.SpeedMode;
 using UcHoloplayer.DataModel;
+using UcJobWalk.Algorithms;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.XR.ARFoundation;
@@ -43,11 +44,15 @@ namespace Tests.UcJobWalk
 
         // E6: AR speed mode from the HUD's toggle on a device with AR: the session tracks, the guide
         // leads from the intro through both taps on the sheet while the device is held forward and
-        // walked 7 m, and the tracking buttons show once the configuration is saved.
+        // walked 7 m, the tracking buttons show once the configuration is saved, and walking into
+        // the sheet's waypoint counts down on the capture view and takes its photo.
         [Fact]
-        public void arSpeedModeIsSetUpByWalkingBetweenTwoTapsOnTheSheet()
+        public void arSpeedModeCapturesTheWaypointTheUserWalksInto()
         {
-            var hud = DogWalkTests.openSheet(DogWalkTests.newProject());
+            var project = DogWalkTests.newProject();
+            var sc = project.getSlideContainer();
+            sc.getFloorplanSlides().First().createEmptySlideWithRelativePos(sc, new Float4(0.8f, 0.8f, 0), _ => { });
+            var hud = DogWalkTests.openSheet(project);
             shown("ARToggle").GetComponent<Toggle>().isOn = true;
             foreach (var step in new[] { "InfoScreen_1:Continue", "InfoScreen_2:Continue", "InfoScreen_3:Button_Letsgo", "Bottom_Popup:GotItButton", "InfoScreen_SettingsUpSheet:GotItButton" })
             {
@@ -72,6 +77,15 @@ namespace Tests.UcJobWalk
             ViewerUi.click("Button_OK");
 
             Assert.True(EngineLoop.runUntil(() => shown("SpeedModeTrackingButton") != null, 10));
+            ViewerUi.click("SpeedModeTipsTutorialBackground");
+
+            // The user walks to where the waypoint stands in the room.
+            EngineLoop.runFramesFor(1);
+            arCamera.position = Object.FindObjectOfType<JwaArWaypoint>().transform.position;
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.active().Any(g => g.name.EndsWith("ARCaptureViewUI")), 10), "capture view");
+            var waypoint = sc.getFloorplanSlides().First().slideNodesV2.Single();
+            // In time-travel mode the photo is the waypoint's new dated child.
+            Assert.True(EngineLoop.runUntil(() => waypoint.slideNodesV2?.Any(c => c.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true) == true, 20));
         }
     }
 }
