@@ -45,7 +45,8 @@ namespace Tests.UcJobWalk
         // E6: AR speed mode from the HUD's toggle on a device with AR: the session tracks, the guide
         // leads from the intro through both taps on the sheet while the device is held forward and
         // walked 7 m, the tracking buttons show once the configuration is saved, and walking into
-        // the sheet's waypoint counts down on the capture view and takes its photo.
+        // the sheet's waypoint moves the user's marker there, counts down on the capture view and
+        // takes its photo.
         [Fact]
         public void arSpeedModeCapturesTheWaypointTheUserWalksInto()
         {
@@ -81,8 +82,12 @@ namespace Tests.UcJobWalk
 
             // The user walks to where the waypoint stands in the room.
             EngineLoop.runFramesFor(1);
+            var marker = shown("SpeedModeUserMarker").GetComponent<RectTransform>();
+            var centre = marker.anchoredPosition;
             arCamera.position = Object.FindObjectOfType<JwaArWaypoint>().transform.position;
             Assert.True(EngineLoop.runUntil(() => ViewerUi.active().Any(g => g.name.EndsWith("ARCaptureViewUI")), 10), "capture view");
+            // The user's marker went along from the sheet's centre, where the setup put the user, to the waypoint at 0.8, 0.8.
+            Assert.True(EngineLoop.runUntil(() => Vector2.Distance(marker.anchoredPosition, centre * 1.6f) < 0.5f, 5), "marker at " + marker.anchoredPosition);
             var waypoint = sc.getFloorplanSlides().First().slideNodesV2.Single();
             // In time-travel mode the photo is the waypoint's new dated child.
             Assert.True(EngineLoop.runUntil(() => waypoint.slideNodesV2?.Any(c => c.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true) == true, 20));

@@ -9,7 +9,8 @@ namespace UcJobWalk.SpeedMode
     /// The AR side of speed mode: where the user (the AR camera) stands on the floor plan, the
     /// speed-mode settings (kept in PlayerPrefs), and continuous capture: every
     /// continuousCaptureDistance metres walked, a photo is taken at the waypoint the user is close
-    /// to, else at the user's place on the sheet; the walked share is broadcast in percent.
+    /// to, else at the user's place on the sheet; the walked share is broadcast in percent. Every
+    /// frame the user's place (0..1 on the sheet) and heading are broadcast.
     /// </summary>
     public class JwaSpeedModeManager : MonoBehaviour
     {
@@ -62,7 +63,13 @@ namespace UcJobWalk.SpeedMode
         }
 
         /// <summary>
-        /// Moves the floor plan on the ground so that its point sheetPos (x, y on the sheet) lies
+        /// The sheet on the ground, 0..1 across: ARTrackingManager's "Wrapper", stretched to the
+        /// sheet's size, that holds the waypoints.
+        /// </summary>
+        private Transform sheet => targetFloorplanGameObject.transform.Find("Wrapper") ?? targetFloorplanGameObject.transform;
+
+        /// <summary>
+        /// Moves the floor plan on the ground so that its point sheetPos (0..1 on the sheet) lies
         /// under the user.
         /// </summary>
         public void alignCurrentArPoseWithSheetPos(Vector2 sheetPos)
@@ -70,7 +77,7 @@ namespace UcJobWalk.SpeedMode
             if (targetFloorplanGameObject == null) return;
             var plan = targetFloorplanGameObject.transform;
             var user = getCurrentUserWorldPos();
-            var offset = plan.TransformPoint(new Vector3(sheetPos.x, 0, sheetPos.y)) - plan.position;
+            var offset = sheet.TransformPoint(new Vector3(sheetPos.x, 0, sheetPos.y)) - plan.position;
             plan.position = new Vector3(user.x - offset.x, plan.position.y, user.z - offset.z);
         }
 
@@ -106,6 +113,12 @@ namespace UcJobWalk.SpeedMode
 
         void Update()
         {
+            // The user's place and heading on the sheet, for ARTrackingManager's listeners (the user's marker).
+            if (targetFloorplanGameObject != null)
+            {
+                EventBus.Broadcast("userPosIn0to1SheetSpaceUpdate", getUserPosOnSheet());
+                EventBus.Broadcast("userRotIn0to1SheetSpaceUpdate", Quaternion.Inverse(targetFloorplanGameObject.transform.rotation) * getCurrentUserWorldRot());
+            }
             if (continuousRun == null || capturing) return;
             if (!isContinuousCapture)
             {
@@ -143,7 +156,7 @@ namespace UcJobWalk.SpeedMode
         private Vector2 getUserPosOnSheet()
         {
             if (targetFloorplanGameObject == null) return Vector2.zero;
-            var local = targetFloorplanGameObject.transform.InverseTransformPoint(getCurrentUserWorldPos());
+            var local = sheet.InverseTransformPoint(getCurrentUserWorldPos());
             return new Vector2(local.x, local.z);
         }
     }
