@@ -134,6 +134,9 @@ namespace Tests.UcJobWalk
                 ViewerUi.click("ProjectButton");
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_JwaProjDetailScreenV4") != null, 5));
             }
+            // The screen moves a changed project to pending upload a second or more after it opens; an upload started
+            // before that move would have its status overwritten on the way.
+            Assert.True(EngineLoop.runUntil(() => project.status != HoloStatus.dirty, 5));
             ViewerUi.click("button-upload");
         }
 
