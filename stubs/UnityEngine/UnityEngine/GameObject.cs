@@ -193,7 +193,8 @@ namespace UnityEngine
         {
             var go = new GameObject(type.ToString());
             go.AddComponent<MeshFilter>().mesh = new Mesh();
-            go.AddComponent<MeshRenderer>();
+            // A primitive comes with the default material, as Unity's do.
+            go.AddComponent<MeshRenderer>().material = new Material(Shader.Find("Standard")) { name = "Default-Material" };
             switch (type)
             {
                 case PrimitiveType.Sphere: go.AddComponent<SphereCollider>(); break;
