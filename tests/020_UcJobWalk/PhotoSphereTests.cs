@@ -147,7 +147,8 @@ namespace Tests.UcJobWalk
         }
 
         // E2/E4: a 2D image taken from the 360 view (the user allows the camera) shows in the scene
-        // and among the waypoint's photos, which open it.
+        // and among the waypoint's photos, which open it; a click on it in the scene offers to open
+        // it and to delete it.
         [Fact]
         public void a2DImageFromThe360ViewShowsInTheSceneAndAmongThePhotos()
         {
@@ -156,7 +157,8 @@ namespace Tests.UcJobWalk
                 FloorplanHudTests.connectTestCamera(false);
                 var project = FloorplanHudTests.newLocalProject();
                 var hud = FloorplanHudTests.openFirstSheet(project);
-                captureAt(hud, project.getSlideContainer().getFloorplanSlides().First(), 0.5f, 0.5f);
+                var sheet = project.getSlideContainer().getFloorplanSlides().First();
+                captureAt(hud, sheet, 0.5f, 0.5f);
                 ViewerUi.click("Open360Button");
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-2dImage") != null, 10));
 
@@ -175,10 +177,32 @@ namespace Tests.UcJobWalk
                     Assert.Equal(0, log.count("Exception")); // the scene loads the image it shows
                 }
 
+                ViewerUi.click("Node Show Image");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("OpenButton") != null, 5));
+                var fileName = ViewerUi.find("Image-InputField").GetComponent<InputField>().text;
+                Assert.EndsWith(".jpg", fileName);
+                ViewerUi.click("OpenButton");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Show2DImageUI") != null, 5));
+                Assert.Contains(fileName, ViewerUi.texts());
+                Assert.NotNull(ViewerUi.find("ImageContent").GetComponent<Image>().sprite);
+                ViewerUi.click("CancelButton");
+
                 ViewerUi.click("button-back");
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Thumbnail")?.GetComponent<Image>().sprite != null, 10));
                 ViewerUi.click("Prefab_BottomBarV2_ImageButton");
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Show2DImageV2") != null, 5));
+
+                ViewerUi.click("back-button");
+                EngineLoop.runFramesFor(0.3f);
+                ViewerUi.click("Open360Button");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Node Show Image")?.GetComponent<global::RenraVo.SimpleUi.Commands.OnClickCommand>() != null, 10));
+                ViewerUi.click("Node Show Image");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("DeleteButton") != null, 5));
+                ViewerUi.click("DeleteButton");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Delete object?"), 5));
+                ViewerUi.clickLabel("Delete");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Node Show Image") == null, 5));
+                Assert.DoesNotContain(sheet.slideNodesV2.Single().nodes, n => n.isShowImageElement());
             });
         }
 
