@@ -2,6 +2,7 @@
 // Usage: mono Player.exe <MonoBehaviour class name>; stdin: screen | click <name or text> | type <name> <text> | wait <seconds> | quit
 // (type also picks a Dropdown option by its text or index and sets a Slider's value.)
 // What the OS hands the app: intent <text> (a native intent, as Android's side sends it) | clipboard <text>.
+// What the user holding the device does: device <pitch degrees> [<x> <z>] (the AR camera's tilt and place in metres).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -100,7 +101,8 @@ public static class PlayerMain
                 case "quit": Application.Quit(); break;
                 case "intent": intent(rest); break;
                 case "clipboard": GUIUtility.systemCopyBuffer = rest; break;
-                default: Console.WriteLine("commands: screen | click <name or text> | type <name> <text or option> | wait <seconds> | intent <text> | clipboard <text> | quit"); break;
+                case "device": device(rest); break;
+                default: Console.WriteLine("commands: screen | click <name or text> | type <name> <text or option> | wait <seconds> | intent <text> | clipboard <text> | device <pitch> [<x> <z>] | quit"); break;
             }
         }
         catch (Exception e)
@@ -116,6 +118,19 @@ public static class PlayerMain
         var receiver = GameObject.Find("IntentFilter");
         if (receiver == null) { Console.WriteLine("intent: no GameObject named IntentFilter"); return; }
         receiver.SendMessage("OnIntentFilter", text);
+    }
+
+    /// <summary>The user holding the device: tilts the AR camera by pitch degrees and, given x and z, walks it there (metres, height kept).</summary>
+    static void device(string rest)
+    {
+        var manager = UnityEngine.Object.FindObjectOfType<UcJobWalk.SpeedMode.JwaSpeedModeManager>();
+        if (manager == null || manager.arCamera == null) { Console.WriteLine("device: no AR camera running"); return; }
+        var v = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)
+            .Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+        var cam = manager.arCamera.transform;
+        if (v.Length > 0) cam.rotation = Quaternion.Euler(v[0], 0, 0);
+        if (v.Length > 2) cam.position = new Vector3(v[1], cam.position.y, v[2]);
+        Console.WriteLine("device: pitch " + cam.rotation.eulerAngles.x + ", at " + cam.position);
     }
 
     static string unquote(string s) { return s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"' ? s.Substring(1, s.Length - 2) : s; }
