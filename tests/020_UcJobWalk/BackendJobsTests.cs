@@ -189,7 +189,8 @@ namespace Tests.UcJobWalk
             EngineLoop.runFramesFor(0.3f);
             content.anchoredPosition = Vector2.zero;
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("OnlineProjects")?.GetComponentsInChildren<Text>().Any(t => t.text == "Annex") == true, 10));
-            ViewerUi.clickLabel("Select");
+            // The user taps the online project: its menu offers the download.
+            ViewerUi.click("ProjectButton");
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("DownloadFullProj") != null, 5));
             ViewerUi.click("DownloadFullProj");
 
