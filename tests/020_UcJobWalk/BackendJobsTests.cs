@@ -104,13 +104,7 @@ namespace Tests.UcJobWalk
 
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("takeAPhotoGO") != null, 10));
             ViewerUi.click("takeAPhotoGO");
-            // The capture screen's icons: back and the shutter; once taken, back, retake and keep.
-            Button[] icons() => ViewerUi.find("UI for TakePhotoHud")?.GetComponentsInChildren<Button>() ?? new Button[0];
-            Assert.True(EngineLoop.runUntil(() => icons().Length == 2, 5));
-            EngineLoop.runFramesFor(0.5f); // the camera's first frame
-            icons()[1].onClick.Invoke();
-            Assert.True(EngineLoop.runUntil(() => icons().Length == 3, 5));
-            icons()[2].onClick.Invoke();
+            FloorplanHudTests.takeAndKeepAPhoto();
             var hud = (global::UcJobWalk.UI.JwaFloorplanHudV3)null;
             Assert.True(EngineLoop.runUntil(() => (hud = JobWalkStart.getMainScreen().getCurrentUiModifier<global::UcJobWalk.UI.JwaFloorplanHudV3>())?.getFloorplanImage()?.sprite != null, 10));
 

@@ -97,6 +97,17 @@ namespace Tests.UcJobWalk
             ExecuteEvents.Execute<IPointerClickHandler>(image.gameObject, data, ExecuteEvents.pointerClickHandler);
         }
 
+        /// <summary>The capture screen's icons: back and the shutter; once taken, back, retake and keep (the photo is kept).</summary>
+        internal static void takeAndKeepAPhoto()
+        {
+            Button[] icons() => ViewerUi.find("UI for TakePhotoHud")?.GetComponentsInChildren<Button>() ?? new Button[0];
+            Assert.True(EngineLoop.runUntil(() => icons().Length == 2, 5));
+            EngineLoop.runFramesFor(0.5f); // the camera's first frame
+            icons()[1].onClick.Invoke();
+            Assert.True(EngineLoop.runUntil(() => icons().Length == 3, 5));
+            icons()[2].onClick.Invoke();
+        }
+
         internal static void clickButton(string name)
         {
             var button = UnityEngine.Object.FindObjectsOfType<Button>().First(b => b.gameObject.name == name && b.gameObject.activeInHierarchy);
@@ -226,13 +237,7 @@ namespace Tests.UcJobWalk
                     Assert.True(EngineLoop.runUntil(() => ViewerUi.find("PhotoButton") != null, 5));
                     ViewerUi.click("PhotoButton");
 
-                    // The capture screen's icons: back and the shutter; once taken, back, retake and keep.
-                    Button[] icons() => ViewerUi.find("UI for TakePhotoHud")?.GetComponentsInChildren<Button>() ?? new Button[0];
-                    Assert.True(EngineLoop.runUntil(() => icons().Length == 2, 5));
-                    EngineLoop.runFramesFor(0.5f); // the camera's first frame
-                    icons()[1].onClick.Invoke();
-                    Assert.True(EngineLoop.runUntil(() => icons().Length == 3, 5));
-                    icons()[2].onClick.Invoke();
+                    takeAndKeepAPhoto();
 
                     var sheet = project.getSlideContainer().getFloorplanSlides().First();
                     Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Thumbnail")?.GetComponent<UnityEngine.UI.Image>().sprite != null, 10));

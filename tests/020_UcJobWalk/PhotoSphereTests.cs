@@ -41,6 +41,17 @@ namespace Tests.UcJobWalk
             EngineLoop.runFramesFor(0.3f);
         }
 
+        /// A new local project's first sheet opened with the test camera connected, and a photo captured at (x, y).
+        static JwaFloorplanHudV3 firstSheetWithAPhotoAt(float x, float y, out CaldaDor.DataModel.Project project, out Slide sheet)
+        {
+            FloorplanHudTests.connectTestCamera(false);
+            project = FloorplanHudTests.newLocalProject();
+            var hud = FloorplanHudTests.openFirstSheet(project);
+            sheet = project.getSlideContainer().getFloorplanSlides().First();
+            captureAt(hud, sheet, x, y);
+            return hud;
+        }
+
         // E2: a captured waypoint's 360 view opens from the bottom bar; a link to the other scene
         // is added from the scene list, and the scene is deleted from the scene menu.
         [Fact]
@@ -48,11 +59,7 @@ namespace Tests.UcJobWalk
         {
             FloorplanHudTests.onTheFrameLoopsContext(() =>
             {
-                FloorplanHudTests.connectTestCamera(false);
-                var project = FloorplanHudTests.newLocalProject();
-                var hud = FloorplanHudTests.openFirstSheet(project);
-                var sheet = project.getSlideContainer().getFloorplanSlides().First();
-                captureAt(hud, sheet, 0.3f, 0.3f);
+                var hud = firstSheetWithAPhotoAt(0.3f, 0.3f, out var project, out var sheet);
                 captureAt(hud, sheet, 0.7f, 0.7f);
                 var first = sheet.slideNodesV2[0];
                 var second = sheet.slideNodesV2[1];
@@ -82,11 +89,7 @@ namespace Tests.UcJobWalk
         {
             FloorplanHudTests.onTheFrameLoopsContext(() =>
             {
-                FloorplanHudTests.connectTestCamera(false);
-                var project = FloorplanHudTests.newLocalProject();
-                var hud = FloorplanHudTests.openFirstSheet(project);
-                var sheet = project.getSlideContainer().getFloorplanSlides().First();
-                captureAt(hud, sheet, 0.3f, 0.3f);
+                var hud = firstSheetWithAPhotoAt(0.3f, 0.3f, out var project, out var sheet);
                 var first = sheet.slideNodesV2.Single();
                 FloorplanHudTests.clickButton("CaptureButton");
                 Assert.True(EngineLoop.runUntil(() => first.slideNodesV2?.SingleOrDefault()?.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true, 20));
@@ -120,11 +123,7 @@ namespace Tests.UcJobWalk
         {
             FloorplanHudTests.onTheFrameLoopsContext(() =>
             {
-                FloorplanHudTests.connectTestCamera(false);
-                var project = FloorplanHudTests.newLocalProject();
-                var hud = FloorplanHudTests.openFirstSheet(project);
-                var sheet = project.getSlideContainer().getFloorplanSlides().First();
-                captureAt(hud, sheet, 0.5f, 0.5f);
+                var hud = firstSheetWithAPhotoAt(0.5f, 0.5f, out var project, out var sheet);
                 var scene = sheet.slideNodesV2.Single();
                 // The project's users, as the app keeps them for a project it syncs.
                 var saved = false;
@@ -154,24 +153,14 @@ namespace Tests.UcJobWalk
         {
             FloorplanHudTests.onTheFrameLoopsContext(() =>
             {
-                FloorplanHudTests.connectTestCamera(false);
-                var project = FloorplanHudTests.newLocalProject();
-                var hud = FloorplanHudTests.openFirstSheet(project);
-                var sheet = project.getSlideContainer().getFloorplanSlides().First();
-                captureAt(hud, sheet, 0.5f, 0.5f);
+                var hud = firstSheetWithAPhotoAt(0.5f, 0.5f, out var project, out var sheet);
                 ViewerUi.click("Open360Button");
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-2dImage") != null, 10));
 
                 using (var log = new global::Tests.RenraVo.LogCapture())
                 {
                     ViewerUi.click("button-2dImage");
-                    // The capture screen's icons: back and the shutter; once taken, back, retake and keep.
-                    Button[] icons() => ViewerUi.find("UI for TakePhotoHud")?.GetComponentsInChildren<Button>() ?? new Button[0];
-                    Assert.True(EngineLoop.runUntil(() => icons().Length == 2, 5));
-                    EngineLoop.runFramesFor(0.5f); // the camera's first frame
-                    icons()[1].onClick.Invoke();
-                    Assert.True(EngineLoop.runUntil(() => icons().Length == 3, 5));
-                    icons()[2].onClick.Invoke();
+                    FloorplanHudTests.takeAndKeepAPhoto();
                     Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Node Show Image") != null, 10));
                     EngineLoop.runFramesFor(0.5f);
                     Assert.Equal(0, log.count("Exception")); // the scene loads the image it shows
