@@ -39,8 +39,8 @@ namespace Tests.UcAdminApp
             Assert.Contains("Please log in first!", ViewerUi.texts());
         }
 
-        // 011: a local slides.json picked in the file browser is brought to the latest data model and
-        // written next to it as slides_processed.json.
+        // 011: a local slides.json picked in the file browser (which lists no hidden file) is brought to
+        // the latest data model and written next to it as slides_processed.json.
         [Fact]
         public void localSlidesJsonIsProcessedNextToIt()
         {
@@ -48,11 +48,13 @@ namespace Tests.UcAdminApp
             var processed = root.getChild("slides_processed.json");
             processed.aEx_delete();
             File.WriteAllText(root.getChild("slides.json").path, "{\"slides\":[{\"sId\":7}]}");
+            File.WriteAllText(root.getChild(".slides.json").path, "{}");
             startAdminApp();
             UserManager.InstanceV2(this).loggedInUser = new HoloUser { mailAddress = "a@b.c" };
 
             ViewerUi.clickLabel("Load slideContainer (slides.json)");
             EngineLoop.runFramesFor(0.1f);
+            Assert.DoesNotContain(".slides.json", ViewerUi.texts());
             ViewerUi.clickLabel("slides.json");
 
             Assert.True(EngineLoop.runUntil(() => processed.exists, 10));

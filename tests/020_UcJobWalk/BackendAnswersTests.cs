@@ -72,19 +72,28 @@ namespace Tests.UcJobWalk
             Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", null);
         }
 
-        // The upload into a chosen group hands on the server's answer (here its refusal for the plan, which
-        // the upload answers with the upgrade dialog), as the other upload calls do.
+        // An upload the server can't place in one group asks for the group on the project screen; the
+        // upload into the chosen group hands on the server's answer (here its refusal for the plan), which
+        // the upload answers with the upgrade dialog.
         [Fact]
-        public void aGroupUploadHandsOnTheServersAnswer()
+        public void anUploadIntoAChosenGroupHandsOnTheServersAnswer()
         {
-            using (var server = backend((path, body) => path == "/v3/dashboard/company/c1/project" ? "{\"status\":\"error\",\"code\":\"projectMergeRejected\"}" : null))
+            var stored = 0;
+            using (var server = backend((path, body) =>
+                path == "/v1/users/getLoggedInUser" ? "{\"status\":\"success\",\"data\":{\"userId\":\"u-22\"}}"
+                : path.StartsWith("/v1/file/signedUrl") ? "{\"status\":\"success\",\"data\":{\"uploadUrl\":\"https://files.example/storage/" + ++stored + "\",\"type\":\"image/jpeg\",\"headers\":{}}}"
+                : path == "/v2/projects" ? "{\"status\":\"error\",\"error_v2\":\"ambiguous_target_group\",\"errorData\":{\"details\":{\"companyId\":\"c1\",\"groups\":[{\"id\":\"g1\",\"name\":\"Site\"},{\"id\":\"g2\",\"name\":\"Office\"}]}}}"
+                : path == "/v3/dashboard/company/c1/project" ? "{\"status\":\"error\",\"code\":\"projectMergeRejected\"}" : null))
             {
-                EngineLoop.reset();
-                MainThread.getInstance();
-                var answer = HoloUploadLogicV3.uploadProjectPropertiesWithGroupV2(project, "u-22", "g2", "c1");
+                openProjectOnline(server);
+                Assert.True(EngineLoop.runUntil(() => project.status != HoloStatus.dirty, 5));
+                ViewerUi.click("button-upload");
+                Dropdown groups = null;
+                Assert.True(EngineLoop.runUntil(() => (groups = UnityEngine.Object.FindObjectOfType<Dropdown>()) != null, 20), string.Join("\n", requests));
+                groups.value = 1;
+                ViewerUi.clickLabel("CONTINUE");
 
-                Assert.True(EngineLoop.runUntil(() => answer.IsCompleted, 10));
-                Assert.Equal("projectMergeRejected", answer.Result.code);
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("UpgradeProjectToCollaboration") != null, 10), string.Join("\n", requests));
                 Assert.Contains(requests, r => r.StartsWith("/v3/dashboard/company/c1/project ") && r.Contains("\"groupId\":\"g2\""));
             }
         }
