@@ -174,6 +174,8 @@ namespace Tests.BraneVio
                 startSignedIn<RevitUploaderStart>();
                 send("upload", "label");
                 see("Tower C");
+                // The chooser's list loads with no error shown.
+                Assert.Null(ViewerUi.find("Toast"));
                 ViewerUi.clickLabel("Tower C");
                 see("The views will be added to Tower C");
                 ViewerUi.type("label-inputField", "Rev A");

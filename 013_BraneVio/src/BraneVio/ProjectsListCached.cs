@@ -130,12 +130,14 @@ namespace BraneVio
             {
                 recentProjectsRequest = new RestV2ProjectsRoute.RecentProjectsList();
             }
+            List<Project> page = null;
             try
             {
+                // This catches only errors of the request; the page is taken over below.
                 await recentProjectsRequest.loadNextPageV2(
                     (List<Project> listOfProjects) =>
                     {
-                        onNewOnlineProjectArrived(listOfProjects);
+                        page = listOfProjects;
                     });
             }
             catch (Exception e)
@@ -143,6 +145,7 @@ namespace BraneVio
                 Toast.show("Loading projects error. Please try again...", 16, 1.5f, false);
                 Log.e(e);
             }
+            onNewOnlineProjectArrived(page);
             return true;
         }
 
