@@ -74,11 +74,13 @@ namespace UnityEngine
             typeof(GameObject).GetField("m_activeSelf", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(go, active);
         }
 
-        /// <summary>A new instance as Unity makes one: constructor and field initializers run.</summary>
-        static object newInstance(Type t)
+        /// <summary>A new instance as Unity makes one: allocated, then its parameterless constructor (field initializers) run on it; an exception there is logged and the object kept.</summary>
+        internal static object newInstance(Type t)
         {
-            try { return Activator.CreateInstance(t, true); }
-            catch (MissingMethodException) { return FormatterServices.GetUninitializedObject(t); }
+            var obj = FormatterServices.GetUninitializedObject(t);
+            try { t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)?.Invoke(obj, null); }
+            catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+            return obj;
         }
 
         static IEnumerable<FieldInfo> fields(Type t)

@@ -17,7 +17,7 @@ namespace UnityEngine
         }
         public static ScriptableObject CreateInstance(Type type)
         {
-            var so = (ScriptableObject)Activator.CreateInstance(type, true);
+            var so = (ScriptableObject)Cloner.newInstance(type);
             so.callMessage("Awake");
             so.callMessage("OnEnable");
             return so;
