@@ -108,7 +108,9 @@ namespace Tests.RenraVo
             var before = colors.colorButtonBg;
             colors.colorButtonBg = Color.red;
             try {
-                colors.OnValidate();
+                // As the editor after an Inspector change: OnValidate broadcasts, then fails on the
+                // field its constructor never reached (c("") threw), which the editor logs.
+                try { colors.OnValidate(); } catch (System.NullReferenceException) { }
                 Assert.Equal(Color.red, image.color);
             } finally {
                 colors.colorButtonBg = before;

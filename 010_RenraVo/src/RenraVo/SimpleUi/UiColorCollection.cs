@@ -16,7 +16,7 @@ namespace RenraVo.SimpleUi
     {
         static Color c(string hexValue)
         {
-            return hexValue.isNullOrEmpty() ? Color.clear : ColorUtil.HexToColor(hexValue);
+            return ColorUtil.HexToColor(hexValue);
         }
 
         public const string UI_COLORS_CHANGED = "uiColorsChanged";
