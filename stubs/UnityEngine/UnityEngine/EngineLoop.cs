@@ -39,8 +39,9 @@ namespace UnityEngine
             if (obj.m_destroyed) return;
             if (obj is GameObject go)
             {
-                foreach (var child in go.transform.childList()) destroyNow(child.gameObject);
+                // As in Unity, a parent's OnDestroy runs before its children's.
                 foreach (var mb in go.componentList().OfType<MonoBehaviour>()) Lifecycle.destroyed(mb);
+                foreach (var child in go.transform.childList()) destroyNow(child.gameObject);
                 foreach (var c in go.componentList()) c.m_destroyed = true;
                 var p = go.transform.parent;
                 if (p != null) lock (GameObject.sync) p.m_children.Remove(go.transform);
