@@ -57,8 +57,10 @@ namespace UnityEngine
         public static string dataPath { get { return sub("data"); } }
         public static string consoleLogPath { get { return Path.Combine(dataRoot, "player.log"); } }
 
-        // The desktop player the program is built for (its desktop code paths are the Windows ones).
-        public static RuntimePlatform platform { get; set; } = RuntimePlatform.WindowsPlayer;
+        // The device the player stands in for: env UNITY_PLATFORM (IPhonePlayer, Android, ...), else the desktop
+        // player the program is built for (its desktop code paths are the Windows ones).
+        public static RuntimePlatform platform { get; set; } =
+            Enum.TryParse(Environment.GetEnvironmentVariable("UNITY_PLATFORM"), out RuntimePlatform p) ? p : RuntimePlatform.WindowsPlayer;
         public static bool isEditor { get { return false; } }
         public static bool isMobilePlatform { get { return false; } }
         public static bool isPlaying { get { return true; } }
