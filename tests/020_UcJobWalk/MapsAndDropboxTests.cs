@@ -1,6 +1,10 @@
 using System;
+using System.Linq;
 using CaldaDor.DataModel;
 using Tests.HoloViewer;
+using Tests.RenraVo;
+using UcHoloplayer.DataModel;
+using UcRest;
 using UnityEngine;
 using Xunit;
 using ZentaFen;
@@ -8,7 +12,7 @@ using ZentaFen;
 namespace Tests.UcJobWalk
 {
     /// <summary>
-    /// The online sheet sources as far as they run here: map tiles and Dropbox need the internet.
+    /// The online sheet sources: the map and Dropbox need the internet.
     /// </summary>
     [Collection("UnityEngine scene")]
     public class MapsAndDropboxTests : IDisposable
@@ -44,6 +48,30 @@ namespace Tests.UcJobWalk
 
             Assert.NotNull(ViewerUi.find("comp-gain-access-text"));
             Assert.Null(ViewerUi.find("button-crop-white"));
+        }
+
+        // F7: the area selected on the map becomes the project's new sheet, holding its corners' GPS coordinates,
+        // and opens with the user's place on it.
+        [Fact]
+        public void theMapAreaSelectedBecomesAGeoSheet()
+        {
+            openAddSheet();
+            project.features = new ProjectFeatures();
+            using (var internet = new LocalHttpServer((path, body) => Tuple.Create(200, "")))
+            {
+                InternetConnectionHelper.instance().domainUsedForInetTests = internet.baseUrl;
+                Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", null);
+
+                ViewerUi.click("mapLine");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Button:Ok") != null, 5));
+                ViewerUi.click("Button:Ok");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-crop-white") != null, 5));
+                ViewerUi.click("button-crop-white");
+                ViewerUi.click("button-footer-confirm");
+
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("User Position") != null, 10));
+            }
+            Assert.NotNull(project.getSlideContainer().getFloorplanSlides().Last().floorplanDetails.gpsCoords);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 
@@ -44,6 +45,13 @@ namespace UcJobWalk
             var topLeft = new Vector2(Mathf.Min(start.x, end.x), Mathf.Max(start.y, end.y));
             var bottomRight = new Vector2(Mathf.Max(start.x, end.x), Mathf.Min(start.y, end.y));
             mapCornerGPSCoords = new[] { toGps(topLeft), toGps(bottomRight) };
+            StartCoroutine(capture(topLeft, bottomRight));
+        }
+
+        /// The selection is read off the screen once the frame is drawn; the caller sets captureSelection after confirm.
+        private IEnumerator capture(Vector2 topLeft, Vector2 bottomRight)
+        {
+            yield return new WaitForEndOfFrame();
             int w = Mathf.Max(1, (int)(bottomRight.x - topLeft.x)), h = Mathf.Max(1, (int)(topLeft.y - bottomRight.y));
             var tex = new Texture2D(w, h, TextureFormat.RGB24, false);
             tex.ReadPixels(new Rect(topLeft.x, bottomRight.y, w, h), 0, 0);
