@@ -42,6 +42,32 @@ namespace Tests.UcJobWalk
             Assert.Contains(Object.FindObjectsOfType<Text>(), t => t.text.EndsWith("Loading accuracy..."));
         }
 
+        // On an iPhone whose user has not allowed location, a geo-referenced sheet asks to turn it on in the
+        // settings instead of placing the user's marker; Cancel closes the request.
+        [Fact]
+        public void aGeoSheetOnAnIPhoneWithoutLocationAsksToAllowIt()
+        {
+            var picture = Path.Combine(Resources.appRoot, "020_UcJobWalk/src/StreamingAssets/UcJobWalk/Test360Camera/360mock.jpg");
+            System.Threading.Thread.Sleep(1000); // project folders are named by the second (E5 makes one too)
+            TourManager.newProject(new FileX(picture), out Project project, "Site map", new[] { new Vector2(8.54f, 47.37f), new Vector2(8.55f, 47.36f) });
+            project.features = new ProjectFeatures(); // an online project without the GPS plan
+            Application.platform = RuntimePlatform.IPhonePlayer;
+            try
+            {
+                DogWalkTests.openSheet(project);
+
+                Assert.True(EngineLoop.runUntil(() => shown("OpenLocationPermission") != null, 5));
+                Assert.Null(shown("User Position"));
+                ViewerUi.click("CancelButton");
+                EngineLoop.runFrame();
+                Assert.Null(shown("Prefab_NoLocationPermissionDialogBox"));
+            }
+            finally
+            {
+                Application.platform = RuntimePlatform.WindowsPlayer;
+            }
+        }
+
         // E6: AR speed mode from the HUD's toggle on a device with AR: the session tracks, the guide
         // leads from the intro through both taps on the sheet while the device is held forward and
         // walked 7 m, the tracking buttons show once the configuration is saved, and walking into
