@@ -52,18 +52,24 @@ namespace Tests.UcJobWalk
             TourManager.newProject(new FileX(picture), out Project project, "Site map", new[] { new Vector2(8.54f, 47.37f), new Vector2(8.55f, 47.36f) });
             project.features = new ProjectFeatures(); // an online project without the GPS plan
             Application.platform = RuntimePlatform.IPhonePlayer;
+            TextWriter console = System.Console.Out, output = new StringWriter();
+            JobWalkStart.setupAnalyticsManagers(); // the button's analytics event reads the free storage, as on the phone
             try
             {
                 DogWalkTests.openSheet(project);
 
                 Assert.True(EngineLoop.runUntil(() => shown("OpenLocationPermission") != null, 5));
                 Assert.Null(shown("User Position"));
-                ViewerUi.click("CancelButton");
+                System.Console.SetOut(TextWriter.Synchronized(output));
+                ViewerUi.click("OpenLocationPermission");
                 EngineLoop.runFrame();
                 Assert.Null(shown("Prefab_NoLocationPermissionDialogBox"));
+                Assert.Contains("Application.OpenURL: app-settings:", output.ToString());
             }
             finally
             {
+                System.Console.SetOut(console);
+                UcGoogleAnalytics.AnalyticsHelper.instance(false)?.destroyAnalyticsTracking();
                 Application.platform = RuntimePlatform.WindowsPlayer;
             }
         }

@@ -113,7 +113,9 @@ namespace UcGoogleAnalytics
             foreach (var d in customDimensions) all["cd" + d.Key] = d.Value;
             if (tracker.customSystemParametersProvider != null)
             {
-                foreach (var p in tracker.customSystemParametersProvider.parameters()) all[p.Key] = p.Value;
+                // Free storage has no reader on iOS: the event goes without it.
+                try { foreach (var p in tracker.customSystemParametersProvider.parameters()) all[p.Key] = p.Value; }
+                catch (System.NotImplementedException e) { Debug.LogException(e); }
             }
             if (properties != null)
             {
