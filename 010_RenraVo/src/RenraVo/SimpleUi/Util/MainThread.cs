@@ -78,9 +78,13 @@ namespace RenraVo.SimpleUi.Util
             if (error != null) throw error;
         }
 
+        /// Starts the coroutine on the main thread, where the engine runs coroutines; from another
+        /// thread it waits until the main thread has started it.
         public static Coroutine startCoroutine(IEnumerator routine)
         {
-            return getInstance().StartCoroutine(routine);
+            Coroutine coroutine = null;
+            Invoke(() => coroutine = getInstance().StartCoroutine(routine));
+            return coroutine;
         }
 
         private static void run(Action action)
