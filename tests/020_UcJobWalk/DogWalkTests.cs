@@ -274,7 +274,7 @@ namespace Tests.UcJobWalk
             }
         }
 
-        // B8: a remote's PAUSE_DOG and RESUME_DOG over BLE change the walk's status.
+        // B8: the remote control's Pause and Resume over BLE change the walk's status.
         [Fact]
         public void bleRemotePausesAndResumesTheWalk()
         {
@@ -283,10 +283,16 @@ namespace Tests.UcJobWalk
             manager.onUpdate(s => status = s, null, null);
             manager.startBLEListening();
             EngineLoop.runFramesFor(0.3f);
+            var remote = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("DogWalkRemoteControl"));
+            remote.AddComponent<JallaRex.RemoteControl.DogWalkRemoteControl>();
+            var map = remote.createUiInjectionLinkMap();
 
-            SimpleBLENetworkingClient.instance(null).ConnectToServer("DOGWALK_SERVER", "PAUSE_DOG", null);
+            map.getTargetComp<Button>("PauseButton").onClick.Invoke();
             Assert.Equal(SpotWalkProgressStatus.pause, status);
-            SimpleBLENetworkingClient.instance(null).ConnectToServer("DOGWALK_SERVER", "RESUME_DOG", null);
+            // The remote ignores a press while its connection is open: the server's answer (here, in one
+            // process, the walk's server is the test server) closes it.
+            map.getTargetComp<Button>("TestServer").onClick.Invoke();
+            map.getTargetComp<Button>("ResumeButton").onClick.Invoke();
             Assert.Equal(SpotWalkProgressStatus.resume, status);
             manager.stopBleListening();
         }
