@@ -230,12 +230,23 @@ namespace Tests.RenraVo
             }
         }
    
-        // 010-48: a download that takes longer than the 1 s timeout ends with an error.
+        // 010-48: a download that takes longer than the 1 s timeout ends with an error, though its
+        // data keeps coming (the timeout is for the whole request).
         [Fact]
         public void downloadIsAbortedByItsTimeout()
         {
-            using (var server = new LocalHttpServer((path, body) => { System.Threading.Thread.Sleep(4000); return Tuple.Create(200, "late"); }))
+            using (var server = new LocalHttpServer((path, body) => Tuple.Create(200, "")))
             using (var log = new LogCapture()) {
+                server.addHeaders = (path, body, response) => {
+                    try {
+                        for (int i = 0; i < 40; i++) {
+                            response.OutputStream.Write(new byte[1024], 0, 1024);
+                            response.OutputStream.Flush();
+                            System.Threading.Thread.Sleep(100);
+                        }
+                    }
+                    catch (Exception) { } // the client hung up
+                };
                 var watch = System.Diagnostics.Stopwatch.StartNew();
                 startScene("TimeoutTest", ("url", server.baseUrl + "512MB.zip"));
                 Assert.True(EngineLoop.runUntil(() => log.count("imeout") > 0 || log.count("abort") > 0, 10), log.ToString());

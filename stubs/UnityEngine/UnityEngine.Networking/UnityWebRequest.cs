@@ -23,7 +23,7 @@ namespace UnityEngine.Networking
         Dictionary<string, string> responseHeaders;
         HttpWebRequest running;
         UnityWebRequestAsyncOperation operation;
-        volatile bool aborted;
+        volatile bool aborted, timedOut;
 
         static UnityWebRequest() { ServicePointManager.DefaultConnectionLimit = Math.Max(ServicePointManager.DefaultConnectionLimit, 64); }
 
@@ -114,6 +114,8 @@ namespace UnityEngine.Networking
         /// <summary>Runs the request on the worker thread and fills in the response.</summary>
         void perform()
         {
+            // As Unity, the timeout is for the whole request, not for each read.
+            var deadline = timeout > 0 ? new System.Threading.Timer(_ => { timedOut = true; Abort(); }, null, timeout * 1000, System.Threading.Timeout.Infinite) : null;
             try
             {
                 if (aborted) { fail(Result.ConnectionError, "Request aborted"); return; }
@@ -152,6 +154,10 @@ namespace UnityEngine.Networking
                     else result = Result.Success;
                 }
             }
+            catch (Exception) when (timedOut)
+            {
+                fail(Result.ConnectionError, "Request timeout");
+            }
             catch (WebException we)
             {
                 if (aborted) { fail(Result.ConnectionError, "Request aborted"); return; }
@@ -167,7 +173,7 @@ namespace UnityEngine.Networking
             {
                 fail(aborted ? Result.ConnectionError : Result.DataProcessingError, aborted ? "Request aborted" : e.Message);
             }
-            finally { running = null; }
+            finally { running = null; deadline?.Dispose(); }
         }
 
         /// <summary>Sends one request to u (at the address the name resolution gives, its own host in the Host header).</summary>
