@@ -28,18 +28,18 @@ namespace RenraVo.SimpleUi.Util
 
         public FileX(FileX parentFolder, string name, bool editable = false) : this(Path.Combine(parentFolder.path, name.TrimStart('/'))) { }
 
-        public bool exists { get { return File.Exists(path) || Directory.Exists(path); } }
+        public virtual bool exists { get { return File.Exists(path) || Directory.Exists(path); } }
 
-        public bool isFile() { return File.Exists(path); }
+        public virtual bool isFile() { return File.Exists(path); }
 
-        public bool isDirectory() { return Directory.Exists(path); }
+        public virtual bool isDirectory() { return Directory.Exists(path); }
 
         public string name { get { return getFileName(); } }
 
         /// Extension without the dot, e.g. "json".
         public string extension { get { return Path.GetExtension(path).TrimStart('.'); } }
 
-        public FileX parentDir { get { return new FileX(Path.GetDirectoryName(getFullPath())); } }
+        public virtual FileX parentDir { get { return new FileX(Path.GetDirectoryName(getFullPath())); } }
 
         public long sizeInBytes { get { return isFile() ? new FileInfo(path).Length : 0; } }
 
@@ -53,22 +53,22 @@ namespace RenraVo.SimpleUi.Util
 
         public bool hasFileExtension(string ext) { return string.Equals(extension, ext.TrimStart('.'), StringComparison.OrdinalIgnoreCase); }
 
-        public FileX getChild(string relativePath, bool mustPreExist_b = false) { return new FileX(this, relativePath, mustPreExist_b); }
+        public virtual FileX getChild(string relativePath, bool mustPreExist_b = false) { return new FileX(this, relativePath, mustPreExist_b); }
 
-        public List<FileX> getChildren()
+        public virtual List<FileX> getChildren()
         {
             if (!isDirectory()) return new List<FileX>();
             return Directory.GetFileSystemEntries(path).OrderBy(p => p).Select(p => new FileX(p)).ToList();
         }
 
-        public FileX createDir()
+        public virtual FileX createDir()
         {
             Directory.CreateDirectory(path);
             return this;
         }
 
         /// Creates the folder (or, for a path with a file extension, its parent folder).
-        public FileX createDirIfNeeded()
+        public virtual FileX createDirIfNeeded()
         {
             if (Path.HasExtension(path)) {
                 Directory.CreateDirectory(Path.GetDirectoryName(getFullPath()));
@@ -92,11 +92,11 @@ namespace RenraVo.SimpleUi.Util
             return false;
         }
 
-        public byte[] readAllBytes() { return File.ReadAllBytes(path); }
+        public virtual byte[] readAllBytes() { return File.ReadAllBytes(path); }
 
-        public string readAllText() { return File.ReadAllText(path); }
+        public virtual string readAllText() { return File.ReadAllText(path); }
 
-        public FileStream getFileStream(FileMode mode = FileMode.Open, FileAccess access = FileAccess.Read, FileShare share = FileShare.Read)
+        public virtual FileStream getFileStream(FileMode mode = FileMode.Open, FileAccess access = FileAccess.Read, FileShare share = FileShare.Read)
         {
             return new FileStream(path, mode, access, share);
         }

@@ -56,7 +56,7 @@ namespace RenraVo.SimpleUi.Util
 
         public static T loadAsset<T>(FileX file) where T : Object
         {
-            return file == null ? null : loadAsset<T>(file.path);
+            return file == null ? null : file.isFile() ? loadAssetFromFile<T>(file) : loadAsset<T>(file.path);
         }
 
         private static T loadAssetFromFile<T>(FileX file) where T : Object
