@@ -95,12 +95,12 @@ namespace EltaZo {
 
             var downloadQueue = new TaskQueueV3<bool>(5);
             Action closeDownloadScreen = null;
-            ui.show(new DownloadUIScreenV2(proj, downloadQueue, close => closeDownloadScreen = close), false);
 
             try {
                 var projFolder = proj.getProjectFolder();
                 proj.saveProjectToJson(projFolder);
                 ProjectStatusManager.addOrReplaceProject(proj);
+                ui.show(new DownloadUIScreenV2(proj, downloadQueue, close => closeDownloadScreen = close), false);
                 proj.setStatus(HoloStatus.Downloading, Tex.t("Downloading..."));
 
                 var slideContainer = await proj.downloadNeededSlideJsonV3(projFolder, downloadQueue);
