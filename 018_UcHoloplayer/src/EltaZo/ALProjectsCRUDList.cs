@@ -142,6 +142,17 @@ namespace EltaZo {
                 }
             }
 
+            // A .holo handed over, by the footer's "Open Project" or by the OS, opens in the viewer
+            // from its archive, as a zipped project of the list does. Anything else is no zip.
+            IntentFilter.instance();
+            EventBus.AddEventListener<string>(target, IntentFilter.EVENT_ON_INTENT_FILTER, path => {
+                var holo = ZipFileX.getAsZipFileIfPossible(new FileX(path)) as ZipFileX;
+                if (holo != null) {
+                    var proj = HoloLoader.loadProjDescFromFile(holo.getChild(Project.DEFAULT_FILE_NAME));
+                    TourManager.getSlideContainerAsync(proj, sc => ui.openZenteRioViewer(proj));
+                }
+            });
+
             // Loads the project list again when the lifecycle listener fires, but only if it is
             // still null.
             target.aEx_GetOrAddComponent<LifecycleListener>().setup(
