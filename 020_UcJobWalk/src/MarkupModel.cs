@@ -10,6 +10,7 @@ using UcHoloplayer.DataModel;
 using ZentaFen.DataModel;
 using RenraVo.SimpleUi.UI.CollectionView;
 using RenraVo.SimpleUi.UI.Helper;
+using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
 using static ZentaFen.DataModel.MarkupDataUtils;
@@ -36,7 +37,7 @@ public class MarkupModelResultResponse : ISearchResultResponse<User>
 
 /// <summary>
 /// Holds the edit state of one markup node and serves as the assignee search source. Values stay in
-/// memory until save() writes them to the node.
+/// memory until save() writes them to the node and saves the project.
 /// </summary>
 public class MarkupModel : ISearchResultModel<User>
 {
@@ -196,6 +197,7 @@ public class MarkupModel : ISearchResultModel<User>
         nodeToShow.SaveMarkupComment(comment);
         nodeToShow.SaveMarkupIssueAssigne(selectedUser);
         TakeMarkupScreenshotAndSaveIt();
+        ZentaFen.TourManager.getSlideContainer(project).updateStatusV2(project).LogTaskErrors();
         return true;
     }
 

@@ -117,7 +117,7 @@ namespace Tests.UcJobWalk
         }
 
         // E2/E3: a markup is added from the 360 view; the dialog keeps it open while the title is
-        // empty and saves the titled markup on the scene.
+        // empty and saves the titled markup on the scene, in slides.json too.
         [Fact]
         public void aMarkupNeedsATitleAndIsSavedOnTheScene()
         {
@@ -142,6 +142,9 @@ namespace Tests.UcJobWalk
 
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("MarkupTitle") == null, 5));
                 Assert.Equal("Crack in wall", scene.nodes.Single(n => n.isMarkupObj()).displayName);
+                var sceneId = scene.sId;
+                var savedScene = TourManager.loadSlideContainerFromJsonV2(project).getSlideForId(sceneId);
+                Assert.Equal("Crack in wall", savedScene.nodes.Single(n => n.isMarkupObj()).displayName);
             });
         }
 
@@ -192,6 +195,33 @@ namespace Tests.UcJobWalk
                 ViewerUi.clickLabel("Delete");
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Node Show Image") == null, 5));
                 Assert.DoesNotContain(sheet.slideNodesV2.Single().nodes, n => n.isShowImageElement());
+            });
+        }
+
+        // Issue 26 point 3: a 2D image added in the 360 view is in slides.json once the user has
+        // gone back to the sheet and to the project, as the app loads it after a restart.
+        [Fact]
+        public void a2DImageFromThe360ViewIsKeptAfterLeavingIt()
+        {
+            FloorplanHudTests.onTheFrameLoopsContext(() =>
+            {
+                var hud = firstSheetWithAPhotoAt(0.5f, 0.5f, out var project, out var sheet);
+                var scene = sheet.slideNodesV2.Single();
+                ViewerUi.click("Open360Button");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-2dImage") != null, 10));
+                ViewerUi.click("button-2dImage");
+                FloorplanHudTests.takeAndKeepAPhoto();
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Node Show Image") != null, 10));
+                var fileName = scene.nodes.Single(n => n.isShowImageElement()).command.value.fileName;
+                var sceneId = scene.sId;
+
+                ViewerUi.click("button-back");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Open360Button") != null, 10));
+                FloorplanHudTests.clickButton("BackButton");
+                EngineLoop.runFramesFor(0.5f);
+
+                var saved = TourManager.loadSlideContainerFromJsonV2(project).getSlideForId(sceneId);
+                Assert.Equal(fileName, saved.nodes.Single(n => n.isShowImageElement()).command.value.fileName);
             });
         }
 

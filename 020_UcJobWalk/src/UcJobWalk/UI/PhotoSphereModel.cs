@@ -356,11 +356,13 @@ namespace UcJobWalk.UI {
         public void AddLinkToNodeToCurrentSlide(Vector3 positionOfNewNode, Slide slideToLinkTo) {
             var node = currentShownSlide.addGotoSlideActionObject(positionOfNewNode, slideToLinkTo, project.getProjectFolder(true));
             modelDelegate?.ModelDidAddNodeToSlide(node);
+            project.getSlideContainer().updateStatusV2(project).LogTaskErrors();
         }
 
         public void Add2DImageNodeToCurrentSlide(Vector3 positionOfNewNode, FileX attachFilePath) {
             var node = currentShownSlide.addShowImageActionObject(positionOfNewNode, attachFilePath, project.getProjectFolder(true));
             modelDelegate?.ModelDidAddNodeToSlide(node);
+            project.getSlideContainer().updateStatusV2(project).LogTaskErrors();
         }
 
         /// <summary>
