@@ -165,7 +165,7 @@ namespace Tests.UcJobWalk
         // D1 warnings, then E1: an Insta One X with no SD card and a low battery. The connect screen
         // shows the battery warning for the Theta it finds first and for the Insta One X picked after;
         // Capture 360 on the sheet (with the 360 preview) then shows the no-SD-card warning and takes
-        // no picture.
+        // no picture; its Cancel leaves the sheet without the spot and without an error (issue 26 point 4).
         [Fact]
         public void lowBatteryAndMissingSdCardAreShownBeforeCapturing()
         {
@@ -194,11 +194,19 @@ namespace Tests.UcJobWalk
                     EngineLoop.runFramesFor(0.5f);
                     clickButton("CaptureButton");
                     Assert.True(EngineLoop.runUntil(() => ViewerUi.find("NoSdCardCancelButton") != null, 20));
-                    ViewerUi.click("NoSdCardCancelButton");
+                    using (var log = new global::Tests.RenraVo.LogCapture())
+                    {
+                        ViewerUi.click("NoSdCardCancelButton");
+                        EngineLoop.runFramesFor(1f);
+                        Assert.Equal(0, log.count("destroyed but still used"));
+                    }
 
-                    EngineLoop.runFramesFor(1f);
                     Assert.Null(ViewerUi.find("SDCardNotInsertedWarning"));
                     Assert.DoesNotContain(cameras.log, l => l.Contains("camera.takePicture"));
+                    // The spot made for the capture is gone from the sheet, and nothing is selected.
+                    Assert.Empty(project.getSlideContainer().getFloorplanSlides().First().slideNodesV2);
+                    Assert.Equal(0, ViewerUi.find("WaypointContainer").transform.childCount);
+                    Assert.Null(ViewerUi.find("Prefab_BottomBarV2"));
                 }
             });
         }

@@ -608,11 +608,13 @@ namespace UcJobWalk
             uiLoading360Image.aEx_SetActive(true);
 
             // A missing SD card ends the capture attempt and closes the whole screen after the
-            // error screen has been awaited.
+            // error screen has been awaited. The model lets go of the spot first (removed when it
+            // has no photo), so the sheet shown again does not select it.
             if (await photoSphereModel.IsSDCardMissingAndRequired())
             {
                 await OscErrorScreens.ShowNoSDCardScreen(photoSphereUIGameObject);
                 Toast.show(Tex.t("Image capture failed! Please try again."), 16, 5f);
+                photoSphereModel.OnPhotoSphereUIDisabled();
                 uiScreen.cancelAndCloseScreen();
             }
             else
@@ -1031,6 +1033,7 @@ namespace UcJobWalk
                 case PhotoSphereModel.Errors.capture360PhotoFailed:
                 {
                     Toast.show(Tex.t("Image capture failed! Please try again."), 16, 5f);
+                    photoSphereModel.OnPhotoSphereUIDisabled();
                     uiScreen.cancelAndCloseScreen();
                     break;
                 }
