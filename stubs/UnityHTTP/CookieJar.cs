@@ -1,5 +1,5 @@
 // Stand-in for the UnityHTTP library: the process-wide cookie store, written from the program's
-// callers (Instance, SetCookie, GetCookie, HasCookie, ClearCookies).
+// callers (Instance, SetCookie, GetCookie, GetCookies, HasCookie, ClearCookies).
 using System.Collections.Generic;
 using System.Linq;
 
@@ -40,6 +40,17 @@ namespace HTTP
             lock (cookies)
             {
                 return cookies.FirstOrDefault(c => c.name == name && c.matches(accessInfo));
+            }
+        }
+
+        /// <summary>
+        /// The cookies sent to the given domain and path, one of each name.
+        /// </summary>
+        public List<Cookie> GetCookies(CookieAccessInfo accessInfo)
+        {
+            lock (cookies)
+            {
+                return cookies.Where(c => c.matches(accessInfo)).GroupBy(c => c.name).Select(g => g.First()).ToList();
             }
         }
 
