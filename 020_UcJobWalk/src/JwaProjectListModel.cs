@@ -50,7 +50,9 @@ public class JwaProjectListModel
         // changes the local list.
         registerRefreshListenerWhenListContentChanges();
 
-        currentUser = UserManager.InstanceV2(this).loggedInUser;
+        // A user kept on the device whose session is gone counts as signed out (UserManager.isUserLoggedIn),
+        // so the list asks to log in rather than loading with a refused session.
+        currentUser = UserManager.InstanceV2(this).isUserLoggedIn() ? UserManager.InstanceV2(this).loggedInUser : null;
 
         EventBus.AddEventListener(this, EVENT_PROJECT_ADDED, () =>
         {

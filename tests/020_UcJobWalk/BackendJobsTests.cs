@@ -42,6 +42,28 @@ namespace Tests.UcJobWalk
             Assert.True(EngineLoop.runUntil(() => stillIn.IsCompleted, 10));
             Assert.True(stillIn.IsFaulted || !stillIn.Result.Key);
         }
+
+        // A restart keeps the user on the device but not the session (the cookies last one run): the list
+        // asks to log in instead of loading with a refused session, and the new login loads it.
+        [Fact]
+        public void aRestartKeepsTheUserButAsksToLogInAgain()
+        {
+            backend.server.createProject(backend.user, "Site 1");
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+
+            UnityEngine.Networking.UnityWebRequest.ClearCookieCache();
+            HTTP.CookieJar.Instance.ClearCookies();
+            backend.startApp();
+
+            Assert.Equal(backend.user.userId, UserManager.InstanceV2().loggedInUser?.userId);
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Log in to see your online projects"), 10));
+            ViewerUi.click("NewProjectButton");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Please log in first, before creating a new project."), 5));
+            ViewerUi.clickLabel("Close");
+            Assert.True(backend.logInOnScreen());
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Site 1"), 10));
+        }
     
         [Fact]
         public void theOnlineListPagesRefreshesAndSearches()

@@ -27,6 +27,7 @@ namespace Tests.UcJobWalk
             Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", null);
             EngineLoop.reset();
             UserManager.InstanceV2().loggedInUser = null;
+            HTTP.CookieJar.Instance.ClearCookies();
             if (ProjectStatusManager.getTours().Exists(p => p.first == project)) ProjectStatusManager.deleteHoloFromDevice(project);
             EngineLoop.reset();
             internet.Dispose();
@@ -119,7 +120,7 @@ namespace Tests.UcJobWalk
         [Fact]
         public void newProjectOfALoggedInUserOpensTheProjectForm()
         {
-            JobWalkStartTests.startOffline(() => UserManager.InstanceV2().loggedInUser = new HoloUser { userId = "u-t020b" });
+            JobWalkStartTests.startOffline(() => { UserManager.InstanceV2().loggedInUser = new HoloUser { userId = "u-t020b" }; UserManager.addJsessionCookie("s-t020b"); });
             goOnline();
             EngineLoop.runFramesFor(0.3f);
 
