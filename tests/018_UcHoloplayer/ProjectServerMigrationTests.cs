@@ -6,7 +6,6 @@ using System.Net;
 using Newtonsoft.Json.Linq;
 using RenraVo.SimpleUi.Util;
 using Server;
-using UcHoloplayer.UI;
 using UcHoloplayer.UcProjectServerMigration;
 using UnityEngine;
 using UnityEngine.UI;
@@ -55,60 +54,51 @@ namespace Tests.HoloViewer
         [Fact]
         public void aMigrationAfterTheBrowserLoginMovesTheSourceSheetToTheTarget()
         {
-            var dirs = new[] { "eu", "com", "root" }.Select(d => Path.Combine(Path.GetTempPath(), "migration-" + d + "-" + Guid.NewGuid().ToString("N"))).ToArray();
-            using (var eu = new Backend(0, dirs[0]))
-            using (var com = new Backend(0, dirs[1]))
+            var dirs = new[] { "com", "root" }.Select(d => Path.Combine(Path.GetTempPath(), "migration-" + d + "-" + Guid.NewGuid().ToString("N"))).ToArray();
+            using (var session = new Tests.UcJobWalk.BackendSession())
+            using (var com = new Backend(0, dirs[0]))
             {
-                try
+                var eu = session.server;
+                session.user.subscrRoles.Add("admin");
+                var target = eu.createProject(session.user, "Target");
+                var oldUrl = target.p.Value<string>("fileUrl");
+                Directory.CreateDirectory(Path.Combine(dirs[0], "files"));
+                File.Copy(Path.Combine(Resources.appRoot, "020_UcJobWalk/src/StreamingAssets/UcJobWalk/Test360Camera/360mock.jpg"), Path.Combine(dirs[0], "files/plan.jpg"));
+                using (var zip = ZipFile.Open(Path.Combine(dirs[0], "files/source.holo"), ZipArchiveMode.Create))
+                using (var w = new StreamWriter(zip.CreateEntry("slides.json").Open()))
+                    w.Write("{\"settings\":{\"projectFormatVersion\":\"2.5\"},\"slides\":[{\"slideName\":\"Level 1\",\"slideType\":\"floorplan\",\"sId\":1," +
+                            "\"floorplanDetails\":{\"url\":\"https://files.zenterio.com/files/plan.jpg\",\"hotspotsV2\":[]},\"slideNodes\":[]}]}");
+                Directory.CreateDirectory(dirs[1]);
+                File.WriteAllText(Path.Combine(dirs[1], "ProjectCOMEUList.json"), "{\"projectsComEU\":[{\"com\":\"https://files.zenterio.com/files/source.holo\",\"eu\":\"" + target.p["id"] + "\"}]}");
+                Environment.SetEnvironmentVariable("UNITY_HOSTS", $"*.capture-cloud.example={eu.baseUrl},*.zenterio.com={com.baseUrl}");
+
+                EngineLoop.reset();
+                new GameObject("Migration").AddComponent<ProjectServerMigration>();
+                EngineLoop.runFrame();
+                ViewerUi.type("InputField", dirs[1]);
+                ViewerUi.clickLabel("Update root folder");
+                ViewerUi.clickLabel("Migration EU to EU");
+                EngineLoop.runFramesFor(0.3f);
+
+                // The browser's part: the login on the backend, whose session the redirect hands to the tool.
+                using (var browser = new WebClient())
                 {
-                    var user = eu.addUser("walker@site.example", "pw");
-                    user.subscrRoles.Add("admin");
-                    var target = eu.createProject(user, "Target");
-                    var oldUrl = target.p.Value<string>("fileUrl");
-                    Directory.CreateDirectory(Path.Combine(dirs[1], "files"));
-                    File.Copy(Path.Combine(Resources.appRoot, "020_UcJobWalk/src/StreamingAssets/UcJobWalk/Test360Camera/360mock.jpg"), Path.Combine(dirs[1], "files/plan.jpg"));
-                    using (var zip = ZipFile.Open(Path.Combine(dirs[1], "files/source.holo"), ZipArchiveMode.Create))
-                    using (var w = new StreamWriter(zip.CreateEntry("slides.json").Open()))
-                        w.Write("{\"settings\":{\"projectFormatVersion\":\"2.5\"},\"slides\":[{\"slideName\":\"Level 1\",\"slideType\":\"floorplan\",\"sId\":1," +
-                                "\"floorplanDetails\":{\"url\":\"https://files.zenterio.com/files/plan.jpg\",\"hotspotsV2\":[]},\"slideNodes\":[]}]}");
-                    Directory.CreateDirectory(dirs[2]);
-                    File.WriteAllText(Path.Combine(dirs[2], "ProjectCOMEUList.json"), "{\"projectsComEU\":[{\"com\":\"https://files.zenterio.com/files/source.holo\",\"eu\":\"" + target.p["id"] + "\"}]}");
-                    Environment.SetEnvironmentVariable("UNITY_HOSTS", $"*.capture-cloud.example={eu.baseUrl},*.zenterio.com={com.baseUrl}");
-
-                    EngineLoop.reset();
-                    new GameObject("Migration").AddComponent<ProjectServerMigration>();
-                    EngineLoop.runFrame();
-                    ViewerUi.type("InputField", dirs[2]);
-                    ViewerUi.clickLabel("Update root folder");
-                    ViewerUi.clickLabel("Migration EU to EU");
-                    EngineLoop.runFramesFor(0.3f);
-
-                    // The browser's part: the login on the backend, whose session the redirect hands to the tool.
-                    using (var browser = new WebClient())
-                    {
-                        browser.UploadString(eu.baseUrl + "/v1/auth/basicLogin", "userId=walker%40site.example&password=pw");
-                        var session = browser.ResponseHeaders["Set-Cookie"].Split(';')[0].Split('=')[1];
-                        Assert.Contains("Login Successful", browser.DownloadString("http://localhost:8083/?jsession=" + session));
-                    }
-
-                    Assert.True(EngineLoop.runUntil(() => target.p.Value<string>("fileUrl") != oldUrl, 30));
-                    var stored = Path.Combine(dirs[0], new Uri(target.p.Value<string>("fileUrl")).AbsolutePath.TrimStart('/'));
-                    using (var zip = ZipFile.OpenRead(stored))
-                    using (var r = new StreamReader(zip.GetEntry("slides.json").Open()))
-                    {
-                        var sheet = JObject.Parse(r.ReadToEnd())["slides"][0];
-                        Assert.Equal("Level 1", sheet.Value<string>("slideName"));
-                        Assert.StartsWith("https://files.capture-cloud.example/", sheet["floorplanDetails"].Value<string>("url"));
-                    }
+                    browser.UploadString(eu.baseUrl + "/v1/auth/basicLogin", "userId=walker%40site.example&password=" + Tests.UcJobWalk.BackendSession.password);
+                    var jsession = browser.ResponseHeaders["Set-Cookie"].Split(';')[0].Split('=')[1];
+                    Assert.Contains("Login Successful", browser.DownloadString("http://localhost:8083/?jsession=" + jsession));
                 }
-                finally
+
+                Assert.True(EngineLoop.runUntil(() => target.p.Value<string>("fileUrl") != oldUrl, 30));
+                var stored = Path.Combine(eu.dataDir, new Uri(target.p.Value<string>("fileUrl")).AbsolutePath.TrimStart('/'));
+                using (var zip = ZipFile.OpenRead(stored))
+                using (var r = new StreamReader(zip.GetEntry("slides.json").Open()))
                 {
-                    EngineLoop.reset();
-                    UserManager.InstanceV2().loggedInUser = null;
-                    UnityEngine.Networking.UnityWebRequest.ClearCookieCache();
-                    HTTP.CookieJar.Instance.ClearCookies();
-                    Environment.SetEnvironmentVariable("UNITY_HOSTS", null);
+                    var sheet = JObject.Parse(r.ReadToEnd())["slides"][0];
+                    Assert.Equal("Level 1", sheet.Value<string>("slideName"));
+                    Assert.StartsWith("https://files.capture-cloud.example/", sheet["floorplanDetails"].Value<string>("url"));
                 }
+                // The migration tool leaves its element manager registered for every project (its own program).
+                IoC.unregisterAllProviders<ZentaFen.IElementManager>();
             }
             foreach (var d in dirs) try { Directory.Delete(d, true); } catch (IOException) { }
         }
