@@ -29,7 +29,9 @@ public static class UploadHoloV3
             Log.e("proj.status=" + proj.status);
         }
 
-        ProgressScreen.showProgress(proj.getProjectTaskName(), 0, deviceStartup: false);
+        // The status and id in the task's name change during the upload: it is closed under the name it was opened with.
+        var taskName = proj.getProjectTaskName();
+        ProgressScreen.showProgress(taskName, 0, deviceStartup: false);
 
         bool includeVideoUpload = false;
         if (proj.GetVideoListSum() > 0)
@@ -43,19 +45,19 @@ public static class UploadHoloV3
         }
         catch (UploadExceptions.MoreThanOneGroupException mtoge)
         {
-            ProgressScreen.showProgress(proj.getProjectTaskName(), 100, deviceStartup: true);
+            ProgressScreen.showProgress(taskName, 100, deviceStartup: true);
             await showUIForChoosingGroupAndUploadProjectProperties(proj, mtoge.resp);
         }
         catch (UploadExceptions.VideosUploadException vue)
         {
-            ProgressScreen.showProgress(proj.getProjectTaskName(), 100, deviceStartup: true);
+            ProgressScreen.showProgress(taskName, 100, deviceStartup: true);
             proj.setStatusToUploadError("Upload failed. Please try again and contact support for help.".t());
             Log.e(vue);
             await UploadHoloV3.ShowUploadVideosErrorScreen(vue.videoNames);
         }
         catch (Exception e)
         {
-            ProgressScreen.showProgress(proj.getProjectTaskName(), 100, deviceStartup: true);
+            ProgressScreen.showProgress(taskName, 100, deviceStartup: true);
             proj.setStatusToUploadError("Upload failed. Please try again and contact support for help.".t());
             Log.e(e);
             throw;
@@ -70,7 +72,7 @@ public static class UploadHoloV3
             Log.e(e);
         }
 
-        ProgressScreen.showProgress(proj.getProjectTaskName(), 100, deviceStartup: false);
+        ProgressScreen.showProgress(taskName, 100, deviceStartup: false);
     }
 
     static async Task<bool> ShowUploadVideosScreen()

@@ -158,6 +158,61 @@ namespace Tests.UcJobWalk
             Assert.True(System.IO.File.Exists(holo));
         }
     
+        /// <summary>Taps the sheet's row in the project screen's sheet list.</summary>
+        static void tapSheetRow() => ViewerUi.click(ViewerUi.find("Prefab_SheetListItemJwa").transform.Find("button-main").gameObject);
+
+        // A photo taken on the sheet, Back, Upload: the project screen, still shown, then opens the sheet of the
+        // project's current container with its photo, and video mode goes on to its menu.
+        [Fact]
+        public void theSheetOfAnUploadedProjectOpensWithItsPhoto() => FloorplanHudTests.onTheFrameLoopsContext(() =>
+        {
+            var project = JobWalkStartTests.newLocalProject("Ground floor");
+            project.name = "Hall";
+            backend.startApp();
+            FloorplanHudTests.connectTestCamera(false);
+            Assert.True(backend.logInOnScreen());
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProjectButton") != null, 10));
+            ViewerUi.click("ProjectButton");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_SheetListItemJwa") != null, 5));
+            tapSheetRow();
+            var hud = (global::UcJobWalk.UI.JwaFloorplanHudV3)null;
+            Assert.True(EngineLoop.runUntil(() => (hud = JobWalkStart.getMainScreen().getCurrentUiModifier<global::UcJobWalk.UI.JwaFloorplanHudV3>())?.getFloorplanImage()?.sprite != null, 10));
+            FloorplanHudTests.tapSheet(hud, 0.5f, 0.5f);
+            EngineLoop.runFramesFor(0.5f);
+            FloorplanHudTests.clickButton("CaptureButton");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Open360Button") != null, 20));
+            var waypoint = hud.SlideContainer.getFloorplanSlides().Single().slideNodesV2.Single().sId;
+            ViewerUi.click("BackButton");
+
+            using (var log = new global::Tests.RenraVo.LogCapture())
+            {
+                uploadFromProjectScreen(project);
+                Assert.True(EngineLoop.runUntil(() => project.status == HoloStatus.Synced, 30));
+                EngineLoop.runFramesFor(1f);
+                tapSheetRow();
+                Assert.True(EngineLoop.runUntil(() => (hud = JobWalkStart.getMainScreen().getCurrentUiModifier<global::UcJobWalk.UI.JwaFloorplanHudV3>())?.getFloorplanImage()?.sprite != null, 10));
+                Assert.Same(TourManager.getSlideContainer(project), hud.SlideContainer);
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("WP_" + waypoint) != null, 5));
+                ViewerUi.click("VideoModeButton");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("add-new360-video") != null, 5));
+                Assert.Equal(0, log.count("destroyed"));
+            }
+        });
+
+        // After an upload from the project's screen no progress message of that upload stays on screen.
+        [Fact]
+        public void theUploadsProgressMessageClosesWhenItEnds()
+        {
+            var project = JobWalkStartTests.newLocalProject("Ground floor");
+            project.name = "Kiosk";
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProgressScreen") != null, 5));
+            Assert.True(EngineLoop.runUntil(() => project.status == HoloStatus.Synced, 30));
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProgressScreen") == null, 5));
+        }
+
         [Fact]
         public void anOnlineProjectIsDownloadedWithItsSheet()
         {

@@ -136,9 +136,14 @@ namespace UcHoloplayer.DataModel
         public static Task<bool> updateStatusV2(this SlideContainer self, Project project)
         {
             var saved = new TaskCompletionSource<bool>();
-            // Written now, not only by the delayed save: callers may drop the container once this ends.
+            // Written now, not by the delayed save: callers may drop the container once this ends,
+            // before a delayed save would run.
             self.saveSlideJsonFileWithBackups(project.getSlideContainerFileUnzipped());
-            self.updateStatus(project, success => saved.SetResult(success));
+            if (project.isStatusSynced())
+            {
+                project.setStatus(HoloStatus.TOUR_STATUS_INIT);
+            }
+            project.saveToJson(success => saved.SetResult(success));
             return saved.Task;
         }
     }

@@ -100,10 +100,13 @@ namespace UcJobWalk.UI
                                 {
                                     // The element manager may be missing when the screen was
                                     // created before the project finished syncing. It is created
-                                    // here once the status reports synced.
+                                    // here once the status reports synced. An upload drops it with
+                                    // the slide container it sent, so the sheets are drawn again
+                                    // from the container loaded from the uploaded files.
                                     if (holo.isStatusSynced() && IElementManager.instance(holo) == null)
                                     {
                                         IElementManager.initIElementManager(holo, false);
+                                        ZentaFen.TourManager.getSlideContainerAsync(holo, sc => MainThread.InvokeAsync(() => updateUi(ui, f, target)));
                                     }
 
                                     updateUi(ui, f, target, updateMessage);
