@@ -329,7 +329,9 @@ public static class CoreUnityExtensions
 
     public static void aEx_setShader(this GameObject self, string shaderName)
     {
-        self.GetComponent<Renderer>().aEx_setShader(shaderName);
+        foreach (var r in self.GetComponentsInChildren<Renderer>()) {
+            r.aEx_setShader(shaderName);
+        }
     }
 
     public static void aEx_setShader(this Renderer self, string shaderName)

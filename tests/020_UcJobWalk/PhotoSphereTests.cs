@@ -141,7 +141,10 @@ namespace Tests.UcJobWalk
                 ViewerUi.click("ConfirmButton");
 
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("MarkupTitle") == null, 5));
-                Assert.Equal("Crack in wall", scene.nodes.Single(n => n.isMarkupObj()).displayName);
+                var markup = scene.nodes.Single(n => n.isMarkupObj());
+                Assert.Equal("Crack in wall", markup.displayName);
+                // The markup's icon shows in the markup colour.
+                Assert.Contains(scene.createdSlideObject.GetComponentsInChildren<SpriteRenderer>(), r => r.color == markup.getColor());
                 var sceneId = scene.sId;
                 var savedScene = TourManager.loadSlideContainerFromJsonV2(project).getSlideForId(sceneId);
                 Assert.Equal("Crack in wall", savedScene.nodes.Single(n => n.isMarkupObj()).displayName);
@@ -198,8 +201,9 @@ namespace Tests.UcJobWalk
             });
         }
 
-        // Issue 26 point 3: a 2D image added in the 360 view is in slides.json once the user has
-        // gone back to the sheet and to the project, as the app loads it after a restart.
+        // Issue 26 point 3: 2D images added in the 360 view show there, the second beside the first,
+        // and are in slides.json once the user has gone back to the sheet and to the project, as
+        // the app loads them after a restart.
         [Fact]
         public void a2DImageFromThe360ViewIsKeptAfterLeavingIt()
         {
@@ -212,7 +216,10 @@ namespace Tests.UcJobWalk
                 ViewerUi.click("button-2dImage");
                 FloorplanHudTests.takeAndKeepAPhoto();
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Node Show Image") != null, 10));
-                var fileName = scene.nodes.Single(n => n.isShowImageElement()).command.value.fileName;
+                ViewerUi.click("button-2dImage");
+                FloorplanHudTests.takeAndKeepAPhoto();
+                Assert.True(EngineLoop.runUntil(() => scene.createdSlideObject.GetComponentsInChildren<Transform>().Count(t => t.name == "Node Show Image") == 2, 10));
+                var fileNames = scene.nodes.Where(n => n.isShowImageElement()).Select(n => n.command.value.fileName).ToList();
                 var sceneId = scene.sId;
 
                 ViewerUi.click("button-back");
@@ -221,7 +228,7 @@ namespace Tests.UcJobWalk
                 EngineLoop.runFramesFor(0.5f);
 
                 var saved = TourManager.loadSlideContainerFromJsonV2(project).getSlideForId(sceneId);
-                Assert.Equal(fileName, saved.nodes.Single(n => n.isShowImageElement()).command.value.fileName);
+                Assert.Equal(fileNames, saved.nodes.Where(n => n.isShowImageElement()).Select(n => n.command.value.fileName));
             });
         }
 

@@ -217,7 +217,7 @@ namespace UcJobWalk.UI {
             await currentShownSlide.attachNodeToScene(nodeToShow, holoConfig, slideContentGO, this.project.getProjectFolder());
             // The delegate is told only after the node has been attached, so the view sets up with
             // the node already present.
-            modelDelegate.ModelDidSetupSphereView(slideContentGO, mode);
+            modelDelegate.ModelDidSetupSphereView(currentShownSlide.createdSlideObject, mode);
         }
 
         public void UpdateNode(Node nodeToUpdate, string newDisplayName, string newMarkupInfo = null) {
