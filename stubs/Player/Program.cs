@@ -1,6 +1,8 @@
 // The host's part: starts one MonoBehaviour of the program in a fresh scene, runs frames and takes commands on stdin.
-// Usage: mono Player.exe <MonoBehaviour class name>; stdin: screen | click <name or text> | type <name> <text> | wait <seconds> | quit
-// (type also picks a Dropdown option by its text or index and sets a Slider's value.)
+// Usage: mono Player.exe <MonoBehaviour class name>; stdin: screen | click <name or text> [<x> <y>] | drag <name> <dx> <dy> | type <name> <text> | wait <seconds> | quit
+// (click at x y touches that point of the object's rect, 0..1 from its lower left, else its centre; drag presses at the
+// object's centre, moves by dx dy pixels over half a second and releases; type also picks a Dropdown option by its text
+// or index, sets a Slider's value and a date picker's date, yyyy-MM-dd.)
 // What the OS hands the app: intent <text> (a native intent, as Android's side sends it) | clipboard <text>.
 // What the user holding the device does: device <pitch degrees> [<x> <z>] (the AR camera's tilt and place in metres).
 using System;
@@ -91,7 +93,8 @@ public static class PlayerMain
             switch (verb)
             {
                 case "screen": screen(); break;
-                case "click": click(unquote(rest)); break;
+                case "click": click(rest); break;
+                case "drag": drag(rest); break;
                 case "type": type(rest); break;
                 case "wait":
                     float s;
@@ -102,7 +105,7 @@ public static class PlayerMain
                 case "intent": intent(rest); break;
                 case "clipboard": GUIUtility.systemCopyBuffer = rest; break;
                 case "device": device(rest); break;
-                default: Console.WriteLine("commands: screen | click <name or text> | type <name> <text or option> | wait <seconds> | intent <text> | clipboard <text> | device <pitch> [<x> <z>] | quit"); break;
+                default: Console.WriteLine("commands: screen | click <name or text> [<x> <y>] | drag <name> <dx> <dy> | type <name> <text or option> | wait <seconds> | intent <text> | clipboard <text> | device <pitch> [<x> <z>] | quit"); break;
             }
         }
         catch (Exception e)
@@ -184,6 +187,7 @@ public static class PlayerMain
             var slider = go.GetComponent<Slider>();
             var dropdown = go.GetComponent<Dropdown>();
             var text = go.GetComponent<Text>();
+            var picker = go.GetComponent<UI.Dates.DatePicker>();
             if (input != null && input.enabled)
             {
                 var ph = input.placeholder as Text;
@@ -197,6 +201,8 @@ public static class PlayerMain
                 sb.AppendLine("[dropdown] " + p + " = " + dropdown.value + " \"" + (dropdown.options.Count > dropdown.value ? dropdown.options[dropdown.value].text : "") + "\"  options: " + string.Join(", ", dropdown.options.Select(o => o.text)));
             else if (slider != null && slider.enabled)
                 sb.AppendLine("[slider]   " + p + " = " + slider.value + "  (" + slider.minValue + ".." + slider.maxValue + ")");
+            else if (picker != null && picker.enabled)
+                sb.AppendLine("[date]     " + p + " = " + picker.SelectedDate.Date.ToString("yyyy-MM-dd"));
             else if (text != null && text.enabled && !string.IsNullOrEmpty(text.text) && !isLabelOfControl(text))
                 sb.AppendLine("[text]     " + p + "  \"" + text.text + "\"");
         }
@@ -217,17 +223,63 @@ public static class PlayerMain
             ?? all.FirstOrDefault(g => g.GetComponentsInChildren<Text>().Any(t => string.Equals(t.text?.Trim(), what, StringComparison.OrdinalIgnoreCase)));
     }
 
-    static void click(string what)
+    /// <summary>"name x y": the name, and the two numbers at its end as a point (else null).</summary>
+    static string withPoint(string rest, out Vector2? point)
     {
+        var m = System.Text.RegularExpressions.Regex.Match(rest, @"^(.+?)\s+(-?[0-9.]+)\s+(-?[0-9.]+)$");
+        var inv = System.Globalization.CultureInfo.InvariantCulture;
+        point = m.Success ? new Vector2(float.Parse(m.Groups[2].Value, inv), float.Parse(m.Groups[3].Value, inv)) : (Vector2?)null;
+        return unquote(m.Success ? m.Groups[1].Value : rest);
+    }
+
+    /// <summary>The screen point at x, y (0..1 from the lower left) of the object's rect.</summary>
+    static Vector2 pointIn(GameObject go, float x, float y)
+    {
+        var rt = go.transform as RectTransform;
+        if (rt == null) return go.transform.position;
+        var r = rt.rect;
+        return rt.TransformPoint(new Vector3(r.xMin + x * r.width, r.yMin + y * r.height, 0));
+    }
+
+    static void click(string rest)
+    {
+        var what = withPoint(rest, out var point);
         var go = findClickable(what);
+        if (go == null && point != null) { point = null; go = findClickable(what = unquote(rest)); }
         if (go == null) { Console.WriteLine("click: nothing clickable named or labelled '" + what + "'"); return; }
         var sel = go.GetComponent<Selectable>();
         if (sel != null && !sel.IsInteractable()) { Console.WriteLine("click: '" + path(go.transform) + "' is not interactable"); return; }
-        Console.WriteLine("click: " + path(go.transform));
-        var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, pointerPress = go, clickCount = 1 };
+        var at = pointIn(go, point?.x ?? .5f, point?.y ?? .5f);
+        Console.WriteLine("click: " + path(go.transform) + (point != null ? " at " + at : ""));
+        var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, pointerPress = go, clickCount = 1, position = at, pressPosition = at };
         ExecuteEvents.Execute<IPointerDownHandler>(go, data, ExecuteEvents.pointerDownHandler);
         ExecuteEvents.Execute<IPointerUpHandler>(go, data, ExecuteEvents.pointerUpHandler);
         ExecuteEvents.Execute<IPointerClickHandler>(go, data, ExecuteEvents.pointerClickHandler);
+    }
+
+    /// <summary>A press at the object's centre, moves by dx dy pixels in ten steps over half a second, and the release.</summary>
+    static void drag(string rest)
+    {
+        var what = withPoint(rest, out var by);
+        var all = activeObjects().Where(g => ExecuteEvents.GetEventHandler<IDragHandler>(g) != null).ToList();
+        var go = all.FirstOrDefault(g => g.name == what) ?? all.FirstOrDefault(g => string.Equals(g.name, what, StringComparison.OrdinalIgnoreCase));
+        if (go == null || by == null) { Console.WriteLine("drag: nothing draggable named '" + what + "' (drag <name> <dx> <dy>)"); return; }
+        var start = pointIn(go, .5f, .5f);
+        var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, position = start, pressPosition = start, dragging = true };
+        data.pointerPress = ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler) ?? go;
+        data.pointerDrag = ExecuteEvents.GetEventHandler<IDragHandler>(go);
+        Console.WriteLine("drag: " + path(data.pointerDrag.transform) + " from " + start + " by " + by.Value);
+        ExecuteEvents.Execute(data.pointerDrag, data, ExecuteEvents.beginDragHandler);
+        for (var i = 1; i <= 10; i++)
+        {
+            var p = start + by.Value * (i / 10f);
+            data.delta = p - data.position;
+            data.position = p;
+            ExecuteEvents.Execute(data.pointerDrag, data, ExecuteEvents.dragHandler);
+            EngineLoop.runFramesFor(0.05f);
+        }
+        ExecuteEvents.Execute(data.pointerDrag, data, ExecuteEvents.endDragHandler);
+        ExecuteEvents.Execute(data.pointerPress, data, ExecuteEvents.pointerUpHandler);
     }
 
     static void type(string rest)
@@ -250,7 +302,7 @@ public static class PlayerMain
         var input = inputs.FirstOrDefault(i => i.name == name)
             ?? inputs.FirstOrDefault(i => string.Equals(i.name, name, StringComparison.OrdinalIgnoreCase))
             ?? inputs.FirstOrDefault(i => i.placeholder is Text ph && string.Equals(ph.text, name, StringComparison.OrdinalIgnoreCase));
-        if (input == null) { if (!choose(name, text)) Console.WriteLine("type: no input field, dropdown or slider named '" + name + "'"); return; }
+        if (input == null) { if (!choose(name, text)) Console.WriteLine("type: no input field, dropdown, date picker or slider named '" + name + "'"); return; }
         if (!input.IsInteractable()) { Console.WriteLine("type: '" + path(input.transform) + "' is not interactable"); return; }
         Console.WriteLine("type: " + path(input.transform) + " = \"" + text + "\"");
         input.ActivateInputField();
@@ -258,7 +310,7 @@ public static class PlayerMain
         input.endEdit(false);
     }
 
-    /// <summary>A Dropdown's option (by text, else index) or a Slider's value, by GameObject name (or the end of its path, "parent/name").</summary>
+    /// <summary>A Dropdown's option (by text, else index), a date picker's date (yyyy-MM-dd) or a Slider's value, by GameObject name (or the end of its path, "parent/name").</summary>
     static bool choose(string name, string value)
     {
         var objs = activeObjects().Where(g => string.Equals(g.name, name, StringComparison.OrdinalIgnoreCase)
@@ -270,6 +322,13 @@ public static class PlayerMain
             if (i < 0 && !int.TryParse(value, out i)) { Console.WriteLine("type: '" + name + "' has no option '" + value + "'"); return true; }
             Console.WriteLine("type: " + path(dropdown.transform) + " = " + i);
             dropdown.value = i;
+            return true;
+        }
+        var picker = objs.Select(g => g.GetComponent<UI.Dates.DatePicker>()).FirstOrDefault(x => x != null && x.enabled);
+        if (picker != null && DateTime.TryParseExact(value, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var date))
+        {
+            Console.WriteLine("type: " + path(picker.transform) + " = " + value);
+            picker.SelectedDate = date;
             return true;
         }
         var slider = objs.Select(g => g.GetComponent<Slider>()).FirstOrDefault(x => x != null && x.enabled);
