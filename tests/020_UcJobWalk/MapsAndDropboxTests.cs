@@ -6,6 +6,7 @@ using Tests.RenraVo;
 using UcHoloplayer.DataModel;
 using UcRest;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 using ZentaFen;
 
@@ -51,7 +52,8 @@ namespace Tests.UcJobWalk
         }
 
         // F7: the area selected on the map becomes the project's new sheet, holding its corners' GPS coordinates,
-        // and opens with the user's place on it.
+        // and opens with the user's place on it. The selection starts with its handles at the crop box's corners;
+        // the user drags the top-right one in and the sheet is the area's size.
         [Fact]
         public void theMapAreaSelectedBecomesAGeoSheet()
         {
@@ -67,11 +69,17 @@ namespace Tests.UcJobWalk
                 ViewerUi.click("Button:Ok");
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-crop-white") != null, 5));
                 ViewerUi.click("button-crop-white");
+                var box = ViewerUi.find("CropBox").GetComponent<RectTransform>().rect.size;
+                var handle = ViewerUi.find("Handle2");
+                ExecuteEvents.Execute<IDragHandler>(handle, new PointerEventData(EventSystem.current) { position = (Vector2)handle.transform.position - new Vector2(100, 50) },
+                    ExecuteEvents.dragHandler);
                 ViewerUi.click("button-footer-confirm");
 
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("User Position") != null, 10));
+                var sheet = project.getSlideContainer().getFloorplanSlides().Last().floorplanDetails;
+                Assert.Equal(new[] { (int)box.x - 100, (int)box.y - 50 }, new[] { sheet.size.x, sheet.size.y });
+                Assert.True(sheet.gpsCoords.topLeftLon < sheet.gpsCoords.bottomRightLon && sheet.gpsCoords.topLeftLat > sheet.gpsCoords.bottomRightLat);
             }
-            Assert.NotNull(project.getSlideContainer().getFloorplanSlides().Last().floorplanDetails.gpsCoords);
         }
 
         [Fact]

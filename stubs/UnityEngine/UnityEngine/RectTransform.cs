@@ -1,4 +1,4 @@
-// Part of the Unity engine stand-in: a UI transform with anchors, pivot and size (no layout runs).
+// Part of the Unity engine stand-in: a UI transform with anchors, pivot and size (a resize keeps each child at its anchors; no layout groups run).
 using System;
 
 namespace UnityEngine
@@ -16,7 +16,7 @@ namespace UnityEngine
         public Vector2 anchorMin { get { return m_anchorMin; } set { m_anchorMin = value; } }
         public Vector2 anchorMax { get { return m_anchorMax; } set { m_anchorMax = value; } }
         public Vector2 pivot { get { return m_pivot; } set { m_pivot = value; } }
-        public Vector2 sizeDelta { get { return m_sizeDelta; } set { m_sizeDelta = value; } }
+        public Vector2 sizeDelta { get { return m_sizeDelta; } set { var before = rect.size; m_sizeDelta = value; resized(before); } }
 
         public Vector2 anchoredPosition
         {
@@ -51,7 +51,7 @@ namespace UnityEngine
             set
             {
                 var d = value - offsetMin;
-                m_sizeDelta -= d;
+                sizeDelta -= d;
                 anchoredPosition += Vector2.Scale(d, Vector2.one - m_pivot);
             }
         }
@@ -61,7 +61,7 @@ namespace UnityEngine
             set
             {
                 var d = value - offsetMax;
-                m_sizeDelta += d;
+                sizeDelta += d;
                 anchoredPosition += Vector2.Scale(d, m_pivot);
             }
         }
@@ -72,7 +72,7 @@ namespace UnityEngine
             var i = (int)axis;
             var sd = m_sizeDelta;
             sd[i] = size - (m_anchorMax[i] - m_anchorMin[i]) * ps[i];
-            m_sizeDelta = sd;
+            sizeDelta = sd;
         }
 
         public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
@@ -86,6 +86,21 @@ namespace UnityEngine
             var ap = anchoredPosition;
             ap[axis] = end ? -inset - size * (1f - m_pivot[axis]) : inset + size * m_pivot[axis];
             anchoredPosition = ap;
+        }
+
+        /// <summary>As Unity lays out children: when this rect's size changes, each child keeps its place to its anchors.</summary>
+        void resized(Vector2 before)
+        {
+            var d = rect.size - before;
+            if (d == Vector2.zero) return;
+            foreach (var c in childList())
+            {
+                var r = c as RectTransform;
+                if (r == null) continue;
+                var stretch = r.m_anchorMax - r.m_anchorMin;
+                r.localPosition += (Vector3)Vector2.Scale(d, r.m_anchorMin + Vector2.Scale(stretch, r.m_pivot) - m_pivot);
+                r.resized(r.rect.size - Vector2.Scale(stretch, d));
+            }
         }
 
         public void GetLocalCorners(Vector3[] fourCornersArray)
