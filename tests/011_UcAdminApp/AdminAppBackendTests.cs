@@ -145,5 +145,31 @@ namespace Tests.UcAdminApp
             using (var zip = ZipFile.OpenRead(holo))
             using (var r = new StreamReader(zip.GetEntry("slides.json").Open())) Assert.Contains(copy.Value<string>("uuid"), r.ReadToEnd());
         });
+
+        [Fact]
+        public void aProjectIsCopiedIntoAnEmptyOneAndTheCopyMergedBack() => FloorplanHudTests.onTheFrameLoopsContext(() =>
+        {
+            var original = backend.server.createProject(backend.user, "Hall");
+            var copy = backend.server.createProject(backend.user, "Hall copy");
+            storeSlides(original, "{\"settings\":{\"projectFormatVersion\":\"2.5\"},\"slides\":[{\"sId\":31,\"slideName\":\"Ground\",\"slideType\":\"floorplan\",\"slideNodes\":[],\"floorplanDetails\":{\"hotspotsV2\":[]}}]}");
+            startAsAdmin();
+            ViewerUi.clickLabel("SELRANEX - Under construction");
+            EngineLoop.runFramesFor(0.1f);
+
+            ViewerUi.clickLabel("Create a copy Project");
+            EngineLoop.runFramesFor(0.1f);
+            ViewerUi.type("Source", original.p.Value<string>("id"));
+            ViewerUi.type("Target", copy.p.Value<string>("id"));
+            ViewerUi.click("ConfirmButton");
+            Assert.True(EngineLoop.runUntil(() => copy.versions.Count == 2, 30));
+
+            ViewerUi.clickLabel("Merge Copy into Original");
+            EngineLoop.runFramesFor(0.1f);
+            ViewerUi.type("Source", original.p.Value<string>("id"));
+            ViewerUi.type("Target", copy.p.Value<string>("id"));
+            ViewerUi.click("ConfirmButton");
+            Assert.True(EngineLoop.runUntil(() => original.versions.Count == 2, 30));
+            IoC.unregisterAllProviders<ZentaFen.IElementManager>();
+        });
     }
 }
