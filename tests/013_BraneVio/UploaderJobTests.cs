@@ -229,6 +229,26 @@ namespace Tests.BraneVio
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("email-inputField") != null, 10));
         }
 
+        // 013: the project list's name sort shows the rows A to Z, then Z to A.
+        [Fact]
+        public void sortingByNameReordersTheProjectRows()
+        {
+            seedProject("Bravo", false);
+            seedProject("Alpha", false);
+            seedProject("Charlie", false);
+            startSignedIn<NavisworksUploaderStart>();
+            see("Charlie");
+            var names = new[] { "Alpha", "Bravo", "Charlie" };
+            Func<string> rows = () => string.Join(",", ViewerUi.texts().Where(names.Contains));
+
+            ViewerUi.click("Button-sort-proj-name");
+            EngineLoop.runFramesFor(0.1f);
+            Assert.Equal("Alpha,Bravo,Charlie", rows());
+            ViewerUi.click("Button-asc-sort-proj-name");
+            EngineLoop.runFramesFor(0.1f);
+            Assert.Equal("Charlie,Bravo,Alpha", rows());
+        }
+
         // 013: the update check reads the backend's version file; a newer version that must be
         // installed blocks the uploader.
         [Fact]

@@ -83,6 +83,15 @@ namespace RenraVo.SimpleUi.UI.ListUi
         }
 
         /// <summary>
+        /// Sorts the items and updates the filtered view and its listeners.
+        /// </summary>
+        public new void Sort(Comparison<T> comparison)
+        {
+            base.Sort(comparison);
+            refreshList();
+        }
+
+        /// <summary>
         /// Inserts the item at the index; with refresh the filtered view and its listeners are
         /// updated right away.
         /// </summary>
