@@ -134,7 +134,9 @@ namespace UnityEngine
         public static void reset()
         {
             var sceneLoad = sceneLoadMethodsOfProgram.Value;
-            foreach (var go in GameObject.sceneObjects().Where(g => g.transform.parent == null)) destroyNow(go);
+            // what an OnDisable/OnDestroy makes while the old scene goes (a list rebuilding its rows) goes with it
+            for (List<GameObject> roots; (roots = GameObject.sceneObjects().Where(g => g.transform.parent == null).ToList()).Count > 0;)
+                foreach (var go in roots) destroyNow(go);
             lock (pendingDestroy) pendingDestroy.Clear();
             lock (mainThreadQueue) mainThreadQueue.Clear();
             mainThread = null; // the next frame's thread is the main thread
