@@ -4,6 +4,7 @@ using CaldaDor.DataModel;
 using Tests.HoloViewer;
 using Tests.RenraVo;
 using UcHoloplayer.DataModel;
+using UcJobWalk;
 using UcRest;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -73,12 +74,17 @@ namespace Tests.UcJobWalk
                 var handle = ViewerUi.find("Handle2");
                 ExecuteEvents.Execute<IDragHandler>(handle, new PointerEventData(EventSystem.current) { position = (Vector2)handle.transform.position - new Vector2(100, 50) },
                     ExecuteEvents.dragHandler);
+                var map = MapController.instance(false).onlineMaps;
+                var centre = new Vector2((float)map.longitude, (float)map.latitude);
                 ViewerUi.click("button-footer-confirm");
 
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("User Position") != null, 10));
                 var sheet = project.getSlideContainer().getFloorplanSlides().Last().floorplanDetails;
                 Assert.Equal(new[] { (int)box.x - 100, (int)box.y - 50 }, new[] { sheet.size.x, sheet.size.y });
                 Assert.True(sheet.gpsCoords.topLeftLon < sheet.gpsCoords.bottomRightLon && sheet.gpsCoords.topLeftLat > sheet.gpsCoords.bottomRightLat);
+                // The crop box starts around the screen's centre, where the map's centre is: it stays under the area.
+                Assert.InRange(centre.x, sheet.gpsCoords.topLeftLon, sheet.gpsCoords.bottomRightLon);
+                Assert.InRange(centre.y, sheet.gpsCoords.bottomRightLat, sheet.gpsCoords.topLeftLat);
             }
         }
 

@@ -66,9 +66,14 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get { return m_parent != null ? m_parent.TransformPoint(m_localPosition) : m_localPosition; }
+            get { var p = placer; return p != null ? p.TransformPoint(placedAt) : placedAt; }
             set { localPosition = m_parent != null ? m_parent.InverseTransformPoint(value) : value; }
         }
+
+        /// <summary>As Unity places a root Screen Space - Overlay canvas: its pivot at the screen's centre whatever its parent and local position (UI world units are screen pixels, origin lower left).</summary>
+        bool placedOnScreen { get { var c = this is RectTransform ? GetComponent<Canvas>() : null; return c != null && c.renderMode == RenderMode.ScreenSpaceOverlay && c.isRootCanvas; } }
+        Transform placer { get { return m_parent != null && !placedOnScreen ? m_parent : null; } }
+        Vector3 placedAt { get { return placedOnScreen ? new Vector3(Screen.width / 2f, Screen.height / 2f, 0f) : m_localPosition; } }
         public Quaternion rotation
         {
             get { return m_parent != null ? m_parent.rotation * m_localRotation : m_localRotation; }
@@ -81,19 +86,21 @@ namespace UnityEngine
         public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Quaternion.FromToRotation(Vector3.up, value); } }
         public Vector3 right { get { return rotation * Vector3.right; } set { rotation = Quaternion.FromToRotation(Vector3.right, value); } }
 
-        public Matrix4x4 localToWorldMatrix { get { var m = Matrix4x4.TRS(m_localPosition, m_localRotation, m_localScale); return m_parent != null ? m_parent.localToWorldMatrix * m : m; } }
+        public Matrix4x4 localToWorldMatrix { get { var m = Matrix4x4.TRS(placedAt, m_localRotation, m_localScale); var p = placer; return p != null ? p.localToWorldMatrix * m : m; } }
         public Matrix4x4 worldToLocalMatrix { get { return localToWorldMatrix.inverse; } }
 
         public Vector3 TransformPoint(Vector3 p)
         {
-            var v = m_localRotation * Vector3.Scale(m_localScale, p) + m_localPosition;
-            return m_parent != null ? m_parent.TransformPoint(v) : v;
+            var v = m_localRotation * Vector3.Scale(m_localScale, p) + placedAt;
+            var t = placer;
+            return t != null ? t.TransformPoint(v) : v;
         }
         public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
         public Vector3 InverseTransformPoint(Vector3 p)
         {
-            var v = m_parent != null ? m_parent.InverseTransformPoint(p) : p;
-            v = Quaternion.Inverse(m_localRotation) * (v - m_localPosition);
+            var t = placer;
+            var v = t != null ? t.InverseTransformPoint(p) : p;
+            v = Quaternion.Inverse(m_localRotation) * (v - placedAt);
             return new Vector3(m_localScale.x != 0 ? v.x / m_localScale.x : v.x, m_localScale.y != 0 ? v.y / m_localScale.y : v.y, m_localScale.z != 0 ? v.z / m_localScale.z : v.z);
         }
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
