@@ -83,9 +83,7 @@ namespace Tests.UcJobWalk
 
             // Pull to refresh shows a project made online meanwhile.
             backend.server.createProject(backend.user, "Yard 13");
-            content.anchoredPosition = new Vector2(0, -100);
-            EngineLoop.runFramesFor(0.3f);
-            content.anchoredPosition = Vector2.zero;
+            ProjectListTests.pullListDown();
             Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Yard 13"), 10));
 
             ViewerUi.type("SearchInput", "yard");
@@ -255,10 +253,7 @@ namespace Tests.UcJobWalk
             EngineLoop.runFrame();
             ViewerUi.clickLabel("DELETE");
             Assert.True(EngineLoop.runUntil(() => !ProjectStatusManager.getTours().Any(), 5));
-            var content = ViewerUi.find("Content").GetComponent<RectTransform>();
-            content.anchoredPosition = new Vector2(0, -100);
-            EngineLoop.runFramesFor(0.3f);
-            content.anchoredPosition = Vector2.zero;
+            ProjectListTests.pullListDown();
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("OnlineProjects")?.GetComponentsInChildren<Text>().Any(t => t.text == "Annex") == true, 10));
             // The user taps the online project: its menu offers the download.
             ViewerUi.click("ProjectButton");

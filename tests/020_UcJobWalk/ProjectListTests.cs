@@ -5,6 +5,7 @@ using Tests.RenraVo;
 using UcHoloplayer.UI;
 using UcRest;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 using ZentaFen;
 
@@ -42,11 +43,25 @@ namespace Tests.UcJobWalk
             Environment.SetEnvironmentVariable("UNITY_INTERNET_REACHABILITY", null);
         }
 
-        private static void pullListDown()
+        /// <summary>
+        /// The user's finger pulls the list down 200 pixels over half a second and lets go.
+        /// </summary>
+        internal static void pullListDown()
         {
-            ViewerUi.find("Content").GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -100);
-            EngineLoop.runFramesFor(0.3f);
-            ViewerUi.find("Content").GetComponent<RectTransform>().anchoredPosition = Vector2.zero;
+            var list = ViewerUi.find("Content");
+            var at = (Vector2)list.transform.position;
+            var touch = new PointerEventData(EventSystem.current) { position = at, pressPosition = at };
+            ExecuteEvents.ExecuteHierarchy(list, touch, ExecuteEvents.pointerDownHandler);
+            var scroll = ExecuteEvents.GetEventHandler<IDragHandler>(list);
+            ExecuteEvents.Execute(scroll, touch, ExecuteEvents.beginDragHandler);
+            for (int i = 1; i <= 10; i++)
+            {
+                touch.position = at + new Vector2(0, -20 * i);
+                ExecuteEvents.Execute(scroll, touch, ExecuteEvents.dragHandler);
+                EngineLoop.runFramesFor(0.05f);
+            }
+            ExecuteEvents.Execute(scroll, touch, ExecuteEvents.endDragHandler);
+            ExecuteEvents.Execute(list, touch, ExecuteEvents.pointerUpHandler);
         }
 
         [Fact]

@@ -24,6 +24,9 @@ namespace UnityEngine.EventSystems
 
         public static bool Execute<T>(GameObject target, BaseEventData eventData, EventFunction<T> functor) where T : IEventSystemHandler
         {
+            // the press the player hands the UI is the mouse button or touch Input reports held
+            if (eventData is PointerEventData p && (typeof(T) == typeof(IPointerDownHandler) || typeof(T) == typeof(IPointerUpHandler)))
+                Input.m_held[(int)p.button] = typeof(T) == typeof(IPointerDownHandler);
             if (target == null || !target.activeInHierarchy) return false;
             var handlers = new List<T>();
             foreach (var c in target.GetComponents<T>()) if (!(c is Behaviour b) || b.isActiveAndEnabled) handlers.Add(c);

@@ -1,4 +1,5 @@
-// Part of the Unity engine stand-in: input (no keyboard, mouse, touch or sensors here: neutral values).
+// Part of the Unity engine stand-in: input (no keyboard, touch or sensors here: neutral values; a mouse button is held
+// from the pointer-down to the pointer-up the player hands the UI, see ExecuteEvents).
 namespace UnityEngine
 {
     public static class Input
@@ -13,7 +14,9 @@ namespace UnityEngine
         public static bool GetKeyDown(string name) { return false; }
         public static bool GetKeyUp(KeyCode key) { return false; }
         public static bool GetKeyUp(string name) { return false; }
-        public static bool GetMouseButton(int button) { return false; }
+        internal static readonly bool[] m_held = new bool[3];
+
+        public static bool GetMouseButton(int button) { return button >= 0 && button < m_held.Length && m_held[button]; }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }
         public static bool GetButton(string buttonName) { return false; }
