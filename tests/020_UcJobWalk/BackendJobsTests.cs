@@ -153,6 +153,8 @@ namespace Tests.UcJobWalk
             // The screen moves a changed project to pending upload a second or more after it opens; an upload started
             // before that move would have its status overwritten on the way.
             Assert.True(EngineLoop.runUntil(() => project.status != HoloStatus.dirty, 5));
+            // A progress message blocks the screen until the work it stands for (e.g. an earlier upload) has ended.
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProgressScreen") == null, 10));
             ViewerUi.click("button-upload");
         }
 
@@ -178,6 +180,8 @@ namespace Tests.UcJobWalk
             Assert.Equal(online.p.Value<long>("modifiedAt"), project.modifiedAt);
             var holo = backend.server.dataDir + new Uri(online.p.Value<string>("fileUrl")).AbsolutePath;
             Assert.True(System.IO.File.Exists(holo));
+            // The upload ends (its progress message closes) after the status reads Synced.
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProgressScreen") == null, 5));
         }
     
         /// <summary>Taps the sheet's row in the project screen's sheet list.</summary>
@@ -334,6 +338,7 @@ namespace Tests.UcJobWalk
             EngineLoop.runFramesFor(0.2f);
             ViewerUi.clickLabel("DELETE ONLINE CHANGES");
             Assert.True(EngineLoop.runUntil(() => online.p.Value<string>("description") == "my change" && online.versions.Count == 2, 30));
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProgressScreen") == null, 5));
         });
     
         [Fact]

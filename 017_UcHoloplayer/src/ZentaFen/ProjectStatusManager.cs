@@ -130,10 +130,10 @@ namespace ZentaFen
 						hasInet =>
 						{
 							// The check runs inside the callback because an upload may have
-							// started during the delay or the internet check.
-							if (proj.isStatusUploading())
+							// started (or even ended) during the delay or the internet check.
+							if (!proj.hasUnsyncedChanges())
 							{
-								//project is now uploading -> keep its current status
+								//project is now preparing, uploading or synced -> keep its current status
 								return;
 							}
 
