@@ -350,6 +350,8 @@ namespace Tests.UcJobWalk
             Assert.True(backend.logInOnScreen());
             uploadFromProjectScreen(project);
             Assert.True(EngineLoop.runUntil(() => project.hasValidId() && project.status == HoloStatus.Synced, 30));
+            // The upload has ended (its last step reads the project's quotas) before the server freezes the project.
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProgressScreen") == null, 5));
             var online = backend.project("Quay");
             online.quotas.Add(Newtonsoft.Json.Linq.JObject.Parse("{\"identifier\":\"waypoint\",\"current\":12,\"limit\":10,\"deadline\":\"2020-01-01T00:00:00Z\",\"tentative\":false}"));
 
