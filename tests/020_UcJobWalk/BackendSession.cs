@@ -25,6 +25,8 @@ namespace Tests.UcJobWalk
         public BackendSession()
         {
             forgetLocalProjects();
+            // A fresh start has no progress message: one an earlier test's work left open stays out of this one.
+            ((System.Collections.IDictionary)typeof(ProgressScreen).GetField("tasks", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
             server = new Backend(0, data);
             user = server.addUser(email, password);
             Environment.SetEnvironmentVariable("UNITY_HOSTS", $"*.capture-cloud.example={server.baseUrl},*.capture-global.example={server.baseUrl}");
