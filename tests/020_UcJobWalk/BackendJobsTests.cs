@@ -44,7 +44,8 @@ namespace Tests.UcJobWalk
         }
 
         // A restart keeps the user on the device but not the session (the cookies last one run): the list
-        // asks to log in instead of loading with a refused session, and the new login loads it.
+        // asks to log in instead of loading with a refused session, the sidebar shows no one signed in, and the
+        // new login loads the list.
         [Fact]
         public void aRestartKeepsTheUserButAsksToLogInAgain()
         {
@@ -61,8 +62,17 @@ namespace Tests.UcJobWalk
             ViewerUi.click("NewProjectButton");
             Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Please log in first, before creating a new project."), 5));
             ViewerUi.clickLabel("Close");
+            ViewerUi.click("SidebarButton");
+            EngineLoop.runFramesFor(0.2f);
+            Assert.DoesNotContain(BackendSession.email, ViewerUi.texts());
+            Assert.Null(ViewerUi.find("BtnLogout"));
+            ViewerUi.click("BtnLogin");
             Assert.True(backend.logInOnScreen());
             Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Site 1"), 10));
+            ViewerUi.click("SidebarButton");
+            EngineLoop.runFramesFor(0.2f);
+            Assert.Contains(BackendSession.email, ViewerUi.texts());
+            Assert.NotNull(ViewerUi.find("BtnLogout"));
         }
     
         [Fact]

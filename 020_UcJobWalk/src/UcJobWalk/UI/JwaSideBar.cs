@@ -42,7 +42,8 @@ namespace UcJobWalk.UI
       });
 
       // Both buttons are declared before setup because each button's callback toggles the other
-      // one.
+      // one. A user kept on the device whose session is gone counts as signed out, as on the project list.
+      var user = UserManager.InstanceV2(this).isUserLoggedIn() ? UserManager.InstanceV2(this).loggedInUser : null;
       Button logoutBtn = null;
       Button loginBtn = null;
 
@@ -77,13 +78,13 @@ namespace UcJobWalk.UI
       });
       // The initial visibility of each button follows the current login state, so exactly one of
       // login and logout is shown.
-      logoutBtn.gameObject.aEx_SetActive(UserManager.InstanceV2(this).loggedInUser!=null);
+      logoutBtn.gameObject.aEx_SetActive(user!=null);
 
       loginBtn = map.setupButton("BtnLogin", delegate
       {
         loginAndToogleButtons(ui, logoutBtn, loginBtn).LogTaskErrors();
       });
-      loginBtn.gameObject.aEx_SetActive(UserManager.Instance.loggedInUser == null);
+      loginBtn.gameObject.aEx_SetActive(user == null);
       map.setupButton("BtnProjects", delegate
       {
         ui.cancelAndCloseScreen();
@@ -96,8 +97,8 @@ namespace UcJobWalk.UI
             delegate (UiScreen x) { return x is JwaProjectListV3; });
         }
       });
-      map.setupText("Text-UserName", UserManager.Instance.loggedInUser == null ? Tex.t("not logged in") : UserManager.Instance.loggedInUser.name);
-      map.setupText("Text-UserEmail", UserManager.Instance.loggedInUser == null ? Tex.t("not logged in") : UserManager.Instance.loggedInUser.mailAddress);
+      map.setupText("Text-UserName", user == null ? Tex.t("not logged in") : user.name);
+      map.setupText("Text-UserEmail", user == null ? Tex.t("not logged in") : user.mailAddress);
 
       map.setupButton("BtnHelp", delegate
       {
