@@ -32,6 +32,7 @@ namespace Tests.UcJobWalk
             // Project folders are named by the second: a fresh second keeps an earlier test's project apart.
             System.Threading.Thread.Sleep(1000);
             project = JobWalkStartTests.newLocalProject("Ground floor");
+            BackendSession.forgetProgressMessages();
         }
 
         public void Dispose()

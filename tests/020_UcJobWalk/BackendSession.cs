@@ -25,8 +25,7 @@ namespace Tests.UcJobWalk
         public BackendSession()
         {
             forgetLocalProjects();
-            // A fresh start has no progress message: one an earlier test's work left open stays out of this one.
-            ((System.Collections.IDictionary)typeof(ProgressScreen).GetField("tasks", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+            forgetProgressMessages();
             server = new Backend(0, data);
             user = server.addUser(email, password);
             Environment.SetEnvironmentVariable("UNITY_HOSTS", $"*.capture-cloud.example={server.baseUrl},*.capture-global.example={server.baseUrl}");
@@ -73,6 +72,10 @@ namespace Tests.UcJobWalk
                 catch (Exception) { ProjectStatusManager.getTours().RemoveAll(t => t.first == p); }
             }
         }
+
+        /// <summary>A fresh start has no progress message: one an earlier test's work left open (its overlay blocks taps) stays out of the next test.</summary>
+        internal static void forgetProgressMessages() =>
+            ((System.Collections.IDictionary)typeof(ProgressScreen).GetField("tasks", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
 
         public void Dispose()
         {
