@@ -77,6 +77,21 @@ namespace Tests.BraneVioScenes
             Assert.Equal(270f, Tests.BraneVio.UploaderUi.overlayTurn(), 1);
         }
 
+        // 014: the overlay scene's Revit button reads the Revit sample slides and opens the two-point
+        // alignment on them.
+        [Fact]
+        public void overlaySceneRevitButtonOpensTheTwoPointAlignment()
+        {
+            copySamples(Path.Combine(Application.dataPath, "Scripts/BraneVioTest/NavisworksTest"));
+            new GameObject("Scene").AddComponent<UiOverlayHudTest>();
+            EngineLoop.runFramesFor(0.2f);
+
+            ViewerUi.clickLabel("Open Overlay UI Revit");
+            EngineLoop.runFramesFor(0.3f);
+
+            Assert.Contains("Align the Navisworks sheet with the Zenterio sheet in two points", ViewerUi.texts());
+        }
+
         // 014: the server scene posts its idle message to the plugin's server on this machine.
         [Fact]
         public void serverSceneSendsItsMessageToThePluginServer()
