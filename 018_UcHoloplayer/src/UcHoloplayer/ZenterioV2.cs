@@ -119,6 +119,9 @@ namespace UcHoloplayer {
             if(UserHead.mainCamera.aEx_GetChild("Directional Light") == null) {
                 UserHead.mainCamera.aEx_addChild(RenraVo.SimpleUi.UI.Helper.LightSettingsHelper.getLightRenderSettings());
             }
+            // The main camera's rotation parts, which resetMainZenterioCamera expects also when no
+            // 360 slide was shown.
+            UserHead.initVrModeWithSensor();
         }
 
 
