@@ -63,10 +63,10 @@ public static class CoreUnityExtensions
         self.transform.SetParent(newParent == null ? null : newParent.transform, worldPositionStays);
     }
 
-    /// Detaches the component's GameObject from its parent (keeping its world position if asked).
-    public static void aEx_RemoveFromParent(this Component self, bool worldPositionStays = false)
+    /// Removes the component from its GameObject (destroys it, at once if asked).
+    public static void aEx_RemoveFromParent(this Component self, bool immediately = false)
     {
-        self.transform.SetParent(null, worldPositionStays);
+        self.aEx_destroy(immediately);
     }
 
     public static void aEx_RemoveFromParent(this GameObject self, bool worldPositionStays = false)

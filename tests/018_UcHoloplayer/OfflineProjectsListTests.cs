@@ -41,5 +41,18 @@ namespace Tests.HoloViewer
                 ProjectStatusManager.getTours().RemoveAll(pair => pair.first.id != null && pair.first.id.StartsWith("h018-"));
             }
         }
+
+        // The footer's Open Project keeps its icon and caption once their fade-in has ended: the user taps it by its caption.
+        [Fact]
+        public void theFootersOpenProjectKeepsItsCaptionAfterItsFadeIn()
+        {
+            EngineLoop.reset();
+            global::RenraVo.SimpleUi.Util.MainThread.getInstance();
+            new GameObject("HoloViewer").AddComponent<ALProjectsCRUDList>();
+            EngineLoop.runFramesFor(2f);
+
+            var caption = ViewerUi.active().Select(g => g.GetComponent<Text>()).First(t => t != null && t.text == "Open Project");
+            Assert.NotNull(caption.GetComponentInParent<Button>());
+        }
     }
 }
