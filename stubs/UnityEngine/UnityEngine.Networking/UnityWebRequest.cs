@@ -25,7 +25,9 @@ namespace UnityEngine.Networking
         UnityWebRequestAsyncOperation operation;
         volatile bool aborted, timedOut;
 
-        static UnityWebRequest() { ServicePointManager.DefaultConnectionLimit = Math.Max(ServicePointManager.DefaultConnectionLimit, 64); }
+        // Mono's HttpWebRequest runs on pool threads, and its ServicePoint waits for a pool task while it holds its lock: a burst
+        // of requests to one host (the internet checks) stalled every request for seconds while the pool grew a thread at a time.
+        static UnityWebRequest() { ServicePointManager.DefaultConnectionLimit = Math.Max(ServicePointManager.DefaultConnectionLimit, 64); System.Threading.ThreadPool.GetMinThreads(out _, out var io); System.Threading.ThreadPool.SetMinThreads(256, io); }
 
         public UnityWebRequest() { method = kHttpVerbGET; }
         public UnityWebRequest(string url) : this() { this.url = url; }
