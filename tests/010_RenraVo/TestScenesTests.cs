@@ -34,7 +34,8 @@ namespace Tests.RenraVo
             MainThread.getInstance();
             // Scenes block pool threads on purpose (sleeps, waiting consumers); enough threads
             // from the start keep one scene's leftovers from delaying the next.
-            System.Threading.ThreadPool.SetMinThreads(256, 256);
+            System.Threading.ThreadPool.GetMinThreads(out _, out var io);
+            System.Threading.ThreadPool.SetMinThreads(256, io);
         }
 
         static Component startScene(string className, params (string name, object value)[] inspectorValues)
