@@ -8,6 +8,8 @@ using EltaZo;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using ZentaFen;
 using Xunit;
 
@@ -65,6 +67,42 @@ namespace Tests.HoloViewer
             {
                 Application.logMessageReceivedThreaded -= onLog;
             }
+        }
+
+        [Fact]
+        public void aPointerOverAGoToLinkGetsTheLinkedScenesName()
+        {
+            EngineLoop.reset();
+            ProjectStatusManager.getTours();
+            var proj = new Project { id = "h018-viewer-goto", name = "Viewer Links" };
+            var folder = proj.getProjectFolder(true);
+            var photo = folder.getChild("entrance.jpg").path;
+            var plan = folder.getChild("level1.png").path;
+            const string iconUrl = "https://files.iconhost.example/uploads/goto";
+            var icon = folder.getChild(iconUrl.aEx_GetSHA1Hash()).path;
+            using (var image = new Bitmap(64, 32))
+                image.Save(photo, ImageFormat.Jpeg);
+            foreach (var png in new[] { plan, icon })
+                using (var image = new Bitmap(40, 30))
+                    image.Save(png, ImageFormat.Png);
+            string sphere(int id, string name, string nodes) => "{\"slideName\":\"" + name + "\",\"slideType\":\"ar\",\"sId\":" + id + ",\"markerType\":\"TYPE_SPHERE\"," +
+                "\"markerV3\":{\"local360PhotosToUpload\":[{\"localPhotoFile\":{\"path\":" + Newtonsoft.Json.JsonConvert.ToString(photo) + "}}]}" + nodes + "}";
+            // The entrance holds a go-to link to the office, as the 360 view's "Go to Scene" adds one.
+            File.WriteAllText(folder.getChild("slides.json").path,
+                "{\"settings\":{\"projectFormatVersion\":\"2.5\"},\"slides\":[{\"slideName\":\"Level 1\",\"slideType\":\"floorplan\",\"sId\":1," +
+                "\"floorplanDetails\":{\"url\":\"\",\"localPathToFloorplanImg\":{\"path\":" + Newtonsoft.Json.JsonConvert.ToString(plan) + "},\"hotspotsV2\":[{\"sId\":2,\"x\":0.3,\"y\":0.5},{\"sId\":3,\"x\":0.7,\"y\":0.5}]}," +
+                "\"slideNodes\":[" + sphere(2, "Entrance", ",\"nodes\":[{\"type\":\"2dModel\",\"displayName\":\"Go to Scene\",\"modelGUID\":\"goto-1\",\"fileUrl\":\"" + iconUrl + "\",\"position\":{\"x\":0,\"y\":0,\"z\":5},\"scale\":{\"x\":1,\"y\":1,\"z\":1},\"command\":{\"name\":\"gotoSlide\",\"value\":{\"slideNr\":3}}}]") +
+                "," + sphere(3, "Office", "") + "]}]}");
+            TourManager.getSlideContainer(proj);
+            new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<UnityEngine.Camera>();
+            MainThread.getInstance();
+            SimpleUiScreen.getOrAddScreen("MainScreen").openZenteRioViewer(proj);
+            Assert.True(EngineLoop.runUntil(() => UnityEngine.Object.FindObjectOfType<HoverOverController>() != null, 10));
+
+            var link = UnityEngine.Object.FindObjectOfType<HoverOverController>().gameObject;
+            ExecuteEvents.Execute<IPointerEnterHandler>(link, new PointerEventData(EventSystem.current), ExecuteEvents.pointerEnterHandler);
+
+            Assert.Equal("Go to Scene: Office", ViewerUi.find("HoverOverUi")?.GetComponentInChildren<Text>().text);
         }
     }
 }

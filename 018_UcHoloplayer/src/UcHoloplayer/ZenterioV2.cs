@@ -97,7 +97,7 @@ namespace UcHoloplayer {
 
             // Answers hover queries with the slide name, or null when the hovered slide is the
             // last one in the history.
-            EventBus.AddEventListener(this, "EVENT_HOVER_OVER_GOTO_LINK", (int id, Action<string> callback) => {
+            EventBus.AddEventListener(this, "EVENT_HOVER_OVER_GOTO_LINK", (long id, Action<string> callback) => {
                 callback(GetNameOfCurserHoverOverSlide(id));
             });
 
