@@ -6,11 +6,14 @@ using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using BraneVio;
+using CaldaDor.DataModel;
 using Newtonsoft.Json.Linq;
 using RenraVo.SimpleUi.Util;
 using Tests.HoloViewer;
+using UcHoloplayer.DataModel;
 using UnityEngine;
 using Xunit;
+using ZentaFen;
 
 namespace Tests.BraneVio
 {
@@ -188,6 +191,31 @@ namespace Tests.BraneVio
             using (var zip = ZipFile.OpenRead(Path.Combine(backend.server.dataDir, fileUrl.AbsolutePath.Substring(1))))
             using (var r = new StreamReader(zip.GetEntry("slides.json").Open()))
                 Assert.Contains(JObject.Parse(r.ReadToEnd())["labels"]["allowedToUse"], l => (string)l["name"] == "Rev A" && (string)l["type"] == flavour);
+        }
+
+        // 013: with another project left waiting for its upload on the device, the add-label screen
+        // lists its row, asking to continue it, and labels and uploads the plugin's views as without one.
+        [Fact]
+        public void uploadWithALabelListsTheProjectLeftWaitingOnTheDevice()
+        {
+            ProjectStatusManager.getTours();
+            var waiting = new Project { id = "h013-waiting", name = "Tower A", status = HoloStatus.WAITING, modifiedAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
+            ProjectStatusManager.addOrReplaceProject(waiting);
+            try
+            {
+                seedProject("Tower C", false);
+                startSignedIn<RevitUploaderStart>();
+                send("upload", "label");
+                see("Tower C");
+                ViewerUi.clickLabel("Tower C");
+                see("The views will be added to Tower C");
+                see("Your upload to Tower A was interrupted. Would you like to continue it?");
+                ViewerUi.type("label-inputField", "Rev A");
+                ViewerUi.click("button-upload");
+
+                see("Done Uploading project: Tower C", 60);
+            }
+            finally { ProjectStatusManager.getTours().RemoveAll(pair => pair.first == waiting); }
         }
 
         // 013: after the alignment the plugin uploads location markers into the aligned project.
