@@ -150,7 +150,7 @@ namespace Tests.UcJobWalk
         });
     
         /// <summary>Opens the project on the device and presses its upload button.</summary>
-        static void uploadFromProjectScreen(Project project)
+        internal static void uploadFromProjectScreen(Project project)
         {
             if (ViewerUi.find("Prefab_JwaProjDetailScreenV4") == null)
             {
