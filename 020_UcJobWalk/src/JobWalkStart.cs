@@ -34,6 +34,7 @@ public class JobWalkStart : MonoBehaviour
         MainThread.getInstance(); // created here, on the main thread, before any async request
 
         setupAnalyticsManagers();
+        JWSettingsScreenV2.applyUiScaleToAllScreens(JobWalkSettings.getUiScaleFactor()); // the scale chosen in the settings
 
         RateAppManager.onAppOpened(); // counted for the rate-app prompt's rules
         ShareManager.syncShare(); // receives photos shared to the app (OnIntentFilter)

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using CaldaDor.DataModel;
+using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
 using Tests.HoloViewer;
 using UcHoloplayer.UI;
@@ -20,6 +21,16 @@ namespace Tests.UcJobWalk
             EngineLoop.reset();
             PlayerPrefs.DeleteKey("uploadSettingsWiFiOnlyEnabled");
             PlayerPrefs.DeleteKey("RATE_APP_KEY");
+            PlayerPrefs.DeleteKey("uiScaleFactor");
+            SimpleUiFactory.uiScaleFactor = 1f;
+        }
+
+        /// <summary>What a new process has at its start: the factory's default scale.</summary>
+        private static void restartOffline()
+        {
+            SimpleUiFactory.uiScaleFactor = 1f;
+            JobWalkStartTests.startOffline();
+            EngineLoop.runFramesFor(0.3f);
         }
 
         /// <summary>
@@ -56,6 +67,22 @@ namespace Tests.UcJobWalk
             ViewerUi.click("SidebarButton");
 
             Assert.False(JobWalkSettings.getUploadSettingsWiFiOnlyEnabled());
+        }
+
+        // The scale set with the settings' slider is the screens' scale after the next start, and the slider shows it.
+        [Fact]
+        public void theUiScaleSetInTheSettingsIsKeptAfterARestart()
+        {
+            JobWalkStartTests.startOffline();
+            EngineLoop.runFramesFor(0.3f);
+            openSidebarItem("BtnSettings");
+            ViewerUi.find("uiScale").GetComponent<Slider>().value = 150;
+
+            restartOffline();
+
+            Assert.Equal(1.5f, SimpleUiFactory.uiScaleFactor, 3);
+            openSidebarItem("BtnSettings");
+            Assert.Equal(150f, ViewerUi.find("uiScale").GetComponent<Slider>().value, 1);
         }
 
         [Fact]
