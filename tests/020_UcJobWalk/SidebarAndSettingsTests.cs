@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using CaldaDor.DataModel;
 using RenraVo.SimpleUi;
 using RenraVo.SimpleUi.Util;
@@ -23,12 +25,14 @@ namespace Tests.UcJobWalk
             PlayerPrefs.DeleteKey("RATE_APP_KEY");
             PlayerPrefs.DeleteKey("uiScaleFactor");
             SimpleUiFactory.uiScaleFactor = 1f;
+            Tex.GetI18n().SetLocale("en");
         }
 
-        /// <summary>What a new process has at its start: the factory's default scale.</summary>
+        /// <summary>What a new process has at its start: the factory's default scale, no locale loaded yet.</summary>
         private static void restartOffline()
         {
             SimpleUiFactory.uiScaleFactor = 1f;
+            typeof(Tex).GetField("i18n", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             JobWalkStartTests.startOffline();
             EngineLoop.runFramesFor(0.3f);
         }
@@ -83,6 +87,30 @@ namespace Tests.UcJobWalk
             Assert.Equal(1.5f, SimpleUiFactory.uiScaleFactor, 3);
             openSidebarItem("BtnSettings");
             Assert.Equal(150f, ViewerUi.find("uiScale").GetComponent<Slider>().value, 1);
+        }
+
+        // The settings offer the languages the app has locales for; the one chosen is the app's after the restart it asks for.
+        [Fact]
+        public void theLanguageChosenInTheSettingsIsTheAppsAfterTheRestart()
+        {
+            JobWalkStartTests.startOffline();
+            EngineLoop.runFramesFor(0.3f);
+            openSidebarItem("BtnSettings");
+            var languages = ViewerUi.find("languageChangePanel").GetComponentInChildren<Dropdown>();
+            Assert.Equal(new[] { "de-DE", "en", "ja-JP" }.Select(n => new CultureInfo(n).NativeName), languages.options.Select(o => o.text));
+            Assert.Equal(new CultureInfo("en").NativeName, languages.options[languages.value].text);
+
+            languages.value = 0;
+            EngineLoop.runFramesFor(0.2f);
+            Assert.Contains("Please restart the app to change the language", ViewerUi.texts());
+            ViewerUi.clickLabel("Restart");
+            Assert.True(EngineLoop.runUntil(() => EngineLoop.quitRequested, 5));
+
+            restartOffline();
+
+            Assert.Equal("de-DE", Tex.GetI18n().currentCulture.Name);
+            openSidebarItem("BtnHelp");
+            Assert.Contains("Feedback senden", ViewerUi.texts());
         }
 
         [Fact]

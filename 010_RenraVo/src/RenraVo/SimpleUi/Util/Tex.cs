@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using RenraVo.SimpleUi.Localization;
+using UnityEngine;
 
 namespace RenraVo.SimpleUi.Util
 {
@@ -22,7 +24,7 @@ namespace RenraVo.SimpleUi.Util
 
         public static List<CultureInfo> availableLanguages()
         {
-            return new List<CultureInfo> { GetI18n().currentCulture };
+            return Resources.LoadAll<TextAsset>(I18n.LOCALES_FOLDER).Select(locale => new CultureInfo(locale.name)).ToList();
         }
 
         public static string t(string key, params object[] args)
