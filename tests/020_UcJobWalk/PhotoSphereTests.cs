@@ -232,6 +232,28 @@ namespace Tests.UcJobWalk
             });
         }
 
+        // Issue 35 point 6: a tapped 2D image's actions popup closes on a tap outside its box,
+        // leaving the 360 view.
+        [Fact]
+        public void a2DImagesActionsCloseOnATapOutside()
+        {
+            FloorplanHudTests.onTheFrameLoopsContext(() =>
+            {
+                firstSheetWithAPhotoAt(0.5f, 0.5f, out var project, out var sheet);
+                ViewerUi.click("Open360Button");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-2dImage") != null, 10));
+                ViewerUi.click("button-2dImage");
+                FloorplanHudTests.takeAndKeepAPhoto();
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Node Show Image")?.GetComponent<global::RenraVo.SimpleUi.Commands.OnClickCommand>() != null, 10));
+                ViewerUi.click("Node Show Image");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("OpenButton") != null, 5));
+
+                ViewerUi.click("MenuBackdrop");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("OpenButton") == null, 5));
+                Assert.NotNull(ViewerUi.find("button-back"));
+            });
+        }
+
         // H11: the test scene opens the 360 screen on the mock model; without edit rights the
         // scene name and the scene menu cannot be used.
         [Fact]

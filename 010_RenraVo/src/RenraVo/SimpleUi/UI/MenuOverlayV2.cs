@@ -22,6 +22,12 @@ namespace RenraVo.SimpleUi.UI
         public virtual void createUi(SimpleUiScreen ui, SimpleUiFactory f, GameObject target)
         {
             var map = f.loadUiFromPrefab(target, prefabName);
+            // A popup's view may hold a MenuBackdrop button around its box: a tap outside the box
+            // cancels the screen, as the back key does.
+            if (map.ContainsKey("MenuBackdrop"))
+            {
+                map.setupButton("MenuBackdrop", _ => ui.cancelAndCloseScreen());
+            }
             setupUiLinks(ui, f, target, map);
         }
 
