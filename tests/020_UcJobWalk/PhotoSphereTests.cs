@@ -232,6 +232,32 @@ namespace Tests.UcJobWalk
             });
         }
 
+        // Issue 35 point 5: a 2D image deleted in the 360 view is gone from slides.json too, as
+        // the app reads the project after a restart.
+        [Fact]
+        public void a2DImageDeletedInThe360ViewStaysDeleted()
+        {
+            FloorplanHudTests.onTheFrameLoopsContext(() =>
+            {
+                firstSheetWithAPhotoAt(0.5f, 0.5f, out var project, out var sheet);
+                var sceneId = sheet.slideNodesV2.Single().sId;
+                ViewerUi.click("Open360Button");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-2dImage") != null, 10));
+                ViewerUi.click("button-2dImage");
+                FloorplanHudTests.takeAndKeepAPhoto();
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Node Show Image")?.GetComponent<global::RenraVo.SimpleUi.Commands.OnClickCommand>() != null, 10));
+                ViewerUi.click("Node Show Image");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("DeleteButton") != null, 5));
+                ViewerUi.click("DeleteButton");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Delete object?"), 5));
+                ViewerUi.clickLabel("Delete");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Node Show Image") == null, 5));
+
+                var saved = TourManager.loadSlideContainerFromJsonV2(project).getSlideForId(sceneId);
+                Assert.DoesNotContain(saved.nodes, n => n.isShowImageElement());
+            });
+        }
+
         // H11: the test scene opens the 360 screen on the mock model; without edit rights the
         // scene name and the scene menu cannot be used.
         [Fact]

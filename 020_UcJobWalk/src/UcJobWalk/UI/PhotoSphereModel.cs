@@ -67,6 +67,7 @@ namespace UcJobWalk.UI {
                 return;
             }
             nodeToDelete.removeFromContainer(project.getSlideContainer(), currentShownSlide);
+            project.getSlideContainer().updateStatusV2(project).LogTaskErrors();
         }
 
         public void OnConfirmMarkupChanges(Node confirmedMarkup) {
