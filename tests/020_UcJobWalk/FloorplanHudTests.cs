@@ -306,7 +306,8 @@ namespace Tests.UcJobWalk
         }
 
         // A second capture elsewhere on the sheet: the first waypoint's bottom bar gives way to the
-        // second's, so one bar shows; its waypoint options delete that waypoint after confirmation.
+        // second's, so one bar shows; its waypoint options delete that waypoint after confirmation,
+        // its icon and bar leave the sheet, and the other waypoint still opens.
         [Fact]
         public void aSecondCaptureShowsOneBottomBarWhoseOptionsDeleteItsWaypoint()
         {
@@ -326,6 +327,7 @@ namespace Tests.UcJobWalk
                 EngineLoop.runFramesFor(1f);
                 Assert.Single(ViewerUi.active().Where(g => g.name == "Open360Button"));
 
+                var ids = sheet.slideNodesV2.Select(s => s.sId).ToList();
                 ViewerUi.clickLabel("Waypoint options");
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-delete") != null, 5));
                 ViewerUi.click("button-delete");
@@ -333,6 +335,13 @@ namespace Tests.UcJobWalk
                 ViewerUi.clickLabel("DELETE");
 
                 Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2.Count == 1, 5));
+                // Issue 35 point 10: the deleted waypoint's icon and bar leave the sheet; the other opens.
+                var kept = sheet.slideNodesV2.Single().sId;
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("WP_" + ids.Single(id => id != kept)) == null && ViewerUi.find("Open360Button") == null, 5));
+                ViewerUi.find("WP_" + kept).GetComponent<global::UcInput.DraggableV3>().OnPointerUp(new PointerEventData(EventSystem.current));
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Open360Button") != null, 5));
+                ViewerUi.click("Open360Button");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-2dImage") != null, 10));
             });
         }
     }

@@ -2332,6 +2332,7 @@ namespace UcJobWalk.UI
         {
             MenuOverlayV2.show(new PopupWaypointOptions(ui, project, slideContainer, waypointSelected, () =>
             {
+                deleteWaypointGameObjectsAndUpdateUIForSelectedWaypoint().LogTaskErrors();
             }));
         }
 
