@@ -232,6 +232,17 @@ namespace Tests.UcJobWalk
             });
         }
 
+        // Opens the spot's 360 view, adds a 2D image there and taps it.
+        static void tapA2DImageAddedInThe360View()
+        {
+            ViewerUi.click("Open360Button");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-2dImage") != null, 10));
+            ViewerUi.click("button-2dImage");
+            FloorplanHudTests.takeAndKeepAPhoto();
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Node Show Image")?.GetComponent<global::RenraVo.SimpleUi.Commands.OnClickCommand>() != null, 10));
+            ViewerUi.click("Node Show Image");
+        }
+
         // Issue 35 point 6: a tapped 2D image's actions popup closes on a tap outside its box,
         // leaving the 360 view.
         [Fact]
@@ -240,17 +251,33 @@ namespace Tests.UcJobWalk
             FloorplanHudTests.onTheFrameLoopsContext(() =>
             {
                 firstSheetWithAPhotoAt(0.5f, 0.5f, out var project, out var sheet);
-                ViewerUi.click("Open360Button");
-                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("button-2dImage") != null, 10));
-                ViewerUi.click("button-2dImage");
-                FloorplanHudTests.takeAndKeepAPhoto();
-                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Node Show Image")?.GetComponent<global::RenraVo.SimpleUi.Commands.OnClickCommand>() != null, 10));
-                ViewerUi.click("Node Show Image");
+                tapA2DImageAddedInThe360View();
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("OpenButton") != null, 5));
 
                 ViewerUi.click("MenuBackdrop");
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("OpenButton") == null, 5));
                 Assert.NotNull(ViewerUi.find("button-back"));
+            });
+        }
+
+        // Issue 35 point 5: a 2D image deleted in the 360 view is gone from slides.json too, as
+        // the app reads the project after a restart.
+        [Fact]
+        public void a2DImageDeletedInThe360ViewStaysDeleted()
+        {
+            FloorplanHudTests.onTheFrameLoopsContext(() =>
+            {
+                firstSheetWithAPhotoAt(0.5f, 0.5f, out var project, out var sheet);
+                var sceneId = sheet.slideNodesV2.Single().sId;
+                tapA2DImageAddedInThe360View();
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("DeleteButton") != null, 5));
+                ViewerUi.click("DeleteButton");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Delete object?"), 5));
+                ViewerUi.clickLabel("Delete");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Node Show Image") == null, 5));
+
+                var saved = TourManager.loadSlideContainerFromJsonV2(project).getSlideForId(sceneId);
+                Assert.DoesNotContain(saved.nodes, n => n.isShowImageElement());
             });
         }
 
