@@ -19,7 +19,7 @@ namespace Tests.HoloViewer
         /// <summary>
         /// A downloaded project: one sheet with one waypoint holding two time-travel 360 photos in the project folder.
         /// </summary>
-        static Project newOfflineProject()
+        static Project newOfflineProject(string laterNodes = "")
         {
             ProjectStatusManager.getTours();
             var proj = new Project { id = "h018-viewer", name = "Viewer Sample" };
@@ -35,7 +35,7 @@ namespace Tests.HoloViewer
                 "\"floorplanDetails\":{\"url\":\"\",\"localPathToFloorplanImg\":{\"path\":" + Newtonsoft.Json.JsonConvert.ToString(plan) + "},\"hotspotsV2\":[{\"sId\":2,\"x\":0.5,\"y\":0.5}]}," +
                 "\"slideNodes\":[{\"slideName\":\"Entrance\",\"slideType\":\"ar\",\"sId\":2,\"markerType\":\"TYPE_SPHERE\",\"timeStamp\":1600000100," +
                 "\"markerV3\":{\"local360PhotosToUpload\":[{\"localPhotoFile\":{\"path\":" + Newtonsoft.Json.JsonConvert.ToString(photo) + "}}]}," +
-                "\"slideNodes\":[{\"slideName\":\"Entrance later\",\"slideType\":\"ar\",\"sId\":3,\"markerType\":\"TYPE_SPHERE\",\"timeStamp\":1600000200," +
+                "\"slideNodes\":[{\"slideName\":\"Entrance later\",\"slideType\":\"ar\",\"sId\":3,\"markerType\":\"TYPE_SPHERE\",\"timeStamp\":1600000200," + laterNodes +
                 "\"markerV3\":{\"local360PhotosToUpload\":[{\"localPhotoFile\":{\"path\":" + Newtonsoft.Json.JsonConvert.ToString(photo) + "}}]}}]}]}]}");
             TourManager.getSlideContainer(proj);
             return proj;
@@ -66,5 +66,32 @@ namespace Tests.HoloViewer
                 Application.logMessageReceivedThreaded -= onLog;
             }
         }
+
+        // Issue 35 point 9: a 2D image larger than the dialog ("Show Image" in the 360 view) opens in it, its height
+        // scaled to the dialog's width.
+        [Fact]
+        public void a2DImageLargerThanTheDialogOpensInIt() => Tests.UcJobWalk.FloorplanHudTests.onTheFrameLoopsContext(() =>
+        {
+            EngineLoop.reset();
+            var proj = newOfflineProject("\"nodes\":[{\"displayName\":\"Show Image\",\"type\":\"2dModel\",\"fileUrl\":\"uploads/door-thumb.jpg\",\"command\":" +
+                "{\"name\":\"attachFile\",\"value\":{\"urlToFile\":\"uploads/door.jpg\",\"fileName\":\"door.jpg\",\"fileType\":\"jpg\"}}}],");
+            using (var image = new Bitmap(1000, 707))
+                image.Save(proj.getProjectFolder().getChild("door.jpg").path, ImageFormat.Jpeg);
+            using (var image = new Bitmap(100, 70))
+                image.Save(proj.getProjectFolder().getChild("uploads/door-thumb.jpg".aEx_GetSHA1Hash()).path, ImageFormat.Jpeg);
+            new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<UnityEngine.Camera>();
+            MainThread.getInstance();
+            SimpleUiScreen.getOrAddScreen("MainScreen").openZenteRioViewer(proj);
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Node Show Image")?.GetComponentInChildren<global::RenraVo.SimpleUi.Commands.OnClickCommand>() != null, 10));
+
+            ViewerUi.click(ViewerUi.find("Node Show Image").GetComponentInChildren<global::RenraVo.SimpleUi.Commands.OnClickCommand>().gameObject);
+
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("image") != null, 5));
+            Assert.Contains("door.jpg", ViewerUi.texts());
+            var image2d = ViewerUi.find("image");
+            Assert.Equal(1000, image2d.GetComponent<UnityEngine.UI.Image>().sprite.texture.width);
+            var dialog = ViewerUi.find("Prefab_AttachedFileDialog").GetComponent<RectTransform>();
+            Assert.Equal(dialog.rect.width * 707 / 1000, image2d.GetComponent<UnityEngine.UI.LayoutElement>().minHeight, 3);
+        });
     }
 }
