@@ -91,6 +91,36 @@ namespace Tests.UcJobWalk
             Assert.Equal("Door frame", ViewerUi.find("options_PhotoName").GetComponent<Text>().text);
         });
 
+        // Issue 35 point 2: in the 2D-image thumbnail scene (its picture shipped as the README says) a thumbnail's
+        // Expand shows the picture full screen, at its first image with no Previous; Next selects the next
+        // thumbnail and brings Previous.
+        [Fact]
+        public void expandShowsTheImageFullScreenAndNextMovesOn() => FloorplanHudTests.onTheFrameLoopsContext(() =>
+        {
+            var testData = Path.Combine(Application.dataPath, "Editor/UcJobwalkTests/TestData");
+            foreach (var folder in new[] { testData, Path.Combine(testData, "iElements/Image2D") })
+                foreach (var picture in Directory.GetFiles(Path.Combine(Resources.appRoot, "tests/017_UcHoloplayer/UcJobwalkTests/TestData")))
+                {
+                    Directory.CreateDirectory(folder);
+                    File.Copy(picture, Path.Combine(folder, Path.GetFileName(picture)), true);
+                }
+            var scene = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("ThumbnailView2DImageTest"));
+            scene.AddComponent<ThumbnailView2DImageTest>();
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("2DImageThumbnail(Clone)") != null, 10));
+            var thumbnails = ViewerUi.find("ThumbnailGrid").transform;
+            ViewerUi.click(thumbnails.GetChild(0).gameObject);
+            ViewerUi.click("ExpandIcon");
+
+            shows("2DImageFullscreen");
+            Assert.NotNull(ViewerUi.find("Prefab_2DImageFullscreen").transform.Find("Image").GetComponent<Image>().sprite);
+            Assert.Null(ViewerUi.find("PreviousImage"));
+            ViewerUi.click("NextImage");
+
+            Assert.NotNull(ViewerUi.find("PreviousImage"));
+            Assert.True(thumbnails.GetChild(1).GetComponent<ThisOtherThing.UI.Shapes.Rectangle>().enabled);
+            Assert.False(thumbnails.GetChild(0).GetComponent<ThisOtherThing.UI.Shapes.Rectangle>().enabled);
+        });
+
         // Help & feedback for the German culture opens its own view.
         [Fact]
         public void helpForTheGermanCultureOpensItsView()
