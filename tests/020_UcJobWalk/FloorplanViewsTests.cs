@@ -106,19 +106,27 @@ namespace Tests.UcJobWalk
                 }
             var scene = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("ThumbnailView2DImageTest"));
             scene.AddComponent<ThumbnailView2DImageTest>();
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("2DImageThumbnail(Clone)") != null, 10));
-            var thumbnails = ViewerUi.find("ThumbnailGrid").transform;
-            ViewerUi.click(thumbnails.GetChild(0).gameObject);
-            ViewerUi.click("ExpandIcon");
+            try
+            {
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("2DImageThumbnail(Clone)") != null, 10));
+                var thumbnails = ViewerUi.find("ThumbnailGrid").transform;
+                ViewerUi.click(thumbnails.GetChild(0).gameObject);
+                ViewerUi.click("ExpandIcon");
 
-            shows("2DImageFullscreen");
-            Assert.NotNull(ViewerUi.find("Prefab_2DImageFullscreen").transform.Find("Image").GetComponent<Image>().sprite);
-            Assert.Null(ViewerUi.find("PreviousImage"));
-            ViewerUi.click("NextImage");
+                shows("2DImageFullscreen");
+                Assert.NotNull(ViewerUi.find("Prefab_2DImageFullscreen").transform.Find("Image").GetComponent<Image>().sprite);
+                Assert.Null(ViewerUi.find("PreviousImage"));
+                ViewerUi.click("NextImage");
 
-            Assert.NotNull(ViewerUi.find("PreviousImage"));
-            Assert.True(thumbnails.GetChild(1).GetComponent<ThisOtherThing.UI.Shapes.Rectangle>().enabled);
-            Assert.False(thumbnails.GetChild(0).GetComponent<ThisOtherThing.UI.Shapes.Rectangle>().enabled);
+                Assert.NotNull(ViewerUi.find("PreviousImage"));
+                Assert.True(thumbnails.GetChild(1).GetComponent<ThisOtherThing.UI.Shapes.Rectangle>().enabled);
+                Assert.False(thumbnails.GetChild(0).GetComponent<ThisOtherThing.UI.Shapes.Rectangle>().enabled);
+            }
+            finally
+            {
+                // The scene registers its test data's element store as every project's; a later test's project has its own.
+                IoC.unregisterProvider<IElementManager>(IElementManager.instance(new Project()));
+            }
         });
 
         // Help & feedback for the German culture opens its own view.

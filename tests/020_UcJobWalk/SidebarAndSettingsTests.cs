@@ -158,6 +158,7 @@ namespace Tests.UcJobWalk
         [Fact]
         public void theRatingPromptIsDueOnlyAWeekAfterFirstUse()
         {
+            PlayerPrefs.DeleteKey("RATE_APP_KEY"); // a first use, whatever an earlier test's start counted
             JobWalkStartTests.startOffline();
             JobWalkStartTests.startOffline();
             var model = JsonUtility.FromJson<RateAppModel>(PlayerPrefs.GetString("RATE_APP_KEY"));
