@@ -305,15 +305,16 @@ namespace Tests.UcJobWalk
             });
         }
 
-        // A second capture elsewhere on the sheet: the first waypoint's bottom bar gives way to the
-        // second's, so one bar shows; its waypoint options delete that waypoint after confirmation,
-        // its icon and bar leave the sheet, and the other waypoint still opens.
+        // A second capture elsewhere on the sheet, each confirmed in the 360 preview: the first waypoint's
+        // bottom bar gives way to the second's, so one bar shows; its waypoint options delete that waypoint
+        // after confirmation, its icon and bar leave the sheet, and the other waypoint, captured in this
+        // visit of the sheet, still opens.
         [Fact]
         public void aSecondCaptureShowsOneBottomBarWhoseOptionsDeleteItsWaypoint()
         {
             onTheFrameLoopsContext(() =>
             {
-                connectTestCamera(false);
+                connectTestCamera(true);
                 var project = newLocalProject();
                 var hud = openFirstSheet(project);
                 var sheet = project.getSlideContainer().getFloorplanSlides().First();
@@ -322,6 +323,8 @@ namespace Tests.UcJobWalk
                     tapSheet(hud, 0.3f * n, 0.5f);
                     EngineLoop.runFramesFor(0.3f);
                     clickButton("CaptureButton");
+                    Assert.True(EngineLoop.runUntil(() => ViewerUi.find("bottom-ic-confirm") != null, 20));
+                    ViewerUi.click("bottom-ic-confirm");
                     Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2?.Count == n && ViewerUi.find("Open360Button") != null, 20));
                 }
                 EngineLoop.runFramesFor(1f);

@@ -1884,7 +1884,7 @@ namespace UcJobWalk.UI
         /// </summary>
         private void setAllClickListenerForWaypointOnSheet(GameObject waypointGo, Slide selectedWaypoint)
         {
-            waypointGo.aEx_RemoveComponent<DraggableV3>();
+            waypointGo.aEx_RemoveComponent<DraggableV3>(true);
             var waypointDraggableScript = waypointGo.aEx_GetOrAddComponent<DraggableV3>();
 
             if (!projectHasWritePermission())
