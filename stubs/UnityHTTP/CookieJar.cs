@@ -1,7 +1,10 @@
 // Stand-in for the UnityHTTP library: the process-wide cookie store, written from the program's
-// callers (Instance, SetCookie, GetCookie, GetCookies, HasCookie, ClearCookies).
+// callers (Instance, SetCookie, GetCookie, GetCookies, HasCookie, ClearCookies). Its cookies are kept in a
+// file of the app's data folder and read again when the app starts, so a session outlasts a restart.
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using UnityEngine;
 
 namespace HTTP
 {
@@ -10,6 +13,20 @@ namespace HTTP
         public static readonly CookieJar Instance = new CookieJar();
 
         private readonly List<Cookie> cookies = new List<Cookie>();
+
+        static string file => Path.Combine(Application.persistentDataPath, "cookies.txt");
+
+        [RuntimeInitializeOnLoadMethod(RuntimeInitializeLoadType.BeforeSceneLoad)]
+        static void loadStoredCookies()
+        {
+            lock (Instance.cookies)
+            {
+                Instance.cookies.Clear();
+                if (File.Exists(file)) Instance.cookies.AddRange(File.ReadAllLines(file).Select(line => new Cookie(line)));
+            }
+        }
+
+        void store() => File.WriteAllLines(file, cookies.Select(c => c.name + "=" + c.value + "; path=" + c.path + (c.domain != null ? "; domain=" + c.domain : "")));
 
         /// <summary>
         /// Adds the cookie, replacing one of the same name, domain and path.
@@ -28,6 +45,7 @@ namespace HTTP
                 {
                     cookies.Add(cookie);
                 }
+                store();
                 return true;
             }
         }
@@ -62,11 +80,15 @@ namespace HTTP
             }
         }
 
-        public void ClearCookies(bool clearAll = true)
+        /// <summary>
+        /// Empties the store; with deleteStoredCookies false the kept file stays, read again at the next start.
+        /// </summary>
+        public void ClearCookies(bool deleteStoredCookies = true)
         {
             lock (cookies)
             {
                 cookies.Clear();
+                if (deleteStoredCookies) File.Delete(file);
             }
         }
     }

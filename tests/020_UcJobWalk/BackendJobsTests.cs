@@ -43,7 +43,7 @@ namespace Tests.UcJobWalk
             Assert.True(stillIn.IsFaulted || !stillIn.Result.Key);
         }
 
-        // A restart keeps the user on the device but not the session (the cookies last one run): the list
+        // A restart whose session is gone (its cookies cleared) keeps the user on the device: the list
         // asks to log in instead of loading with a refused session, the sidebar shows no one signed in, and the
         // new login loads the list.
         [Fact]
@@ -75,6 +75,23 @@ namespace Tests.UcJobWalk
             Assert.NotNull(ViewerUi.find("BtnLogout"));
         }
     
+        // A login on the login screen outlasts a restart: Unity's cookies last one run, the cookie jar keeps
+        // the session in the app's data, so the list loads the online projects without a new login.
+        [Fact]
+        public void aLoginOnTheScreenIsKeptAfterARestart()
+        {
+            backend.server.createProject(backend.user, "Site 1");
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+
+            UnityEngine.Networking.UnityWebRequest.ClearCookieCache();
+            HTTP.CookieJar.Instance.ClearCookies(false); // the run's cookies go with the process, the kept ones stay
+            backend.startApp();
+
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Site 1"), 10));
+            Assert.DoesNotContain("Log in to see your online projects", ViewerUi.texts());
+        }
+
         [Fact]
         public void theOnlineListPagesRefreshesAndSearches()
         {
