@@ -86,11 +86,11 @@ public class RateAppManager
     {
         var rateAppModel = RateAppModel.load();
 
-        // A zero first-use date means none was recorded yet, so the first check stamps it; it is
-        // saved only if the dialog is shown on this call.
+        // A zero first-use date means none was recorded yet, so the first check stamps and saves it.
         if (rateAppModel.firstUseDate == 0)
         {
             rateAppModel.firstUseDate = System.DateTime.UtcNow.toUnixTimestamp();
+            rateAppModel.save();
         }
 
         if (rateAppModel.shouldShowRateAppUIForRule(rule))

@@ -192,6 +192,35 @@ namespace Tests.UcJobWalk
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProgressScreen") == null, 5));
         }
     
+        // The first synced upload stamps the app's first use and keeps it; a week on (the stamp moved 8 days back) and
+        // after another start, the next synced upload asks whether the user enjoys the app.
+        [Fact]
+        public void theRatePromptComesAfterASyncedUploadOnceTheFirstUseIsAWeekBack()
+        {
+            const string prompt = "Are you enjoying JobWalk app?";
+            PlayerPrefs.DeleteKey("RATE_APP_KEY");
+            var project = JobWalkStartTests.newLocalProject("Ground floor");
+            project.name = "Wharf";
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => project.status == HoloStatus.Synced, 30));
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProgressScreen") == null, 5));
+            EngineLoop.runFramesFor(0.3f);
+            Assert.DoesNotContain(prompt, ViewerUi.texts());
+
+            var model = JsonUtility.FromJson<RateAppModel>(PlayerPrefs.GetString("RATE_APP_KEY"));
+            Assert.InRange(DateTime.UtcNow.toUnixTimestamp() - model.firstUseDate, 0, 60000);
+            model.firstUseDate -= (long)TimeSpan.FromDays(8).TotalMilliseconds;
+            PlayerPrefs.SetString("RATE_APP_KEY", JsonUtility.ToJson(model));
+
+            backend.startApp();
+            project.description = "a week later";
+            project.setStatus(HoloStatus.TOUR_STATUS_INIT);
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains(prompt), 30));
+        }
+
         /// <summary>Taps the sheet's row in the project screen's sheet list.</summary>
         static void tapSheetRow() => ViewerUi.click(ViewerUi.find("Prefab_SheetListItemJwa").transform.Find("button-main").gameObject);
 
