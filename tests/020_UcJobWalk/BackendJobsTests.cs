@@ -262,6 +262,61 @@ namespace Tests.UcJobWalk
             }
         });
 
+        // A spot on an uploaded project's sheet, held and dragged 100 px to the right: the project has local changes, and
+        // the sheet's Upload sends the sheet with the spot where it was dropped.
+        [Fact]
+        public void aSpotMovedOnAnUploadedProjectsSheetReachesTheServerWithTheNextUpload() => FloorplanHudTests.onTheFrameLoopsContext(() =>
+        {
+            var project = JobWalkStartTests.newLocalProject("Ground floor");
+            project.name = "Yard";
+            backend.startApp();
+            FloorplanHudTests.connectTestCamera(false);
+            Assert.True(backend.logInOnScreen());
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProjectButton") != null, 10));
+            ViewerUi.click("ProjectButton");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_SheetListItemJwa") != null, 5));
+            tapSheetRow();
+            var hud = (global::UcJobWalk.UI.JwaFloorplanHudV3)null;
+            Assert.True(EngineLoop.runUntil(() => (hud = JobWalkStart.getMainScreen().getCurrentUiModifier<global::UcJobWalk.UI.JwaFloorplanHudV3>())?.getFloorplanImage()?.sprite != null, 10));
+            FloorplanHudTests.tapSheet(hud, 0.5f, 0.5f);
+            EngineLoop.runFramesFor(0.5f);
+            FloorplanHudTests.clickButton("CaptureButton");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Open360Button") != null, 20));
+            var waypoint = hud.SlideContainer.getFloorplanSlides().Single().slideNodesV2.Single().sId;
+            ViewerUi.click("BackButton");
+            uploadFromProjectScreen(project);
+            Assert.True(EngineLoop.runUntil(() => project.status == HoloStatus.Synced, 30));
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProgressScreen") == null, 5));
+            var online = backend.project("Yard");
+
+            tapSheetRow();
+            Assert.True(EngineLoop.runUntil(() => (hud = JobWalkStart.getMainScreen().getCurrentUiModifier<global::UcJobWalk.UI.JwaFloorplanHudV3>())?.getFloorplanImage()?.sprite != null, 10));
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("WP_" + waypoint) != null, 5));
+            var icon = ViewerUi.find("WP_" + waypoint);
+            var at = (Vector2)icon.transform.position;
+            var touch = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current) { position = at, pressPosition = at };
+            UnityEngine.EventSystems.ExecuteEvents.Execute(icon, touch, UnityEngine.EventSystems.ExecuteEvents.pointerDownHandler);
+            EngineLoop.runFramesFor(0.7f);
+            UnityEngine.EventSystems.ExecuteEvents.Execute(icon, touch, UnityEngine.EventSystems.ExecuteEvents.beginDragHandler);
+            touch.delta = new Vector2(100, 0);
+            touch.position = at + touch.delta;
+            UnityEngine.EventSystems.ExecuteEvents.Execute(icon, touch, UnityEngine.EventSystems.ExecuteEvents.dragHandler);
+            UnityEngine.EventSystems.ExecuteEvents.Execute(icon, touch, UnityEngine.EventSystems.ExecuteEvents.endDragHandler);
+            UnityEngine.EventSystems.ExecuteEvents.Execute(icon, touch, UnityEngine.EventSystems.ExecuteEvents.pointerUpHandler);
+            Assert.Equal(HoloStatus.TOUR_STATUS_INIT, project.status);
+            ViewerUi.click("UploadButton");
+
+            Assert.True(EngineLoop.runUntil(() => online.versions.Count == 2 && project.status == HoloStatus.Synced, 30));
+            var holo = backend.server.dataDir + new Uri(online.p.Value<string>("fileUrl")).AbsolutePath;
+            using (var zip = System.IO.Compression.ZipFile.OpenRead(holo))
+            using (var r = new System.IO.StreamReader(zip.GetEntry("slides.json").Open()))
+            {
+                var spot = Newtonsoft.Json.Linq.JObject.Parse(r.ReadToEnd())["slides"][0]["floorplanDetails"]["hotspotsV2"].Single();
+                Assert.Equal(waypoint, spot.Value<long>("sId"));
+                Assert.True(spot.Value<float>("x") > 0.55f);
+            }
+        });
+
         // After an upload from the project's screen no progress message of that upload stays on screen.
         [Fact]
         public void theUploadsProgressMessageClosesWhenItEnds()

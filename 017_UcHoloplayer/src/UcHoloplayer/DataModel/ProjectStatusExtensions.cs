@@ -107,7 +107,7 @@ namespace UcHoloplayer.DataModel
         public static bool isStatusWhereLocalChangesPossible(this Project self)
         {
             return self.status == HoloStatus.TOUR_STATUS_INIT || self.status == HoloStatus.PENDING_UPLOAD ||
-                   self.status == HoloStatus.UPLOAD_FAILURE;
+                   self.status == HoloStatus.UPLOAD_FAILURE || self.status == HoloStatus.pendingSave;
         }
 
         /// <summary>
@@ -116,17 +116,17 @@ namespace UcHoloplayer.DataModel
         public static bool hasUnsyncedChanges(this Project self)
         {
             return self.isStatusWhereLocalChangesPossible() || self.status == HoloStatus.UnsynchedChanges ||
-                   self.status == HoloStatus.dirty || self.status == HoloStatus.pendingSave;
+                   self.status == HoloStatus.dirty;
         }
 
         /// <summary>
-        /// After a local change: saves the slide container and marks a synced project as having
-        /// local changes. onSaved gets true when the project was saved.
+        /// After a local change: saves the slide container and marks a synced or pending-save project
+        /// as having local changes. onSaved gets true when the project was saved.
         /// </summary>
         public static void updateStatus(this SlideContainer self, Project proj, Action<bool> onSaved = null, StackTrace stackTrace = null)
         {
             HoloManagerExtensions.saveToJson(self, proj);
-            if (proj.isStatusSynced())
+            if (proj.isStatusSynced() || proj.status == HoloStatus.pendingSave)
             {
                 proj.setStatus(HoloStatus.TOUR_STATUS_INIT, null, stackTrace);
             }
@@ -139,7 +139,7 @@ namespace UcHoloplayer.DataModel
             // Written now, not by the delayed save: callers may drop the container once this ends,
             // before a delayed save would run.
             self.saveSlideJsonFileWithBackups(project.getSlideContainerFileUnzipped());
-            if (project.isStatusSynced())
+            if (project.isStatusSynced() || project.status == HoloStatus.pendingSave)
             {
                 project.setStatus(HoloStatus.TOUR_STATUS_INIT);
             }
