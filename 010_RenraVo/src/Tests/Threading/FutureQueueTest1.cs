@@ -38,7 +38,7 @@ namespace Tests.Threading {
 			MainThread.InvokeAsync(() => {
 				Task.Factory.StartNew(() => {
 					Thread.Sleep(new System.Random((int)DateTime.Now.Ticks).Next(minMs, maxMs));
-					finishedTasksCounter++;
+					Interlocked.Increment(ref finishedTasksCounter);
 					isFinished = true;
 				});
 			});
