@@ -37,6 +37,9 @@ namespace Tests.HoloViewer
                 using (var w = new StreamWriter(zip.CreateEntry("slides.json").Open()))
                     w.Write("{\"settings\":{\"projectFormatVersion\":\"2.5\"},\"slides\":[{\"slideName\":\"Level 1\",\"slideType\":\"floorplan\",\"sId\":1," +
                         "\"floorplanDetails\":{\"url\":\"" + backend.server.baseUrl + "/files/" + id + "/level1.png\",\"hotspotsV2\":[]}}]}");
+                // The device holds no project of that id yet: an earlier test's backend handed the same id out, and its folder stays.
+                ProjectStatusManager.getTours().RemoveAll(pair => pair.first.id == id);
+                new Project { id = id }.getProjectFolder(false).aEx_delete();
                 try
                 {
                     EngineLoop.reset();

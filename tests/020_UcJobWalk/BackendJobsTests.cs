@@ -241,13 +241,11 @@ namespace Tests.UcJobWalk
         /// <summary>Taps the sheet's row in the project screen's sheet list.</summary>
         static void tapSheetRow() => ViewerUi.click(ViewerUi.find("Prefab_SheetListItemJwa").transform.Find("button-main").gameObject);
 
-        // A photo taken on the sheet, Back, Upload: the project screen, still shown, then opens the sheet of the
-        // project's current container with its photo, and video mode goes on to its menu.
-        [Fact]
-        public void theSheetOfAnUploadedProjectOpensWithItsPhoto() => FloorplanHudTests.onTheFrameLoopsContext(() =>
+        /// <summary>Signed in, a new project's sheet opened from its screen, a photo taken on it, then Back to the project screen.</summary>
+        Project newProjectWithASpotTakenOnItsSheet(string name, out global::UcJobWalk.UI.JwaFloorplanHudV3 hud, out long waypoint)
         {
             var project = JobWalkStartTests.newLocalProject("Ground floor");
-            project.name = "Hall";
+            project.name = name;
             backend.startApp();
             FloorplanHudTests.connectTestCamera(false);
             Assert.True(backend.logInOnScreen());
@@ -255,14 +253,24 @@ namespace Tests.UcJobWalk
             ViewerUi.click("ProjectButton");
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_SheetListItemJwa") != null, 5));
             tapSheetRow();
-            var hud = (global::UcJobWalk.UI.JwaFloorplanHudV3)null;
-            Assert.True(EngineLoop.runUntil(() => (hud = JobWalkStart.getMainScreen().getCurrentUiModifier<global::UcJobWalk.UI.JwaFloorplanHudV3>())?.getFloorplanImage()?.sprite != null, 10));
-            FloorplanHudTests.tapSheet(hud, 0.5f, 0.5f);
+            global::UcJobWalk.UI.JwaFloorplanHudV3 shown = null;
+            Assert.True(EngineLoop.runUntil(() => (shown = JobWalkStart.getMainScreen().getCurrentUiModifier<global::UcJobWalk.UI.JwaFloorplanHudV3>())?.getFloorplanImage()?.sprite != null, 10));
+            FloorplanHudTests.tapSheet(shown, 0.5f, 0.5f);
             EngineLoop.runFramesFor(0.5f);
             FloorplanHudTests.clickButton("CaptureButton");
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Open360Button") != null, 20));
-            var waypoint = hud.SlideContainer.getFloorplanSlides().Single().slideNodesV2.Single().sId;
+            hud = shown;
+            waypoint = shown.SlideContainer.getFloorplanSlides().Single().slideNodesV2.Single().sId;
             ViewerUi.click("BackButton");
+            return project;
+        }
+
+        // A photo taken on the sheet, Back, Upload: the project screen, still shown, then opens the sheet of the
+        // project's current container with its photo, and video mode goes on to its menu.
+        [Fact]
+        public void theSheetOfAnUploadedProjectOpensWithItsPhoto() => FloorplanHudTests.onTheFrameLoopsContext(() =>
+        {
+            var project = newProjectWithASpotTakenOnItsSheet("Hall", out var hud, out var waypoint);
 
             using (var log = new global::Tests.RenraVo.LogCapture())
             {
@@ -284,23 +292,7 @@ namespace Tests.UcJobWalk
         [Fact]
         public void aSpotMovedOnAnUploadedProjectsSheetReachesTheServerWithTheNextUpload() => FloorplanHudTests.onTheFrameLoopsContext(() =>
         {
-            var project = JobWalkStartTests.newLocalProject("Ground floor");
-            project.name = "Yard";
-            backend.startApp();
-            FloorplanHudTests.connectTestCamera(false);
-            Assert.True(backend.logInOnScreen());
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProjectButton") != null, 10));
-            ViewerUi.click("ProjectButton");
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_SheetListItemJwa") != null, 5));
-            tapSheetRow();
-            var hud = (global::UcJobWalk.UI.JwaFloorplanHudV3)null;
-            Assert.True(EngineLoop.runUntil(() => (hud = JobWalkStart.getMainScreen().getCurrentUiModifier<global::UcJobWalk.UI.JwaFloorplanHudV3>())?.getFloorplanImage()?.sprite != null, 10));
-            FloorplanHudTests.tapSheet(hud, 0.5f, 0.5f);
-            EngineLoop.runFramesFor(0.5f);
-            FloorplanHudTests.clickButton("CaptureButton");
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Open360Button") != null, 20));
-            var waypoint = hud.SlideContainer.getFloorplanSlides().Single().slideNodesV2.Single().sId;
-            ViewerUi.click("BackButton");
+            var project = newProjectWithASpotTakenOnItsSheet("Yard", out var hud, out var waypoint);
             uploadFromProjectScreen(project);
             Assert.True(EngineLoop.runUntil(() => project.status == HoloStatus.Synced, 30));
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProgressScreen") == null, 5));
@@ -432,6 +424,8 @@ namespace Tests.UcJobWalk
             Assert.True(backend.logInOnScreen());
             uploadFromProjectScreen(project);
             Assert.True(EngineLoop.runUntil(() => project.hasValidId() && project.status == HoloStatus.Synced, 30));
+            // The upload has ended (its last steps may set the status again) before the project is changed.
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProgressScreen") == null, 5));
             var online = backend.project("Hall");
             online.p["modifiedAt"] = online.p.Value<long>("modifiedAt") + 60000; // saved meanwhile on another device
 
