@@ -26,13 +26,19 @@ namespace Tests.UcJobWalk
             PlayerPrefs.DeleteKey("uiScaleFactor");
             SimpleUiFactory.uiScaleFactor = 1f;
             Tex.GetI18n().SetLocale("en");
+            forgetLoadedLocale();
+        }
+
+        private static void forgetLoadedLocale()
+        {
+            typeof(Tex).GetField("i18n", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         }
 
         /// <summary>What a new process has at its start: the factory's default scale, no locale loaded yet.</summary>
         private static void restartOffline()
         {
             SimpleUiFactory.uiScaleFactor = 1f;
-            typeof(Tex).GetField("i18n", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            forgetLoadedLocale();
             JobWalkStartTests.startOffline();
             EngineLoop.runFramesFor(0.3f);
         }
@@ -109,6 +115,11 @@ namespace Tests.UcJobWalk
             restartOffline();
 
             Assert.Equal("de-DE", Tex.GetI18n().currentCulture.Name);
+            openSidebarItem("BtnSettings");
+            ViewerUi.find("languageChangePanel").GetComponentInChildren<Dropdown>().value = 1;
+            EngineLoop.runFramesFor(0.2f);
+            Assert.Contains("Bitte starten Sie die App neu, um die Sprache zu ändern", ViewerUi.texts());
+            ViewerUi.clickLabel("Abbrechen");
             openSidebarItem("BtnHelp");
             Assert.Contains("Feedback senden", ViewerUi.texts());
         }
