@@ -47,15 +47,14 @@ public static class CoreUiExtensions
         self.padding = new RectOffset(padding, padding, padding, padding);
     }
 
-    /// Scales the canvas (its CanvasScaler) to the screen's dpi times scaleFactor; false if the
-    /// canvas has no CanvasScaler.
+    /// Scales the canvas (its CanvasScaler, added if missing) to the screen's dpi times scaleFactor:
+    /// the reference resolution is the screen's size over that scale, which rescaleUI changes.
     public static bool initCanvasScalerBasedOnScreenSizeAndDpi(this Canvas self, float scaleFactor)
     {
-        var scaler = self.GetComponent<CanvasScaler>();
-        if (scaler == null) return false;
+        var scaler = self.aEx_GetOrAddComponent<CanvasScaler>();
         var dpi = Screen.dpi > 0 ? Screen.dpi : 160f;
-        scaler.uiScaleMode = CanvasScaler.ScaleMode.ConstantPixelSize;
-        scaler.scaleFactor = dpi / 160f * scaleFactor;
+        scaler.uiScaleMode = CanvasScaler.ScaleMode.ScaleWithScreenSize;
+        scaler.referenceResolution = new Vector2(Screen.width, Screen.height) / (dpi / 160f * scaleFactor);
         return true;
     }
 

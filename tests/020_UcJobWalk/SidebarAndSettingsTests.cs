@@ -73,7 +73,16 @@ namespace Tests.UcJobWalk
             Assert.False(JobWalkSettings.getUploadSettingsWiFiOnlyEnabled());
         }
 
-        // The scale set with the settings' slider is the screens' scale after the next start, and the slider shows it.
+        /// <summary>The scale each screen's canvas is drawn at, over the screen's dpi scale (160 dpi is 1).</summary>
+        private static float[] canvasScales()
+        {
+            return UnityEngine.Object.FindObjectsOfType<Canvas>(true).Select(c => c.GetComponent<CanvasScaler>())
+                .Select(s => s?.uiScaleMode != CanvasScaler.ScaleMode.ScaleWithScreenSize ? 0f
+                    : Screen.width / s.referenceResolution.x * 160f / Screen.dpi).ToArray();
+        }
+
+        // The scale set with the settings' slider is the screens' scale after the next start, and the slider shows it;
+        // moving the slider rescales the screens that are open.
         [Fact]
         public void theUiScaleSetInTheSettingsIsKeptAfterARestart()
         {
@@ -87,6 +96,10 @@ namespace Tests.UcJobWalk
             Assert.Equal(1.5f, SimpleUiFactory.uiScaleFactor, 3);
             openSidebarItem("BtnSettings");
             Assert.Equal(150f, ViewerUi.find("uiScale").GetComponent<Slider>().value, 1);
+            Assert.Equal(2, canvasScales().Length); // the project list and the settings on it
+            Assert.All(canvasScales(), scale => Assert.Equal(1.5f, scale, 3));
+            ViewerUi.find("uiScale").GetComponent<Slider>().value = 120;
+            Assert.All(canvasScales(), scale => Assert.Equal(1.2f, scale, 3));
         }
 
         // The settings offer the languages the app has locales for; the one chosen is the app's after the restart it asks for.
