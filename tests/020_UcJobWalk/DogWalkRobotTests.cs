@@ -11,6 +11,8 @@ using Xunit;
 using RenraVo.SimpleUi;
 using UcHoloplayer.DataModel;
 using Elraria.Api;
+using CaldaDor.DataModel;
+using ZentaFen;
 
 namespace Tests.UcJobWalk
 {
@@ -214,6 +216,12 @@ namespace Tests.UcJobWalk
             SpotSettingsPrefs.autoWalkCountdownSeconds = 5;
             var hud = poweredOnSpotWalk(robot);
             recordWalk(hud, robot, "Floor 1");
+            return playWalk(hud, robot, camera, intents);
+        }
+
+        // Plays the walk "Floor 1" of the sheet's project (Play, the camera, the QR code, the map) until its end.
+        private static JwaFloorplanHudV3 playWalk(JwaFloorplanHudV3 hud, RobotRun robot, int camera, Action intents)
+        {
             var photosBefore = photos(hud.Project);
             // the sheet was opened with the test camera; a user who walks with the Theta has the OSC driver
             if (camera == 1) {
@@ -241,6 +249,50 @@ namespace Tests.UcJobWalk
             Assert.True(until(() => shown("DoneSpotWalkButton") != null, 90));
             Assert.Equal(photosBefore + 3, photos(hud.Project));
             return hud;
+        }
+
+        // B7 on a second device: a walk recorded and uploaded with its project, the project then removed from the device
+        // and downloaded full, is played with another Spot (no graph of its own): the map's files came down with the
+        // project, its waypoints' snapshots among them, and Spot localizes on them and walks the map.
+        [Fact]
+        public void aWalkUploadedWithItsProjectIsPlayedAfterItsFullDownload()
+        {
+            using (var backend = new BackendSession())
+            {
+                SpotSettingsPrefs.autoWalkCountdownSeconds = 5;
+                var project = newProject();
+                backend.startApp();
+                Assert.True(backend.logInOnScreen());
+                using (var robot = new RobotRun())
+                {
+                    recordWalk(poweredOnSpotWalk(robot, project), robot, "Floor 1");
+                    Tests.HoloViewer.ViewerUi.click("BackButton");
+                    Assert.True(until(() => robot.world.latestLease == null));
+                }
+                BackendJobsTests.uploadFromProjectScreen(project);
+                Assert.True(until(() => project.status == HoloStatus.Synced, 30));
+
+                backend.startApp();
+                Assert.True(until(() => ProjectStatusManager.getTours().All(t => t.first.status == HoloStatus.Synced), 30));
+                Tests.HoloViewer.ViewerUi.click("ProjMenuButton");
+                EngineLoop.runFrame();
+                Tests.HoloViewer.ViewerUi.click("RemoveFromDeviceButton");
+                EngineLoop.runFrame();
+                Tests.HoloViewer.ViewerUi.clickLabel("DELETE");
+                Assert.True(until(() => !ProjectStatusManager.getTours().Any(), 5));
+                ProjectListTests.pullListDown();
+                Assert.True(until(() => shownText(project.name) != null, 10));
+                Tests.HoloViewer.ViewerUi.click("ProjectButton");
+                Assert.True(until(() => shown("DownloadFullProj") != null, 5));
+                Tests.HoloViewer.ViewerUi.click("DownloadFullProj");
+                Assert.True(until(() => ProjectStatusManager.getTours().Any(t => t.first.status == HoloStatus.Synced), 30));
+
+                using (var robot = new RobotRun())
+                {
+                    playWalk(poweredOnSpotWalk(robot, ProjectStatusManager.getTours().Single().first), robot, 0, () => { });
+                    Assert.Equal(3, robot.world.captures);
+                }
+            }
         }
 
         private static int photos(CaldaDor.DataModel.Project project) =>

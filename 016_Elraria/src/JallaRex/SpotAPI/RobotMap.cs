@@ -121,7 +121,7 @@ namespace JallaRex.SpotAPI
 
         private string snapshotFolder()
         {
-            return Path.Combine(folder, "snapshots");
+            return folder;
         }
 
         private string snapshotPath(string snapshotID)
