@@ -92,21 +92,25 @@ namespace Tests.UcJobWalk
             Assert.DoesNotContain("Log in to see your online projects", ViewerUi.texts());
         }
 
+        // The first page holds ten of the twelve projects: which ten is left open, as projects made in one
+        // millisecond share their modification time and the server's order among them.
         [Fact]
         public void theOnlineListPagesRefreshesAndSearches()
         {
             for (int i = 1; i <= 12; i++) backend.server.createProject(backend.user, "Site " + i);
+            int sitesShown() { var t = ViewerUi.texts(); return Enumerable.Range(1, 12).Count(i => t.Contains("Site " + i)); }
             backend.startApp();
             Assert.True(backend.logInOnScreen());
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Site 3"), 10));
-            Assert.DoesNotContain("Site 2", ViewerUi.texts());
+            Assert.True(EngineLoop.runUntil(() => sitesShown() > 0, 10));
+            EngineLoop.runFramesFor(0.3f);
+            Assert.Equal(10, sitesShown());
 
             // The end of the list scrolls into view: the next page arrives.
             var content = ViewerUi.find("Content").GetComponent<RectTransform>();
             content.anchoredPosition = new Vector2(0, 100000);
             EngineLoop.runFramesFor(0.2f);
             content.anchoredPosition = Vector2.zero;
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Site 1"), 10));
+            Assert.True(EngineLoop.runUntil(() => sitesShown() == 12, 10));
 
             // Pull to refresh shows a project made online meanwhile.
             backend.server.createProject(backend.user, "Yard 13");
