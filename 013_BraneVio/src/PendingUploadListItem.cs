@@ -76,13 +76,9 @@ public class PendingUploadListItem : ListUiItem<Project> {
     }
 
     void removeProject(Project projToBeRemoved) {
-        // The folder is deleted only if it exists, so a missing folder does not stop Destroy.
-        if (projToBeRemoved.getProjectFolder().exists) {
-            projToBeRemoved.getProjectFolder().delete();
-        }
-
-        projToBeRemoved.Destroy();
-        projToBeRemoved = null;
+        // Deletes the folder and the project and takes it out of the local list, so the next
+        // add-label screen does not list it again.
+        ZentaFen.ProjectStatusManager.deleteHoloFromDevice(projToBeRemoved);
     }
 
     static void destroyAllGameObject(GameObject reusableObj) {

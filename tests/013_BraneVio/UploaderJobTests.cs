@@ -218,6 +218,64 @@ namespace Tests.BraneVio
             finally { ProjectStatusManager.getTours().RemoveAll(pair => pair.first == waiting); }
         }
 
+        /// <summary>
+        /// A new project with a sheet, left on the device as the uploader leaves one closed during its
+        /// upload: saved as SYNCING, as the upload saves it before it starts.
+        /// </summary>
+        static void leftUploading(string name)
+        {
+            ProjectStatusManager.getTours();
+            TourManager.newProject(new FileX(Path.Combine(Tests.BraneVioScenes.BraneVioTestScenesTests.samples(), "UI/UiOverlayHud/Testimages/HB_sheet_customsize.png")), out Project p, "Ground floor");
+            p.name = name;
+            p.status = HoloStatus.SYNCING;
+            p.saveToJson();
+        }
+
+        /// <summary>The plugin uploads with a label; the user chooses the backend's project of that name.</summary>
+        void addLabelToTheChosen(string name)
+        {
+            startSignedIn<RevitUploaderStart>();
+            send("upload", "label");
+            see(name);
+            ViewerUi.clickLabel(name);
+            see("The views will be added to " + name);
+        }
+
+        // 013: an upload left running when the uploader closed is listed at the next add-label screen and
+        // Continue uploads it; the chosen project, left waiting on the device too, has no row of its own.
+        [Fact]
+        public void anInterruptedUploadIsListedAndContinuedButTheChosenProjectHasNoRow()
+        {
+            leftUploading("Tower A");
+            seedProject("Tower C", false);
+            ProjectStatusManager.addOrReplaceProject(new Project { id = (string)backend.project("Tower C").p["id"], name = "Tower C", status = HoloStatus.SYNCING });
+            addLabelToTheChosen("Tower C");
+            see("Your upload to Tower A was interrupted. Would you like to continue it?");
+            Assert.DoesNotContain(ViewerUi.texts(), t => t.Contains("Your upload to Tower C"));
+
+            ViewerUi.click("ContinueButton");
+            see("Done Uploading project: Tower A", 60);
+            Assert.Contains(backend.server.state.projects.Values, p => (string)p.p["name"] == "Tower A");
+        }
+
+        // 013: an interrupted upload discarded on the add-label screen is not listed on the next one.
+        [Fact]
+        public void aDiscardedInterruptedUploadStaysGone()
+        {
+            leftUploading("Tower A");
+            seedProject("Tower C", false);
+            addLabelToTheChosen("Tower C");
+            see("Your upload to Tower A was interrupted. Would you like to continue it?");
+            ViewerUi.click("DiscardButton");
+            ViewerUi.type("label-inputField", "Rev A");
+            ViewerUi.click("button-upload");
+            see("Done Uploading project: Tower C", 60);
+
+            send("upload", "label");
+            see("The views will be added to Tower C");
+            Assert.DoesNotContain(ViewerUi.texts(), t => t.Contains("Your upload to Tower A"));
+        }
+
         // 013: after the alignment the plugin uploads location markers into the aligned project.
         [Fact]
         public void uploadLocationMarkersToTheAlignedProject()

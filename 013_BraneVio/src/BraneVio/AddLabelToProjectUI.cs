@@ -199,7 +199,7 @@ namespace BraneVio
             pendingProjectList = ProjectsListCached.InstanceV2(this).getPendingProjectList();
             if (pendingProjectList.isNullOrEmpty()) return;
             // The current project is left out so only other projects show as pending.
-            pendingProjectList.Remove(model.project);
+            pendingProjectList.RemoveAll(p => p.hasEqualIdentifier(model.project));
             if (!pendingProjectList.isNullOrEmpty())
             {
                 // The list is sorted after the list UI is created from the same list, newest

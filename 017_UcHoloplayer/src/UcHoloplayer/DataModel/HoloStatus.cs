@@ -25,15 +25,16 @@ namespace UcHoloplayer.DataModel
         FINISHED,
         MergeConflict,
         active,
-        // States the plugin uploader (013) and the admin tool (011) set and list.
+        // States the plugin uploader (013) and the admin tool (011) set and list. UPLOADING is another
+        // name of SYNCING: the upload saves SYNCING before it starts, its pending list reads UPLOADING.
         Inactive,
         Idle,
         IMPORTED,
         SYNCING,
         DownloadError,
         UPDATE_PENDING,
-        UPLOADING,
-        UPDATING,
+        UPLOADING = SYNCING,
+        UPDATING = UPDATE_PENDING + 2, // keeps its number, as the project files store numbers
         WAITING,
         ASSETS_DOWNLOADING,
         SLIDENDOES_DOWNLOADED,
