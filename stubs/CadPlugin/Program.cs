@@ -1,9 +1,10 @@
 // Stand-in for the CAD system's plugin (the Revit/Navisworks add-in) that drives the uploader (013).
-// As the plugin does, it writes its export to a folder (a sheet picture, the views, slides.json and a
-// metadata file), posts its commands to the uploader at http://localhost:5677/api/ and, listening at
-// http://localhost:5688/api/, prints each message the uploader sends back (the alignment result of
-// "Apply", the empty idle message of "Return to ..."). One command a message:
-//   CadPlugin.exe align <folder>                   writes <folder>/sheet.png, sends mode=Align
+// As the plugin does, it writes each command's export to a new folder of its own (Holo_<time> in the
+// given folder: a sheet picture, the views, slides.json and a metadata file), posts its commands to
+// the uploader at http://localhost:5677/api/ and, listening at http://localhost:5688/api/, prints
+// each message the uploader sends back (the alignment result of "Apply", the empty idle message of
+// "Return to ..."). One command a message:
+//   CadPlugin.exe align <folder>                   writes <folder>/Holo_<time>/sheet.png, sends mode=Align
 //   CadPlugin.exe upload <folder> label|location   writes the sheet, the views, slides.json and metadata.json,
 //                                                  sends mode=Uploading with that command
 //   CadPlugin.exe listen <folder> [count]          prints the uploader's messages (all, or the first count);
@@ -38,7 +39,7 @@ public static class CadPlugin
         switch (args[0])
         {
             case "align":
-                return send(new JObject { ["mode"] = 1, ["pluginJsonPath"] = writeSheet(folder) });
+                return send(new JObject { ["mode"] = 1, ["pluginJsonPath"] = writeSheet(newExportFolder(folder)) });
             case "upload":
                 if (args.Length < 3 || (args[2] != "label" && args[2] != "location")) return usage();
                 var slidesJson = writeExport(folder, args[2] == "location", out var metadataPath);
@@ -108,6 +109,13 @@ public static class CadPlugin
         return 0;
     }
 
+    /// A new folder for one command's export, as the plugin makes one for each (the uploader's project
+    /// keeps pointing at the files of earlier exports).
+    static string newExportFolder(string folder)
+    {
+        return Directory.CreateDirectory(Path.Combine(folder, "Holo_" + DateTime.Now.ToString("yyyy-MM-dd__HH_mm_ss_fffffff"))).FullName;
+    }
+
     /// The sheet the plugin exports: a floor plan with outer walls and two rooms.
     static string writeSheet(string folder)
     {
@@ -151,6 +159,7 @@ public static class CadPlugin
     {
         var alignmentFile = Path.Combine(folder, "alignment.json");
         var alignment = File.Exists(alignmentFile) ? JObject.Parse(File.ReadAllText(alignmentFile)) : null;
+        var to = newExportFolder(folder);
         var firstId = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
         var nodes = new JArray();
         var hotspots = new JArray();
@@ -164,12 +173,12 @@ public static class CadPlugin
             if (locationMarkers)
                 node["labels"] = new JObject { ["used"] = new JArray { new JObject { ["name"] = "Location Marker" } } };
             else
-                node["markerV3"] = new JObject { ["name"] = name, ["slices"] = new JArray { new JObject { ["dimX"] = 6, ["dimY"] = 1, ["localSources"] = writeCubeFaces(folder, i + 1) } } };
+                node["markerV3"] = new JObject { ["name"] = name, ["slices"] = new JArray { new JObject { ["dimX"] = 6, ["dimY"] = 1, ["localSources"] = writeCubeFaces(to, i + 1) } } };
             nodes.Add(node);
             hotspots.Add(new JObject { ["sId"] = sId, ["x"] = viewPositions[i][0], ["y"] = viewPositions[i][1] });
             metadata.Add(new JObject { ["sId"] = sId, ["guid"] = guid, ["sceneName"] = name });
         }
-        var sheetPath = writeSheet(folder);
+        var sheetPath = writeSheet(to);
         var floorplan = new JObject { ["size"] = new JObject { ["x"] = sheetWidth, ["y"] = sheetHeight }, ["hotspotsV2"] = hotspots };
         var sheet = new JObject { ["slideName"] = "Sheet", ["sId"] = firstId, ["slideNodes"] = nodes, ["floorplanDetails"] = floorplan };
         var export = new JObject { ["slideContainer"] = new JObject { ["slides"] = new JArray { sheet } } };
@@ -188,9 +197,9 @@ public static class CadPlugin
         {
             floorplan["localPathToFloorplanImg"] = new JObject { ["path"] = sheetPath.Replace('\\', '/') };
         }
-        var slidesPath = Path.Combine(folder, "slides.json");
+        var slidesPath = Path.Combine(to, "slides.json");
         File.WriteAllText(slidesPath, export.ToString(Formatting.Indented));
-        metadataPath = Path.Combine(folder, "metadata.json");
+        metadataPath = Path.Combine(to, "metadata.json");
         File.WriteAllText(metadataPath, metadata.ToString(Formatting.Indented));
         Console.WriteLine("export written: " + slidesPath + " (" + nodes.Count + (locationMarkers ? " location markers" : " views") + "), " + metadataPath);
         return slidesPath;
