@@ -315,6 +315,24 @@ namespace Tests.UcJobWalk
             }
         }
 
+        // B1: after Disconnect and Back, a second Spot session in the same run stays powered on and keeps its lease.
+        [Fact]
+        public void aSecondSessionAfterDisconnectAndBackStaysOn()
+        {
+            using (var robot = new RobotRun())
+            {
+                poweredOnSpotWalk(robot);
+                click("TriggerPlanMode");
+                click("Button:Disconnect");
+                Assert.True(until(() => robot.world.latestLease == null));
+                Tests.HoloViewer.ViewerUi.click("BackButton");
+                EngineLoop.runFramesFor(1); // the Disconnect's last step: its manager destroyed
+
+                poweredOnSpotWalk(robot);
+                Assert.False(until(() => robot.world.motors != PowerState.Types.MotorPowerState.StateOn || robot.world.latestLease == null, 6));
+            }
+        }
+
         // B6: the QR-code search waits until Spot has a QR code in view, then shows it.
         [Fact]
         public void qrCodeSearchShowsTheCodeOnceSpotSeesIt()

@@ -143,8 +143,10 @@ namespace UcJobWalk.UI {
                             // that must happen while the connection still exists. Only then is the
                             // connection dropped and the shared manager destroyed.
                             // initSpotController then sets up a fresh shared manager for the next
-                            // session.
+                            // session. The HUD's hook goes first: this session ends here, so leaving
+                            // the sheet must not disconnect and destroy the next session's manager.
                             try {
+                                floorplanHud.exitDogWalkMode = null;
                                 await exitDogWalkMode();
                                 await BotManager.shared().disconnect();
                                 BotManager.shared().destroy();
