@@ -253,6 +253,8 @@ namespace Tests.BraneVio
             see("Your upload to Tower A was interrupted. Would you like to continue it?");
             Assert.DoesNotContain(ViewerUi.texts(), t => t.Contains("Your upload to Tower C"));
 
+            // The device holds no project of the id the upload gets: an earlier test's backend handed the same id out, and its folder stays.
+            new Project { id = backend.server.state.nextId.ToString() }.getProjectFolder(false).aEx_delete();
             ViewerUi.click("ContinueButton");
             see("Done Uploading project: Tower A", 60);
             Assert.Contains(backend.server.state.projects.Values, p => (string)p.p["name"] == "Tower A");
