@@ -204,11 +204,7 @@ namespace Tests.BraneVio
             try
             {
                 seedProject("Tower C", false);
-                startSignedIn<RevitUploaderStart>();
-                send("upload", "label");
-                see("Tower C");
-                ViewerUi.clickLabel("Tower C");
-                see("The views will be added to Tower C");
+                addLabelToTheChosen("Tower C");
                 see("Your upload to Tower A was interrupted. Would you like to continue it?");
                 ViewerUi.type("label-inputField", "Rev A");
                 ViewerUi.click("button-upload");
