@@ -138,9 +138,16 @@ namespace Tests.UcJobWalk
             ViewerUi.click("NewProjectButton");
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("group-dropdown")?.GetComponentInChildren<Dropdown>()?.options.Count == 2, 10));
 
+            // The field warnings show only after a Create with the field empty, and go as it is filled.
+            var warnings = new[] { "Please enter a project name", "Please enter a valid project area", "Please enter an address" };
+            Assert.Empty(warnings.Intersect(ViewerUi.texts()));
+            ViewerUi.click("upload-button");
+            Assert.Equal(warnings, warnings.Intersect(ViewerUi.texts()));
             ViewerUi.type("project-name-input-field", "Tower");
+            Assert.Equal(warnings.Skip(1), warnings.Intersect(ViewerUi.texts()));
             ViewerUi.type("project-area-input-field", "120");
             ViewerUi.type("project-address-input-field", "Main Street 1");
+            Assert.Empty(warnings.Intersect(ViewerUi.texts()));
             choose("group-dropdown", 1);
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("project-manager-dropdown").GetComponentInChildren<Dropdown>().options.Count == 2
                 && ViewerUi.find("project-manager-dropdown").GetComponentInChildren<Dropdown>().options[1].text == "walker", 10));
