@@ -141,6 +141,8 @@ namespace Tests.UcJobWalk
             ViewerUi.type("project-name-input-field", "Tower");
             ViewerUi.type("project-area-input-field", "120");
             ViewerUi.type("project-address-input-field", "Main Street 1");
+            Assert.Single(ViewerUi.texts(), "Client (optional)");
+            ViewerUi.type("project-client-input-field", "Acme");
             choose("group-dropdown", 1);
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("project-manager-dropdown").GetComponentInChildren<Dropdown>().options.Count == 2
                 && ViewerUi.find("project-manager-dropdown").GetComponentInChildren<Dropdown>().options[1].text == "walker", 10));
@@ -151,6 +153,8 @@ namespace Tests.UcJobWalk
             var online = backend.project("Tower");
             Assert.Equal(backend.server.state.groups.Single().id, online.groupId);
             Assert.Equal(120, online.p.Value<long>("sqrftUse"));
+            Assert.Equal("Acme", online.p.Value<string>("clientName"));
+            Assert.Equal("Acme", ProjectStatusManager.getTours().Single(t => t.first.name == "Tower").first.clientName);
             Assert.Equal(online.p.Value<string>("id"), ProjectStatusManager.getTours().Single(t => t.first.name == "Tower").first.id);
 
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("takeAPhotoGO") != null, 10));
