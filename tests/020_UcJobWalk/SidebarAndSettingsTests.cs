@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using CaldaDor.DataModel;
 using RenraVo.SimpleUi;
+using RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget;
 using RenraVo.SimpleUi.Util;
 using Tests.HoloViewer;
 using UcHoloplayer.UI;
@@ -88,7 +89,7 @@ namespace Tests.UcJobWalk
         }
 
         // The scale set with the settings' slider is the screens' scale after the next start, and the slider shows it;
-        // moving the slider rescales the screens that are open.
+        // moving the slider rescales the screens that are open. A toast and the progress overlay take the scale as well.
         [Fact]
         public void theUiScaleSetInTheSettingsIsKeptAfterARestart()
         {
@@ -102,10 +103,13 @@ namespace Tests.UcJobWalk
             Assert.Equal(1.5f, SimpleUiFactory.uiScaleFactor, 3);
             openSidebarItem("BtnSettings");
             Assert.Equal(150f, ViewerUi.find("uiScale").GetComponent<Slider>().value, 1);
-            Assert.Equal(2, canvasScales().Length); // the project list and the settings on it
+            Toast.show("at the chosen scale");
+            ProgressScreen.showProgress("uiScale", 50);
+            Assert.Equal(4, canvasScales().Length); // the project list, the settings on it, a toast and the progress overlay
             Assert.All(canvasScales(), scale => Assert.Equal(1.5f, scale, 3));
             ViewerUi.find("uiScale").GetComponent<Slider>().value = 120;
             Assert.All(canvasScales(), scale => Assert.Equal(1.2f, scale, 3));
+            ProgressScreen.showProgress("uiScale", 100);
         }
 
         // The settings offer the languages the app has locales for; the one chosen is the app's after the restart it asks for.

@@ -61,6 +61,7 @@ namespace RenraVo.SimpleUi.Util
                 var canvas = overlay.AddComponent<Canvas>();
                 canvas.renderMode = RenderMode.ScreenSpaceOverlay;
                 canvas.sortingOrder = short.MaxValue;
+                SimpleUiFactory.setCanvasScale(canvas);
                 overlay.AddComponent<GraphicRaycaster>();
                 overlay.aEx_addChild(new GameObject("Blocker")).AddComponent<Image>().color = new Color(0, 0, 0, 0.4f);
                 overlay.aEx_addChild(new GameObject("Message")).AddComponent<Text>();

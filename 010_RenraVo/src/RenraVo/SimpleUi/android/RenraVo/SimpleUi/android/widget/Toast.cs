@@ -22,6 +22,7 @@ namespace RenraVo.SimpleUi.android.RenraVo.SimpleUi.android.widget
       var canvas = go.AddComponent<Canvas>();
       canvas.renderMode = RenderMode.ScreenSpaceOverlay;
       canvas.sortingOrder = short.MaxValue;
+      SimpleUiFactory.setCanvasScale(canvas);
       var label = go.aEx_addChild(new GameObject("ToastText")).AddComponent<Text>();
       label.text = text;
       label.fontSize = size;
