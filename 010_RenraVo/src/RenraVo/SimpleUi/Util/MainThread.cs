@@ -98,6 +98,8 @@ namespace RenraVo.SimpleUi.Util
 
         private void Update()
         {
+            // Update runs on the main thread, which may not be the thread that made the dispatcher.
+            mainThreadId = Thread.CurrentThread.ManagedThreadId;
             while (true) {
                 Action next;
                 lock (lockObj) {
