@@ -273,7 +273,7 @@ namespace Tests.UcJobWalk
                 Assert.True(until(() => project.status == HoloStatus.Synced, 30));
 
                 backend.startApp();
-                Assert.True(until(() => ProjectStatusManager.getTours().All(t => t.first.status == HoloStatus.Synced), 30));
+                Assert.True(until(() => ProjectStatusManager.getTours().All(t => t.first.status == HoloStatus.Synced) && shown("ProjMenuButton") != null, 30));
                 Tests.HoloViewer.ViewerUi.click("ProjMenuButton");
                 EngineLoop.runFrame();
                 Tests.HoloViewer.ViewerUi.click("RemoveFromDeviceButton");
