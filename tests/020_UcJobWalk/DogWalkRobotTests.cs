@@ -270,10 +270,12 @@ namespace Tests.UcJobWalk
                     Assert.True(until(() => robot.world.latestLease == null));
                 }
                 BackendJobsTests.uploadFromProjectScreen(project);
-                Assert.True(until(() => project.status == HoloStatus.Synced, 30));
+                // The upload still asks for the project's context after the status turns Synced; a restart before its
+                // progress message closes races that work.
+                Assert.True(until(() => project.status == HoloStatus.Synced && Tests.HoloViewer.ViewerUi.find("ProgressScreen") == null, 30));
 
                 backend.startApp();
-                Assert.True(until(() => ProjectStatusManager.getTours().All(t => t.first.status == HoloStatus.Synced) && shown("ProjMenuButton") != null, 30));
+                Assert.True(until(() => ProjectStatusManager.getTours().All(t => t.first.status == HoloStatus.Synced), 30));
                 Tests.HoloViewer.ViewerUi.click("ProjMenuButton");
                 EngineLoop.runFrame();
                 Tests.HoloViewer.ViewerUi.click("RemoveFromDeviceButton");
