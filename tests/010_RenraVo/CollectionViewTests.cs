@@ -74,7 +74,8 @@ namespace Tests.RenraVo
 
             go.GetComponent<InputField>().text = "u";
             var watch = Stopwatch.StartNew();
-            while (shownTitles(go).Count == 0 && watch.ElapsedMilliseconds < 10000) Thread.Sleep(50);
+            // the page's cell is made and then titled on the search's thread: wait for its title
+            while (shownTitles(go).All(string.IsNullOrEmpty) && watch.ElapsedMilliseconds < 10000) Thread.Sleep(50);
             Assert.Equal(new[] { "User 0" }, shownTitles(go));
 
             go.GetComponentsInChildren<TitleCollectionViewCell>()[0].GetComponent<Button>().onClick.Invoke();
