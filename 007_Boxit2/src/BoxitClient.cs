@@ -409,13 +409,17 @@ namespace Boxit2 {
 	    }
 	
 	    /// <summary>
-	    /// The sync becomes an upload only when the message contains "path/not_found". Any other
-	    /// failure ends the sync and passes the message through unchanged.
+	    /// The sync becomes an upload only when the message contains "path/not_found" and the local
+	    /// file exists. Any other failure ends the sync and passes the message through unchanged.
 	    /// </summary>
 	    private void _SyncGetMetadataFailure(long requestId, string message) {
 	        SyncMap map = _GetSyncMapByGetMetadataRequestId(requestId);
 	        if (map != null) {
-	            if (message.Contains("path/not_found")) {
+	            if (message.Contains("path/not_found") && !File.Exists(map.localPath)) {
+	                _Log("Sync: Local file is missing and so is the remote file. No Sync performed.");
+	                map.success(requestId, null, SyncResultEnum.None);
+	                _RemoveSyncMap(map);
+	            } else if (message.Contains("path/not_found")) {
 	                _Log("Sync: Remote file is missing. Uploading...");
 	                map.aboutToUpload();
 	                map.syncRequestId = Upload(map.localPath, map.remotePath, UploadModeEnum.overwrite, "", false, "", false, _SyncUploadSuccess, map.progress, map.failure);
