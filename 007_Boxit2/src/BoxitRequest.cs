@@ -114,7 +114,10 @@ namespace Boxit2
 			}
 			else
 			{
-				using ( var www = UnityWebRequest.Post(url, "null") )
+				using ( var www = string.IsNullOrEmpty(jsonData)
+					? UnityWebRequest.Post(url, parameters.ToForm())
+					: new UnityWebRequest(url, "POST", new DownloadHandlerBuffer(),
+						new UploadHandlerRaw(new System.Text.UTF8Encoding().GetBytes(jsonData))) )
 				{
 					if ( parameters.headers != null && parameters.headers.Count > 0 )
 					{
@@ -131,6 +134,7 @@ namespace Boxit2
 					if ( www.isNetworkError )
 					{
 						Debug.LogError(www.error);
+						failure(_requestId, www.error);
 					}
 					else
 					{
@@ -144,6 +148,7 @@ namespace Boxit2
 							catch ( Exception e )
 							{
 								Debug.LogException(new Exception("failed parsing to json! " + www.downloadHandler.text));
+								failure(_requestId, "failed parsing to json! " + e.Message);
 							}
 						}
 						else
@@ -310,14 +315,29 @@ namespace Boxit2
 			localPath = Path.Combine(Application.persistentDataPath, localPath);
 
 			var fileInfo = new FileInfo(localPath);
-			var file = new FileStream(fileInfo.FullName, FileMode.Open, FileAccess.Read);
-			var binaryReader = new BinaryReader(file);
-			var numBytes = fileInfo.Length;
-			// The whole file is read into memory before the upload starts.
-			var data = binaryReader.ReadBytes((int)numBytes);
-			binaryReader.Close();
-			file.Close();
-			file.Dispose();
+			FileStream file = null;
+			byte[] data;
+			try
+			{
+				file = new FileStream(fileInfo.FullName, FileMode.Open, FileAccess.Read);
+				var binaryReader = new BinaryReader(file);
+				var numBytes = fileInfo.Length;
+				// The whole file is read into memory before the upload starts.
+				data = binaryReader.ReadBytes((int)numBytes);
+				binaryReader.Close();
+				file.Close();
+				file.Dispose();
+			}
+			catch ( Exception e )
+			{
+				if ( file != null )
+				{
+					file.Close();
+					file.Dispose();
+				}
+				_ErrorAndStop("Failed to read file [" + localPath + "]. Error: " + e.Message, failure);
+				yield break;
+			}
 
 			_www = new WWW(url, data, parameters.headers);
 
