@@ -389,10 +389,10 @@ namespace UcHttp
 
 			using (UnityWebRequest www = UnityWebRequest.Get(url))
 			{
-				int startTimestampMs2 = DateTime.Now.Millisecond;
+				long startTimestampMs2 = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
 
 				www.Send();
-				while (!www.isDone || DateTime.Now.Millisecond - startTimestampMs2 > timeoutInSec * 1000)
+				while (!www.isDone && DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond - startTimestampMs2 <= timeoutInSec * 1000L)
 				{
 					// downloadProgress runs from 0 to 1, so 0.42 shows as 42.
 					int progressPrecentage = (int)(www.downloadProgress * (float)100);
@@ -400,7 +400,13 @@ namespace UcHttp
 					yield return updateInterval;
 				}
 				ProgressScreen.showProgress(progressUiId, 100);
-				if (www.isNetworkError)
+				if (!www.isDone)
+				{
+					www.Abort();
+					Log.e("timeout downloading file: " + file + ",timeout: " + timeoutInSec);
+					callback?.InvokeIfNotNull((FileX)null, new Exception(Rest.REQUEST_TIMEOUT_ERROR));
+				}
+				else if (www.isNetworkError)
 				{
 					if (www.error == Rest.REQUEST_TIMEOUT_ERROR)
 					{
@@ -414,6 +420,11 @@ namespace UcHttp
 						callback?.InvokeIfNotNull((FileX)null, new Exception(www.error));
 					}
 				}
+				else if (www.isHttpError)
+				{
+					Log.e("URL: " + url + ". HTTP error code: " + www.responseCode);
+					callback?.InvokeIfNotNull((FileX)null, new Exception("HTTP error for code = " + www.responseCode));
+				}
 				else if (www.downloadHandler.data.isNullOrEmpty())
 				{
 					callback?.InvokeIfNotNull((FileX)null, new Exception("Empty data for code = " + www.responseCode));
@@ -423,7 +434,7 @@ namespace UcHttp
 					try
 					{
 						// The data is written only after the request has finished without a
-						// network error and with a non-empty body.
+						// network or HTTP error and with a non-empty body.
 						IO.saveToFile(file, www.downloadHandler.data);
 
 						callback?.InvokeIfNotNull(file, null);
