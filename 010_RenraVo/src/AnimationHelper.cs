@@ -12,7 +12,7 @@ public static class AnimationHelper
     public static LTDescr fadeOutToBottom(GameObject uiObject, float duration = 1f)
     {
         // Moves the object down by its own height, which puts it just below its start position.
-        return LeanTween.moveY(uiObject, -uiObject.GetComponent<RectTransform>().GetHeight(), duration).setEase(LeanTweenType.easeOutQuad);
+        return LeanTween.moveY(uiObject, uiObject.transform.position.y - uiObject.GetComponent<RectTransform>().GetHeight(), duration).setEase(LeanTweenType.easeOutQuad);
     }
 
     [Obsolete("Use .fadeAlpha() instead")]
@@ -86,6 +86,10 @@ public static class AnimationHelper
         }
 
         // anim stays null if the object has none of the three components.
+        if (anim == null)
+        {
+            return null;
+        }
         anim.setEase(LeanTweenType.easeInOutQuad).setDelay(delayInSec);
         if (onComplete != null)
         {
