@@ -67,7 +67,13 @@ public class MutliStateToggle : MonoBehaviour
 		// If more than one child is active, the first child wins.
 		if (areMultipleChildrenActive(gameObject))
 		{
+			gameObject.ForEachChild(c => c.SetActive(false));
 			currentActiveChild = gameObject.aEx_GetChild(0);
+			currentActiveChild.aEx_SetActive(true);
+		}
+		else
+		{
+			switchToNewActiveChild();
 		}
 		GetComponent<Button>().onClick.AddListener(onToggleClicked);
 	}
