@@ -11,7 +11,7 @@ namespace RenraVo.SimpleUi.Controls {
         /// </summary>
         public void OnTransformParentChanged() {
             if (onParentChange != null) {
-                onParentChange(transform.parent.gameObject);
+                onParentChange(transform.parent != null ? transform.parent.gameObject : null);
             }
         }
 
