@@ -7,6 +7,8 @@ namespace RenraVo.SimpleUi.Controls {
     public class WindowsResizeScreenListener : MonoBehaviour {
         private int windowHeight;
         private int windowWidth;
+        private int lastHeight;
+        private int lastWidth;
         public Action OnScreenChanged;
         private bool isFullScreen;
 
@@ -14,15 +16,15 @@ namespace RenraVo.SimpleUi.Controls {
             // The starting size and fullscreen state are read one frame after enabling, before
             // checking begins.
             this.execOnNextFrame(() => {
-                windowHeight = Screen.height;
-                windowWidth = Screen.width;
+                windowHeight = lastHeight = Screen.height;
+                windowWidth = lastWidth = Screen.width;
                 isFullScreen = Screen.fullScreen;
                 this.execOnNextFrame(checkIfSizeChanged, -1);
             });
         }
 
         private void checkIfSizeChanged() {
-            if (windowHeight != Screen.height || windowWidth != Screen.width || isFullScreen != Screen.fullScreen) {
+            if (lastHeight != Screen.height || lastWidth != Screen.width || isFullScreen != Screen.fullScreen) {
                 //Handle Fullscreen:
                 if (isFullScreen != Screen.fullScreen) {
                     onFullscreenStateChanged();
@@ -30,6 +32,8 @@ namespace RenraVo.SimpleUi.Controls {
                     windowHeight = Screen.height;
                     windowWidth = Screen.width;
                 }
+                lastHeight = Screen.height;
+                lastWidth = Screen.width;
 
                 OnScreenChanged.InvokeIfNotNull();
             }
