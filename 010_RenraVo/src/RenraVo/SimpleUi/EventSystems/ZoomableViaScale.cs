@@ -120,7 +120,7 @@ namespace RenraVo.SimpleUi.EventSystems {
                 return;
             }
 
-            transform.localScale += new Vector3(zoomStepSize, zoomStepSize, zoomStepSize);
+            targetGameObject.transform.localScale += new Vector3(zoomStepSize, zoomStepSize, zoomStepSize);
 
             if (moveObjectToKeepZoomCenter) {
                 Vector3 newScale = targetGameObject.transform.localScale;
@@ -137,7 +137,7 @@ namespace RenraVo.SimpleUi.EventSystems {
                 return;
             }
 
-            transform.localScale -= new Vector3(zoomStepSize, zoomStepSize, zoomStepSize);
+            targetGameObject.transform.localScale -= new Vector3(zoomStepSize, zoomStepSize, zoomStepSize);
 
             if (moveObjectToKeepZoomCenter) {
                 Vector3 newScale = targetGameObject.transform.localScale;
