@@ -385,11 +385,10 @@ namespace RenraVo.SimpleUi {
                 texSource = m.sprite.texture;
             }
 
-            // The ratio is always long side over short side, so it is at least 1 whatever the
-            // texture's orientation, and every size below comes out at least as wide as it is
-            // tall.
+            // The ratio is width over height, so it is below 1 for portrait textures, and every
+            // size below keeps the texture's orientation.
             float relativeImgAspect =
-                texSource.width > texSource.height ? (float)texSource.width / texSource.height : (float)texSource.height / texSource.width;
+                (float)texSource.width / texSource.height;
 
             // Worked example: a 200x100 parent and a 400x200 texture give a ratio of 2, so outerW
             // = min(200, 100*2)*1.1 = 220 and outerH2 = 110. Neither cover check below fires and
@@ -980,9 +979,11 @@ namespace RenraVo.SimpleUi {
             // scale.
             target.transform.localScale = new Vector3(0, 0, 0); // Set to 0 first, since we wont to calculate our size (and not the scales)
 
-            // The Canvas is read from the target's parent, not from the target, so the parent must
-            // carry one.
-            var c = target.aEx_GetParent().GetComponent<Canvas>();
+            // The Canvas is read from the target itself, or else from the target's parent.
+            var c = target.GetComponent<Canvas>();
+            if (c == null) {
+                c = target.aEx_GetParent().GetComponent<Canvas>();
+            }
             c.worldCamera = Camera.main;
             c.renderMode = RenderMode.WorldSpace;
             RectTransform rectTransform = target.aEx_GetOrAddComponent<RectTransform>();
