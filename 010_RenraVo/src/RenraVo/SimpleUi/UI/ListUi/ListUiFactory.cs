@@ -208,12 +208,13 @@ namespace RenraVo.SimpleUi.UI.ListUi {
                 // One row more than fits, and never more rows than the data has.
                 int numberOfElementsWeCanFocus = Mathf.Min(numElementsRequiredToStartSrollingInList + 1, numElemsInDataModelList);
 
-                // Rebuild when the row count changed or a rebuild is forced. A changed offset
-                // alone recycles one row.
+                // Rebuild when the row count changed, the offset moved by more than one row or a
+                // rebuild is forced. An offset change of one row recycles one row.
                 if ((_activeElements.Count != numberOfElementsWeCanFocus || _lastCulledAbove != numElementsCulledAbove) ||
                     enforceFullRefresh) {
 
-                    if (_activeElements.Count != numberOfElementsWeCanFocus || enforceFullRefresh) {
+                    if (_activeElements.Count != numberOfElementsWeCanFocus || enforceFullRefresh ||
+                        Math.Abs(numElementsCulledAbove - _lastCulledAbove) > 1) {
                         InitializeElements(numberOfElementsWeCanFocus, numElementsCulledAbove);
                    }
                     else {
