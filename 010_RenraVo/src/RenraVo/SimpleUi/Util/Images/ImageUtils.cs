@@ -138,7 +138,8 @@ namespace RenraVo.SimpleUi.Util.Images {
                 new PngDecoder().Decode(image, stream);
             }
 
-            Vector2 thumbSize = MathUtilities.FitInViewIfLarger(image.PixelWidth, image.PixelHeight, thumbnailWidth, thumbnailWidth); 
+            int thumbnailHeight = (int)Math.Ceiling(image.PixelHeight * (double)thumbnailWidth / image.PixelWidth);
+            Vector2 thumbSize = MathUtilities.FitInViewIfLarger(image.PixelWidth, image.PixelHeight, thumbnailWidth, thumbnailHeight); 
             ExtendedImage newImg = ExtendedImage.Resize(image, (int)thumbSize.x, (int)thumbSize.y, new NearestNeighborResizer()); //very fast    
             using (var outputFileStream = targetFile.fileInfos.Create()) {
                 new JpegEncoder().Encode(newImg, outputFileStream);
@@ -146,7 +147,8 @@ namespace RenraVo.SimpleUi.Util.Images {
         }
         
         /// <summary>
-        /// Same decode and resize as the PNG-to-JPEG path, but the output stays PNG.
+        /// Same decode as the PNG-to-JPEG path, but the image is fit into a square of
+        /// thumbnailWidth and the output stays PNG.
         /// </summary>
         public static void createResizedPng(FileX pngFile, FileX targetFile, int thumbnailWidth) {
             ExtendedImage image = new ExtendedImage();
