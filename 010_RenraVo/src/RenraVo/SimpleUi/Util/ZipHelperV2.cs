@@ -166,13 +166,17 @@ public class ZipHelperV2 {
     }
 
     /// <summary>
-    /// Entries are written straight under targetFolderPath, and each entry's parent folder must
-    /// already exist. File.Create overwrites existing files.
+    /// Entries are written straight under targetFolderPath. Folder entries are created as folders;
+    /// a file entry's parent folder must exist by then. File.Create overwrites existing files.
     /// </summary>
     public static void unzip(string zipPath, string targetFolderPath, int bufferSize = 1024*1024) {
         
         using (ZipFile zip = new ZipFile(zipPath)) {
             foreach (ZipEntry file in zip) {
+                if (file.IsDirectory) {
+                    Directory.CreateDirectory(resolveEntryPath(targetFolderPath, file.Name));
+                    continue;
+                }
                 //since it's an iterator we need to respect those ugly usings!
                 using (FileStream fs = File.Create(resolveEntryPath(targetFolderPath, file.Name))) {
                     // Zero-size entries still produce an empty file.
