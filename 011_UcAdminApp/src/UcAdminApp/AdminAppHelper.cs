@@ -530,9 +530,10 @@ namespace UcAdminApp
                         }
                         else
                         {
-                            // This throw runs inside the update callback, outside the surrounding
-                            // try, so the catch below never shows this error.
-                            throw new Exception("Project " + project.name + " could not be uploaded.");
+                            // This runs inside the update callback, outside the surrounding
+                            // try, so the error is shown here rather than by the catch below.
+                            ProgressScreen.showProgress("uploadProject", 100, true, "Uploading Project...");
+                            DialogBoxOverlayV2.showError("Upload Failed", "Project " + project.name + " could not be uploaded.", "Close", delegate {} );
                         }
                     });
                 }
