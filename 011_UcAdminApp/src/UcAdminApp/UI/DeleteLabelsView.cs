@@ -106,10 +106,6 @@ namespace UcAdminApp.UI
                 // saving fails.
                 if (ui.saveScreen())
                 {
-                    // These fixed values overwrite whatever was typed into the project and label
-                    // fields.
-                    deleteLabelModel.projectId = "b12aa32c-083e-4544-b253-8bc90f249792";
-                    deleteLabelModel.labelName = "BIM Modell gesamt 24.06.2021";
                     deleteLabelModel.DeleteSlideWithLabel().LogTaskErrors();
                     newPanel.aEx_destroy();
                 }
