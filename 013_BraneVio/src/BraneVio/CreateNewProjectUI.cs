@@ -217,7 +217,7 @@ namespace BraneVio {
 		}
 
 		private bool validateFields() {
-			return validateName() || validateArea() || validateAddress();
+			return validateName() & validateArea() & validateAddress();
 		}
 
 		private void setProjectNameErrorBorderHidden(bool isHidden) {
