@@ -47,6 +47,7 @@ namespace BraneVio {
         private float floorplanUIScale = 0.9f;
         private Dictionary<long, GameObject> waypointGOList = new Dictionary<long,GameObject>();
         private TaskCompletionSource< bool > taskCompletionSource = new TaskCompletionSource< bool >();
+        private bool floorplansLoaded = false;
 
 
 
@@ -92,6 +93,8 @@ namespace BraneVio {
             }).GetComponentInChildren<Text>().text = RevitPluginHelper.isRevitBuild() ?
             "Return to Revit" :"Return to Navisworks";
             map.setupButton("button-apply", delegate(GameObject a) {
+                if (!this.floorplansLoaded)
+                    return;
                 // Save Changes on Floorplan
                 Vector3 deltaPos = this.zenterioFloorplanImage.gameObject.transform.position - this.worldPosFP;
                 Vector3 deltaRot = this.zenterioFloorplanImage.gameObject.transform.localRotation.eulerAngles - this.worldEulerAnglesFP;
@@ -123,7 +126,7 @@ namespace BraneVio {
                 // Collect metadata
                 collectMetadataForFloorplanSlide(alignmentResultMsg, this.floorplanSlide);
 
-                alignmentResultMsg.pathToNavisworksSheet = this.hbSheet.getFullPath();
+                alignmentResultMsg.pathToNavisworksSheet = this.navisworksSheet.getFullPath();
                 alignmentResultMsg.pathToProject = this.projectPath;
 
             // When no server instance exists, nothing is sent and the completion task stays
@@ -248,6 +251,7 @@ namespace BraneVio {
             else {
                 this.alignZenterioSheet();
             }
+            this.floorplansLoaded = true;
         }
 
         private void centerAndScaleZenterioSheetOnAutodeskSheet() {
