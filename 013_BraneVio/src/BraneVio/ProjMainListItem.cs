@@ -18,6 +18,7 @@ namespace BraneVio
     {
         private const string prefabName = "MainListItem";
         private UiInjectionLinkMap uiLinks;
+        private GameObject uiLinksObj;
 
         internal abstract void onProjectClicked(SimpleUiScreen ui, Pair<Project, bool> model);
 
@@ -35,11 +36,12 @@ namespace BraneVio
                 reusableObj = IO.loadPrefab(prefabName);
             }
 
-            // Same caching as the sheet row: the link map is tied to the first object seen by this
-            // instance.
-            if (uiLinks == null)
+            // Same caching as the sheet row: the link map is rebuilt whenever this instance is given
+            // a different object.
+            if (uiLinks == null || uiLinksObj != reusableObj)
             {
                 uiLinks = reusableObj.createUiInjectionLinkMap();
+                uiLinksObj = reusableObj;
             }
 
             uiLinks.setupText("Title", model.first.name);
