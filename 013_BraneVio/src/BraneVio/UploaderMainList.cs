@@ -25,6 +25,7 @@ namespace BraneVio
 
         private Slide selectedSheet = null;
         private Project selectedProject = null;
+        private int sheetListRequestId = 0;
 
         private FilterableList<SheetListItem> currentFloorplanList = new FilterableList<SheetListItem>(new List<SheetListItem>());
         private FilterableList<Pair<Project, bool>> onlineProjectList = new FilterableList<Pair<Project, bool>>(new List<Pair<Project, bool>>());
@@ -137,12 +138,18 @@ namespace BraneVio
         /// </summary>
         private async Task downloadProjectAndSetupSheetList(SimpleUiScreen ui, SimpleUiFactory f, Project clickedProj, FileX projFolder)
         {
+            int requestId = ++sheetListRequestId;
+            uiLinks.getTargetComp<UnityEngine.UI.Button>("Button:Next").interactable = false;
             UIHelperClass.setInfoMessagesInSheetList(uiLinks, true, false, false);
             if (!currentFloorplanList.isNullOrEmpty())
             {
                 currentFloorplanList.Clear();
             }
             Project downloadedProject = await clickedProj.downloadClickedProject(projFolder);
+            if (requestId != sheetListRequestId)
+            {
+                return;
+            }
             // Lets the owner record the downloaded project as the current one.
             onProjectDownloaded?.Invoke(downloadedProject);
 
