@@ -591,10 +591,8 @@ public static partial class RevitPluginHelper
         // Labels on floorplan slides are left unchanged, but their children are still visited.
         if (!slide.isFloorplanSlide())
         {
-            if (slide.labels == null || slide.labels.used.isNullOrEmpty())
-                return;
-
-            replaceLabelForSlide(slide, oldLabel, newLabel, replacingTimestamp);
+            if (slide.labels != null && !slide.labels.used.isNullOrEmpty())
+                replaceLabelForSlide(slide, oldLabel, newLabel, replacingTimestamp);
         }
         if (slide.slideNodesV2NullOrEmpty())
             return;
