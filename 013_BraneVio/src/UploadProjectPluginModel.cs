@@ -96,15 +96,20 @@ public class UploadProjectPluginModel
         {
             iElementManagerInstance = IElementManager.initIElementManager(project, false);
         }
-        await UploadHoloV3.startUploadingJWProject(project);
-
-        if (iElementManagerInstance != null)
+        try
         {
-            // The injector is read before Dispose so it can still serve as the key to unregister
-            // the provider.
-            object obj = iElementManagerInstance.iElementManagerInjector;
-            iElementManagerInstance.Dispose();
-            IoC.unregisterProvider<IElementManager>(obj);
+            await UploadHoloV3.startUploadingJWProject(project);
+        }
+        finally
+        {
+            if (iElementManagerInstance != null)
+            {
+                // The injector is read before Dispose so it can still serve as the key to unregister
+                // the provider.
+                object obj = iElementManagerInstance.iElementManagerInjector;
+                iElementManagerInstance.Dispose();
+                IoC.unregisterProvider<IElementManager>(obj);
+            }
         }
 
         // The metadata file is removed after every upload, whether or not the status ended up
@@ -180,11 +185,16 @@ public class UploadProjectPluginModel
         project.status = HoloStatus.SYNCING;
         project.saveToJson();
 
-        await updateStatusAndUploadProject();
+        try
+        {
+            await updateStatusAndUploadProject();
+        }
+        finally
+        {
+            project.unregisterSlideNodesLoaderProvider();
 
-        project.unregisterSlideNodesLoaderProvider();
-
-        IoC.injectComp<UploaderStateMachine>(this, true).switchToIdleMode();
+            IoC.injectComp<UploaderStateMachine>(this, true).switchToIdleMode();
+        }
     }
 
     private async Task createLowResSlices(SlideContainer slideContainerFromPlugin)
@@ -350,12 +360,17 @@ public class UploadProjectPluginModel
         project.saveToJson();
 
         //calculate the correct world position status
-        await project.getSlideContainer().updateStatusV2(project);
-        await updateStatusAndUploadProject();
+        try
+        {
+            await project.getSlideContainer().updateStatusV2(project);
+            await updateStatusAndUploadProject();
+        }
+        finally
+        {
+            project.unregisterSlideNodesLoaderProvider();
 
-        project.unregisterSlideNodesLoaderProvider();
-
-        IoC.injectComp<UploaderStateMachine>(this, true).switchToIdleMode();
+            IoC.injectComp<UploaderStateMachine>(this, true).switchToIdleMode();
+        }
     }
 
     internal void setProject(Project newProject)
