@@ -65,6 +65,7 @@ namespace UcCamera {
         private bool stereoViewEnabled = false;
         private ScreenOrientation oldOrientation = ScreenOrientation.Portrait;
         private String textureType = null;
+        private float loadedVerticalViewAngle = -1;
 
 
         /// <summary>
@@ -275,6 +276,7 @@ namespace UcCamera {
 
             this.horizontalViewAngle = fallbackHorizontalViewAngle;
             this.verticalViewAngle = fallbackVerticalViewAngle;
+            this.loadedVerticalViewAngle = this.verticalViewAngle;
 
             if (this.useFallbackFxFyValues) {
                 // In fx/fy mode both focal lengths must be positive, otherwise the angles derived
@@ -301,6 +303,7 @@ namespace UcCamera {
 
                 this.horizontalViewAngle = calcFovX;
                 this.verticalViewAngle = calcFovY;
+                this.loadedVerticalViewAngle = this.verticalViewAngle;
             }
         }
 
@@ -317,6 +320,7 @@ namespace UcCamera {
                 this.horizontalViewAngle, ARBackground.frameHeight, ARBackground.frameWidth);
 
             //update vertical FOV if not known by hardware or calibration
+            this.verticalViewAngle = this.loadedVerticalViewAngle;
             if (this.verticalViewAngle < 0) {
                 this.verticalViewAngle = calculatedVerticalFOV;
             }
@@ -340,7 +344,7 @@ namespace UcCamera {
             // Both ratios are long side divided by short side, so they can be compared regardless
             // of orientation.
             this.aspOfFrames = (t.width > t.height) ? ((float)t.width / (float)t.height) : ((float)t.height / (float)t.width);
-            this.aspOfScreen = (Screen.width > Screen.height) ? ((float)Screen.width / (float)Screen.height) : ((float)Screen.height / (float)Screen.width);
+            recalcScreenAspectRatio(this.stereoViewEnabled);
         }
 
         private void applyScalingAndRotation(Texture t, ScreenOrientation newOrient) {
