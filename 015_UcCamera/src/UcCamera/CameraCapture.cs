@@ -20,14 +20,18 @@ namespace UcCamera {
         }
 
         /// <summary>
-        /// A new texture is allocated on every rendered frame; ReadPixels reads from the active
+        /// The texture is allocated once and refilled on every rendered frame; ReadPixels reads from the active
         /// RenderTexture set in prepareCamAndTex.
         /// </summary>
         void OnPostRender() {
             if (target == null)
                 return;
 
-            RenderResult = new Texture2D(target.width, target.height, TextureFormat.ARGB32, true);
+            if (RenderResult == null || RenderResult.width != target.width || RenderResult.height != target.height) {
+                if (RenderResult != null)
+                    Destroy(RenderResult);
+                RenderResult = new Texture2D(target.width, target.height, TextureFormat.ARGB32, true);
+            }
             var sourceRect = new Rect(0, 0, target.width, target.height);
             RenderResult.ReadPixels(sourceRect, 0, 0, true);
         }
