@@ -110,12 +110,12 @@ namespace UcCamera {
             int frameHeight = (int)ARBackground.frameHeight;
             int frameWidth = (int)ARBackground.frameWidth;
 
-            // Buffers are allocated once at the current frame size and never resized afterwards.
+            // Buffers are allocated at the current frame size and not resized when the frame size changes.
             if (frameBuffer == null) {
                 frameBuffer = new Color32[frameWidth * frameHeight];
             }
 
-            if (frameBufferByteArray == null) {
+            if (frameBufferByteArray == null || frameBufferByteArray.Length != frameBuffer.Length * (useColorImg ? 3 : 1)) {
                 if (useColorImg) {
                     // RGB output takes 3 bytes per pixel; grayscale takes 1 byte per pixel.
                     frameBufferByteArray = new byte[frameBuffer.Length * 3];
