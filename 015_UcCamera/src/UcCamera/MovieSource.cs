@@ -35,6 +35,9 @@ namespace UcCamera {
             gameObject.AddComponent<AudioSource>();
 
             // The child camera renders the scene into CameraCapture's RenderTexture.
+            if (transform.Find("RenderCam") != null) {
+                return;
+            }
             var renderCam = new GameObject("RenderCam")
                 {transform = {parent = transform}};
 
