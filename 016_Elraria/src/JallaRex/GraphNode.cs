@@ -32,11 +32,15 @@ namespace JallaRex {
 		}
 
 		/// <summary>
-		/// Equality uses wpID only; without a matching GetHashCode override, HashSet lookups can
-		/// still treat equal nodes as different.
+		/// Equality uses wpID only; GetHashCode matches it so HashSet lookups treat equal nodes
+		/// as the same.
 		/// </summary>
 		public bool Equals(GraphNode other) {
 			return wpID == other.wpID;
+		}
+
+		public override int GetHashCode() {
+			return wpID == null ? 0 : wpID.GetHashCode();
 		}
 
 		/// <summary>
