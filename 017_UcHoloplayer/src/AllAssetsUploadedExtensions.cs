@@ -12,18 +12,17 @@ using CaldaDor.DataModel;
 public static class AllAssetsUploadedExtensions {
 	public static bool isProjectUploadFullyFinished(this Project self, bool showAssertionsIfNotFullyUploaded) {
 		// Non-short-circuit & runs every check so each missing field gets logged, but a null
-		// project still dereferences self in the later operands and throws.
+		// project stops at the first check and returns false.
 		return
-			IsTrue(self != null, showAssertionsIfNotFullyUploaded, "proj was null") &
+			IsTrue(self != null, showAssertionsIfNotFullyUploaded, "proj was null") &&
 			IsTrue(self.hasValidId(), showAssertionsIfNotFullyUploaded, "proj has no valid id") &
 			IsFalse(self.fileUrl.isNullOrEmpty(), showAssertionsIfNotFullyUploaded, "proj.fileUrl=" + self.fileUrl) &
 			IsFalse(self.creatorId.isNullOrEmpty(), showAssertionsIfNotFullyUploaded, "proj.creatorId=" + self.creatorId);
 	}
 
 	public static bool allAssetsUploaded(this SlideContainer self, bool showAssertionsIfNotFullyUploaded) {
-		// Uses & rather than &&, so a null container reaches self.slides and throws instead of
-		// returning false.
-		var result = IsFalse(self == null, showAssertionsIfNotFullyUploaded) &
+		// Uses && so a null container returns false without reading self.slides.
+		var result = IsFalse(self == null, showAssertionsIfNotFullyUploaded) &&
 		             IsFalse(self.slides == null, showAssertionsIfNotFullyUploaded);
 		if (result) {
 			foreach (var slide in self.slides) {
@@ -37,7 +36,7 @@ public static class AllAssetsUploadedExtensions {
 
 		// A missing walk container counts as uploaded; a present one needs a url on every map.
 		result =
-			result &
+			result &&
 			(self.dogWalkContainer == null || allAssetsUploaded(self.dogWalkContainer));
 
 		return result;
