@@ -546,7 +546,7 @@ public class SlideMergeable : MergeableChildBase<long, SlideMergeable, SlideCont
 	/// <summary>
 	/// Three-way merge onto this instance, where this holds the base values, localElement the local
 	/// copy and onlineElement the online copy. Values that are merged are written back to this
-	/// through the setter lambdas, except cinematicDuration, which is written onto localElement.
+	/// through the setter lambdas, except cinematicDuration, which is assigned to this directly.
 	/// </summary>
 	public override void mergeAttributes(SlideMergeable localElement, SlideMergeable onlineElement, MergeManager mM)
 	{
@@ -590,21 +590,22 @@ public class SlideMergeable : MergeableChildBase<long, SlideMergeable, SlideCont
 		}
 		else
 		{
-		// cinematicDuration is resolved on localElement, not on this, unlike the other attributes
-		// below.
+		// cinematicDuration is assigned to this directly, not through a setter lambda like the
+		// other attributes below.
 		MergeRes durationMergeRes = localElement.cinematicDuration.checkAutomergeAttribute(this.cinematicDuration, onlineElement.cinematicDuration, mM, "Slide " + localElement.sId);
+		cinematicDuration = localElement.cinematicDuration;
 
 		if (durationMergeRes == MergeRes.onlineUsed)
 		{
-			localElement.cinematicDuration = onlineElement.cinematicDuration;
+			cinematicDuration = onlineElement.cinematicDuration;
 		}
 
 		if (durationMergeRes == MergeRes.conflict)
 		{
 			// merge conflict, always use higher duration
-			if (localElement.cinematicDuration < onlineElement.cinematicDuration)
+			if (cinematicDuration < onlineElement.cinematicDuration)
 			{
-				localElement.cinematicDuration = onlineElement.cinematicDuration;
+				cinematicDuration = onlineElement.cinematicDuration;
 			}
 		}
 
