@@ -62,11 +62,13 @@ public class HoloFileUploadQueue : MonoBehaviour {
                 isUploading = true;
                 FileToUploadRequest nextUpload = queue.Dequeue();
                 HoloRestHelper.uploadFile(nextUpload.file, response => {
-                    // The flag is cleared only on success. If the error callback runs, isUploading
-                    // stays true and the loop keeps polling forever.
+                    // The flag is cleared on success and on error, so the loop moves on to the next file.
                     isUploading = false;
                     nextUpload.respServer(response, nextUpload.index);
-                }, nextUpload.callbackErr);
+                }, err => {
+                    isUploading = false;
+                    nextUpload.callbackErr?.Invoke(err);
+                });
             }
             // Polls every 10 ms instead of waiting on the response directly.
             yield return new WaitForSeconds(0.01f);
@@ -76,10 +78,15 @@ public class HoloFileUploadQueue : MonoBehaviour {
     }
 
     private void OnDisable() {
-        // StopCoroutine is given a new enumerator, not the running one. The loop is not stopped by
-        // this and coroutineRunning stays true.
-        StopCoroutine(startUploading());
-        isUploading = false;
+        // Stops the running loop; an upload still in flight clears isUploading from its own callback.
+        StopAllCoroutines();
+        coroutineRunning = false;
+    }
+
+    private void OnEnable() {
+        if (!coroutineRunning && queue.Count > 0) {
+            StartCoroutine(startUploading());
+        }
     }
 
     internal static void clearQueue() {
