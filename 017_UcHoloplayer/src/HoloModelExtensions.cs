@@ -58,12 +58,12 @@ public static partial class HoloModelExtensions
     public static void ApplyNewSlideIdForSlideAndUpdateHotspotEntry(this Slide slide)
     {
         var newSlideId = Slide.GenerateNewSlideIdWithOffset();
-        slide.sId = newSlideId;
 
-        // The hotspot has to be looked up after the id is assigned, because the lookup runs
-        // through the parent floorplan, not through the slide's id. A slide without a parent
+        // The hotspot has to be looked up before the id is assigned, because the lookup matches
+        // the slide's current id. A slide without a parent
         // floorplan keeps no hotspot, and only its own id changes.
         var fpItemOfSlide = getFloorplanItem(slide);
+        slide.sId = newSlideId;
         if (fpItemOfSlide != null)
         {
             fpItemOfSlide.sId = newSlideId;
@@ -504,9 +504,13 @@ public static partial class HoloModelExtensions
         var allDistances = new List<float>();
         foreach (var item in plan.floorplanDetails.hotspotsV2)
         {
-            // getWaypointsAt returns null when it finds no neighbours. AddRange would fail on
-            // that.
-            allDistances.AddRange(plan.getWaypointsAt(item.GetPosition(), 1f).Map(e => e.second));
+            // getWaypointsAt returns null when it finds no neighbours, so such hotspots are
+            // skipped.
+            var waypoints = plan.getWaypointsAt(item.GetPosition(), 1f);
+            if (waypoints != null)
+            {
+                allDistances.AddRange(waypoints.Map(e => e.second));
+            }
         }
 
         allDistances.Sort();
@@ -2070,7 +2074,7 @@ public static partial class HoloModelExtensions
         {
             foreach (var video2Upload in video.listOfLocalVideoFiles)
             {
-                isValid |= video2Upload.isNotNullAndExists();
+                isValid &= video2Upload.isNotNullAndExists();
             }
         }
 
@@ -3974,7 +3978,7 @@ public static partial class HoloModelExtensions
     {
         HashSet<FileX> allFilesNeeded = new HashSet<FileX>();
 
-        foreach (var slide in slideContainer.getSlidesNeededToWorkOffline(project))
+        foreach (var slide in slideContainer.getSlidesNeededToWorkOffline(project) ?? new HashSet<Slide>())
         {
             VisitorSlideContainerWalker.visit(slide, elem =>
             {
