@@ -298,6 +298,7 @@ public class HoloUploadHelper : MonoBehaviour
             if (proj.Value.allTasksCompleted())
             {
                 uploadQueuePool.Remove(proj.Key);
+                i--;
             }
         }
 
