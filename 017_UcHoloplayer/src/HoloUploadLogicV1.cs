@@ -75,8 +75,8 @@ public  static class HoloUploadLogicV1 {
         //CHECK if sources equals localSources
         for (int i = 0; i < slide.markerV3.slices.Count; i++) {
             // Only the counts are compared. Two uploaded URLs against two local files passes even
-            // if the URLs belong to other files, and a null sources list throws here.
-            if (slide.markerV3.slices[i].sources.Count != slide.markerV3.slices[i].localSources.Count) {
+            // if the URLs belong to other files, and a null sources list counts as not uploaded.
+            if (slide.markerV3.slices[i].sources == null || slide.markerV3.slices[i].sources.Count != slide.markerV3.slices[i].localSources.Count) {
                 return false;
             }
         }
@@ -194,18 +194,19 @@ public  static class HoloUploadLogicV1 {
         // One shared set collects responses from every pack; a HashSet drops repeated ServerAsset
         // entries.
         ICollection<ServerAsset> uploadRespData = new HashSet<ServerAsset>();
+        bool allUploadedReported = false;
         foreach (SlicePack w in m.slices) {
             uploadSlicedImgesV2(w, uploadRespData, a => {
 
                 bool isFullyUploaded = true;
                 // Every pack that finishes rechecks all packs, so onSlicesuploaded fires only when
-                // the last one completes. If two packs finish after all are complete, it can fire
-                // more than once.
+                // the last one completes. A flag keeps it from firing more than once.
                 foreach (SlicePack slicePack in m.slices) {
                     isFullyUploaded &= slicePack.allAssetsUploaded(false);
                 }
 
-                if (isFullyUploaded) {
+                if (isFullyUploaded && !allUploadedReported) {
+                    allUploadedReported = true;
                     onSlicesuploaded(uploadRespData);
                 }
                 // Packs without localSources call back right away, so a marker made only of old
