@@ -1241,6 +1241,11 @@ public static class LoadProjectExtension
 			return;
 		}
 
+		if (file == null)
+		{
+			return;
+		}
+
 		Downloader.downloadFileAsync(getCompleteUrl(s.thumbnailUrl), file, true, onLoaded);
 	}
 
@@ -1516,6 +1521,11 @@ public static class LoadProjectExtension
 		if (file != null && file.exists)
 		{
 			onLoaded(file);
+			return;
+		}
+
+		if (b.brandingLogoUrl.isNullOrEmpty())
+		{
 			return;
 		}
 
