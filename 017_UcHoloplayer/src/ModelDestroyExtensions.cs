@@ -14,7 +14,7 @@ public static class ModelDestroyExtensions {
 		// may use.
 		destroyIElementManagerIfNeeded(p);
 		p.id = null;
-		p._jwSlideContainer = null;
+		destroyCurrentSlideContainer(p);
 		p._projectPathV2 = null;
 		p.projectFileName = null;
 		p.fileUrl = null;
