@@ -67,7 +67,7 @@ namespace Obsolete {
                 SlideContainer holoSlides = slidesJsonFile.loadJsonFile<SlideContainer>();
 
                 //migration
-                holoSlides.updateToLatestDatamodel(holo);
+                holoSlides?.updateToLatestDatamodel(holo);
 
                 if (holoSlides != null) {
                     downloadAllSLides(holo, onProjectLoaded, targetProjectFolder, config, holoSlides); 
@@ -219,11 +219,13 @@ namespace UcHoloplayer.UI {
 
             //after login
             target.AddComponent<LifecycleListener>().setup(
-                null,
                 delegate {
-                    // The AR background is switched off when the screen is left; the scanner is
-                    // turned off only after a login succeeds.
+                    setQrScannerEnabled(true);
+                },
+                delegate {
+                    // The AR background and the scanner are switched off when the screen is left.
                     ARBackground.instance(false).aEx_setEnabled(false);
+                    setQrScannerEnabled(false);
                 },
                 null
             );
