@@ -125,14 +125,14 @@ public class ProjectCheckListCRUD : UiScreen, CrudListEvents<Pair<CheckListItem,
     }
 
     /// <summary>
-    /// A null search string matches every project. Only the project name is lowered, so a search
-    /// string with capitals never matches.
+    /// A null search string matches every project. Both the project name and the search string are
+    /// lowered, so matching ignores case.
     /// </summary>
     public bool onSearchFilterRequest(Pair<CheckListItem, bool> elem, string searchString)
     {
         if (searchString == null) return true;
 
-        return elem.first.project.name.ToLower().Contains(searchString);
+        return elem.first.project.name.ToLower().Contains(searchString.ToLower());
     }
 
     /// <summary>
