@@ -59,6 +59,9 @@ public class ThumbnailView2DImagePresenter : Fullscreen2DImage.ContextFullscreen
     public async void initializeThumbnailViewUI(GameObject thumbnailViewPrefab, SimpleUiScreen ui)
     {
         clearAllGridElements(thumbnailViewPrefab);
+        allImage2DInGrid.Clear();
+        thumbnailImage2dListGO = new BidirectionalDictionary<GameObject, Image2d>();
+        currentSelectedThumbnailPrefab = null;
         map = thumbnailViewPrefab.createUiInjectionLinkMap();
         var popupUI = map.getTargetComp<GameObject>("2DImageThumbnailView");
         // Keeps the loaded slide current, so "view in scene" checks the nodes of the slide the
