@@ -273,7 +273,7 @@ namespace UcHoloplayer.Controller
             List<Pair<Label, bool>> categoriesLabels = new List<Pair<Label, bool>>();
             List<Label> filterLabels = getFilterLabels();
             
-            categoriesLabels.Add(new Pair<Label, bool>(_uncategorizedLabel, selectAll));
+            categoriesLabels.Add(new Pair<Label, bool>(_uncategorizedLabel, selectAll?selectAll:filterLabels.Contains(_uncategorizedLabel)));
             slideContainer.labels.allowedToUse.ForEach(label =>
             {
                 Label newLabel = new Label("");
