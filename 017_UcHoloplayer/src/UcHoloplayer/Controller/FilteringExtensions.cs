@@ -198,7 +198,7 @@ namespace UcHoloplayer.Controller
 
         public string getTitle()
         {
-            return tag.name;
+            return tag == null ? "Uncategorized" : tag.name;
         }
     }
 }
