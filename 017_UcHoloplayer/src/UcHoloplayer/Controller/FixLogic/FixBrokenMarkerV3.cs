@@ -196,9 +196,10 @@ namespace UcHoloplayer.Controller.FixLogic {
             }
 
             var markerV3 = slide.markerV3;
-            // Runs before the slide checks so they compare against the corrected markerV3 type;
-            // markerV3 is not null-checked here, so a slide without one throws when its type is
-            // read.
+            if (markerV3 == null) {
+                return somethingChanged;
+            }
+            // Runs before the slide checks so they compare against the corrected markerV3 type.
             somethingChanged |= markerV3.fixMarkerV3Type();
             if (slide.markerType == "TYPE_CUBE" && markerV3.type == "TYPE_SLICED_SPHERE_V3") {
                 Log.e("Found a broken slide markerType! it's not a cube! => " + slide.sId);
