@@ -19,7 +19,7 @@ namespace UcHoloplayer.Controller.FixLogic
         {
             if (self.fileUrl.isNullOrEmpty()) return;
 
-            if (self.fileUrl.Contains(brokenUrlPrefix))
+            if (HasBrokenUrl(self.fileUrl))
              self.fileUrl = replaceBrokenUrlPrefix(self.fileUrl);
         }
         /// <summary>
