@@ -677,13 +677,13 @@ namespace UcHoloplayer.DataModel
             {
                 s.labels = new Labels();
             }
-            // AR slides keep a null allowedToUse. Every other slide is given a fresh empty list,
-            // which replaces any existing entries.
+            // AR slides keep a null allowedToUse. Every other slide without a list is given a
+            // fresh empty list.
             if (s.labels.allowedToUse == null && s.slideType == "ar")
             {
                 s.labels.allowedToUse = null;
             }
-            else
+            else if (s.labels.allowedToUse == null)
             {
                 s.labels.allowedToUse = new List<Label>();
             }
@@ -1274,9 +1274,9 @@ namespace UcHoloplayer.DataModel
                     DogWalkMap baseVersion = baseIndex > -1 ? baseDogWalkMaps[baseIndex] : null;
                     DogWalkMap onlineVersion = onlineIndex > -1 ? onlineDogWalkMaps[onlineIndex] : null;
 
-                    // The resolution writes into the base list at baseIndex. This assumes the map
-                    // exists in base.
-                    merge(localVersion, baseVersion, onlineVersion, baseDogWalkMaps, (map) => baseDogWalkMaps[baseIndex] = map, m);
+                    // The resolution writes into the base list at baseIndex, or appends when the
+                    // map is not in base.
+                    merge(localVersion, baseVersion, onlineVersion, baseDogWalkMaps, (map) => { if (baseIndex > -1) baseDogWalkMaps[baseIndex] = map; else baseDogWalkMaps.Add(map); }, m);
                 },
                 parentName: "");
             takeVersion(baseDogWalkMaps);
@@ -2786,14 +2786,17 @@ namespace UcHoloplayer.DataModel
             mergeAttribute(self.thumbnail, baseVersion.thumbnail, onlineVersion.thumbnail, m, Tex.t("marker thumbnail"), x => baseVersion.thumbnail = x);
             mergeAttribute(self.onServer, baseVersion.onServer, onlineVersion.onServer, m, "on server", x => baseVersion.onServer = x);
             // The per-slice merge below needs baseVersion.slices to have the same length as the
-            // other lists. A whole-list result is applied first so that the setters line up.
-            if (checkAutomergeAttribute(self.slices, baseVersion.slices, onlineVersion.slices, m) == MergeRes.onlineUsed)
+            // other lists. A whole-list result is applied as is and ends the slice merge.
+            MergeRes slicesResult = checkAutomergeAttribute(self.slices, baseVersion.slices, onlineVersion.slices, m);
+            if (slicesResult == MergeRes.onlineUsed)
             {
                 baseVersion.slices = onlineVersion.slices;
+                return true;
             }
-            if (checkAutomergeAttribute(self.slices, baseVersion.slices, onlineVersion.slices, m) == MergeRes.localUsed)
+            if (slicesResult == MergeRes.localUsed)
             {
                 baseVersion.slices = self.slices;
+                return true;
             }
             Action<string>[] setSlices = new Action<string>[baseVersion.slices.Count];
             for (int i = 0; i < baseVersion.slices.Count; i++)
@@ -2823,8 +2826,8 @@ namespace UcHoloplayer.DataModel
             {
                 onlineVersion = new MeasurementTools();
             }
-            // The camera height result is written to self, not baseVersion.
-            mergeAttribute(self.cameraHeight, baseVersion.cameraHeight, onlineVersion.cameraHeight, m, Tex.t("Camera height"), x => self.cameraHeight = x);
+            // The camera height result is written to baseVersion.
+            mergeAttribute(self.cameraHeight, baseVersion.cameraHeight, onlineVersion.cameraHeight, m, Tex.t("Camera height"), x => baseVersion.cameraHeight = x);
             // When online replaced the whole wall list, self is swapped to it, so the per-id merge
             // sees no local edits.
             if (checkAutomerge(self.walls, baseVersion.walls, onlineVersion.walls, "Measurement Tool", m) == MergeRes.onlineUsed)
@@ -2912,8 +2915,8 @@ namespace UcHoloplayer.DataModel
                     break;
                 default:
                     // Rotation is merged on its own only when the slices showed no change. It is
-                    // written to self.
-                    mergeAttribute(self.rotation, baseVersion.rotation, onlineVersion.rotation, m, Tex.t("rotation"), x => self.rotation = x);
+                    // written to baseVersion.
+                    mergeAttribute(self.rotation, baseVersion.rotation, onlineVersion.rotation, m, Tex.t("rotation"), x => baseVersion.rotation = x);
                     break;
             }
             return true;
@@ -3072,6 +3075,14 @@ namespace UcHoloplayer.DataModel
                 return m.hasMergeChanges();
             }
             MergeRes assigneResult = checkAutomerge(localVersion, baseVersion, onlineVersion, parentName, m);
+            if (assigneResult == MergeRes.localUsed)
+            {
+                takeVersion(localVersion);
+            }
+            else if (assigneResult == MergeRes.onlineUsed)
+            {
+                takeVersion(onlineVersion);
+            }
             if (assigneResult == MergeRes.conflict)
             {
                 var mC = m.registerNewMergeConflict();
@@ -3220,7 +3231,7 @@ namespace UcHoloplayer.DataModel
             mergeAttribute(self.slideNr, baseVersion.slideNr, onlineVersion.slideNr, m, "slide number", x => baseVersion.slideNr = x);
             mergeAttribute(self.telNumber, baseVersion.telNumber, onlineVersion.telNumber, m, "telephone number", x => baseVersion.telNumber = x);
             mergeAttribute(self.url, baseVersion.url, onlineVersion.url, m, "url", x => baseVersion.url = x);
-            mergeAttribute(self.info, baseVersion.info, onlineVersion.info, m, "info text", x => self.info = x, allowStringMagic: true);
+            mergeAttribute(self.info, baseVersion.info, onlineVersion.info, m, "info text", x => baseVersion.info = x, allowStringMagic: true);
             mergeAttribute(self.warningText, baseVersion.warningText, onlineVersion.warningText, m, "warning text", x => baseVersion.warningText = x);
             mergeAttribute(self.urlToAudio, baseVersion.urlToAudio, onlineVersion.urlToAudio, m, "url to audio", x => baseVersion.urlToAudio = x, allowStringMagic: true);
             mergeAttribute(self.fileName, baseVersion.fileName, onlineVersion.fileName, m, "filename", x => baseVersion.fileName = x, allowStringMagic: true);
@@ -3631,8 +3642,8 @@ namespace UcHoloplayer.DataModel
         }
 
         /// <summary>
-        /// Conflicting entries become user questions. The stored resolution writes to baseList at
-        /// localIndex, which is local's position, not base's.
+        /// Conflicting entries become user questions. The stored resolution finds the entry in
+        /// baseList by id and replaces, adds or removes it.
         /// </summary>
         public static void mergeListsAndCreateConflicts<T, X>(List<T> localList, List<T> baseList, List<T> onlineList, string elementName, Func<T, X> getIDFunction, MergeManager mM, Func<T, string> toString = null, string parentName = "") where T : IEquatable<T>
         {
@@ -3643,19 +3654,37 @@ namespace UcHoloplayer.DataModel
                 {
                     var mC = mM.registerNewMergeConflict();
                     mC.mergeCaption = Tex.t("Conflicting element of type {0} in {1}", elementName, mM.getCurrentPath());
-                    mC.localInfoText = localList[localIndex] is string ? localList[localIndex] as string : (toString != null ? toString(localList[localIndex]) : "");
-                    mC.onlineInfoText = onlineList[onlineIndex] is string ? onlineList[onlineIndex] as string : (toString != null ? toString(onlineList[onlineIndex]) : "");
+                    mC.localInfoText = localIndex < 0 ? Tex.t("{0} deleted", elementName) : localList[localIndex] is string ? localList[localIndex] as string : (toString != null ? toString(localList[localIndex]) : "");
+                    mC.onlineInfoText = onlineIndex < 0 ? Tex.t("{0} deleted", elementName) : onlineList[onlineIndex] is string ? onlineList[onlineIndex] as string : (toString != null ? toString(onlineList[onlineIndex]) : "");
+                    X id = getIDFunction(localIndex > -1 ? localList[localIndex] : onlineList[onlineIndex]);
                     mC.useOnlineVersion = () =>
                     {
-                        baseList[localIndex] = onlineList[onlineIndex];
+                        setBaseListEntry(baseList, getIDFunction, id, onlineIndex > -1, onlineIndex > -1 ? onlineList[onlineIndex] : default(T));
                     };
                     mC.useLocalVersion = () =>
                     {
-                        baseList[localIndex] = localList[localIndex];
+                        setBaseListEntry(baseList, getIDFunction, id, localIndex > -1, localIndex > -1 ? localList[localIndex] : default(T));
                     };
                 },
                 parentName
             );
+        }
+
+        private static void setBaseListEntry<T, X>(List<T> baseList, Func<T, X> getIDFunction, X id, bool present, T element)
+        {
+            int index = baseList.FindIndex(x => getIDFunction(x).Equals(id));
+            if (!present)
+            {
+                if (index > -1) baseList.RemoveAt(index);
+            }
+            else if (index > -1)
+            {
+                baseList[index] = element;
+            }
+            else
+            {
+                baseList.Add(element);
+            }
         }
 
         /// <summary>
