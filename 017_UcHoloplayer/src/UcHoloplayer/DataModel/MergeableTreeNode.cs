@@ -154,6 +154,7 @@ namespace UcHoloplayer.DataModel
                             // whichever choice the user picks in the conflict.
                             baseVersion.removeElementAndWaypoint<X, T, R>();
                             MergeConflict newConflict = m.registerNewMergeConflict();
+                            baseVersion.addConflict(newConflict);
                             setConflictCaption(newConflict, localVersion);
                             setConflictLocalMove(newConflict, nodeDict);
                             setConflictOnlineMove(newConflict, nodeDict);
@@ -326,7 +327,7 @@ namespace UcHoloplayer.DataModel
                 T baseParent = baseVersion.getParent();
                 conflict.useLocalVersion += () =>
                 {
-                    baseParent.addChild(localVersion, baseVersion.getChildrenIndexMap(), true);
+                    baseParent.addChild(localVersion, baseParent.getChildrenIndexMap(), true);
                     SwitchVersionOfLocalChildrenToOnlineWhenLocalVersionNotChanged(nodeDict);
                 };
             }
