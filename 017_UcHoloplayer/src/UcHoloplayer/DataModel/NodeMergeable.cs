@@ -298,9 +298,9 @@ namespace UcHoloplayer.DataModel
             }
 
             if (this.color != other.color) return new DifferenceString(Tex.t("Color changed"));
-            // Both differing references and unequal contents count as a change, so two distinct
-            // but equal keyframe objects are still reported as changed.
-            if (this.animationKeyFrames!=other.animationKeyFrames || (animationKeyFrames != null && !animationKeyFrames.Equals(other.animationKeyFrames) )) return new DifferenceString(Tex.t("Animation changed"));
+            // A null on only one side or unequal contents count as a change, so two distinct
+            // but equal keyframe objects are not reported as changed.
+            if ((this.animationKeyFrames == null) != (other.animationKeyFrames == null) || (animationKeyFrames != null && !animationKeyFrames.Equals(other.animationKeyFrames) )) return new DifferenceString(Tex.t("Animation changed"));
             if (this.createdBy != other.createdBy) return new DifferenceString(Tex.t("Creator changed"), Tex.t("New creator: {0}", other.createdBy));
             if (this.createdAt!= other.createdAt) return new DifferenceString(Tex.t("Creation timestamp changed"));
             if (this.modifiedAt != other.modifiedAt) return new DifferenceString(Tex.t("Modification timestamp changed"));
