@@ -250,7 +250,7 @@ public static class SlideNodesLoaderExtensions
         {
             if (!child.isLocationMarkerSlide())
             {
-                var temp = child.slideNodesV2.Count + 1;
+                var temp = (child.slideNodesV2?.Count ?? 0) + 1;
                 if (temp > max) max = temp;
             }
         }
