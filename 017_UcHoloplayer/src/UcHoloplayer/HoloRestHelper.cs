@@ -172,7 +172,13 @@ namespace UcHoloplayer
 				JSONReader jsonReader = IO.newDefaultJsonReader();
 				// The server may return a relative upload path; it is joined to secureUrl so both
 				// forms work.
-				string uploadUrl = jsonReader.Read<HoloUpload.GenerateUploadURLResponse>(text).data.uploadUrl;
+				HoloUpload.GenerateUploadURLResponse generateResponse = jsonReader.Read<HoloUpload.GenerateUploadURLResponse>(text);
+				if (generateResponse?.data == null)
+				{
+					callbackErr?.Invoke(request.error ?? ("Failed to generate upload url for file" + fileToUpload));
+					yield break;
+				}
+				string uploadUrl = generateResponse.data.uploadUrl;
 				if (!RestHelper.isAbsoluteUrl(uploadUrl))
 				{
 					uploadUrl = secureUrl + uploadUrl;
@@ -353,6 +359,7 @@ namespace UcHoloplayer
 		private static IEnumerator uploadHoloProjectCoroutine(string url, string data, Action<string> callback)
 		{
 			UnityWebRequest www = UnityWebRequest.Post(url, data);
+			www.setJsonBody(data);
 			yield return www.Send();
 			if (www.isNetworkError)
 			{
@@ -659,6 +666,7 @@ namespace UcHoloplayer
 					if (taskWithLoggedInUser.IsFaulted)
 					{
 						Log.e(taskWithLoggedInUser.Exception);
+						onLoginResponse(false, null);
 					}
 					else
 					{
