@@ -118,6 +118,7 @@ namespace UcHoloplayer.Photosphere
             // cube.
             face.transform.localScale = new Vector3(-1, 1, 1);
             face.GetComponent<MeshRenderer>().material.SetTexture("_MainTex", texture);
+            face.AddComponent<OnDestroyListener>().onDestroy = () => texture.destroy();
             face.GetComponent<Renderer>().aEx_setShader(Photosphere.USED_SPHERE_SHADER_NAME);
             applyFaceLocalPose(face, sliceNr);
             return face;
