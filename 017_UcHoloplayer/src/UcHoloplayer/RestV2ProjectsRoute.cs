@@ -270,8 +270,11 @@ namespace UcHoloplayer {
 				}
 
 				currentlyLoadingNextPage = true;
+				UnityWebRequest request = null;
 				try {
-					var response = await searchProjects(searchText);
+					var searchTask = searchProjects(searchText);
+					request = currentRequest;
+					var response = await searchTask;
 					currentSearchProjectsResponse = response?.getLegacyResponce();
 					currentlyLoadingNextPage = false;
 					// A null response yields a null result and ends paging.
@@ -279,10 +282,14 @@ namespace UcHoloplayer {
 					return currentSearchProjectsResponse;
 				} catch (Exception e) {
 					Log.e(e);
-					currentlyLoadingNextPage = false;
+					if (request == currentRequest) {
+						currentlyLoadingNextPage = false;
+					}
 					return null;
 				} finally {
-					currentRequest = null;
+					if (request == currentRequest) {
+						currentRequest = null;
+					}
 				}
 			}
 
