@@ -34,12 +34,11 @@ namespace UcHoloplayer.UI
         /// <param name="numberOfTries"></param>
         public void monitorSystemClipboard(GameObject target, int numberOfTries = -1)
         {
-            TextEditor editor = new TextEditor();
-            // Without Paste, systemCopyBuffer can return stale content.
-            editor.Paste(); //THIS IS ESSENTIAL!!! because unity only refreshes the buffer once someone calls this method
-
             target.execOnNextFrame(() =>
             {
+                TextEditor editor = new TextEditor();
+                // Without Paste, systemCopyBuffer can return stale content.
+                editor.Paste(); //THIS IS ESSENTIAL!!! because unity only refreshes the buffer once someone calls this method
 
 
                 //WEBGL - LIMITATION: This will fail.This method seems to work for windows, so in an webgl environment, the user has to explicitly open the url in a new tab.
@@ -74,8 +73,12 @@ namespace UcHoloplayer.UI
 					.ContinueWithV2(t =>
 					{
 						// Reading IsFaulted observes the task's exception so that it does not go
-						// unobserved; the outcome is ignored.
+						// unobserved; a failed check frees the flag so later codes are checked.
 						var ae = t.IsFaulted;
+						if (ae)
+						{
+							this.currentlyCheckingLoginCode = false;
+						}
 					});
 
 				}, 1, 1f, 0.1f);
@@ -104,8 +107,7 @@ namespace UcHoloplayer.UI
 					this.codesRejectedByServer.Add(localPossibleLoginCode);
 				}
 
-				// The flag is reset only here, so if getLoggedInUserV2 throws, checking stays
-				// blocked for good.
+				// The flag is reset here; if getLoggedInUserV2 throws, the caller resets it.
 				this.currentlyCheckingLoginCode = false;
 			});
 
