@@ -53,11 +53,9 @@ namespace UcHoloplayer.UI
         {
             var cmp = new TaskCompletionSource<UserManager>();
             UserManager manager = null;
-            // Only the assignment is marshalled to the main thread, and the result is set right
-            // after the Invoke call, so the task can complete with null if Invoke runs the action
-            // later instead of immediately.
-            MainThread.Invoke(() => { manager = IoC.injectComp<UserManager>(caller); });
-            cmp.SetResult(manager);
+            // The lookup and the result are both set on the main thread, so the task completes
+            // only once the manager has been looked up.
+            MainThread.Invoke(() => { manager = IoC.injectComp<UserManager>(caller); cmp.SetResult(manager); });
             return cmp.Task;
         }
 
