@@ -125,6 +125,10 @@ namespace UcHoloplayer{
                                     await client.SendAsync(request,cancel.Token))
                         {
                             responseMessage.EnsureSuccessStatusCode();
+                            if (responseMessage.Headers.TryGetValues("x-goog-hash", out IEnumerable<string> googHash))
+                            {
+                                responseMessage.Content.Headers.TryAddWithoutValidation("x-goog-hash", googHash);
+                            }
                             return GetUploadedUrlFromResponse(fileToUpload, resp, startTimeUpload, responseMessage.Content.Headers);
                         }
                     }
@@ -219,10 +223,10 @@ namespace UcHoloplayer{
             }
             catch (Exception e)
             {
-                // A cancelled or timed-out chunk returns without an error, so the caller counts it
-                // as uploaded.
+                // A cancelled or timed-out chunk is rethrown without retrying, so the caller does
+                // not count it as uploaded.
                 if (e is TaskCanceledException){
-                    return;
+                    throw;
                 }
                 Log.e($"UploadChunkWithRetry throws an exception, retries left =>{maxRetry}, exception => {e}");
                 // With the default of 5, a chunk is attempted up to six times before the last
