@@ -240,6 +240,7 @@ public static class UploadHoloV3
             else if (!await showUpgradeToCollabProjectDialogV2(uploadedProject, resp))
             {
                 uploadedProject.setStatusToUploadError("Upload failed. Upgrade subscription needed.".t());
+                throw new UploadExceptions.UploadProjectPropertiesException(uploadedProject, "Upgrade subscription needed.".t());
             }
         }
         else if (!resp.error_v2.isNullOrEmpty())
