@@ -288,6 +288,7 @@ namespace ZentaFen.Controller
                     this.refreshUi(f, this.holo, null, vWarning, this.openInBrowserBtn);
                 }, null);
             });
+            this.horizontalPanelGridBottom = injectionLinks.getTargetComp<GameObject>("horizontalPanelGridBottom");
             // Edit mode chooses exactly one warning or action panel, checked in this priority: no
             // plan, then read-only, then blocked by the server, then the project status.
             if(this.controller.allowEditProject())
@@ -412,7 +413,6 @@ namespace ZentaFen.Controller
                 // Returning true lets the cancel, or back, close the screen.
                 return true;
             };
-            this.horizontalPanelGridBottom = injectionLinks.getTargetComp<GameObject>("horizontalPanelGridBottom");
         }
 
         /// <summary>
