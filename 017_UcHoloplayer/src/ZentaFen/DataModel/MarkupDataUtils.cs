@@ -170,9 +170,9 @@ namespace ZentaFen.DataModel
                 return null;
             }
 
-            // Single throws if the assigned id is not in the list exactly once, for example when
-            // that user was removed from the project.
-            return userLists.Single(x => x.userId == node.markupData.assignee.id);
+            // SingleOrDefault returns null if the assigned id is not in the list, for example when
+            // that user was removed from the project, and throws if the id appears more than once.
+            return userLists.SingleOrDefault(x => x.userId == node.markupData.assignee.id);
         }
     }
 }
