@@ -110,9 +110,8 @@ namespace ZentaFen
         {
             MainThread.InvokeAsync(() =>
             {
-                // The token request receives the stored download token for projectId as its
-                // project argument, not projectId itself.
-                getJwtToken(HoloUploadHelper.instance().getDownloadingJwt(projectId), newToken =>
+                // The token request receives projectId as its project argument.
+                getJwtToken(projectId, newToken =>
                 {
                     HoloUploadHelper.instance().addDownloadingJwtForProject(projectId, newToken);
                     onAuthenticated?.Invoke();
@@ -139,9 +138,8 @@ namespace ZentaFen
         {
             try
             {
-                // The request is built from the download token stored for the project, so whatever
-                // getDownloadingJwt returns is what the request carries.
-                var token = await getJwtTokenV2(HoloUploadHelper.instance().getDownloadingJwt(projectId));
+                // The request is built from projectId, so the new token is scoped to that project.
+                var token = await getJwtTokenV2(projectId);
                 HoloUploadHelper.instance().addDownloadingJwtForProject(projectId, token);
             }
             catch (Exception exc)
@@ -461,11 +459,10 @@ namespace ZentaFen
                 var tupleStatusCode = errorTuple.Value;
                 if (tupleStatusCode == ERROR_CODE_401 || tupleStatusCode == ERROR_CODE_403)
                 {
-                    // On 401/403 the recursion keeps the same maxRetry without lowering it. The
-                    // loop only ends when a later attempt succeeds, or when token renewal throws,
-                    // which the catch below then counts down.
+                    // On 401/403 the token is renewed and the status code is thrown, so the catch
+                    // below counts the attempt down like any other failure.
                     await addUploadJwtTokenWithRetryV2(HoloUploadHelper.instance().getProjectIdOfUploadingJwtToken(), maxRetry);
-                    return await createNewSectionWithRetry(newUuid, name, maxRetry);
+                    throw new UploadExceptions.IElementUploadException(HoloUploadHelper.instance().getProjectIdOfUploadingJwtToken(), tupleStatusCode.ToString());
                 }
 
 
@@ -485,15 +482,16 @@ namespace ZentaFen
 
         /// <summary>
         /// Callback variant for section updates. On 401/403 it renews the upload token through the
-        /// obsolete callback path and then repeats with an unchanged maxRetry. Other errors count
+        /// obsolete callback path and then repeats with maxRetry lowered by one. All errors count
         /// maxRetry down to 0 before onError runs.
         /// </summary>
         public static void updateSectionElementWithRetry(string uuid, Dictionary<string, object> body, Action<SectionResponseJson> onSectionUpdated, Action<Exception, long> onError, int maxRetry = 10)
         {
             updateSectionElement(uuid, body, onSectionUpdated, (exc, respCode) =>
             {
-                if (respCode == ERROR_CODE_401 || respCode == ERROR_CODE_403)
+                if ((respCode == ERROR_CODE_401 || respCode == ERROR_CODE_403) && maxRetry > 0)
                 {
+                    maxRetry--;
                     getUploadJwtTokenWithRetry(HoloUploadHelper.instance().getProjectIdOfUploadingJwtToken(), () =>
                     {
                         updateSectionElementWithRetry(uuid, body, onSectionUpdated, onError, maxRetry);
@@ -729,13 +727,21 @@ namespace ZentaFen
             var exception = nullTask.Value;
             if (exception != null)
             {
-                // On 401/403 the download token is renewed and the call repeats without lowering
-                // maxRetry. Only renewal throwing once it has used up its own retries ends this
-                // loop, and in that case defTask is never completed; LogTaskErrors only logs.
-                if (exception.responseCode == ERROR_CODE_401 || exception.responseCode == ERROR_CODE_403)
+                // On 401/403 the download token is renewed and the call repeats with maxRetry
+                // lowered by one. If renewal throws once it has used up its own retries, the last
+                // failure is given back as the result.
+                if ((exception.responseCode == ERROR_CODE_401 || exception.responseCode == ERROR_CODE_403) && maxRetry > 0)
                 {
-                    await getDownloadJwtTokenWithRetryV2(projId, maxRetry);
-                    await getAllImage2dElementsWithRetryFromBackendInMainthread(projId, uuids, defTask, maxRetry);
+                    try
+                    {
+                        await getDownloadJwtTokenWithRetryV2(projId, maxRetry);
+                    }
+                    catch (Exception)
+                    {
+                        defTask.SetResult(nullTask);
+                        return;
+                    }
+                    await getAllImage2dElementsWithRetryFromBackendInMainthread(projId, uuids, defTask, maxRetry - 1);
                     return;
                 }
 
