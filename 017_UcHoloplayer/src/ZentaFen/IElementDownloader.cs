@@ -83,27 +83,30 @@ namespace ZentaFen {
             var task = new System.Threading.Tasks.TaskCompletionSource<bool>();
 
             // The token request is started on the main thread; the returned task finishes when the
-            // JWT is stored. If the request throws, SetResult is never called and callers keep
-            // waiting.
+            // JWT is stored. If the request throws, the returned task is faulted with that error.
             MainThread.InvokeAsync(() => getDownloadTokenIfNeededInMainThread(projId, task).LogTaskErrors());
 
             return task.Task;
         }
 
         static async System.Threading.Tasks.Task getDownloadTokenIfNeededInMainThread(string projId, System.Threading.Tasks.TaskCompletionSource<bool> s) {
-            var jwt = await IElementApiRoute.jwtAuthorizationV2(projId);
-            HoloUploadHelper.instance(true).addDownloadingJwtForProject(projId, jwt);
-            s.SetResult(true);
+            try {
+                var jwt = await IElementApiRoute.jwtAuthorizationV2(projId);
+                HoloUploadHelper.instance(true).addDownloadingJwtForProject(projId, jwt);
+                s.SetResult(true);
+            } catch (Exception e) {
+                s.TrySetException(e);
+                throw;
+            }
         }
 
         static async System.Threading.Tasks.Task downloadLocalThumbnailsIfNeeded(Project proj, List<ChildrenElement> elements) {
             foreach (var child in elements) {
-                var img2d = IElementLiteDB.instance(proj).getIElement(child.uuid);
+                var img2d = IElementLiteDB.instance(proj).getIElement(child.uuid) as Image2d;
                 if (img2d != null && img2d.thumbnailUrl.isNullOrEmpty() == false) {
-                    // Any element with a non-empty thumbnailUrl is cast to Image2d; a stored
-                    // element of another type becomes null and makes downloadThumbnailImg2dV2
-                    // throw.
-                    await IElementDownloader.downloadThumbnailImg2dV2(proj, img2d as Image2d);
+                    // Only stored Image2d elements with a non-empty thumbnailUrl are downloaded;
+                    // elements of other types are skipped.
+                    await IElementDownloader.downloadThumbnailImg2dV2(proj, img2d);
                 }
             }
         }
@@ -112,8 +115,7 @@ namespace ZentaFen {
         /// download a thumbnail image of a img2d
         /// </summary>
         static async System.Threading.Tasks.Task downloadThumbnailImg2dV2(Project proj, Image2d img2d) {
-            // Thrown instead of skipped, so a queued task fails for an element with no thumbnail
-            // and its full image is not downloaded.
+            // Thrown instead of skipped, so callers check for a thumbnail before calling.
             if (img2d == null || img2d.thumbnailUrl.isNullOrEmpty()) {
                 throw new ArgumentNullException("img2d.thumbnailUrl");
             }
@@ -145,7 +147,9 @@ namespace ZentaFen {
                 // Thumbnail first, then the full image; the returned tasks are only queued, and
                 // callers must await them.
                 download2DImageTasks.Add(downloadQueue.addBackgroundTask(async () => {
-                    await downloadThumbnailImg2dV2(proj, img2d);
+                    if (img2d.thumbnailUrl.isNullOrEmpty() == false) {
+                        await downloadThumbnailImg2dV2(proj, img2d);
+                    }
                     await downloadImg2d(proj, img2d);
                     return true;
                 }));
