@@ -165,9 +165,10 @@ namespace ZentaFen
                     element.rootUuid = dbRootId;
                     this.iElements.Update(element);
                 }
-                else
+                else if (!(x.modifiedFieldLists.ContainsKey("deleted") && Equals(x.modifiedFieldLists["deleted"], true)))
                 {
-                    // A mutation without its element cannot be uploaded, so it is dropped.
+                    // A mutation without its element cannot be uploaded unless it carries the
+                    // deletion, so it is dropped.
                     Log.e("IElement is null but Mutation is not!");
                     this.removeMutationIElement(x.uuid);
                 }
