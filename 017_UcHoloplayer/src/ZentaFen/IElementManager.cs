@@ -286,7 +286,8 @@ namespace ZentaFen
 
                 // Saves to the path from getIElementFileX, i.e. the hashed-url name for
                 // remote-only images.
-                this.getIElementFileX(image, false).downloadFileAsync(image.url, true, savedFullImage =>
+                var target = this.getIElementFileX(image, false) ?? new FileX(Path.ChangeExtension(image.localImagePath, ".jpg"), true);
+                target.downloadFileAsync(image.url, true, savedFullImage =>
                 {
                     if (savedFullImage.isNotNullAndExists())
                     {
@@ -304,9 +305,9 @@ namespace ZentaFen
         {
             // For local images this path comes from getIElementFileX and may be null if the file
             // is already gone.
-            this.getIElementFileX(iElementToDelete, false).aEx_delete(safeDeleteMode: true);
-            if (iElementToDelete.type == "Image2d")
+            if (iElementToDelete is Image2d && iElementToDelete.type == "Image2d")
             {
+                this.getIElementFileX(iElementToDelete, false).aEx_delete(safeDeleteMode: true);
                 this.getIElementFileX(iElementToDelete, true).aEx_delete(safeDeleteMode: true);
             }
         }
