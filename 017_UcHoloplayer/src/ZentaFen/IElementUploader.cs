@@ -305,8 +305,10 @@ namespace ZentaFen {
                     uploadImageThumbnailAndSetThumbnailURL(proj,
                             image2dToUpload, thumbnailFileWithCache)
                         .ContinueWith(task => {
-                            if (task.IsFaulted || task.IsCanceled) {
+                            if (task.IsFaulted) {
                                 tcs.SetException(task.Exception);
+                            } else if (task.IsCanceled) {
+                                tcs.SetCanceled();
                             } else {
                                 tcs.SetResult(true);
                             }
