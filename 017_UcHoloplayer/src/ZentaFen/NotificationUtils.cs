@@ -207,10 +207,9 @@ namespace ZentaFen
             // If we change it back to the value it was, we need to clear out the change. 
             if (needToBeChanged.previous != null && needToBeChanged.previous.Equals(newValue))
             {
-                // previous is cleared and current keeps the value. The changed flag is left as it
-                // was.
+                // previous is kept and current keeps the value. The changed flag is cleared.
                 needToBeChanged.current = newValue;
-                needToBeChanged.previous = default(T);
+                needToBeChanged.changed = false;
                 return;
             }
 
