@@ -189,11 +189,11 @@ namespace ZentaFen
 
 			Pair<Project,bool> toReplace = getPairFromList(projectsList, project);
 
-			// An existing entry is replaced only when it holds this same instance; otherwise
-			// nothing changes and false is returned.
-			if (toReplace.first != project)
+			// An existing entry is replaced only when it holds a different instance; if it holds
+			// this same instance, nothing changes and false is returned.
+			if (toReplace.first == project)
 			{
-				//project here and parameter arent the same instance
+				//project here and parameter are the same instance
 				return false;
 			}
 			
@@ -202,7 +202,7 @@ namespace ZentaFen
 			if (success)
 			{
 				// The old pair's project is destroyed only after a successful replace. Here it is
-				// the same object that was just reinserted.
+				// a different object from the one just inserted.
 				toReplace.first.Destroy();
 			}
 
