@@ -884,7 +884,7 @@ namespace ZentaFen
         }
 
         /// <summary>
-        /// Builds a new project whose slide list is filled with the source's slide objects.
+        /// Builds a new project whose slide list is filled with copies of the source's slides.
         /// Floorplan images and latest 360 photos are then copied into the clone's folders.
         /// </summary>
         public static void cloneProject(this Project project)
@@ -899,7 +899,7 @@ namespace ZentaFen
                 {
                     slide.isFloorplanSlide();
 
-                    clonedProject.getSlideContainer().slides.Add(slide);
+                    clonedProject.getSlideContainer().slides.Add(JToken.FromObject(slide).ToObject<Slide>());
                     return false;
                 }
                 return true;
