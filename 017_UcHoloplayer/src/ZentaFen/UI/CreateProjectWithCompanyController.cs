@@ -185,6 +185,7 @@ namespace ZentaFen.UI
                     }
                     controllerDelegate.OnGroupDropdownItemSelected(false);
                     selectedGroupId = group.id;
+                    selectedProjectManagerId = null;
                     // The returned task is not awaited, so the manager list fills after this
                     // handler returns.
                     GetProjectManagerDropdownItems(dropdownsDataModel.companyId, group.id);
@@ -215,9 +216,14 @@ namespace ZentaFen.UI
                 controllerDelegate.UpdateProjectManagerDropdown();
                 return;
             }
+            var requestItems = projectManagerDropdownItems;
             try
             {
                 var userGroupDetails = await HoloRestHelper.GetUserGroupDetails(companyId, groupId);
+                if (requestItems != projectManagerDropdownItems)
+                {
+                    return;
+                }
                 var groupDetailsMembers = userGroupDetails.members;
                 foreach (var groupDetailsMember in groupDetailsMembers)
                 {
