@@ -34,8 +34,9 @@ namespace EltaZo
             {
                 modelDelegate.ErrorOccured();
                 Log.e(e);
+                return;
             }
-            // The flag is set after the catch too, so a failed download also counts as done.
+            // The flag is set only after a successful download, so a failed one can be retried.
             isProjectDownloaded = true;
             modelDelegate.ModelDownloadProjectProgressFinished();
         }
