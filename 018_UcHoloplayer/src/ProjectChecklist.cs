@@ -273,8 +273,7 @@ public class ProjectChecklist : UiScreen
         private string statusSubText;
         
         /// <summary>
-        /// Once set to false this stays false when the row object is reused for another project,
-        /// since it is never reset to true.
+        /// Reset to true at the start of each setupUi call, then set to false for locked projects.
         /// </summary>
         private bool changeable = true;
 
@@ -285,6 +284,7 @@ public class ProjectChecklist : UiScreen
         {
             Project E_projekt = pair.first;
             bool synced = pair.second;
+            changeable = true;
             Sprite syncimage = cloudImg;
             // This default text stays only when neither status branch below replaces it.
             statusSubText = "Last modified at: " + getProjTimeStamp(E_projekt);
