@@ -15,6 +15,7 @@ namespace UcCamera.TakeImagesIn360.Commands
         private FileX projectFolder;
         private Slide currentSlide;
         private GameObject createdGo;
+        private Node createdNode;
 
         public CmdPlaceCurrentCamFrameIn3dSpace(Slide currentSlide, FileX projectFolder)
         {
@@ -31,6 +32,7 @@ namespace UcCamera.TakeImagesIn360.Commands
             // call.
             new3dImagePlaneFor(createdGo, (Node newNode) =>
             {
+                createdNode = newNode;
                 currentSlide.nodes.Add(newNode);
             });
             return true;
@@ -99,7 +101,12 @@ namespace UcCamera.TakeImagesIn360.Commands
 
         public bool _undo()
         {
-            // Undo destroys the plane only; the node added to currentSlide.nodes stays.
+            // Undo destroys the plane and removes the node added to currentSlide.nodes.
+            if (createdNode != null)
+            {
+                currentSlide.nodes.Remove(createdNode);
+                createdNode = null;
+            }
             return createdGo.aEx_destroy(false);
         }
 
