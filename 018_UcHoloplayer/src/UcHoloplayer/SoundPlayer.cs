@@ -48,7 +48,7 @@ namespace UcHoloplayer
 
             new Downloader().downloadToFolderIfNeededAsync(url, folderToDownloadTo, fallbackFileName, audioFile =>
             {
-                if (!playAsapViaUrl)
+                if (!playAsapViaUrl || audioSource == null)
                     createAudioClipFor("file://" + audioFile, playDirectly);
             });
         }
@@ -107,6 +107,12 @@ namespace UcHoloplayer
                     while (!soundRequest.isDone && (System.DateTime.Now - startTime).TotalMilliseconds < maxMillis)
                     {
                         System.Threading.Thread.Sleep(30);
+                    }
+                    if (!soundRequest.isDone)
+                    {
+                        soundRequest.Abort();
+                        Log.e("not loaded in time, t=" + tryThisType);
+                        return false;
                     }
 
                     clip = DownloadHandlerAudioClip.GetContent(soundRequest);
