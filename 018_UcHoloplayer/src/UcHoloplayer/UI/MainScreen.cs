@@ -280,7 +280,7 @@ namespace UcHoloplayer.UI
 
                         List<Project> projects = new List<Project>();
                         // The list starts with only a placeholder at offset 0. The first page is
-                        // fetched once the list UI reaches that entry, at offset 12.
+                        // fetched once the list UI reaches that entry, at offset 0.
                         addNewPlaceholderProject(projects, 0);
                         ui.show(new ProjectListUi(projects, actionBar, openHoloProject, cachedHolosFolder), false);
                     }
@@ -437,8 +437,8 @@ namespace UcHoloplayer.UI
             p.name = "Loading holo " + offset + " - " + (offset + nrOfProjectsPerExplorePage) + "...";
             // The placeholder carries the action that loads the next page, so reaching it in the
             // list triggers loading and each loaded page appends a fresh placeholder. For offset 0
-            // the label reads "Loading holo 0 - 12..." and the next request uses offset 12.
-            p.onItemInListReached = createLoadMoreProjectsAction(projects, offset + nrOfProjectsPerExplorePage, p);
+            // the label reads "Loading holo 0 - 12..." and the request uses offset 0.
+            p.onItemInListReached = createLoadMoreProjectsAction(projects, offset, p);
 
             projects.Add(p);
         }
@@ -454,7 +454,7 @@ namespace UcHoloplayer.UI
             {
                 // When the page arrives, the placeholder that triggered it is removed before the
                 // new projects are appended, so at most one placeholder sits at the end of the
-                // list. The next placeholder is built with this offset, so its own load asks for
+                // list. The next placeholder is built with offset + 12, so its own load asks for
                 // offset + 12.
                 HoloRestHelper.loadPublicHolos(delegate (HoloProjectListResponse r)
                 {
@@ -463,7 +463,7 @@ namespace UcHoloplayer.UI
                         projects.Remove(parentPlaceholderProject);
                     }
                     projects.AddRange(r.data.data);
-                    addNewPlaceholderProject(projects, offset);
+                    addNewPlaceholderProject(projects, offset + nrOfProjectsPerExplorePage);
                     // The list UI is told through the event bus to redraw, because the shared list
                     // was changed in place and not replaced.
                     EventBus.Broadcast("listUiForceRefresh");
@@ -815,7 +815,7 @@ namespace UcHoloplayer.UI
             var wrapper = new GameObject("3dUiWrapper for project " + projectUrl);
             HoloRestHelper.loadHoloFromUrl(projectUrl, delegate (Project project)
             {
-                if (!project.thumbnailUrl.isNullOrEmpty())
+                if (project != null && !project.thumbnailUrl.isNullOrEmpty())
                 {
                     wrapper.aEx_addChild(new3dUiForProject(f, d, project));
                 }
