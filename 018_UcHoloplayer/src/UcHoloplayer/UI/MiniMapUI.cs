@@ -46,6 +46,7 @@ namespace UcHoloplayer.UI
         public void setMiniMap(SimpleUiFactory f, GameObject parentHorizontalContainer, GameObject parentVerticalPanel, GameObject verticalPanelChild, Action<bool> onMapExpanded = null) {
             //cache to outer scope.
             this.onMapExpanded = onMapExpanded;
+            miniMapUIGO = verticalPanelChild;
 
             RemoteContr dropdownContrForFloorplan = new RemoteContr();
 
@@ -65,7 +66,8 @@ namespace UcHoloplayer.UI
             else {
 
                 //get reference to floorplan image
-                floorplanSpriteGO = getFloorplanGO(zenterio.getActiveFloorplanSlide(), zenterio.getActiveFloorplanSlide().floorplanDetails);
+                Slide shownFloorplanSlide = zenterio.getActiveFloorplanSlide() ?? floorplanSlides[0];
+                floorplanSpriteGO = getFloorplanGO(shownFloorplanSlide, shownFloorplanSlide.floorplanDetails);
 
                 //Scene scripting
                 floorplanSpriteGO.AddComponent<DraggableV3>();
@@ -314,7 +316,11 @@ namespace UcHoloplayer.UI
             floorplanSpriteGO.transform.localPosition = new Vector3(0, -floorplanParentLayoutRecT.GetHeight() / 2, 0);
             // Moving the plan by the offset between its own position and the marker's brings the
             // marker to where the plan's origin was, centring the current point.
-            var child = floorplanSpriteGO.aEx_GetChild(zenterio.activeSlide.sId.ToString());
+            long waypointId = zenterio.activeSlide.sId;
+            if (zenterio.activeSlide.isTimetravelChild()) {
+                waypointId = zenterio.activeSlide.getParentSlide().sId;
+            }
+            var child = floorplanSpriteGO.aEx_GetChild(waypointId.ToString());
             var moveVector = floorplanSpriteGO.transform.position - child.transform.position;
             floorplanSpriteGO.transform.position += moveVector;
         }
