@@ -273,6 +273,14 @@ namespace UcHoloplayer.UI
                     return false;
                 }
 
+                EventBus.RemoveEventListener(this, ZenterioV2.EVENT_UI_CHANGED);
+                EventBus.RemoveEventListener(this, "Split screen slide changed");
+                EventBus.RemoveEventListener(this, "UI event for split screen");
+                HoloCommandShowFileHelper.getSingleton().aEx_destroy();
+
+                zenterio.aEx_destroyGameObject();
+                zenterio.destroyZenterio();
+
                 return true;
             };
 
@@ -505,11 +513,11 @@ namespace UcHoloplayer.UI
                         if (newActiveSlide.getParentSlide() != oldActiveSlide)
                         {
                             // Unlike the main-view handler there is no null check on
-                            // DropDownParent here, and the new dropdown is built for the split
-                            // view while being placed in the main bar.
-                            uiMapTT.getTargetComp<GameObject>("DropDownParent")
+                            // DropDownParent here; the new dropdown is built for the split
+                            // view and placed in the right picker.
+                            uiMapTTRightScreen.getTargetComp<GameObject>("DropDownParent")
                                 .aEx_destroyAllChildren();
-                            uiMapTT.getTargetComp<GameObject>("DropDownParent")
+                            uiMapTTRightScreen.getTargetComp<GameObject>("DropDownParent")
                                 .aEx_addChild(setupTimeTravelDropdown(f, uiMapTTRightScreen, zenterio, true), false);
                         }
                     }
@@ -554,11 +562,12 @@ namespace UcHoloplayer.UI
             var parentSlide = newActiveSlide.getParentSlide();
             var isSameParentSlide = hasTheSameParentSlide(oldActiveSlide, newActiveSlide);
 
-            // With the same parent, the entries only change when that parent is a floorplan, as
-            // siblings under a floorplan are separate spots rather than captures of one spot.
+            // With the same parent, the entries only change when that parent is a floorplan or
+            // absent, as siblings under a floorplan or at top level are separate spots rather
+            // than captures of one spot.
             if (isSameParentSlide)
             {
-                return parentSlide.isFloorplanSlide();
+                return parentSlide == null || parentSlide.isFloorplanSlide();
             }
 
             // Reached only when the parents differ, so this is always true.
