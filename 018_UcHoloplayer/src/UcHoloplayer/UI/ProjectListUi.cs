@@ -55,6 +55,7 @@ namespace UcHoloplayer.UI
             private ProjectListUi m = null;
 
             private Text textComp = null;
+            private Project boundProject = null;
 
             public GameObject setupUi(GameObject reusableObj, SimpleUiScreen ui, SimpleUiFactory f, Project p)
             {
@@ -91,17 +92,18 @@ namespace UcHoloplayer.UI
                 // Clears the old image before loading, so a recycled row does not show the
                 // previous project's thumbnail.
                 f.setupAsImage(imgObj, null);
+                boundProject = p;
 
                 UnityEngine.Events.UnityAction<GameObject> onSelect = (GameObject a) => { m.onProjectSelected(p); };
                 f.setOnClick(imgObj, onSelect, true);
 
                 if (!p.thumbnailUrl.isNullOrEmpty())
                 {
-                    // The callback may arrive late; with a recycled row, a slower earlier download
-                    // could overwrite a newer thumbnail.
+                    // The callback may arrive late; it is ignored when the row has since been
+                    // bound to another project.
                     HoloRestHelper.downloadThumnailForProject(m.d, p, m.cachedHolosFolder, thumbFile =>
                     {
-                        if (reusableObj != null && thumbFile != null)
+                        if (reusableObj != null && thumbFile != null && boundProject == p)
                         {
                             GameObject imgParent = reusableObj.aEx_GetChild("Image");
 
