@@ -78,8 +78,7 @@ namespace UcHoloplayer.UI
             verticalBar.aEx_addChild(horizontalPanel);
 
             // On a slide change, the new entry is highlighted first and only then is the old
-            // entry's background removed; if both map to the same entry, that entry ends up with
-            // no highlight.
+            // entry's background removed, unless both map to the same entry.
             EventBus.AddEventListener<Slide, Slide>(this, "leftOldSlide", (Slide oldActiveSlide, Slide newActiveSlide) =>
             {
                 // No old slide means there is nothing to clear, so the new slide is not
@@ -98,7 +97,7 @@ namespace UcHoloplayer.UI
                 }
 
                 var fpEntry = this.slidePanelEntryMap.getValue(oldSidebarSlide, null);
-                if (fpEntry != null)
+                if (fpEntry != null && oldSidebarSlide != getSlideOfSidebar(newActiveSlide))
                 {
                     // Removing the Image drops the highlight, since marking adds an Image with a
                     // dark colour.
