@@ -86,10 +86,10 @@ namespace UcHoloplayer
                     });
                     host.setOnClientConnectedCallback(con =>
                     {
-                        // A late joiner gets the current slide id as a raw string, not a
+                        // A late joiner gets the current slide id as an "enteredNewSlide"
                         // KeyValueMessage.
                         if (Zenterio.instance != null && Zenterio.instance.activeSlide != null)
-                            host.sendDataToClientX(Zenterio.instance.activeSlide.sId + "", con);
+                            host.sendDataToClientX(newKeyValueMessage("enteredNewSlide", Zenterio.instance.activeSlide.sId + ""), con);
                     });
                     host.setOnAllClientsDisconnectedCallback(con =>
                     {
