@@ -340,9 +340,8 @@ namespace UcHoloplayer {
             cam.setCullingLayerIsRendered(cullingLayerId, true);
             zoom.aEx_setEnabled(true);
 
-            // The camera is moved to the screen point of pos, not to pos itself; for Vector3.zero
-            // the result depends on the camera's current view.
-            Vector3 myPos = cam.WorldToScreenPoint(pos);
+            // The camera is moved to pos in world space.
+            Vector3 myPos = pos;
             cam.transform.position = myPos;
         }
 
