@@ -35,6 +35,9 @@ namespace UcInput {
 
         private void OnEnable() {
             gyro = GetComponent<PosePredictingGyroController>();
+            if (samplingRoutine == null && orientationDeltas != null && initialCompassHeading != 0) {
+                samplingRoutine = StartCoroutine(CompassSampling());
+            }
         }
 
         void Start(){
@@ -54,10 +57,16 @@ namespace UcInput {
 
         void initCompass() {
             //wait for the compass to deliver the first offsets, to init
-            while (initialCompassHeading == 0) {
+            if (initialCompassHeading == 0) {
                 initialCompassHeading = Input.compass.magneticHeading;
+                if (initialCompassHeading == 0) {
+                    MonoCommandFactory.execOnNextUpdate(gameObject, () => initCompass());
+                    return;
+                }
             }
-            samplingRoutine = StartCoroutine(CompassSampling());
+            if (samplingRoutine == null) {
+                samplingRoutine = StartCoroutine(CompassSampling());
+            }
         }
 
         /// <summary>
