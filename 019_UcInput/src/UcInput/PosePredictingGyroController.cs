@@ -53,6 +53,7 @@ namespace UcInput
             OnRotation = new UnityEventQuaternion();
 
          lastOrientation = Screen.orientation;
+         setScreenTransform( lastOrientation );
          compFilter = new ComplementaryFilter( kFilter );
          posePredictor = new PosePredictor( predictionTimeInSec );
          AndroidJavaObject currActivity = new AndroidJavaClass( "com.unity3d.player.UnityPlayer" ).GetStatic<AndroidJavaObject>( "currentActivity" );
