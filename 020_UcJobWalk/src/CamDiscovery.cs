@@ -57,6 +57,11 @@ public class CamDiscovery
     public void collectAllCamerasFoundV2(GameObject listener, Action<Dictionary<string, string>> onCamerasCollected)
         => collectAllCamerasFound(SERVICE_TYPE, THETA_SERVICE_NAME, listener, thetaNames => {
             var result = new Dictionary<string, string>();
+            if (thetaNames.Count == 0)
+            {
+                onCamerasCollected(result);
+                return;
+            }
             foreach (var t in thetaNames)
             {
                 var thetaName = t;
