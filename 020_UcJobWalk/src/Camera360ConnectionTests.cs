@@ -127,7 +127,8 @@ public class Camera360ConnectionTests : MonoBehaviour
     {
         info.text = "";
        var cam = (this.camera360 as InstaOneXOSC);
-        cam.exportDummy();
+        if (cam != null)
+            cam.exportDummy();
     }
 
     public static FileX saveToJpgAsync(byte[] jpgBytes, FileX folder)
