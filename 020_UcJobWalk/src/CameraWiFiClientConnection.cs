@@ -283,6 +283,11 @@ public class CameraWiFiClientConnection : MonoBehaviour {
         var req = UnityWebRequest.Get(uri);
         req.setJsonBody("{}");
         var resp = req.SendV2(61000);
+        // A reply with a status reaches onResult, which reports its errors itself.
+        resp.onError = (e) =>
+        {
+            if (req.isNetworkError) onErr?.Invoke(e);
+        };
         resp.onResult = (req) =>
         {
             // A 200 reply with an empty body invokes neither callback.
@@ -419,6 +424,8 @@ public class CameraWiFiClientConnection : MonoBehaviour {
         if (headers == null)
         {
             UnityEngine.Debug.LogWarning("response headers is null!");
+            onErr?.Invoke(e);
+            return;
         }
         var header = headers.TryGetValue("WWW-Authenticate");
         if (header != null)
@@ -428,6 +435,7 @@ public class CameraWiFiClientConnection : MonoBehaviour {
         else
         {
             onErr?.Invoke(new Exception("WWW-Authenticate response header was missing", e));
+            return;
         }
         this.sendRequestWithAuthHeader(uri, jsonBody, onSucc, onErr, httpMethod);
     }
