@@ -19,6 +19,7 @@ public class DetectTheta : MonoBehaviour
     public float updateRateInS = 1f;
 
     private string[] availableDrives;
+    private Coroutine checkDrivesRoutine;
 
     private List<string> thetaPhotoFolders = new List<string>()
     {
@@ -33,12 +34,16 @@ public class DetectTheta : MonoBehaviour
     void OnEnable()
     {
         this.availableDrives = Directory.GetLogicalDrives();
-        StartCoroutine(checkDrives());
+        this.checkDrivesRoutine = StartCoroutine(checkDrives());
     }
 
     void OnDisable()
     {
-        StopCoroutine(checkDrives());
+        if (this.checkDrivesRoutine != null)
+        {
+            StopCoroutine(this.checkDrivesRoutine);
+            this.checkDrivesRoutine = null;
+        }
 
     }
 
