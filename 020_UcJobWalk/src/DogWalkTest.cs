@@ -59,8 +59,7 @@ public class DogWalkTest : MonoBehaviour
 
     /// <summary>
     /// Euler angles are divided by 360 so each axis falls in 0..1 before being scaled into degrees
-    /// by the caller. Angles wrap, so a small tilt below the start gives about -1 rather than a
-    /// small negative value.
+    /// by the caller. Angles wrap, so the caller takes the shortest signed difference from the start.
     /// </summary>
     private Vector3 getGyroAngle() => ConvertRotation(gyro.attitude).eulerAngles / 360;
 
@@ -247,7 +246,10 @@ public class DogWalkTest : MonoBehaviour
                                                          // Subtracting the attitude captured when tilt mode
                                                          // was toggled makes the phone's pose at that moment
                                                          // the neutral body pose.
-                                                         var     euler      = getGyroAngle() - startAngle;
+                                                         var     angle      = getGyroAngle();
+                                                         var     euler      = new Vector3(Mathf.DeltaAngle(startAngle.x * 360, angle.x * 360),
+                                                                                          Mathf.DeltaAngle(startAngle.y * 360, angle.y * 360),
+                                                                                          Mathf.DeltaAngle(startAngle.z * 360, angle.z * 360)) / 360;
 
                                                          var quat = Quaternion.Euler(euler.x * 25, euler.y * 45, euler.z * 25);
                                                          controller.setBodyOrientation(quat, move.y, error =>
@@ -493,16 +495,17 @@ public class DogWalkTest : MonoBehaviour
     public async void onWaypointClicked(FeedbackTestUIText text)
     {
         cancellationTokenSource?.Cancel();
-        cancellationTokenSource = new CancellationTokenSource();
-        var error              = await controller.moveToLocation(text.id, cancellationTokenSource.Token);
+        var cts                 = new CancellationTokenSource();
+        cancellationTokenSource = cts;
+        var error              = await controller.moveToLocation(text.id, cts.Token);
         // Skipped when this move was cancelled by a newer click or StopMission, so a stale move
         // doesn't start waiting.
-        if (!cancellationTokenSource.IsCancellationRequested)
+        if (!cts.IsCancellationRequested)
         {
             Debug.Log("Finished Moving to waypoint: " + text.id + " With error: " + error);
             // After arriving, the robot waits at the waypoint for the given duration under the
             // same token, so StopMission also ends the wait.
-            var       waitError = await controller.waitAtLocation(60, false, cancellationTokenSource.Token);
+            var       waitError = await controller.waitAtLocation(60, false, cts.Token);
             Debug.Log("Finished wait at waypoint error: " + waitError);
         }
     }
