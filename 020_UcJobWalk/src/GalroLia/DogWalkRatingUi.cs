@@ -85,9 +85,13 @@ namespace GalroLia
                
             
 
-            // The listener is registered against target, so star clicks reach countRatings through
-            // the event bus rather than directly.
-            EventBus.AddEventListener<string>(target, EVENT_START_BUTTON_CLICKED, (string buttonClicked) => {
+            // The listener is registered against the dialog prefab, so star clicks reach countRatings
+            // through the event bus rather than directly.
+            EventBus.AddEventListener<string>(prefab, EVENT_START_BUTTON_CLICKED, (string buttonClicked) => {
+                if (prefab == null)
+                {
+                    return;
+                }
                 switch (buttonClicked)
                 {
                     case Icon1:
