@@ -303,9 +303,9 @@ namespace GalroLia.Osc
         private void connectToCamera(Action onCameraConnected, Action onError, string ip, int timeout)
         {
             isSearching = false;
-            // Only a camera that is not connected moves to connecting. A repeated _connect success
-            // cannot reset a live or pending connection.
-            if (status != CameraStatus.notConnected) return;
+            // A camera that is not already connecting moves to connecting. A repeated _connect
+            // success cannot reset a pending connection.
+            if (status == CameraStatus.connecting) return;
 
             setStatus(InstaProOSC.CameraStatus.connecting);
             getCameraState(timeout, (state) =>
