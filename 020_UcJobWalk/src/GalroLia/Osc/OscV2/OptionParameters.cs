@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace UcJobWalk.Osc.OscV2
 {
@@ -78,7 +79,7 @@ namespace UcJobWalk.Osc.OscV2
             // Example: 2024:03:05 14:07:09+09:00 — colons in the date part, and zzz adds the local
             // offset of the DateTime.
             var datePattern = "yyyy:MM:dd HH:mm:sszzz";
-            var dateTimeZone = date.ToString(datePattern);
+            var dateTimeZone = date.ToString(datePattern, CultureInfo.InvariantCulture);
 
             //Starting from OSC_SDK v2.0, without the session ID other parameters cannot be changed. 
             if (!sessionID.isNullOrEmpty())
