@@ -172,6 +172,7 @@ namespace GalroLia
                         return;
                     }
                     // if container null
+                    projToUpload.setStatus(HoloStatus.pendingUpload);
                     onProjectPreparedUploaded?.Invoke(false);
                 });
             });
