@@ -215,6 +215,10 @@ namespace JallaRex.UI
       }
       else
       {
+        if (countdownCR != null)
+        {
+          return;
+        }
         enableStart();
         BotManager.shared().waitAtLocation(COUNTDOWN_SECONDS + 3);
         countdown(COUNTDOWN_SECONDS, () =>
@@ -396,6 +400,7 @@ namespace JallaRex.UI
     {
       if (seconds < 0)
       {
+        countdownCR = null;
         completion?.InvokeIfNotNull();
         return;
       }
