@@ -71,6 +71,7 @@ public static class JobWatchPluginHelper {
             e => {
                 ProgressScreen.showProgress("isPluginInstalled_task", 100, true);
                 Log.e(e);
+                failToConnect(onConnected);
             });
     }
     
@@ -158,6 +159,7 @@ public static class JobWatchPluginHelper {
                     //User did not give us a password, 
                     () => {
                         Toast.show(Tex.t("Setup password canceled!"));
+                        failToConnect(onConnected);
                     }
                 ));
             },
@@ -208,6 +210,7 @@ public static class JobWatchPluginHelper {
         ProgressScreen.showProgress("isValidForLivestream_task");        
         camWifiClientConnection.deleteAuthHeader();
         ProgressScreen.showProgress("isValidForLivestream_task", 100);
+        onCameraLivestreamConfigured?.Invoke(true);
     }
     
     public static void checkCameraPasswordV2(
