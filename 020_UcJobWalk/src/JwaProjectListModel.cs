@@ -232,6 +232,7 @@ public class JwaProjectListModel
         searchProjectsListService = null;
           
         onlineProjects.Clear();
+        searchOnlineProjects.Clear();
          
         modelDelegate?.modelDidUpdate();
     }
@@ -438,9 +439,9 @@ public class JwaProjectListModel
             // Filter search result & onlineProjects with local project to prevent UI update repeatedly
             if (searchResult != null && !searchResult.data.isNullOrEmpty())
             {
-                // Each page that has data replaces the shown results, so only the newest page is
-                // listed; an empty or failed page keeps the old results.
-                searchOnlineProjects.Clear();
+                // A first page that has data replaces the shown results and later pages are
+                // appended; an empty or failed page keeps the old results.
+                if (isFirstRequest) searchOnlineProjects.Clear();
 
                 var filteredProjects = searchResult.data.Where(p 
                     => !localProjects.AnyIncludingFilterObject(e =>
