@@ -76,13 +76,12 @@ public class MarkupDialogView : IMarkupModelDelegate
             // The order of these items must match the indices returned by
             // GetMarkupStatusToStartWith, e.g. "In Progress" is index 2 in both.
             dropdownItems.Add(newDropdownItem("-", StatusDidSelect));
-            // Display labels are translated, but StatusDidSelect receives the translated text, so
-            // a saved status only maps back to an index when the translation equals the English
-            // key.
-            dropdownItems.Add(newDropdownItem("Open".t(), StatusDidSelect));
-            dropdownItems.Add(newDropdownItem("In Progress".t(), StatusDidSelect));
-            dropdownItems.Add(newDropdownItem("To Review".t(), StatusDidSelect));
-            dropdownItems.Add(newDropdownItem("Resolved".t(), StatusDidSelect));
+            // Display labels are translated, while StatusDidSelect receives the English key, so
+            // a saved status maps back to an index in any locale.
+            dropdownItems.Add(newDropdownItem("Open".t(), _ => StatusDidSelect("Open")));
+            dropdownItems.Add(newDropdownItem("In Progress".t(), _ => StatusDidSelect("In Progress")));
+            dropdownItems.Add(newDropdownItem("To Review".t(), _ => StatusDidSelect("To Review")));
+            dropdownItems.Add(newDropdownItem("Resolved".t(), _ => StatusDidSelect("Resolved")));
             var value = GetMarkupStatusToStartWith();
             var dropDown = f.newDropdown(dropdownItems, value, dropdownController, 0.6f, Constants.DROPDOWN_ITEM_HEIGHT, dropdownSettings);
             injectionMap.getTargetComp<GameObject> ("StatusDropdown").aEx_addChild (dropDown);
