@@ -36,18 +36,27 @@ public class OpenFloorplanIntentHandler : MonoBehaviour
     {
         try
         {
-            // The copy is named by the current second and always given a pdf extension, so two
+            // The copy is named by the current second and first given a pdf extension, so two
             // files opened within the same second share a name.
             var floorplanFile = new FileX(LoadProjectExtension.getHoloProjectsFolder(), DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss.") + "pdf", editable : true);
             AndroidUtils.copyFileFromUri(pathUri, floorplanFile.path);
+            var header = new byte[4];
+            using (var stream = System.IO.File.OpenRead(floorplanFile.path))
+                stream.Read(header, 0, header.Length);
+            if (System.Text.Encoding.ASCII.GetString(header) != "%PDF")
+            {
+                var imageFile = new FileX(LoadProjectExtension.getHoloProjectsFolder(), System.IO.Path.GetFileNameWithoutExtension(floorplanFile.path) + (header[0] == 0x89 ? ".png" : ".jpg"), editable : true);
+                AndroidUtils.copyFileFromUri(pathUri, imageFile.path);
+                System.IO.File.Delete(floorplanFile.path);
+                floorplanFile = imageFile;
+            }
 
            
             // A listener that handles the broadcast takes over the file and no tour is created
             // here.
             if (!EventBus.Broadcast(EVENT_ON_CHOOSE_FLOORPLAN, floorplanFile.path))
             {
-                // The extension is always pdf as named above, so the conversion branch is the one
-                // taken.
+                // Only a pdf copy goes through the conversion branch; images are used directly.
                 if (floorplanFile.extension.Equals("pdf", StringComparison.OrdinalIgnoreCase))
                     PdfConverter.convertToPng(floorplanFile, jpgImage =>
                     {
