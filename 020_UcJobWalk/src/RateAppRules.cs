@@ -47,13 +47,13 @@ public class BaseRateRule : IRateRule
     }
 }
 
-internal class FirstSuccessUploadEventRule : BaseRateRule
+internal class FirstSuccessUploadEventRule : BaseRateRule, IRateRule
 {
     private const string EVENT_KEY = "FirstSuccessUploadRule";
 
     /// <summary>
-    /// This hides the base method instead of overriding it, so a call through IRateRule runs only
-    /// the base check.
+    /// This hides the base method and the class re-implements IRateRule, so a call through
+    /// IRateRule runs this check as well.
     /// </summary>
     new public bool shouldShowRateApp(RateAppModel model)
     {
