@@ -112,11 +112,12 @@ public class SpeedModeGuideUI
     public void showInitialStep(Action onCancel, Action onSuccess)
     {
         // Each capture mode has its own first-use flag, so using one mode does not hide the
-        // tutorial of the other. This class reads both flags but never sets either one.
+        // tutorial of the other. The non-continuous flag is cleared here once its tutorial starts.
         if (continuousCapturing ? isFirstTimeSpeedmodeUsageV2 : isFirstTimeSpeedmodeUsage)
         {
             if (!continuousCapturing)
             {
+                isFirstTimeSpeedmodeUsage = false;
                 UcGoogleAnalytics.AnalyticsHelper.TrackEventV2("speedmode", "start tutorial");
                 showInfoScreen1(onCancel: onCancel, onSuccess: onSuccess);
             }
