@@ -20,6 +20,7 @@ public class SpeedModeTrackingButtons
 	GameObject enabled_CC;
 	Button CCButton;
 	Image tutorialBackgroundImage;
+	readonly int mainThreadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
 
 	public SpeedModeTrackingButtons(GameObject targetGO, bool continuousCaptureProjectEnabled, Action<bool> toggleContiniousCapture, bool instaOneCameraIsConnected)
 	{
@@ -79,7 +80,8 @@ public class SpeedModeTrackingButtons
 	/// </summary>
 	~SpeedModeTrackingButtons()
 	{
-		destroy();
+		if (System.Threading.Thread.CurrentThread.ManagedThreadId == mainThreadId)
+			destroy();
 	}
 
 	public void destroy()
