@@ -328,7 +328,7 @@ public class SpotWalkProgressManager
 
     private static async Task<bool> WaitMax(Task<bool> self, int timeout)
     {
-        return await Task.WhenAny(self, Task.Delay(timeout)) == self;
+        return await Task.WhenAny(self, Task.Delay(timeout)) == self && self.Result;
     }
     public void setStatus(SpotWalkProgressStatus status)
     {
