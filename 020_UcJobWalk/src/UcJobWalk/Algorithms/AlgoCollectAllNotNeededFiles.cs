@@ -215,7 +215,7 @@ namespace UcJobWalk.Algorithms
         /// </summary>
         private static void deleteIElementFileXIfPossible(Project project, string uuid)
         {
-            var ie = IElementLiteDB.instance(project).getIElement(uuid);
+            var ie = IElementLiteDB.instance(project)?.getIElement(uuid);
             if (ie != null)
             {
                 IElementManager.instance(project).getIElementFileX(ie).aEx_delete();
