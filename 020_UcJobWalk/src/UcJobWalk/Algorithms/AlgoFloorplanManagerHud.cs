@@ -150,6 +150,7 @@ namespace UcJobWalk.Algorithms
                 if (floorplanHudV3 != null)
                 {
                     Image floorplanImage = floorplanHudV3.getFloorplanImage();
+                    UnityEngine.Object.Destroy(floorplanTexture);
                     floorplanTexture = floorplanImage.sprite.texture;
                     floorplanLocalScale = floorplanImage.transform.localScale;
                     // Recomputed because the real floorplan texture size and scale replace the
