@@ -40,6 +40,7 @@ namespace UcJobWalk
         private GameObject mapType;
         private UiInjectionLinkMap uiMap;
         private Button openwifiButton;
+        private bool screenClosed;
         #endregion
 
 
@@ -169,6 +170,7 @@ namespace UcJobWalk
             target.aEx_GetParent().aEx_GetOrAddComponent<LifecycleListener>().setup(() => {
 
             }, null, () => {
+                screenClosed = true;
                 if (map != null)
                 {
                     map.aEx_destroyGameObject();
@@ -217,6 +219,7 @@ namespace UcJobWalk
         {
             MainThread.getInstance().execAfterXSec(0.5f, () => {
                  InternetConnectionHelper.hasInternet((hasInternet) => {
+                    if (screenClosed) return;
                     if (hasInternet)
                     {
                         textNoAcces.aEx_SetActive(false);
