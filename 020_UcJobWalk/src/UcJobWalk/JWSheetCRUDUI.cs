@@ -76,9 +76,9 @@ namespace UcJobWalk {
 
     public bool onSearchFilterRequest(Pair<SheetCheckListItem, bool> elem, string searchString) {
       var name = elem.first.rootSlide.slideName;
-      // Matching is by exact name, ignoring case, and is not a substring match. An empty name or
+      // Matching is by substring of the name, ignoring case. An empty name or
       // empty search always matches.
-      return name.isNullOrEmpty() || searchString.isNullOrEmpty() || name.ToLower().Equals(searchString.ToLower());
+      return name.isNullOrEmpty() || searchString.isNullOrEmpty() || name.ToLower().Contains(searchString.ToLower());
     }
 
     public async Task<bool> onSingleItemClicked(SimpleUiScreen ui, Pair<SheetCheckListItem, bool> clickedItem) {
