@@ -204,7 +204,8 @@ namespace UcJobWalk.Osc
 
             // The camera reports "shooting" while it is recording. Any other value, or a missing
             // key, counts as not recording.
-            return (string)result["captureStatus"] == "shooting";
+            return result != null && result.TryGetValue("captureStatus", out object captureStatus) &&
+                   (string)captureStatus == "shooting";
         }
 
         public async Task<bool> StartRecording()
