@@ -493,7 +493,7 @@ namespace UcJobWalk.Osc
                     // Any response body, even from an error status, proves something answers HTTP
                     // at that address. It counts as found.
                     var info = req.downloadHandler.text;
-                    if (info != null)
+                    if (!info.isNullOrEmpty())
                     {
                         onComplete.InvokeIfNotNull(ip);
                     }
@@ -932,7 +932,7 @@ namespace UcJobWalk.Osc
                 {
                     var entries = response.results.getValue("entries", "").ToString();
                     var entryObjects = JsonHelper.newDefaultReader().Read<List<FileListEntryModel>>(entries);
-                    var latest = entryObjects?.First();
+                    var latest = entryObjects?.FirstOrDefault();
 
                     taskCompletionSource.SetResult(latest?.FileUrl);
                 },
