@@ -70,7 +70,8 @@ namespace UcJobWalk.Osc
                     if (oscApi == null)
                     {
                         error($"Camera manager NOT initialized to OSC Mode!");
-                        // Neither callback is invoked on this path.
+                        // Only the failure callback is invoked on this path.
+                        onFail?.Invoke();
                         return;
                     }
                     // The cookie is cleared before the new auth handler is used.
