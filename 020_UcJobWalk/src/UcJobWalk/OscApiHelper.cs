@@ -168,8 +168,8 @@ namespace UcJobWalk
 
         /// <summary>
         /// Saves the image and refreshes the container on the main thread; the returned task
-        /// completes only after onPhotoTaken ran. If saving throws, res is never set and the task
-        /// never completes.
+        /// completes only after onPhotoTaken ran. If saving throws, the progress is closed and the
+        /// task faults with that exception.
         /// </summary>
         private static Task continueSavingImageAndJson(
             Project project,
@@ -182,12 +182,20 @@ namespace UcJobWalk
             TaskCompletionSource<bool> res = new TaskCompletionSource<bool>();
             MainThread.Invoke((async () =>
             {
-                await currentSlide
-                    .saveToJpgAsync(jpgBytes, LoadProjectExtension.getProjectFolder(project, true));
-                await ZentaFen.TourManager.getSlideContainer(project).updateStatusV2(project);
-                OscApiHelper.updateProgress(100, blockingProgress);
-                onPhotoTaken?.InvokeIfNotNull();
-                res.SetResult(true);
+                try
+                {
+                    await currentSlide
+                        .saveToJpgAsync(jpgBytes, LoadProjectExtension.getProjectFolder(project, true));
+                    await ZentaFen.TourManager.getSlideContainer(project).updateStatusV2(project);
+                    OscApiHelper.updateProgress(100, blockingProgress);
+                    onPhotoTaken?.InvokeIfNotNull();
+                    res.SetResult(true);
+                }
+                catch (Exception e)
+                {
+                    OscApiHelper.updateProgress(100, blockingProgress);
+                    res.TrySetException(e);
+                }
             }));
             return res.Task;
         }
