@@ -140,6 +140,11 @@ namespace UcJobWalk
 		    // plan.
 		    Vector3 previewSize = spriteRenderer.bounds.size;
 
+			floorplanImgPreview.AddComponent<OnDestroyListener>().onDestroy = delegate
+			{
+				floorplanImgPreview.aEx_DestroySpriteTexture();
+			};
+
 			// A separate texture load used only for rotating; the sprite keeps its own texture.
 			floorplanToShowTexture = IO.loadAsset<Texture2D>(pickedFile);
 
