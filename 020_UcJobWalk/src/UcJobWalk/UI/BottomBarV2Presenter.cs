@@ -174,7 +174,11 @@ namespace UcJobWalk.UI {
 				// removed from the grid and from the list.
 				if (linkedNode == null) {
 					// delete image with no corresponding node since its not saved in slide container(recursive)
-					addDeleteImage2DToGrid(image2D, ui, addToGrid: false);
+					if (this.thumbnailImage2dListGO.Reverse[image2D] != null) {
+						addDeleteImage2DToGrid(image2D, ui, addToGrid: false);
+					} else {
+						this.allNodeImage2dElements.Remove(image2D);
+					}
 				}
 			}
 		}
@@ -318,8 +322,8 @@ namespace UcJobWalk.UI {
 		}
 
 		private void deleteGridElement(Image2d image2d) {
-			// Reverse throws if the image has no button, so callers may pass only images that are
-			// already in the grid.
+			// An image with no button fails here (Reverse gives null), so callers may pass only
+			// images that are already in the grid.
 			var gameObject = this.thumbnailImage2dListGO.Reverse[image2d];
 			gameObject.aEx_destroy();
 			this.thumbnailImage2dListGO.RemoveForwardElement(new KeyValuePair<GameObject, Image2d>(gameObject, image2d));
