@@ -91,7 +91,10 @@ public void showCameraOptionsDropDown(GameObject target, Action onPowerOff, Acti
             // on.
             powerOffButton.gameObject.aEx_SetActive(false);
 
-            map.getTargetComp<Button>("CancelButton").gameObject.aEx_SetActive(true);
+            map.setupButton("CancelButton", a =>
+            {
+                prefabThetaVDialogBox.aEx_destroy();
+            }).gameObject.aEx_SetActive(true);
             map.getTargetComp<Text>("ThetaVInfoText");
             map.getTargetComp<Button>("ThetaVInfoLink");
             map.setupButton("ContinueButton", a =>
