@@ -22,6 +22,7 @@ namespace UcJobWalk.UI
 
         GameObject prefab;
         UiInjectionLinkMap map;
+        string getStartedTitle;
 
         /// <summary>
         /// The prefab is added here, but the get-started layout appears only after
@@ -65,6 +66,7 @@ namespace UcJobWalk.UI
             });
 
             var textTitle = map.getTargetComp<Text>("Text-Title");
+            getStartedTitle = textTitle.text;
             var textGuide = map.getTargetComp<Text>("Text-Guide");
             var textGuideConnectCamera = map.getGameObject("Text-Guide-Connect-Camera");
             var textGuideConnectDevice = map.getTargetComp<Text>("Text-Guide-Connect-Device");
@@ -92,6 +94,13 @@ namespace UcJobWalk.UI
             enableImageIcon(this.map, "IconTablet", false);
 
             this.map.getTargetComp<Button>("IconQuestion").gameObject.aEx_SetActive(false);
+
+            //Show get_started texts
+            this.map.getTargetComp<Text>("Text-Title").text = getStartedTitle;
+            this.map.getTargetComp<Text>("Text-Guide").gameObject.aEx_SetActive(true);
+            this.map.getGameObject("Text-Guide-Connect-Camera").aEx_SetActive(false);
+            this.map.getTargetComp<Text>("Text-Guide-Connect-Device").gameObject.aEx_SetActive(false);
+            this.map.getTargetComp<Text>("Text-Guide-Place-QRCode").gameObject.aEx_SetActive(false);
 
             //Show get_started layout
             this.map.getGameObject("BottomBarPanel").aEx_SetActive(false);
