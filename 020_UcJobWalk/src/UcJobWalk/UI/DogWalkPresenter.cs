@@ -898,6 +898,8 @@ namespace UcJobWalk.UI {
                                 ProgressScreen.showProgress("LoadingMap", 100, true, Tex.t($"Uploading the spot walk to the robot,\n please wait..."));
                                 if (error != null) {
                                     Toast.show(error.message, 16, 6f, false);
+                                    this.resetPlayButton();
+                                    return;
                                 }
                                 DogWalkUtil.startAutonomousWalk(MainThread.getInstance().gameObject,
                                     this.holo,
