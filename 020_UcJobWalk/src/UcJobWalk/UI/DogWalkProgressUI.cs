@@ -221,6 +221,10 @@ namespace UcJobWalk.UI
             Boolean wasEstopClickedOnce = false;
             mapSpotAutoWalk.setupButton("EstopButton", (a) =>
             {
+                if (countdownCR != null)
+                {
+                    MainThread.getInstance().StopCoroutine(countdownCR);
+                }
                 if (wasEstopClickedOnce == false)
                 {
                     wasEstopClickedOnce = true;
