@@ -606,7 +606,11 @@ namespace UcJobWalk.UI {
 
 			// Shared projects are merged by id, counting rows hidden by the filter, so a refresh
 			// never adds duplicates; the list is then sorted newest first.
+			var requestUser = currentUser;
 			var sharedProjects = await RestV2ProjectsRoute.loadSharedProjects(null, 5);
+			if (requestUser != currentUser) {
+				return false;
+			}
 			foreach (var p in sharedProjects) {
 				if (!onlineProjects.AnyIncludingFilterObject(e => e.first.id.Equals(p.id))) {
 					onlineProjects.Add(new Pair<Project, bool>(p, false));
