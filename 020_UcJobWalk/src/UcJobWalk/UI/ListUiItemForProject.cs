@@ -86,13 +86,6 @@ namespace UcJobWalk.UI
                 reusableObj = IO.loadPrefab(getPrefabName());
             }
 
-            // A recycled object that is inactive is returned untouched: no texts, buttons or
-            // listeners are bound, so the fields keep whatever an earlier setup left in them.
-            if (!reusableObj.activeInHierarchy)
-            {
-                return reusableObj;
-            }
-
             var linkMap = reusableObj.createUiInjectionLinkMap();
             projectName = linkMap.setupText("ProjectName", proj.first.name);
             detailsText = linkMap.setupText("ProjStatusText", getProjStatusText(proj));
