@@ -98,7 +98,7 @@ namespace UcJobWalk.UI {
             project.getSlideContainer().labels.allowedToUse.Where(x => x.name != "Location Marker").ForEach(label => {
                 Label deepCopyLabel = new Label("", null);
                 deepCopyLabel.deepCopyFrom(label);
-                categoriesLabels.Add(new Pair<Label, bool>(deepCopyLabel, currentShownSlide.labels.used.Contains(label)));
+                categoriesLabels.Add(new Pair<Label, bool>(deepCopyLabel, currentShownSlide.labels?.used?.Contains(label) == true));
             });
             return categoriesLabels;
         }
