@@ -233,7 +233,7 @@ namespace UcJobWalk.UI
                         this.holo.setStatus(HoloStatus.pendingMergeError);
                         mergeButtPanel.aEx_SetActive(true);
                     }
-                });
+                }, TaskScheduler.FromCurrentSynchronizationContext());
             });
 
             this.uiLinks.setupButton("button-synced-project", (GameObject a) =>
