@@ -24,8 +24,8 @@ namespace UcJobWalk.UI
                 EventBus.Broadcast(EVENT_SELECTED_ITEM, model);
             });
 
-            // The Text and Button references are cached only on first load; the reuse branch
-            // depends on them.
+            // The Text and Button references are taken from the row being set up, on first load
+            // and on reuse.
             if (reusableObj == null)
             {
                 reusableObj = RenraVo.SimpleUi.Util.IO.loadPrefab(prefabName);
@@ -37,6 +37,9 @@ namespace UcJobWalk.UI
             }
             else
             {
+                UiInjectionLinkMap linkMap = reusableObj.createUiInjectionLinkMap();
+                title = linkMap.getTargetComp<Text>("QRCodeName");
+                button = linkMap.getTargetComp<Button>("button-QRCode-item");
                 title.text = model;
                 button.setOnClickAction(onButtonClicked);
             }
