@@ -487,7 +487,7 @@ namespace UcJobWalk.UI
                             showEstimationStep1PlaceUserPosOnSheet(ui);
                             s.SetResult(true);
                         }
-                    });
+                    }, TaskScheduler.FromCurrentSynchronizationContext());
                 });
             await s.Task;
         }
@@ -727,6 +727,10 @@ namespace UcJobWalk.UI
             // capture happens.
             arCoordinators.getValue(exitSlide.sId, null)?.destroy();
             arCoordinators.Remove(exitSlide.sId);
+            if (captureCountdownTimers.ContainsKey(exitSlide.sId))
+            {
+                isCapturingInProgress = false;
+            }
             stopCountdountTime(exitSlide);
             EventBus.Broadcast("REMOVE_AR_WAYPOINT", exitSlide);
         }
