@@ -23,12 +23,6 @@ namespace UcJobWalk.UI.VideoMode
                 reusableObj = IO.loadPrefab(prefabName);
             }
 
-            // Inactive objects are returned unfilled; their texts and buttons are not set up.
-            if (!reusableObj.activeInHierarchy)
-            {
-                return reusableObj;
-            }
-
             var linkMap = UiInjectionsExtensions.createUiInjectionLinkMap(reusableObj);
 
             var videoToUpload = projectAndVideoToUpload.second;
