@@ -89,11 +89,12 @@ namespace UcJobWalk.UI.VideoMode
         }
 
         /// <summary>
-        /// StopTimer only pushes the final value. It leaves timerActive set, so the count keeps
+        /// StopTimer clears timerActive and pushes the final value, so the count stops
         /// advancing afterwards.
         /// </summary>
         public void StopTimer()
         {
+            this.timerActive = false;
             this.updateFinalTimer?.Invoke(this.propagatedTimer);
         }
         
