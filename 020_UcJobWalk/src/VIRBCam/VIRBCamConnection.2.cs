@@ -120,8 +120,7 @@ namespace VIRBCam
         }
 
         /// <summary>
-        /// getStatus passes null on a failed request, so a dereference here would throw inside the
-        /// callback.
+        /// getStatus passes null on a failed request, which gives an empty list.
         /// </summary>
         void Cam360Connection.getAllCamErrors(Action<System.Collections.Generic.List<string>> onResult)
         {
@@ -129,12 +128,12 @@ namespace VIRBCam
             {
                 System.Collections.Generic.List<string> errors = new System.Collections.Generic.List<string>();
 
-                if (state.isBatteryLow())
+                if (state != null && state.isBatteryLow())
                 {
                     errors.Add("BATTERY_LOW");
                 }
 
-                if (state.isStorageLow())
+                if (state != null && state.isStorageLow())
                 {
                     errors.Add("CAMERA_STORAGE_LOW");
                 }
