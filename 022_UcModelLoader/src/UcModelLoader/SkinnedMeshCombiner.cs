@@ -52,6 +52,8 @@ namespace UcModelLoader {
 	            }
 	            if (smRenderer.material.mainTexture != null) {
 	                textures.Add(smRenderer.GetComponent<Renderer>().material.mainTexture as Texture2D);			
+	            } else {
+	                textures.Add(Texture2D.whiteTexture);
 	            }
 
 	            CombineInstance ci = new CombineInstance();
@@ -71,7 +73,7 @@ namespace UcModelLoader {
 	        for (int i = 0; i < transforms.Count; i++) {
 	            // Builds one bindpose per collected bone, in the same order as the transforms list
 	            // and so as r.bones.
-	            bindposes.Add(transforms[i].worldToLocalMatrix * transform.worldToLocalMatrix);
+	            bindposes.Add(transforms[i].worldToLocalMatrix);
 	        }
 
 	        SkinnedMeshRenderer r = gameObject.AddComponent<SkinnedMeshRenderer>();
@@ -92,11 +94,11 @@ namespace UcModelLoader {
 	        int uvCounter = 0;
 	        int vertexCounter = 0;
 	        // Remaps each UV into its mesh's atlas rect. For example, with meshes of 100 and 50
-	        // vertices, vertices 0..100 use rect 0 and the rest use rect 1.
+	        // vertices, vertices 0..99 use rect 0 and the rest use rect 1.
 	        for (int i = 0; i < uv.Length; i++) {
 	            uv[i].x = Mathf.Lerp(packingResult[uvCounter].xMin, packingResult[uvCounter].xMax, oldUv[i].x);
 	            uv[i].y = Mathf.Lerp(packingResult[uvCounter].yMin, packingResult[uvCounter].yMax, oldUv[i].y);
-	            if (i >= meshIndex[uvCounter] + vertexCounter) {
+	            if (i + 1 >= meshIndex[uvCounter] + vertexCounter) {
 	                vertexCounter += meshIndex[uvCounter];
 	                uvCounter++;
 	            }
