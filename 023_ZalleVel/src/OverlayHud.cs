@@ -100,9 +100,9 @@ namespace ZalleVel
                 WindowsWindowHelper.MinimizeWindow(Process.GetCurrentProcess());
                 var msgToSend = new AlignmentResponseMessage();
                 // Sends an empty alignment message, with no eigen vectors or metadata, and then
-                // goes back to idle. Unlike the apply button, this call has no null guard on the
-                // server instance.
-                UploaderWebServer.instance(createNew: false).sendToPluginServer(msgToSend, (resp) =>
+                // goes back to idle. Like the apply button, the message is dropped when no
+                // server instance exists.
+                UploaderWebServer.instance(createNew: false)?.sendToPluginServer(msgToSend, (resp) =>
                 {
                     IoC.injectComp<UploaderStateMachine>(this, true).switchToIdleMode();
                 });
