@@ -88,6 +88,7 @@ namespace ZalleVel {
 
 			EventBus.AddEventListener<Project>(target, "EVENT_PROJECT_ITEM_CLICKED", delegate (Project clickedProj) {
 				selectedProject = clickedProj;
+				this.uiLinks.getTargetComp<Button>("Button:Confirm").interactable = false;
 
 				// The project id is joined with an empty string to make the folder name. Each
 				// project gets its own child folder under the holo projects root.
@@ -325,8 +326,12 @@ namespace ZalleVel {
 
 			List<Slide> slides = slideContainer.getFloorplanSlides();
 			// A project without floor-plan slides builds no new sheet list, and
-			// currentFloorplanList is left as it was.
-			if (!slides.isNullOrEmpty()) {
+			// currentFloorplanList is emptied.
+			if (slides.isNullOrEmpty()) {
+				if (currentFloorplanList != null) {
+					currentFloorplanList.Clear();
+				}
+			} else {
 				currentFloorplanList = new FilterableList<SheetListItem>(slides.ConvertAll(x => new SheetListItem(x, onSheetClicked)));
 				NonPooledFilterableListUi.createNonPooledListUi<SheetListItem, SheetMainListItem>(currentFloorplanList, ui, f, uiLinks.getGameObject(SheetRightListPrefabName));
 
