@@ -475,11 +475,12 @@ public class RevitPluginHelper {
                 fpSlideInZenteRio.slideNodesV2.Add(slideNodeToAdd);
             }
             else {
-                Slide parentSlideToAdd = LoadProjectExtension.getSlideForId(fpSlideInZenteRio, slideNodeInContainer.sId);
+                Slide parentSlideToAdd = slideNodeInContainer == null ? null : LoadProjectExtension.getSlideForId(fpSlideInZenteRio, slideNodeInContainer.sId);
+                if (parentSlideToAdd == null) return;
                 Slide parentPanoSlideToAdd = parentSlideToAdd.getParentSlide();
                 // If the found slide's parent is not a 360 slide, the found slide itself takes the
                 // child.
-                if (!parentPanoSlideToAdd.is360Slide()) {
+                if (parentPanoSlideToAdd == null || !parentPanoSlideToAdd.is360Slide()) {
                     parentPanoSlideToAdd = parentSlideToAdd;
                 }
                 addTimeTravelChild(parentPanoSlideToAdd, slideNodeToAdd, oldLabel);
