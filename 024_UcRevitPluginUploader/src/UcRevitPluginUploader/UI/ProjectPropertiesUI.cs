@@ -94,6 +94,7 @@ namespace UcRevitPluginUploader.UI
 
             // A stored area of 0 shows an empty field instead of "0".
             string initialTextInputText = holo.sqrftUse == 0 ? null : holo.sqrftUse.ToString();
+            string lastAreaText = initialTextInputText;
 
             // Validates the area and stores it in sq ft; returns false to reject the input and
             // shows the warning for empty or zero values.
@@ -122,6 +123,7 @@ namespace UcRevitPluginUploader.UI
 
                     warningText.aEx_SetActive(false);
                     holo.sqrftUse = areaToSet;
+                    lastAreaText = projAreaText;
                     return true;
                 }
                 catch
@@ -138,16 +140,21 @@ namespace UcRevitPluginUploader.UI
 
 
 
-            // Empty: the unit choice is read later through dropdownContr rather than through these
-            // actions.
+            // Re-apply the last accepted area text in the newly chosen unit.
             void sqft()
             {
-             
+                if (!lastAreaText.isNullOrEmpty())
+                {
+                    holo.sqrftUse = long.Parse(lastAreaText);
+                }
             }
 
             void sqm()
             {
-              
+                if (!lastAreaText.isNullOrEmpty())
+                {
+                    holo.sqrftUse = (long)(long.Parse(lastAreaText) * SQ_METER_TO_SQ_FOOT_FACTOR);
+                }
             }
 
             // Order matters: index 0 must stay "sq ft" for the conversion check above.
@@ -215,8 +222,7 @@ namespace UcRevitPluginUploader.UI
 
                 holo.updateJson();
                 HoloUploadLogicV2.uploadHoloProject(holo, resp => {
-                    // Only "success" is handled; any other status leaves the progress screen as
-                    // is.
+                    // Any status other than "success" marks the project as failed.
                     if (resp.status.Equals("success"))
                     {
                         var uploadedProject = resp.data;
@@ -238,6 +244,12 @@ namespace UcRevitPluginUploader.UI
                         // After a successful upload the share link is opened and the app exits.
                         Application.Quit();
 
+                    }
+                    else
+                    {
+                        Log.e("Failed to upload: " + resp.status);
+                        holo.setStatusToUploadError("Failed to upload");
+                        EventBus.Broadcast("Update project status", holo, "Failed to upload");
                     }
                 });
             }, err => {
