@@ -82,7 +82,7 @@ namespace UcRevitPluginUploader.UI
             });
             // If a user is already logged in, the form opens right away without the button.
             UserManager.InstanceV2(this).getLoggedInUser(ui, newUser => {
-                if (newUser != null)
+                if (newUser != null && slidecontainerFile.isNotNullAndExists())
                 {
                     uploadProject(ui, newUser);
                 }
