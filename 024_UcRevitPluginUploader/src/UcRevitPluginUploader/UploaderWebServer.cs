@@ -66,7 +66,7 @@ namespace UcRevitPluginUploader
                 switch(jsonBody.mode)
                 {
                   
-                    case (int)UploaderStateMachine.UploaderState.AlignmentMode:
+                    case (int)UploaderStateMachine.UploaderState.Align:
                         ProgressScreen.showProgress(nameof(onMessageReceived),20);
                         // State changes, UI work and window focus must run on Unity's main thread;
                         // the listener callback does not.
@@ -86,13 +86,13 @@ namespace UcRevitPluginUploader
                                 // A busy uploader is reported as a normal SwitchModeResponse with
                                 // status "error", echoing the requested mode, rather than as an
                                 // ErrorResponse.
-                                setErrorResponse(jsonBody, e, (int)UploaderStateMachine.UploaderState.AlignmentMode);
+                                setErrorResponse(jsonBody, e, (int)UploaderStateMachine.UploaderState.Align);
                                 response.SetResponseString(JsonHelper.newDefaultWriter().Write(jsonBody));
                                 ProgressScreen.showProgress(nameof(onMessageReceived), 100);
                             }
                         });
                         break;
-                    case (int)UploaderStateMachine.UploaderState.UploadMode:
+                    case (int)UploaderStateMachine.UploaderState.Uploading:
                         ProgressScreen.showProgress(nameof(onMessageReceived), 20);
 
                         MainThread.Invoke(() => {
@@ -107,7 +107,7 @@ namespace UcRevitPluginUploader
                                 WindowsWindowHelper.BringProcessToFront(System.Diagnostics.Process.GetCurrentProcess());
                             } catch(UploaderBusyException e)
                             {
-                                setErrorResponse(jsonBody, e, (int)UploaderStateMachine.UploaderState.UploadMode);
+                                setErrorResponse(jsonBody, e, (int)UploaderStateMachine.UploaderState.Uploading);
                                 response.SetResponseString(JsonHelper.newDefaultWriter().Write(jsonBody));
                                 ProgressScreen.showProgress(nameof(onMessageReceived), 100);
                             }
