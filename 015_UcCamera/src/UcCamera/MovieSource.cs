@@ -30,9 +30,7 @@ namespace UcCamera {
         }
 
         private void OnEnable() {
-            // Adds a new AudioSource on every enable, so components pile up if this object is
-            // enabled more than once.
-            gameObject.AddComponent<AudioSource>();
+            gameObject.aEx_GetOrAddComponent<AudioSource>();
 
             // The child camera renders the scene into CameraCapture's RenderTexture.
             if (transform.Find("RenderCam") != null) {
