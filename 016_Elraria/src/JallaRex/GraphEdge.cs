@@ -29,10 +29,14 @@ namespace JallaRex {
 
 		/// <summary>
 		/// Two edges count as equal when their snapshot IDs match, even if their endpoints differ.
-		/// GetHashCode is not overridden, so a HashSet may still keep both.
+		/// GetHashCode matches it, so a HashSet keeps only one of them.
 		/// </summary>
 		public bool Equals(GraphEdge other) {
 			return this.edgeSnapshotId == other.edgeSnapshotId; ;
+		}
+
+		public override int GetHashCode() {
+			return edgeSnapshotId == null ? 0 : edgeSnapshotId.GetHashCode();
 		}
 
 		/// <summary>
