@@ -127,7 +127,7 @@ namespace UcHoloplayer.DataModel
             if (newNode != null)
             {
                 baseVersion.removeElementAndWaypoint<X, T, R>();
-                newNode.addChild(baseVersion, baseVersion.getChildrenIndexMap(), false);
+                newNode.addChild(baseVersion, newNode.getChildrenIndexMap(), false);
             }
             else
             {
