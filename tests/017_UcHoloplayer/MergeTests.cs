@@ -12,14 +12,15 @@ namespace Tests.UcHoloplayer
     [Collection("UnityEngine scene")]
     public class MergeTests
     {
-        static SlideContainer container(string slideName) =>
+        static SlideContainer container(string slideName, string slideFields = "") =>
             JsonConvert.DeserializeObject<SlideContainer>(
-                "{\"slides\":[{\"slideName\":\"" + slideName + "\",\"slideType\":\"floorplan\",\"sId\":1}]}");
+                "{\"slides\":[{\"slideName\":\"" + slideName + "\",\"slideType\":\"floorplan\",\"sId\":1" + slideFields + "}]}");
 
         // The slide-container merge as UploadHoloV3.mergeSlideContainerV2 runs it.
-        static async Task<(MergeManager, SlideContainerMergeable)> merge(string baseName, string localName, string onlineName)
+        static async Task<(MergeManager, SlideContainerMergeable)> merge(string baseName, string localName, string onlineName,
+            string baseFields = "", string localFields = "", string onlineFields = "")
         {
-            SlideContainer baseSc = container(baseName), localSc = container(localName), onlineSc = container(onlineName);
+            SlideContainer baseSc = container(baseName, baseFields), localSc = container(localName, localFields), onlineSc = container(onlineName, onlineFields);
             var m = new MergeManager();
             await baseSc.PreProcessContainersForMergeAsync(localSc, onlineSc, m);
             var baseMergeable = new SlideContainerMergeable(baseSc);
@@ -44,6 +45,31 @@ namespace Tests.UcHoloplayer
             Assert.Equal("B", merged.finalizeSCMerge().slides[0].slideName);
         }
     
+        [Fact]
+        public async Task aDurationChangedOnlineIsMerged()
+        {
+            var (_, merged) = await merge("X", "X", "B", ",\"cinematicDuration\":1000", ",\"cinematicDuration\":1000", ",\"cinematicDuration\":3000");
+            Assert.Equal(3000, merged.finalizeSCMerge().slides[0].cinematicDuration);
+        }
+
+        [Fact]
+        public async Task aSlidesAllowedLabelsAreKept()
+        {
+            const string labels = ",\"labels\":{\"allowedToUse\":[{\"name\":\"Electrical\"}]}";
+            var (_, merged) = await merge("X", "X", "X", labels, labels, labels);
+            Assert.Equal("Electrical", Assert.Single(merged.finalizeSCMerge().slides[0].labels.allowedToUse).name);
+        }
+
+        [Fact]
+        public async Task aWallDeletedLocallyAndChangedOnlineIsAConflictTheUserResolves()
+        {
+            const string wall = ",\"measurementTools\":{\"walls\":[{\"uniqueId\":\"w1\",\"trim\":";
+            var (m, merged) = await merge("X", "X", "B", wall + "false}]}", ",\"measurementTools\":{\"walls\":[]}", wall + "true}]}");
+            Assert.Single(m.getAllMergeConflicts());
+            m.getAllMergeConflicts()[0].useLocalVersion();
+            Assert.Empty(merged.finalizeSCMerge().slides[0].measurementTools.walls);
+        }
+
         [Fact]
         public async Task theConflictScreenAppliesTheChosenSideAndClosesWhenAllAreResolved()
         {
