@@ -109,6 +109,7 @@ public static class JobWatchPluginHelper {
             //User did not give us a password, 
             () => {
                 Toast.show(Tex.t("Setup password canceled!"));
+                failToConnect(onCameraConfigured);
             }
         ));
     }
