@@ -256,7 +256,7 @@ namespace Fly360Cam
         }
 
         /// <summary>
-        /// getStatus passes null on failure, which would throw at the first dereference.
+        /// getStatus passes null on failure, which gives an empty list.
         /// </summary>
         void Cam360Connection.getAllCamErrors(Action<List<string>> onResult)
         {
@@ -264,12 +264,12 @@ namespace Fly360Cam
             {
                 var errors = new List<string>();
 
-                if (state.isBatteryLow())
+                if (state != null && state.isBatteryLow())
                 {
                     errors.Add("BATTERY_LOW");
                 }
 
-                if (state.isStorageLow())
+                if (state != null && state.isStorageLow())
                 {
                     errors.Add("CAMERA_STORAGE_LOW");
                 }
