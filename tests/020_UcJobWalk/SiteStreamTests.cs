@@ -56,6 +56,19 @@ namespace Tests.UcJobWalk
             }
         }
 
+        // G1: a camera that does not answer ends the plugin setup as not connected instead of waiting on.
+        [Fact]
+        public void pluginSetupOfACameraThatDoesNotAnswerReportsNotConnected()
+        {
+            bool? connected = null;
+            var camera = CameraWiFiClientConnection.instance();
+            camera.init("THETAYL00177790", "00177790", "192.168.80.51", global::UcHoloplayer.Constants.jobwatcherPackageName);
+            JobWatchPluginHelper.startConfiguringJobWatchPlugin(SimpleUiScreen.getOrAddScreen("MainScreen"), camera, "p1", "1", "JSESSIONID=s1", c => connected = c);
+
+            Assert.True(EngineLoop.runUntil(() => connected != null, 10));
+            Assert.False(connected.Value);
+        }
+
         // H10: the token test asks for a login first when nobody is logged in.
         [Fact]
         public void getTokenAsksToLogInFirst()
