@@ -198,6 +198,39 @@ namespace Tests.UcJobWalk
             }
         }
 
+        // D1: the Insta360 Pro connected again, as after the camera dropped, reports connected again.
+        [Fact]
+        public void instaProConnectedAgainReportsConnected()
+        {
+            using (var cameras = new CamerasOnThisMachine()) {
+                var connection = Cam360Manager.createNewConnection(true, Cam360Manager.INSTAPRO_OSC_CONNECTION);
+                int connects = 0;
+                connection.connect(() => connects++, 1, null, null);
+                Assert.True(EngineLoop.runUntil(() => connects == 1, 20));
+
+                connection.connect(() => connects++, 1, null, null);
+                Assert.True(EngineLoop.runUntil(() => connects == 2, 20));
+            }
+        }
+
+        // D1, VIRB: the errors of a connected VIRB that stops answering come back as an empty list.
+        [Fact]
+        public void virbThatStopsAnsweringReportsNoErrors()
+        {
+            Cam360Connection connection;
+            using (var cameras = new CamerasOnThisMachine()) {
+                connection = Cam360Manager.createNewConnection(true, Cam360Manager.VIRB_CONNECTION);
+                bool connected = false;
+                connection.connect(() => connected = true, 1, null, null);
+                Assert.True(EngineLoop.runUntil(() => connected, 20));
+            }
+
+            List<string> errors = null;
+            connection.getAllCamErrors(e => errors = e);
+            Assert.True(EngineLoop.runUntil(() => errors != null, 10));
+            Assert.Empty(errors);
+        }
+
         // D1 and the HDR setting: the HDR tip after connecting the Theta sets the camera's HDR as
         // chosen when it is confirmed: on, then off on the next connect.
         [Fact]
