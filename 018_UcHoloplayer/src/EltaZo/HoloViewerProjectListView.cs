@@ -39,13 +39,6 @@ namespace EltaZo
             {
                 reusableObj = IO.loadPrefab(prefabName, false);
             }
-            // An inactive object is returned without binding, so detailsText and progressBar stay
-            // unassigned for it.
-            if (!reusableObj.activeInHierarchy)
-            {
-                return reusableObj;
-            }
-
             UiInjectionLinkMap injections = reusableObj.createUiInjectionLinkMap();
             injections.setupText("ProjectName", proj.name);
             // detailsText is kept so the delegate callbacks can rewrite this status line.
