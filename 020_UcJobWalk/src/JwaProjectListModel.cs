@@ -494,7 +494,13 @@ public class JwaProjectListModel
 
             isLoadingShared = true;
 
+            var requestUser = currentUser;
             var sharedProjects = await loadSharedProjects(stepSize: 5);
+            if (requestUser != currentUser)
+            {
+                isLoadingShared = false;
+                return false;
+            }
 
             // A shared project is hidden only if the local copy has the same id and the user can
             // read or write it.
