@@ -33,6 +33,7 @@ namespace Tests.UcJobWalk
         [Fact]
         public void speedModeGuideLeadsFromTheIntroThroughTheSetup()
         {
+            PlayerPrefsV2.SetBool("isFirstTimeSpeedmodeUsage", true); // a first use, whatever an earlier test's guide saw
             var guide = new SpeedModeGuideUI(new GameObject("Hud", typeof(RectTransform)), false, false);
             var setUp = false;
             guide.showInitialStep(() => { }, () => setUp = true);

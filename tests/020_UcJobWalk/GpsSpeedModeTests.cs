@@ -86,6 +86,7 @@ namespace Tests.UcJobWalk
             var sc = project.getSlideContainer();
             sc.getFloorplanSlides().First().createEmptySlideWithRelativePos(sc, new Float4(0.8f, 0.8f, 0), _ => { });
             var hud = DogWalkTests.openSheet(project);
+            PlayerPrefsV2.SetBool("isFirstTimeSpeedmodeUsage", true); // a first use, whatever an earlier test's guide saw
             shown("ARToggle").GetComponent<Toggle>().isOn = true;
             foreach (var step in new[] { "InfoScreen_1:Continue", "InfoScreen_2:Continue", "InfoScreen_3:Button_Letsgo", "Bottom_Popup:GotItButton", "InfoScreen_SettingsUpSheet:GotItButton" })
             {
