@@ -125,5 +125,52 @@ namespace Tests.UcJobWalk
             // In time-travel mode the photo is the waypoint's new dated child.
             Assert.True(EngineLoop.runUntil(() => waypoint.slideNodesV2?.Any(c => c.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true) == true, 20));
         }
+
+        // A waypoint the user leaves before its countdown ends takes no photo, and the next one the
+        // user walks into still takes its photo.
+        [Fact]
+        public void arSpeedModeStillCapturesAfterTheUserLeftAWaypointDuringItsCountdown()
+        {
+            var project = DogWalkTests.newProject();
+            var sc = project.getSlideContainer();
+            sc.getFloorplanSlides().First().createEmptySlideWithRelativePos(sc, new Float4(0.8f, 0.8f, 0), _ => { });
+            sc.getFloorplanSlides().First().createEmptySlideWithRelativePos(sc, new Float4(0.2f, 0.8f, 0), _ => { });
+            var hud = DogWalkTests.openSheet(project);
+            PlayerPrefsV2.SetBool("isFirstTimeSpeedmodeUsage", false); // the guide goes straight to the setup
+            shown("ARToggle").GetComponent<Toggle>().isOn = true;
+            foreach (var step in new[] { "Bottom_Popup:GotItButton", "InfoScreen_SettingsUpSheet:GotItButton" })
+            {
+                var parts = step.Split(':');
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_" + parts[0]) != null, 10), parts[0]);
+                ViewerUi.click(parts[1]);
+                EngineLoop.runFrame();
+            }
+            var arCamera = ARTrackingManager.shared().trackerManager.arCamera.transform;
+            DogWalkTests.tapSheet(hud);
+            ViewerUi.click("BottomSetup_ConfirmButton");
+            ViewerUi.click("GotItButton");
+            arCamera.rotation = Quaternion.Euler(30, 0, 0);
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Bottom_Popup_SheetScaling") != null, 10));
+            arCamera.position = new Vector3(0, 0, 7);
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Bottom_Popup_TapCurrentLocation_second_waypoint") != null, 10));
+            DogWalkTests.tapSheet(hud);
+            ViewerUi.click("BottomSetup_ConfirmButton");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Button_OK") != null, 10));
+            ViewerUi.click("Button_OK");
+            Assert.True(EngineLoop.runUntil(() => shown("SpeedModeTrackingButton") != null, 10));
+            ViewerUi.click("SpeedModeTipsTutorialBackground");
+            EngineLoop.runFramesFor(1);
+
+            var waypoints = sc.getFloorplanSlides().First().slideNodesV2;
+            Vector3 standsAt(Slide wp) => Object.FindObjectsOfType<JwaArWaypoint>().Single(w => w.slide == wp).transform.position;
+            var outside = arCamera.position;
+            arCamera.position = standsAt(waypoints[0]);
+            EngineLoop.runFramesFor(1);
+            arCamera.position = outside;
+            EngineLoop.runFramesFor(1);
+            arCamera.position = standsAt(waypoints[1]);
+            Assert.True(EngineLoop.runUntil(() => waypoints[1].slideNodesV2?.Any(c => c.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true) == true, 20));
+            Assert.Null(waypoints[0].slideNodesV2?.FirstOrDefault(c => c.markerV3?.getLatestLocal360Photo() != null));
+        }
     }
 }
