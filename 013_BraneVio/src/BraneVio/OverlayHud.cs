@@ -84,7 +84,7 @@ namespace BraneVio {
 
                 var alignmentResultMsg = new AlignmentResponseMessage();
 
-                UploaderWebServer.instance(false).sendToPluginServer(alignmentResultMsg, (resp) => {
+                UploaderWebServer.instance(false)?.sendToPluginServer(alignmentResultMsg, (resp) => {
                     IoC.injectComp<UploaderStateMachine>(this).switchToIdleMode();
                     // TrySetResult is used because either button can complete the task, and a
                     // second completion would otherwise throw.
