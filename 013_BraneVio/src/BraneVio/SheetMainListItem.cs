@@ -18,6 +18,7 @@ namespace BraneVio
     {
         private const string prefabName = "MainListItem";
         private UiInjectionLinkMap uiLinks;
+        private GameObject uiLinksObj;
 
         public void prepareForReuse(GameObject reusableObj)
         {
@@ -30,11 +31,11 @@ namespace BraneVio
                 reusableObj = IO.loadPrefab(prefabName);
             }
 
-            // The link map is built once from the first object passed in, so a later call with a
-            // different reusableObj still writes into that first object's links.
-            if (uiLinks == null)
+            // The link map is rebuilt whenever this instance is given a different object.
+            if (uiLinks == null || uiLinksObj != reusableObj)
             {
                 uiLinks = reusableObj.createUiInjectionLinkMap();
+                uiLinksObj = reusableObj;
             }
 
             uiLinks.setupText("Title", model.getSlide().slideName);
