@@ -11,12 +11,13 @@ namespace ZalleVel
 
     /// <summary>
     /// A list row for a slide. The prefab object can be reused, and the link map is built once per
-    /// item instance.
+    /// object.
     /// </summary>
     public class SheetMainListItem : ListUiItem<SheetListItem>
     {
         private const string prefabName = "MainListItem";
         private UiInjectionLinkMap uiLinks;
+        private GameObject uiLinksObj;
 
         public GameObject setupUi(GameObject reusableObj, SimpleUiScreen ui, SimpleUiFactory f, SheetListItem model)
         {
@@ -27,11 +28,11 @@ namespace ZalleVel
 
             }
 
-            // The link map is cached from the first object. If a different reusableObj is passed
-            // in later, the cached map still points at the first one.
-            if (uiLinks == null)
+            // The link map is rebuilt whenever a different reusableObj is passed in.
+            if (uiLinks == null || uiLinksObj != reusableObj)
             {
                 uiLinks = reusableObj.createUiInjectionLinkMap();
+                uiLinksObj = reusableObj;
             }
 
             uiLinks.setupText("Title", model.getSlide().slideName);
