@@ -17,6 +17,7 @@ namespace ZalleVel
     {
         private const string prefabName = "MainListItem";
         private UiInjectionLinkMap uiLinks;
+        private GameObject uiLinksObj;
 
         internal abstract void onProjectClicked(SimpleUiScreen ui, Pair<Project, bool> model);
 
@@ -36,10 +37,11 @@ namespace ZalleVel
 
             }
 
-            // As in SheetMainListItem, the map stays tied to the object it was first built from.
-            if (uiLinks == null)
+            // As in SheetMainListItem, the map is rebuilt whenever a different object is passed in.
+            if (uiLinks == null || uiLinksObj != reusableObj)
             {
                 uiLinks = reusableObj.createUiInjectionLinkMap();
+                uiLinksObj = reusableObj;
             }
 
             uiLinks.setupText("Title", model.first.name);
