@@ -19,15 +19,17 @@ public class PendingUploadListItem : ListUiItem<Project> {
     const string POSTFIX = " was interrupted. Would you like to continue it?";
 
     UiInjectionLinkMap uiLinks;
+    GameObject uiLinksObj;
 
     public GameObject setupUi(GameObject reusableObj, SimpleUiScreen ui, SimpleUiFactory f, Project pendingProject) {
         if (reusableObj == null) {
             reusableObj = IO.loadPrefab(prefabName);
         }
 
-        // The link map is built once, from the first object this item sets up, and is then reused.
-        if (uiLinks == null) {
+        // The link map is built once for each object this item sets up, and is then reused.
+        if (uiLinks == null || uiLinksObj != reusableObj) {
             uiLinks = UiInjectionsExtensions.createUiInjectionLinkMap(reusableObj);
+            uiLinksObj = reusableObj;
         }
 
         uiLinks.setupText("DateTitle", pendingProject.modifiedAt.toReadableDateTimeString());
