@@ -614,14 +614,12 @@ public class RevitPluginHelper {
 
     static void replaceLabelForSlideRecursively(Slide slide, string oldLabel, string newLabel, long replacingTimestamp) {
         if (slide == null) { return; }
-        // Floorplan slides keep their labels but their children are still visited. A non-floorplan
-        // slide without used labels stops the walk, and its children are skipped.
-        if (!slide.isFloorplanSlide()) {
-            if (slide.labels == null || slide.labels.used.isNullOrEmpty()) {
-                return;
-            }
+        // Floorplan slides and slides without used labels keep their labels but their children are
+        // still visited.
+        if (!slide.isFloorplanSlide() && slide.labels != null && !slide.labels.used.isNullOrEmpty()) {
             replaceLabelForSlide(slide, oldLabel, newLabel, replacingTimestamp);
         }
+        if (slide.slideNodesV2.isNullOrEmpty()) { return; }
         for (int i = 0; i < slide.slideNodesV2.Count; i++) {
             replaceLabelForSlideRecursively(slide.slideNodesV2[i], oldLabel, newLabel, replacingTimestamp);
         }
