@@ -74,7 +74,10 @@ namespace UcRevitPluginUploader.UI
                         UserManager.Instance.setLoggedInUser(loggedinUser);
                         //wait one on next update to make sure all UI elements are drawn when sync is triggered (we need some info there)
                         target.execOnNextUpdate(() => {
-                            uploadProject(ui, loggedinUser);
+                            if (slidecontainerFile.isNotNullAndExists())
+                            {
+                                uploadProject(ui, loggedinUser);
+                            }
                         });
 
                     }
