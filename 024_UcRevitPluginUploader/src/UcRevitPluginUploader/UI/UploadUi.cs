@@ -131,6 +131,12 @@ namespace UcRevitPluginUploader.UI
                         // Same success path as the legacy screen: open the share link, then exit.
                         Application.Quit();
                     }
+                    else
+                    {
+                        Log.e("Failed to upload: " + resp.status);
+                        holo.setStatusToUploadError("Failed to upload");
+                        EventBus.Broadcast("Update project status", holo, "Failed to upload");
+                    }
                 });
             }, err => {
                 Log.e("Failed to upload: " + err);
