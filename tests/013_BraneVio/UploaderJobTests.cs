@@ -112,6 +112,8 @@ namespace Tests.BraneVio
             var alignment = JObject.Parse(File.ReadAllText(Path.Combine(export, "alignment.json")));
             Assert.Equal("Ground floor", (string)alignment["floorplanSlide"]["slideName"]);
             Assert.Equal(1600, (int)alignment["pluginSheetWidthInPixel"]);
+            // The plugin's own sheet, the one it sent with its align command.
+            Assert.StartsWith(export, (string)alignment["pathToNavisworksSheet"]);
             see("Waiting for the Navisworks plugin");
         }
 
