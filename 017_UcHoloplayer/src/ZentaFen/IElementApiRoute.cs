@@ -639,8 +639,9 @@ namespace ZentaFen
         {
             getAllImage2dElements(projId, uuids, onSucc, (exc, respCode) =>
             {
-                if (respCode == ERROR_CODE_401 || respCode == ERROR_CODE_403)
+                if ((respCode == ERROR_CODE_401 || respCode == ERROR_CODE_403) && maxRetry > 0)
                 {
+                    maxRetry--;
                     getDownloadJwtTokenWithRetry(projId, () =>
                     {
                         getAllImage2dElementsWithRetry(projId, uuids, onSucc, onError, maxRetry);
