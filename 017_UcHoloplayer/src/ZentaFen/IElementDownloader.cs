@@ -43,7 +43,9 @@ namespace ZentaFen {
 
                 for (var i = 0; i < downloadedIElements.Count; i++) {
                     IElementLiteDB.instance(proj).addIElement(downloadedIElements[i], true);
-                    await IElementDownloader.downloadThumbnailImg2dV2(proj, downloadedIElements[i]);
+                    if (downloadedIElements[i].thumbnailUrl.isNullOrEmpty() == false) {
+                        await IElementDownloader.downloadThumbnailImg2dV2(proj, downloadedIElements[i]);
+                    }
                     // Progress is a percentage: after the 2nd of 4 elements it reports 50.
                     onOneTaskFinished?.Invoke((float)(i + 1) / downloadedIElements.Count * 100);
                 }
