@@ -211,12 +211,12 @@ namespace UcJobWalk.Algorithms
 
         /// <summary>
         /// Removes both file variants of an element (the second call passes true). Nothing happens
-        /// if the uuid is unknown to the element database.
+        /// if the uuid is unknown to the element database or is no 2D image.
         /// </summary>
         private static void deleteIElementFileXIfPossible(Project project, string uuid)
         {
             var ie = IElementLiteDB.instance(project)?.getIElement(uuid);
-            if (ie != null)
+            if (ie is com.zenterio.model.Image2d && ie.type == "Image2d")
             {
                 IElementManager.instance(project).getIElementFileX(ie).aEx_delete();
                 IElementManager.instance(project).getIElementFileX(ie, true).aEx_delete();
