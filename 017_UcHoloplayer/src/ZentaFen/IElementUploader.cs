@@ -89,6 +89,11 @@ namespace ZentaFen {
                 var iElement = IElementLiteDB.instance(proj).getIElement(
                     iElementMutation.uuid);
                 var image2d = iElement as Image2d;
+                // A deleted element's row is gone; its mutation still carries the deletion.
+                if (iElement == null && (bool) iElementMutation.modifiedFieldLists.getValue("deleted", false)) {
+                    uploadTasks.Add(uploadQueue.addTask(
+                        updateModified2dImageElement(proj, iElementMutation.uuid, 0, iElementMutation.modifiedFieldLists)));
+                }
                 if (image2d != null) {
                     var hasUploadedImageFile =
                         iElementMutation.modifiedFieldLists.ContainsKey(
@@ -140,10 +145,8 @@ namespace ZentaFen {
             if (isDeleted) {
                 //this 2d image element has been deleted and should now be deleted in backend too
                 try {
-                    var img2d =
-                        await IElementApiRoute
-                            .deleteImage2dInBackendWithRetry(uuid);
-                    updateBothLocalIElementLists(proj, img2d);
+                    await IElementApiRoute.deleteImage2dInBackendWithRetry(uuid);
+                    IElementLiteDB.instance(proj).removeMutationIElement(uuid);
                 } catch (Exception e) {
                     Log.e("Error by deletion of Image2D " + uuid +
                           " for project " + proj.id + ". Exception: " + e);
