@@ -38,6 +38,7 @@ namespace Tests.UcHoloplayer
             Assert.True(sheet.isFloorplanSlide());
             Assert.StartsWith(clone.getProjectFolder(true).path, sheet.floorplanDetails.localPathToFloorplanImg.path);
             Assert.True(sheet.floorplanDetails.localPathToFloorplanImg.exists);
+            Assert.StartsWith(p.getProjectFolder(true).path, p.getSlideContainer().slides.Single(s => s.slideName == "Level 2").floorplanDetails.localPathToFloorplanImg.path);
             Assert.True(EngineLoop.runUntil(() => savedWithSheet(clone.getSlideContainerFileUnzipped().path), 5));
             File.Delete(png);
         }
