@@ -99,5 +99,18 @@ namespace Tests.UcJobWalk
             Assert.Equal(new[] { "1", "3" }, found.Skip(1).Select(u => u.userId));
             Assert.Empty(model.Search("").Result.objects);
         }
+
+        // E3: a markup assigned to a user no longer in the project's list opens with no assignee.
+        [Fact]
+        public void aMarkupWhoseAssigneeLeftTheProjectOpensWithNoAssignee()
+        {
+            var project = new Project { projectFileName = "markup-" + Guid.NewGuid() };
+            bool saved = false;
+            project.SaveUserListToJson(new List<User> { new User { name = "Anna Berg", userId = "1" } }, ok => saved = ok);
+            Assert.True(EngineLoop.runUntil(() => saved, 5));
+            var node = new Node { markupData = new MarkupData { assignee = new MarkupAssigne { id = "2" } } };
+
+            Assert.Null(new MarkupModel(node, project, 0, false).selectedUser);
+        }
     }
 }
