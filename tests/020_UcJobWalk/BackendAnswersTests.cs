@@ -96,6 +96,11 @@ namespace Tests.UcJobWalk
 
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("UpgradeProjectToCollaboration") != null, 10), string.Join("\n", requests));
                 Assert.Contains(requests, r => r.StartsWith("/v3/dashboard/company/c1/project ") && r.Contains("\"groupId\":\"g2\""));
+
+                // Leaving for the pricing page keeps the upload failed, not synced.
+                ViewerUi.click("UpgradeProjectToCollaboration");
+                EngineLoop.runFramesFor(1);
+                Assert.True(project.isStatusUploadErr(), project.status.ToString());
             }
         }
 
