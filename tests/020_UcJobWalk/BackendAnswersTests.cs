@@ -104,6 +104,29 @@ namespace Tests.UcJobWalk
             }
         }
 
+        // A 2D image deleted on the device is deleted on the server by the next upload.
+        [Fact]
+        public void aDeleted2dImageIsDeletedOnTheServerByTheUpload()
+        {
+            using (var server = backend((path, body) =>
+                path == "/v3/auth/token" ? "{\"status\":\"success\",\"data\":{\"token\":\"t1\"}}"
+                : path.StartsWith("/v1/file/signedUrl") ? "{\"status\":\"success\",\"data\":{\"uploadUrl\":\"https://files.example/storage/" + Guid.NewGuid() + "\",\"type\":\"image/jpeg\",\"headers\":{}}}"
+                : path == "/v1/image2ds/img-9" ? "{\"uuid\":\"img-9\",\"type\":\"Image2d\",\"deleted\":true}" : null))
+            {
+                MainThread.getInstance();
+                System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+                IElementManager.initIElementManager(project);
+                var db = IElementLiteDB.instance(project);
+                db.addIElement(new com.zenterio.model.Image2d { uuid = "img-9", type = "Image2d", url = "https://files.example/img-9.jpg" }, true);
+                db.deleteIElement("img-9");
+
+                var upload = HoloUploadLogicV3.uploadProjectSC(project);
+                Assert.True(EngineLoop.runUntil(() => upload.IsCompleted, 20), string.Join("\n", requests));
+                Assert.Contains(requests, r => r.StartsWith("/v1/image2ds/img-9 "));
+                Assert.Empty(db.getIElementsToUpload());
+            }
+        }
+
         // Opening a synced project syncs it: the server's copy (here with a quota past its deadline)
         // is taken over and saved, so the details screen shows the project frozen.
         [Fact]
