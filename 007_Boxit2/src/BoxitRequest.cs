@@ -91,7 +91,16 @@ namespace Boxit2
 				// JsonUtility binds keys to field names, and a C# field cannot be called ".tag",
 				// so ".tag" is renamed to "tag". This rewrites every occurrence in the body,
 				// values included.
-				var returnData = JsonUtility.FromJson<T>(_www.text.Replace(".tag", "tag"));
+				T returnData;
+				try
+				{
+					returnData = JsonUtility.FromJson<T>(_www.text.Replace(".tag", "tag"));
+				}
+				catch ( Exception e )
+				{
+					_ErrorAndStop("failed parsing to json! " + e.Message, failure);
+					yield break;
+				}
 				success(_requestId, returnData);
 			}
 			else
@@ -362,7 +371,17 @@ namespace Boxit2
 
 			if ( !string.IsNullOrEmpty(_www.text) )
 			{
-				var returnData = JsonUtility.FromJson<Metadata>(_www.text.Replace(".tag", "tag"));
+				Metadata returnData;
+				try
+				{
+					returnData = JsonUtility.FromJson<Metadata>(_www.text.Replace(".tag", "tag"));
+				}
+				catch ( Exception e )
+				{
+					progress(_requestId, -1f);
+					_ErrorAndStop("failed parsing to json! " + e.Message, failure);
+					yield break;
+				}
 				success(_requestId, returnData);
 			}
 			else
