@@ -2294,7 +2294,7 @@ namespace RenraVo.SimpleUi {
             // Interaction is switched on only when the element lands directly under a Canvas. The
             // listener then removes itself, so this happens once. Other parents leave it waiting.
             uiElement.aEx_GetOrAddComponent<OnParentChangeListener>().onParentChange = (newParent) => {
-                if (newParent.GetComponent<Canvas>() != null) {
+                if (newParent != null && newParent.GetComponent<Canvas>() != null) {
                     uiElement.aEx_allowUiInteraction(true);
                     uiElement.aEx_GetOrAddComponent<TabInputFieldUtil>();
 
