@@ -52,8 +52,16 @@ namespace RenraVo.SimpleUi
 				TaskCompletionSource<bool> s = new TaskCompletionSource<bool>();
 				await self.ContinueWith(t => MainThread.InvokeAsync(() =>
 				                                                    {
-					                                                    continuationAction(t);
-					                                                    s.SetResult(true);
+					                                                    try
+					                                                    {
+						                                                    continuationAction(t);
+						                                                    s.SetResult(true);
+					                                                    }
+					                                                    catch (Exception e)
+					                                                    {
+						                                                    s.SetException(e);
+						                                                    throw;
+					                                                    }
 				                                                    }));
 				await s.Task;
 			}
