@@ -34,6 +34,17 @@ namespace Tests.RenraVo
             Assert.False(ImageUtils.resize2dPhotoIfNeeded(photo).Result);
         }
 
+        // A PNG photo taller than 8182 px is shrunk in place to 8182 px high, keeping its aspect.
+        [Fact]
+        public void tooTallPngPhotoKeepsItsAspect()
+        {
+            var photo = writeImage(20, 16364, ImageFormat.Png, "tall.png");
+            Assert.True(ImageUtils.resize2dPhotoIfNeeded(photo).Result);
+            var size = ImageUtils.getImageSize(photo);
+            Assert.Equal(10, (int)size.width);
+            Assert.Equal(8182, (int)size.height);
+        }
+
         // 010-25: a PNG floor plan is resized into another PNG that fits the width.
         [Fact]
         public void pngIsResizedToAPng()

@@ -142,6 +142,21 @@ namespace Tests.RenraVo
             Assert.False(File.Exists(root.getChild("evil.txt").path));
         }
 
+        // An archive with folder entries unzips each file into its folder.
+        [Fact]
+        public void zipHelperV2UnzipsFolderEntries()
+        {
+            var root = new FileX(Path.Combine(Path.GetTempPath(), "zip-" + Guid.NewGuid())).createDir();
+            var zip = root.getChild("dirs.zip");
+            using (var s = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(zip.path))) {
+                s.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("sub/"));
+                s.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("sub/c.txt"));
+                s.Write(new byte[] { (byte)'C' }, 0, 1);
+            }
+            var dst = ZipHelperV2.unzipV2(zip, root.getChild("dst")).Result;
+            Assert.Equal("C", File.ReadAllText(Path.Combine(dst.path, "sub", "c.txt")));
+        }
+
         // 010-37: the TaskQueueV3Test3 scene awaits all its queued tasks.
         [Fact]
         public void taskQueueV3Test3SceneFinishesAllTasks()

@@ -107,5 +107,18 @@ namespace Tests.RenraVo
                 Assert.Equal(before + 1, server.requests);
             }
         }
+
+        // A download answered with an HTTP error fails and writes no file.
+        [Fact]
+        public void theDownloaderFailsOnAnHttpErrorAndWritesNoFile()
+        {
+            using (var server = new LocalHttpServer((path, body) => Tuple.Create(404, "not found"))) {
+                var file = new FileX(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dl-" + Guid.NewGuid(), "plan.pdf"));
+                var download = new global::UcHttp.Downloader().downloadToFileIfNeededAsyncV2(server.baseUrl + "files/1", file, 0);
+                Assert.True(EngineLoop.runUntil(() => download.IsCompleted, 10));
+                Assert.True(download.IsFaulted);
+                Assert.False(file.exists);
+            }
+        }
     }
 }
