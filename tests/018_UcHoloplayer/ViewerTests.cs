@@ -105,7 +105,7 @@ namespace Tests.HoloViewer
             Assert.Equal("Go to Scene: Office", ViewerUi.find("HoverOverUi")?.GetComponentInChildren<Text>().text);
         }
 
-        // Issue 35 point 9: a 2D image larger than the dialog ("Show Image" in the 360 view) opens in it, its height
+        // A 2D image larger than the dialog ("Show Image" in the 360 view) opens in it, its height
         // scaled to the dialog's width.
         [Fact]
         public void a2DImageLargerThanTheDialogOpensInIt() => Tests.UcJobWalk.FloorplanHudTests.onTheFrameLoopsContext(() =>

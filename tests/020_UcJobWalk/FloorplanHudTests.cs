@@ -165,7 +165,7 @@ namespace Tests.UcJobWalk
         // D1 warnings, then E1: an Insta One X with no SD card and a low battery. The connect screen
         // shows the battery warning for the Theta it finds first and for the Insta One X picked after;
         // Capture 360 on the sheet (with the 360 preview) then shows the no-SD-card warning and takes
-        // no picture; its Cancel leaves the sheet without the spot and without an error (issue 26 point 4).
+        // no picture; its Cancel leaves the sheet without the spot and without an error.
         [Fact]
         public void lowBatteryAndMissingSdCardAreShownBeforeCapturing()
         {
@@ -338,7 +338,7 @@ namespace Tests.UcJobWalk
                 ViewerUi.clickLabel("DELETE");
 
                 Assert.True(EngineLoop.runUntil(() => sheet.slideNodesV2.Count == 1, 5));
-                // Issue 35 point 10: the deleted waypoint's icon and bar leave the sheet; the other opens.
+                // The deleted waypoint's icon and bar leave the sheet; the other opens.
                 var kept = sheet.slideNodesV2.Single().sId;
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("WP_" + ids.Single(id => id != kept)) == null && ViewerUi.find("Open360Button") == null, 5));
                 ViewerUi.find("WP_" + kept).GetComponent<global::UcInput.DraggableV3>().OnPointerUp(new PointerEventData(EventSystem.current));

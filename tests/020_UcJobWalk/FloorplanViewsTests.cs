@@ -92,7 +92,7 @@ namespace Tests.UcJobWalk
             Assert.Equal("Door frame", ViewerUi.find("options_PhotoName").GetComponent<Text>().text);
         });
 
-        // Issue 35 point 2: in the 2D-image thumbnail scene (its picture shipped as the README says) a thumbnail's
+        // In the 2D-image thumbnail scene (its picture shipped as the README says) a thumbnail's
         // Expand shows the picture full screen, at its first image with no Previous; Next selects the next
         // thumbnail and brings Previous.
         [Fact]

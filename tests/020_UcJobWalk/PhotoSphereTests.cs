@@ -201,7 +201,7 @@ namespace Tests.UcJobWalk
             });
         }
 
-        // Issue 26 point 3: 2D images added in the 360 view show there, the second beside the first,
+        // 2D images added in the 360 view show there, the second beside the first,
         // and are in slides.json once the user has gone back to the sheet and to the project, as
         // the app loads them after a restart.
         [Fact]
@@ -243,7 +243,7 @@ namespace Tests.UcJobWalk
             ViewerUi.click("Node Show Image");
         }
 
-        // Issue 35 point 6: a tapped 2D image's actions popup closes on a tap outside its box,
+        // A tapped 2D image's actions popup closes on a tap outside its box,
         // leaving the 360 view.
         [Fact]
         public void a2DImagesActionsCloseOnATapOutside()
@@ -260,7 +260,7 @@ namespace Tests.UcJobWalk
             });
         }
 
-        // Issue 35 point 5: a 2D image deleted in the 360 view is gone from slides.json too, as
+        // A 2D image deleted in the 360 view is gone from slides.json too, as
         // the app reads the project after a restart.
         [Fact]
         public void a2DImageDeletedInThe360ViewStaysDeleted()

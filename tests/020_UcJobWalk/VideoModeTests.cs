@@ -118,7 +118,7 @@ namespace Tests.UcJobWalk
 
         private static string rowText(GameObject row, string child) => row.transform.Find(child).GetComponent<Text>().text;
 
-        // Issue 35 point 1: two recorded videos are listed on the sheet's video-mode menu; one is deleted
+        // Two recorded videos are listed on the sheet's video-mode menu; one is deleted
         // (its file too), the other uploaded (chunks, then the sheet's Video360 element) and its row goes;
         // "Add new 360 video" then starts a recording again.
         [Fact]
