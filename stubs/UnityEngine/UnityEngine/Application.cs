@@ -31,7 +31,7 @@ namespace UnityEngine
         public static string temporaryCachePath { get { return sub("cache"); } }
         static bool streamingAssetsCopied;
 
-        /// <summary>As a built player holds them: the files of every 0*/src/**/StreamingAssets folder, copied in once a run (a file changed there is copied again).</summary>
+        /// <summary>As a built player holds them: the files of every src/**/StreamingAssets folder, copied in once a run (a file changed there is copied again).</summary>
         public static string streamingAssetsPath
         {
             get
@@ -41,7 +41,7 @@ namespace UnityEngine
                 {
                     if (streamingAssetsCopied) return path;
                     streamingAssetsCopied = true;
-                    foreach (var folder in Resources.partFolders("StreamingAssets"))
+                    foreach (var folder in Resources.sourceFolders("StreamingAssets"))
                         foreach (var f in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
                         {
                             if (f.EndsWith(".meta")) continue;

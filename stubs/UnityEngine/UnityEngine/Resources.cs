@@ -25,22 +25,17 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Every folder named Resources under 0*/src of the repository.</summary>
+        /// <summary>Every folder named Resources under src of the repository.</summary>
         internal static List<string> resourceFolders()
         {
-            return folders ?? (folders = partFolders("Resources"));
+            return folders ?? (folders = sourceFolders("Resources"));
         }
 
-        /// <summary>Every folder with that name under 0*/src of the repository.</summary>
-        internal static List<string> partFolders(string name)
+        /// <summary>Every folder with that name under src of the repository.</summary>
+        internal static List<string> sourceFolders(string name)
         {
-            var list = new List<string>();
-            var root = appRoot;
-            foreach (var part in Directory.Exists(root) ? Directory.GetDirectories(root, "0*") : new string[0])
-            {
-                var src = Path.Combine(part, "src");
-                if (Directory.Exists(src)) list.AddRange(Directory.GetDirectories(src, name, SearchOption.AllDirectories));
-            }
+            var src = Path.Combine(appRoot, "src");
+            var list = Directory.Exists(src) ? Directory.GetDirectories(src, name, SearchOption.AllDirectories).ToList() : new List<string>();
             list.Sort(StringComparer.Ordinal);
             return list;
         }
