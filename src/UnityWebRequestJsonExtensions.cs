@@ -1,4 +1,4 @@
-// Own code of the program, written from its callers (013 UploaderWebServer, 014 ServerTestUI): posts
+// Own code of the program, written from its callers (UploaderWebServer, ServerTestUI): posts
 // an object as a JSON body.
 using System.Text;
 using UcHoloplayer.Util;

@@ -1,4 +1,4 @@
-// Own code of the program, written from its callers (013 and 024 uploader starts): lowers the
+// Own code of the program, written from its callers (the uploader starts): lowers the
 // frame rate while the app window is in the background and restores it on focus.
 using RenraVo.SimpleUi.Util;
 using UnityEngine;

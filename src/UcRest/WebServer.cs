@@ -1,5 +1,5 @@
-// Own code of the program, written from its callers (013 and 024 UploaderWebServer,
-// 006 ProjectServerMigrationHelperEU): a small HTTP server on HttpListener and the
+// Own code of the program, written from its callers (the UploaderWebServer copies,
+// ProjectServerMigrationHelperEU): a small HTTP server on HttpListener and the
 // request/response helpers its handlers call.
 using System;
 using System.IO;

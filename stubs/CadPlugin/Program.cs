@@ -1,4 +1,4 @@
-// Stand-in for the CAD system's plugin (the Revit/Navisworks add-in) that drives the uploader (013).
+// Stand-in for the CAD system's plugin (the Revit/Navisworks add-in) that drives the uploader (BraneVio).
 // As the plugin does, it writes each command's export to a new folder of its own (Holo_<time> in the
 // given folder: a sheet picture, the views, slides.json and a metadata file), posts its commands to
 // the uploader at http://localhost:5677/api/ and, listening at http://localhost:5688/api/, prints

@@ -1,5 +1,5 @@
 // Stand-in for the Dropbox service (not Dropbox's code): a console program serving the files and folders under
-// one folder as one account, for the app's Dropbox client (007 BoxitClient).
+// one folder as one account, for the app's Dropbox client (BoxitClient).
 // Usage: mono Dropbox.exe --port <p> --root <folder> [--email <account e-mail>] [--token-lifetime <seconds>]
 using System;
 using System.Threading;

@@ -1,4 +1,4 @@
-// Stand-in for the Reign plugin's folder enum, written from its callers in 015_UcCamera.
+// Stand-in for the Reign plugin's folder enum, written from its callers in src/UcCamera.
 namespace Reign
 {
     public enum FolderLocations

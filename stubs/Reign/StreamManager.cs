@@ -1,5 +1,5 @@
 // Stand-in for the Reign plugin's StreamManager (native camera picker and gallery save), written
-// from its callers in 015_UcCamera. Saving copies the stream into the user's Pictures folder;
+// from its callers in src/UcCamera. Saving copies the stream into the user's Pictures folder;
 // the native camera picker has no device here and reports failure.
 using System;
 using System.IO;

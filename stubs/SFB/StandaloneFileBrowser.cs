@@ -1,5 +1,5 @@
 // Stand-in for the StandaloneFileBrowser Unity plug-in's dialog class (not served as a package; its
-// ExtensionFilter and WindowWrapper are in 010_RenraVo/src/SFB): the host's native folder and file
+// ExtensionFilter and WindowWrapper are in src/SFB): the host's native folder and file
 // dialogs, shown with Windows Forms. A cancelled dialog gives an empty array. Only the calls the code makes.
 using System;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for the Shatalmic BLE networking plugin (not served): only the members 016's BLE server
+// Stand-in for the Shatalmic BLE networking plugin (not served): only the members the robot's BLE server
 // and client call. Devices meet inside this process: a server registers under its network name, a
 // client started with that name becomes one of the server's devices, and WriteDevice hands the bytes
 // to the other side's data callback, so the remote-control commands travel end to end.

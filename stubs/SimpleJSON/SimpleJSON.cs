@@ -1,5 +1,5 @@
 // Stand-in for the SimpleJSON library (not served as a package; the project keeps only its
-// JSONBinaryTag enum in 010_RenraVo/src/Lib/SimpleJSON): parses JSON text into nodes, on top of
+// JSONBinaryTag enum in src/Lib/SimpleJSON): parses JSON text into nodes, on top of
 // Newtonsoft.Json. Only the members the code calls: JSON.Parse, the string indexer (null for a
 // missing key), Count, AsObject and the conversion to string.
 using Newtonsoft.Json.Linq;

@@ -1,5 +1,5 @@
-// Stand-in for the UI.Dates date picker component, written from its callers (011 admin dialogs,
-// 020 markup dialog): holds the selected date; a view sets it, the code reads it.
+// Stand-in for the UI.Dates date picker component, written from its callers (admin dialogs,
+// markup dialog): holds the selected date; a view sets it, the code reads it.
 using UnityEngine;
 
 namespace UI.Dates

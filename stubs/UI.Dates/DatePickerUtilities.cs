@@ -1,4 +1,4 @@
-// Stand-in for UI.Dates' DatePickerUtilities, written from its callers (017 markup data, 020 markup
+// Stand-in for UI.Dates' DatePickerUtilities, written from its callers (markup data, markup
 // dialog): the date format the picker shows and writes.
 namespace UI.Dates
 {

@@ -73,7 +73,7 @@ namespace Tests.BraneVio
 
         /// <summary>
         /// A project of the user on the backend, made as the company dashboard makes one; with a sheet its
-        /// content is one floor plan (the 014 sample sheet, served by the backend).
+        /// content is one floor plan (the test scenes' sample sheet, served by the backend).
         /// </summary>
         void seedProject(string name, bool withSheet)
         {

@@ -23,7 +23,7 @@ namespace Tests.RenraVo
         public void Dispose() { Application.logMessageReceivedThreaded -= onLog; }
     }
 
-    /// The test scenes of 010, each started as the Player starts them: by class name, in a scene,
+    /// The RenraVo test scenes, each started as the Player starts them: by class name, in a scene,
     /// with some of their Inspector values set.
     [Collection("UnityEngine scene")]
     public class TestScenesTests

@@ -1,4 +1,4 @@
-// Own code of the program, written from its caller (020 JwaProjectListV3_Old toasts): text sizes.
+// Own code of the program, written from its caller (JwaProjectListV3_Old toasts): text sizes.
 namespace RenraVo.SimpleUi
 {
     public static class UiSize

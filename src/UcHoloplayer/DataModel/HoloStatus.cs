@@ -25,7 +25,7 @@ namespace UcHoloplayer.DataModel
         FINISHED,
         MergeConflict,
         active,
-        // States the plugin uploader (013) and the admin tool (011) set and list. UPLOADING is another
+        // States the plugin uploader and the admin tool set and list. UPLOADING is another
         // name of SYNCING: the upload saves SYNCING before it starts, its pending list reads UPLOADING.
         Inactive,
         Idle,
@@ -38,7 +38,7 @@ namespace UcHoloplayer.DataModel
         WAITING,
         ASSETS_DOWNLOADING,
         SLIDENDOES_DOWNLOADED,
-        // States the app (020) sets and lists; the first four are other names of states above.
+        // States the app sets and lists; the first four are other names of states above.
         pendingUpload = PENDING_UPLOAD,
         pending_upload = PENDING_UPLOAD,
         pendingMerge = PendingMerge,

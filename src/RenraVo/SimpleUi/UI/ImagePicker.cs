@@ -1,4 +1,4 @@
-// Own code of the program, written from its caller (020 ChooseFloorplanUIV2, the iOS photo library
+// Own code of the program, written from its caller (ChooseFloorplanUIV2, the iOS photo library
 // choice): a screen that lists the images of a folder and hands the picked one on.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Own code of the program, written from its caller (020 PhotoSphereUI error codes).
+// Own code of the program, written from its caller (PhotoSphereUI error codes).
 using System;
 
 namespace RenraVo.SimpleUi.Util

@@ -1,4 +1,4 @@
-// Own code of the program, written from its callers (013 UIHelperClass, 020 JwaFloorplanHudV3, QuickAccessItemJwa):
+// Own code of the program, written from its callers (UIHelperClass, JwaFloorplanHudV3, QuickAccessItemJwa):
 // loads an image file into a UI Image and hands the sprite on; click positions on a UI element.
 using System;
 using UnityEngine;

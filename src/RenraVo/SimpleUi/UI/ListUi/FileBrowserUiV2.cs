@@ -1,5 +1,5 @@
-// Own code of the program, written from its callers (011 admin tools, 020 settings and floor-plan
-// import, 021 video upload test): a screen that browses a folder and hands the picked file on.
+// Own code of the program, written from its callers (admin tools, settings and floor-plan
+// import, video upload test): a screen that browses a folder and hands the picked file on.
 using System;
 using System.Collections.Generic;
 using System.Linq;
