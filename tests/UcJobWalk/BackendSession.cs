@@ -87,6 +87,13 @@ namespace Tests.UcJobWalk
             UnityEngine.Networking.UnityWebRequest.ClearCookieCache();
             HTTP.CookieJar.Instance.ClearCookies();
             Environment.SetEnvironmentVariable("UNITY_HOSTS", null);
+            // The next test's backend gives its projects the same ids: the device folders of this one's go, so a
+            // later project is not saved into a folder holding another project's slides.
+            foreach (var id in server.state.projects.Keys)
+            {
+                LoadProjectExtension.getHoloProjectsFolder().getChild(id, false).delete();
+                IO.getFolderForUserFriendlyInteraction("Zenterio", false, true).getChild(id, false).delete();
+            }
             server.Dispose();
             try { Directory.Delete(data, true); } catch (IOException) { }
         }
