@@ -6,6 +6,7 @@ using Tests.HoloViewer;
 using UcJobWalk.SpeedMode;
 using UcHoloplayer.DataModel;
 using UcJobWalk.Algorithms;
+using UcJobWalk.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.XR.ARFoundation;
@@ -98,20 +99,7 @@ namespace Tests.UcJobWalk
             Assert.Equal(ARSessionState.SessionTracking, ARSession.state);
             var arCamera = ARTrackingManager.shared().trackerManager.arCamera.transform;
 
-            DogWalkTests.tapSheet(hud);
-            ViewerUi.click("BottomSetup_ConfirmButton");
-            ViewerUi.click("GotItButton");
-            arCamera.rotation = Quaternion.Euler(30, 0, 0);
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Bottom_Popup_SheetScaling") != null, 10));
-            arCamera.position = new Vector3(0, 0, 7);
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Bottom_Popup_TapCurrentLocation_second_waypoint") != null, 10));
-            DogWalkTests.tapSheet(hud);
-            ViewerUi.click("BottomSetup_ConfirmButton");
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Button_OK") != null, 10));
-            ViewerUi.click("Button_OK");
-
-            Assert.True(EngineLoop.runUntil(() => shown("SpeedModeTrackingButton") != null, 10));
-            ViewerUi.click("SpeedModeTipsTutorialBackground");
+            setUpTheSheetInTheRoom(hud, arCamera);
 
             // The user walks to where the waypoint stands in the room.
             EngineLoop.runFramesFor(1);
@@ -124,6 +112,25 @@ namespace Tests.UcJobWalk
             var waypoint = sc.getFloorplanSlides().First().slideNodesV2.Single();
             // In time-travel mode the photo is the waypoint's new dated child.
             Assert.True(EngineLoop.runUntil(() => waypoint.slideNodesV2?.Any(c => c.markerV3?.getLatestLocal360Photo()?.localPhotoFile?.exists == true) == true, 20));
+        }
+
+        // The AR setup of the sheet: the user taps where they stand, tilts the device, walks 7 m and taps
+        // again, then leaves the tips.
+        static void setUpTheSheetInTheRoom(JwaFloorplanHudV3 hud, Transform arCamera)
+        {
+                DogWalkTests.tapSheet(hud);
+                ViewerUi.click("BottomSetup_ConfirmButton");
+                ViewerUi.click("GotItButton");
+                arCamera.rotation = Quaternion.Euler(30, 0, 0);
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Bottom_Popup_SheetScaling") != null, 10));
+                arCamera.position = new Vector3(0, 0, 7);
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Bottom_Popup_TapCurrentLocation_second_waypoint") != null, 10));
+                DogWalkTests.tapSheet(hud);
+                ViewerUi.click("BottomSetup_ConfirmButton");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Button_OK") != null, 10));
+                ViewerUi.click("Button_OK");
+            Assert.True(EngineLoop.runUntil(() => shown("SpeedModeTrackingButton") != null, 10));
+            ViewerUi.click("SpeedModeTipsTutorialBackground");
         }
 
         // A waypoint the user leaves before its countdown ends takes no photo, and the next one the
@@ -146,19 +153,7 @@ namespace Tests.UcJobWalk
                 EngineLoop.runFrame();
             }
             var arCamera = ARTrackingManager.shared().trackerManager.arCamera.transform;
-            DogWalkTests.tapSheet(hud);
-            ViewerUi.click("BottomSetup_ConfirmButton");
-            ViewerUi.click("GotItButton");
-            arCamera.rotation = Quaternion.Euler(30, 0, 0);
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Bottom_Popup_SheetScaling") != null, 10));
-            arCamera.position = new Vector3(0, 0, 7);
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Bottom_Popup_TapCurrentLocation_second_waypoint") != null, 10));
-            DogWalkTests.tapSheet(hud);
-            ViewerUi.click("BottomSetup_ConfirmButton");
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Button_OK") != null, 10));
-            ViewerUi.click("Button_OK");
-            Assert.True(EngineLoop.runUntil(() => shown("SpeedModeTrackingButton") != null, 10));
-            ViewerUi.click("SpeedModeTipsTutorialBackground");
+            setUpTheSheetInTheRoom(hud, arCamera);
             EngineLoop.runFramesFor(1);
 
             var waypoints = sc.getFloorplanSlides().First().slideNodesV2;
