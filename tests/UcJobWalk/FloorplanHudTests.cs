@@ -45,11 +45,13 @@ namespace Tests.UcJobWalk
         }
 
         // Runs a test as on the player's main thread, where awaits continue on the frame loop (the
-        // engine sets its context on a thread that has none); xunit's context is back afterwards.
+        // engine sets its context on a thread that has none, at its first frame, so one frame runs
+        // before the test's first click); xunit's context is back afterwards.
         internal static void onTheFrameLoopsContext(Action test)
         {
             var xunitContext = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(null);
+            EngineLoop.runFrame();
             try { test(); }
             finally { SynchronizationContext.SetSynchronizationContext(xunitContext); }
         }
