@@ -97,7 +97,7 @@ namespace Tests.BraneVio
             EngineLoop.runFramesFor(0.1f);
         }
 
-        // 013: the plugin asks to align its sheet: the user picks the project's sheet, marks both point
+        // The plugin asks to align its sheet: the user picks the project's sheet, marks both point
         // pairs and applies; the plugin receives the alignment with the project's sheet.
         [Fact]
         public void alignSendsTheTwoPointAlignmentToThePlugin()
@@ -147,7 +147,7 @@ namespace Tests.BraneVio
             see("Waiting for the Navisworks plugin");
         }
 
-        // 013: after the alignment the plugin uploads its views with a label: they go into the aligned
+        // After the alignment the plugin uploads its views with a label: they go into the aligned
         // project, onto its sheet.
         [Fact]
         public void uploadWithALabelToTheAlignedProject()
@@ -161,7 +161,7 @@ namespace Tests.BraneVio
             see("Done Uploading project: Tower B", 60);
         }
 
-        // 013: the plugin uploads with a label and no project; the user chooses an existing project in
+        // The plugin uploads with a label and no project; the user chooses an existing project in
         // the chooser and the views go into it, labelled as the plugin's. The Revit flavour is the one
         // whose data path lies in the Revit plugin's folder.
         [Theory]
@@ -195,7 +195,7 @@ namespace Tests.BraneVio
                 Assert.Contains(JObject.Parse(r.ReadToEnd())["labels"]["allowedToUse"], l => (string)l["name"] == "Rev A" && (string)l["type"] == flavour);
         }
 
-        // 013: with another project left waiting for its upload on the device, the add-label screen
+        // With another project left waiting for its upload on the device, the add-label screen
         // lists its row, asking to continue it, and labels and uploads the plugin's views as without one.
         [Fact]
         public void uploadWithALabelListsTheProjectLeftWaitingOnTheDevice()
@@ -239,7 +239,7 @@ namespace Tests.BraneVio
             see("The views will be added to " + name);
         }
 
-        // 013: an upload left running when the uploader closed is listed at the next add-label screen and
+        // An upload left running when the uploader closed is listed at the next add-label screen and
         // Continue uploads it; the chosen project, left waiting on the device too, has no row of its own.
         [Fact]
         public void anInterruptedUploadIsListedAndContinuedButTheChosenProjectHasNoRow()
@@ -258,7 +258,7 @@ namespace Tests.BraneVio
             Assert.Contains(backend.server.state.projects.Values, p => (string)p.p["name"] == "Tower A");
         }
 
-        // 013: an interrupted upload discarded on the add-label screen is not listed on the next one.
+        // An interrupted upload discarded on the add-label screen is not listed on the next one.
         [Fact]
         public void aDiscardedInterruptedUploadStaysGone()
         {
@@ -276,7 +276,7 @@ namespace Tests.BraneVio
             Assert.DoesNotContain(ViewerUi.texts(), t => t.Contains("Your upload to Tower A"));
         }
 
-        // 013: after the alignment the plugin uploads location markers into the aligned project.
+        // After the alignment the plugin uploads location markers into the aligned project.
         [Fact]
         public void uploadLocationMarkersToTheAlignedProject()
         {
@@ -288,7 +288,7 @@ namespace Tests.BraneVio
             see("Done Uploading project: Tower B", 60);
         }
 
-        // 013: Return to the plugin from the alignment tutorial sends the plugin the empty idle
+        // Return to the plugin from the alignment tutorial sends the plugin the empty idle
         // message and goes back to waiting for it.
         [Fact]
         public void returnToThePluginFromTheAlignment()
@@ -301,7 +301,7 @@ namespace Tests.BraneVio
             see("Waiting for the Navisworks plugin");
         }
 
-        // 013: the list-first start lists the user's projects once signed in; Sign out logs the user out
+        // The list-first start lists the user's projects once signed in; Sign out logs the user out
         // and asks for a sign-in again.
         [Fact]
         public void signInListsTheProjectsAndSignOutAsksAgain()
@@ -315,7 +315,7 @@ namespace Tests.BraneVio
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("email-inputField") != null, 10));
         }
 
-        // 013: the project list's name sort shows the rows A to Z, then Z to A.
+        // The project list's name sort shows the rows A to Z, then Z to A.
         [Fact]
         public void sortingByNameReordersTheProjectRows()
         {
@@ -335,7 +335,7 @@ namespace Tests.BraneVio
             Assert.Equal("Charlie,Bravo,Alpha", rows());
         }
 
-        // 013: the update check reads the backend's version file; a newer version that must be
+        // The update check reads the backend's version file; a newer version that must be
         // installed blocks the uploader.
         [Fact]
         public void aForcedUpdateBlocksTheUploader()
@@ -349,7 +349,7 @@ namespace Tests.BraneVio
             see("This app must be updated.");
         }
 
-        // 013: the plugin uploads without a project: the user makes a new one, labels the views and
+        // The plugin uploads without a project: the user makes a new one, labels the views and
         // uploads them; the backend holds the project with the plugin's sheet.
         [Fact]
         public void uploadWithoutAProjectCreatesOneAndUploadsToIt()

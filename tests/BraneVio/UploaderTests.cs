@@ -31,7 +31,7 @@ namespace Tests.BraneVio
             }
         }
 
-        // 013: the plugin's upload command is answered with success and handed on to the screens.
+        // The plugin's upload command is answered with success and handed on to the screens.
         [Fact]
         public void pluginUploadCommandIsAnsweredAndHandedOn()
         {
@@ -48,7 +48,7 @@ namespace Tests.BraneVio
             Assert.Equal("C:/t/plugin.json", receivedPath);
         }
 
-        // 013: a second command while the first is still being handled is refused as busy.
+        // A second command while the first is still being handled is refused as busy.
         [Fact]
         public void busyUploaderRefusesTheNextCommand()
         {
@@ -62,7 +62,7 @@ namespace Tests.BraneVio
             Assert.Contains("Uploader is busy, the current status:Uploading", (string)answer["message"]);
         }
 
-        // 013: the plugin-driven start shows the home screen waiting for the plugin, with its version.
+        // The plugin-driven start shows the home screen waiting for the plugin, with its version.
         [Fact]
         public void revitUploaderStartShowsTheHomeScreen()
         {
@@ -73,7 +73,7 @@ namespace Tests.BraneVio
             Assert.Contains("  Version: " + Application.version, ViewerUi.texts());
         }
 
-        // 013: an upload command whose plugin file is gone asks the user to trigger it again.
+        // An upload command whose plugin file is gone asks the user to trigger it again.
         [Fact]
         public void uploadCommandWithoutThePluginFileShowsAnError()
         {

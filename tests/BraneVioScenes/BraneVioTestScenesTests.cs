@@ -40,7 +40,7 @@ namespace Tests.BraneVioScenes
             }
         }
 
-        // 014: the uploading-screen scene shows the simulated upload's progress.
+        // The uploading-screen scene shows the simulated upload's progress.
         [Fact]
         public void uploadingScreenSceneShowsTheProgress()
         {
@@ -77,7 +77,7 @@ namespace Tests.BraneVioScenes
             Assert.Equal(270f, Tests.BraneVio.UploaderUi.overlayTurn(), 1);
         }
 
-        // 014: the overlay scene's Revit button reads the Revit sample slides and opens the two-point
+        // The overlay scene's Revit button reads the Revit sample slides and opens the two-point
         // alignment on them.
         [Fact]
         public void overlaySceneRevitButtonOpensTheTwoPointAlignment()
@@ -92,7 +92,7 @@ namespace Tests.BraneVioScenes
             Assert.Contains("Align the Navisworks sheet with the Zenterio sheet in two points", ViewerUi.texts());
         }
 
-        // 014: the server scene posts its idle message to the plugin's server on this machine.
+        // The server scene posts its idle message to the plugin's server on this machine.
         [Fact]
         public void serverSceneSendsItsMessageToThePluginServer()
         {

@@ -38,7 +38,7 @@ namespace Tests.RenraVo
                 .Select(c => c.GetComponentsInChildren<Text>()[0].text).ToList();
         }
 
-        // 010-08: only the items that fit get a cell from the registered prefab, a tap reaches
+        // Only the items that fit get a cell from the registered prefab, a tap reaches
         // the delegate with the cell's index, and a reload further down reuses the same cells.
         [Fact]
         public void collectionViewFillsTapsAndRecyclesCells()
@@ -62,7 +62,7 @@ namespace Tests.RenraVo
             Assert.Equal(2, go.GetComponentsInChildren<TitleCollectionViewCell>(true).Length);
         }
 
-        // 010-09: typing starts the demo search; its page shows as a cell, and picking it puts
+        // Typing starts the demo search; its page shows as a cell, and picking it puts
         // the name into the field and closes the list.
         [Fact]
         public void searchFieldShowsResultsAndTakesTheChosenOne()

@@ -19,7 +19,7 @@ namespace Tests.RenraVo
             EngineLoop.reset();
         }
 
-        // 010-02: a code-built button runs its command on a click; a rating bar shows the rating,
+        // A code-built button runs its command on a click; a rating bar shows the rating,
         // takes a click on a star and hands the new rating to onSave when the screen is saved.
         [Fact]
         public void factoryButtonAndRatingBar()
@@ -71,7 +71,7 @@ namespace Tests.RenraVo
             public bool onItemToggleRequest(SimpleUiScreen ui, Pair<Item, bool> toggeledItem, bool newToggleState) { return true; }
         }
 
-        // 010-07: in a multi-select list two ticked rows go to onRemoveRequest on Delete.
+        // In a multi-select list two ticked rows go to onRemoveRequest on Delete.
         [Fact]
         public void crudListDeletesTheTickedItems()
         {
@@ -90,7 +90,7 @@ namespace Tests.RenraVo
             Assert.Equal(new[] { "A", "C" }, controller.removed);
         }
    
-        // 010-10: a button's image takes the palette's button colour, its text the button text
+        // A button's image takes the palette's button colour, its text the button text
         // colour, and a palette change recolours the button at once.
         [Fact]
         public void themeColorsFollowThePalette()

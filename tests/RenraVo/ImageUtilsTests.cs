@@ -21,7 +21,7 @@ namespace Tests.RenraVo
             return file;
         }
 
-        // 010-25: a photo wider than 8182 px is shrunk in place to 8182 px wide, keeping its aspect.
+        // A photo wider than 8182 px is shrunk in place to 8182 px wide, keeping its aspect.
         [Fact]
         public void tooLargePhotoIsShrunkInPlace()
         {
@@ -45,7 +45,7 @@ namespace Tests.RenraVo
             Assert.Equal(8182, (int)size.height);
         }
 
-        // 010-25: a PNG floor plan is resized into another PNG that fits the width.
+        // A PNG floor plan is resized into another PNG that fits the width.
         [Fact]
         public void pngIsResizedToAPng()
         {

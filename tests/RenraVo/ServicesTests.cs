@@ -19,7 +19,7 @@ namespace Tests.RenraVo
             MainThread.getInstance();
         }
 
-        // 010-29: without a microphone recording cannot start; a finished recording is sent as
+        // Without a microphone recording cannot start; a finished recording is sent as
         // 16 kHz PCM with the key, and the transcript comes back through onSttResult.
         [Fact]
         public void speechRecognitionSendsTheRecordingAndReportsTheTranscript()
@@ -53,7 +53,7 @@ namespace Tests.RenraVo
             }
         }
 
-        // 010-23: six tasks on two consumers never run more than two at once; the finish handler
+        // Six tasks on two consumers never run more than two at once; the finish handler
         // fires once, and a task added after the end is refused.
         [Fact]
         public void taskQueueV2RunsAtMostNAtOnce()
@@ -81,7 +81,7 @@ namespace Tests.RenraVo
             Assert.Contains("this queue has ended", refused.Message);
         }
    
-        // 010-26: a newer version in the feed for this platform is offered; an enforced one on
+        // A newer version in the feed for this platform is offered; an enforced one on
         // Wi-Fi must be installed; an equal version triggers nothing.
         [Fact]
         public void appUpdateCheckerOffersOrEnforcesANewerVersion()
@@ -125,7 +125,7 @@ namespace Tests.RenraVo
             try { throw new InvalidOperationException("second failure"); } catch (Exception e) { Debug.LogException(e); }
         }
 
-        // 010-28: errors become Rollbar items posted to the configured address; the same error
+        // Errors become Rollbar items posted to the configured address; the same error
         // again (same trace) is not sent twice.
         [Fact]
         public void rollbarPostsEachNewErrorOnce()
@@ -146,7 +146,7 @@ namespace Tests.RenraVo
             }
         }
 
-        // 010-51: the Rollbar check sends its two null reference errors while reporting is on.
+        // The Rollbar check sends its two null reference errors while reporting is on.
         [Fact]
         public void rollbarCheckSendsTwoNullReferenceErrors()
         {
@@ -160,7 +160,7 @@ namespace Tests.RenraVo
             }
         }
    
-        // 010-30: with no legacy storage root there is nothing to count or migrate; on iOS a
+        // With no legacy storage root there is nothing to count or migrate; on iOS a
         // location service the user has not allowed counts as blocked.
         [Fact]
         public void legacyStorageAndLocationPermission()
@@ -178,7 +178,7 @@ namespace Tests.RenraVo
             }
         }
    
-        // 010-31: both REST examples read the user the server answers with.
+        // Both REST examples read the user the server answers with.
         [Fact]
         public void restExamplesReadTheUser()
         {

@@ -22,7 +22,7 @@ namespace Tests.RenraVo
             EngineLoop.reset();
         }
 
-        // 010-01: a second screen hides the first; cancelling it shows the first again; cancelling
+        // A second screen hides the first; cancelling it shows the first again; cancelling
         // the last one quits the app.
         [Fact]
         public void screenHostKeepsABackStack()
@@ -46,7 +46,7 @@ namespace Tests.RenraVo
             Assert.True(EngineLoop.quitRequested);
         }
 
-        // 010-01: a cancel listener that refuses keeps the screen open.
+        // A cancel listener that refuses keeps the screen open.
         [Fact]
         public void cancelListenerCanKeepTheScreenOpen()
         {
@@ -57,7 +57,7 @@ namespace Tests.RenraVo
             Assert.Equal("B", host.getCurrentScreenAndUi().first.getScreenName());
         }
 
-        // 010-03: views are bound by their UiInjectionLink ids; a click is broadcast with its id.
+        // Views are bound by their UiInjectionLink ids; a click is broadcast with its id.
         [Fact]
         public void uiInjectionLinksBindTextsAndButtons()
         {
@@ -87,7 +87,7 @@ namespace Tests.RenraVo
             Assert.ThrowsAny<Exception>(() => view.createUiInjectionLinkMap());
         }
 
-        // 010-06: a question dialog runs its ok action once; a second dialog reuses the same object.
+        // A question dialog runs its ok action once; a second dialog reuses the same object.
         [Fact]
         public void dialogHelperQuestionRunsOkOnce()
         {
@@ -105,7 +105,7 @@ namespace Tests.RenraVo
             Assert.Same(dialog, GameObject.Find("UiDialog"));
         }
 
-        // 010-11: plural forms of a locale table, and arguments filled in.
+        // Plural forms of a locale table, and arguments filled in.
         [Fact]
         public void i18nPicksPluralForms()
         {
@@ -119,7 +119,7 @@ namespace Tests.RenraVo
             Assert.Null(i18n.__("missing"));
         }
 
-        // 010-24: a folder zipped and unzipped again; an entry pointing outside is refused.
+        // A folder zipped and unzipped again; an entry pointing outside is refused.
         [Fact]
         public void zipHelperV2ZipsAndUnzips()
         {
@@ -157,7 +157,7 @@ namespace Tests.RenraVo
             Assert.Equal("C", File.ReadAllText(Path.Combine(dst.path, "sub", "c.txt")));
         }
 
-        // 010-37: the TaskQueueV3Test3 scene awaits all its queued tasks.
+        // The TaskQueueV3Test3 scene awaits all its queued tasks.
         [Fact]
         public void taskQueueV3Test3SceneFinishesAllTasks()
         {

@@ -55,7 +55,7 @@ namespace Tests.RenraVo
             return (int)scene.GetType().GetField(name).GetValue(scene);
         }
 
-        // 010-32: the barrier starts a second batch; the finish handler fires and nothing fails.
+        // The barrier starts a second batch; the finish handler fires and nothing fails.
         [Fact]
         public void taskQueueV2BarrierStartsASecondBatch()
         {
@@ -65,7 +65,7 @@ namespace Tests.RenraVo
             Assert.Equal(1, counter(scene, "lastTaskCounter"));
         }
 
-        // 010-33: the replaced finish handler fires exactly once, the first one never.
+        // The replaced finish handler fires exactly once, the first one never.
         [Fact]
         public void taskQueueV2FinishHandlerFiresOnce()
         {
@@ -80,7 +80,7 @@ namespace Tests.RenraVo
             }
         }
 
-        // 010-34: 4 chains of 3 sequential queues on one scheduler finish 12 queues.
+        // 4 chains of 3 sequential queues on one scheduler finish 12 queues.
         [Fact]
         public void taskQueueV2ChainsFinishEveryQueue()
         {
@@ -88,7 +88,7 @@ namespace Tests.RenraVo
             Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") == 12, 30));
         }
 
-        // 010-35: with random early starts and barriers every chain still finishes.
+        // With random early starts and barriers every chain still finishes.
         [Fact]
         public void taskQueueV2RandomStartsAndBarriersFinish()
         {
@@ -96,7 +96,7 @@ namespace Tests.RenraVo
             Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") == 4, 30));
         }
 
-        // 010-36: the simple run, then the run whose finish handler is replaced twice.
+        // The simple run, then the run whose finish handler is replaced twice.
         [Fact]
         public void taskQueueV3ReplacedFinishHandler()
         {
@@ -107,7 +107,7 @@ namespace Tests.RenraVo
             }
         }
 
-        // 010-38: chained V3 queues on a shared scheduler with random awaits: every queue
+        // Chained V3 queues on a shared scheduler with random awaits: every queue
         // reports its end (once more for each pause in which it ran empty).
         [Fact]
         public void taskQueueV3ChainsFinish()
@@ -116,7 +116,7 @@ namespace Tests.RenraVo
             Assert.True(EngineLoop.runUntil(() => counter(scene, "lastTaskCounter") >= 4, 30));
         }
 
-        // 010-39: a task of the second queue aborts the first queue.
+        // A task of the second queue aborts the first queue.
         [Fact]
         public void taskQueueV3AbortFromAnotherQueue()
         {
@@ -127,7 +127,7 @@ namespace Tests.RenraVo
             }
         }
 
-        // 010-40: async background tasks with an internet check all finish.
+        // Async background tasks with an internet check all finish.
         [Fact]
         public void taskQueueV3BackgroundTasksFinish()
         {
@@ -137,7 +137,7 @@ namespace Tests.RenraVo
             }
         }
 
-        // 010-41: ten tasks, at most five at once, then the finish event.
+        // Ten tasks, at most five at once, then the finish event.
         [Fact]
         public void futureQueueRunsAllTasksAndFinishes()
         {
@@ -145,7 +145,7 @@ namespace Tests.RenraVo
             Assert.True(EngineLoop.runUntil(() => counter(scene, "finishedTasksCounter") == 11, 30));
         }
 
-        // 010-42: insert order, chained queues and failing tasks: no failed task counts as done.
+        // Insert order, chained queues and failing tasks: no failed task counts as done.
         [Fact]
         public void futureQueueFailuresDoNotReachSuccess()
         {
@@ -156,7 +156,7 @@ namespace Tests.RenraVo
             }
         }
 
-        // 010-44: crashes inside queued main-thread actions are all logged and frames go on.
+        // Crashes inside queued main-thread actions are all logged and frames go on.
         [Fact]
         public void mainThreadSurvivesCrashes()
         {
@@ -166,7 +166,7 @@ namespace Tests.RenraVo
             }
         }
 
-        // 010-45: the simple thread pool reports the end once.
+        // The simple thread pool reports the end once.
         [Fact]
         public void threadPoolReportsTheEndOnce()
         {
@@ -178,7 +178,7 @@ namespace Tests.RenraVo
             }
         }
 
-        // 010-46: the last finish handler of the thread queue shows its toast.
+        // The last finish handler of the thread queue shows its toast.
         [Fact]
         public void threadQueueShowsTheFinishToast()
         {
@@ -189,7 +189,7 @@ namespace Tests.RenraVo
             }
         }
 
-        // 010-43: the DelayedTaskExecutorTests scene: of the ten adds made at once for one key and
+        // The DelayedTaskExecutorTests scene: of the ten adds made at once for one key and
         // the one made while they wait, only one runs.
         [Fact]
         public void delayedTaskSceneRunsOneOfTheMergedTasks()
@@ -202,7 +202,7 @@ namespace Tests.RenraVo
             }
         }
 
-        // 010-49: the demo screen's button shows a toast; disabling the singletons container is
+        // The demo screen's button shows a toast; disabling the singletons container is
         // reported.
         [Fact]
         public void toastSceneShowsAToastAndWatchesTheContainer()
@@ -220,7 +220,7 @@ namespace Tests.RenraVo
             }
         }
 
-        // 010-50: without the device's .holo file the zip screen says so in a toast.
+        // Without the device's .holo file the zip screen says so in a toast.
         [Fact]
         public void zipSceneReportsAMissingArchive()
         {
@@ -231,7 +231,7 @@ namespace Tests.RenraVo
             }
         }
    
-        // 010-48: a download that takes longer than the 1 s timeout ends with an error, though its
+        // A download that takes longer than the 1 s timeout ends with an error, though its
         // data keeps coming (the timeout is for the whole request).
         [Fact]
         public void downloadIsAbortedByItsTimeout()

@@ -30,7 +30,7 @@ namespace Tests.RenraVo
             return (RectTransform)go.transform;
         }
 
-        // 010-05: the image dialog shows its title and the image file; closing it shows the
+        // The image dialog shows its title and the image file; closing it shows the
         // screen before it again.
         [Fact]
         public void imageDialogShowsTheImageAndCloses()
@@ -49,7 +49,7 @@ namespace Tests.RenraVo
             Assert.Equal("Before", host.getCurrentScreenAndUi().first.getScreenName());
         }
 
-        // 010-14: dragging the bottom-left handle past the top-right corner stops at that corner;
+        // Dragging the bottom-left handle past the top-right corner stops at that corner;
         // the centre handle moves the whole box.
         [Fact]
         public void cropHandlesCannotCrossAndTheCentreMovesTheBox()
@@ -70,7 +70,7 @@ namespace Tests.RenraVo
             Assert.Equal(new Vector3(30, 40, 0), box.localPosition);
         }
 
-        // 010-15: one wheel notch zooms by delta / sensitivity; a step to the limit is dropped.
+        // One wheel notch zooms by delta / sensitivity; a step to the limit is dropped.
         [Fact]
         public void wheelZoomsUntilTheLimit()
         {
@@ -84,7 +84,7 @@ namespace Tests.RenraVo
             Assert.Equal(1.1f, content.localScale.x, 3);
         }
 
-        // 010-16: exactly one child stays active, stepping forward and back with wrap-around;
+        // Exactly one child stays active, stepping forward and back with wrap-around;
         // the multi-state button steps on each click.
         [Fact]
         public void togglesCycleTheActiveChild()
@@ -112,7 +112,7 @@ namespace Tests.RenraVo
             Assert.Equal(new[] { true, false }, states.Select(c => c.activeSelf));
         }
 
-        // 010-19: an object with StayAtCamera follows the main camera every frame.
+        // An object with StayAtCamera follows the main camera every frame.
         [Fact]
         public void stayAtCameraFollowsTheMainCamera()
         {
@@ -127,7 +127,7 @@ namespace Tests.RenraVo
             Assert.Equal(new Vector3(1, 2, 3), follower.transform.position);
         }
 
-        // 010-20: the configured window mode is set one frame after enabling.
+        // The configured window mode is set one frame after enabling.
         [Fact]
         public void windowModeIsEnforcedOnTheNextFrame()
         {
@@ -138,7 +138,7 @@ namespace Tests.RenraVo
             Assert.Equal(FullScreenMode.Windowed, Screen.fullScreenMode);
         }
 
-        // 010-22: on regaining focus the command-line arguments are broadcast once each.
+        // On regaining focus the command-line arguments are broadcast once each.
         [Fact]
         public void intentFilterBroadcastsNewArgumentsOnce()
         {
@@ -153,7 +153,7 @@ namespace Tests.RenraVo
             Assert.Equal(Environment.GetCommandLineArgs().Distinct().Count(), got.Count);
         }
    
-        // 010-12: a scale fade-in grows the object from 0 to its scale; disabled midway it snaps
+        // A scale fade-in grows the object from 0 to its scale; disabled midway it snaps
         // back to its scale; an alpha fade on a UI object with nothing to fade is refused.
         [Fact]
         public void fadeInAnimationsRunAndReset()
@@ -182,7 +182,7 @@ namespace Tests.RenraVo
             return sphere.GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("Quad")).ToList();
         }
 
-        // 010-13: the test gallery places 13 quads on three rings; more than 30 items are cut to 30
+        // The test gallery places 13 quads on three rings; more than 30 items are cut to 30
         // with an error.
         [Fact]
         public void sphereGalleryPlacesItemsOnRings()
@@ -201,7 +201,7 @@ namespace Tests.RenraVo
             }
         }
    
-        // 010-18: a simulated HMD is reported to listeners and by the setup broadcast.
+        // A simulated HMD is reported to listeners and by the setup broadcast.
         [Fact]
         public void simulatedHmdIsReported()
         {
@@ -214,7 +214,7 @@ namespace Tests.RenraVo
             Assert.Equal(new[] { true, true }, heard);
         }
 
-        // 010-21: the enforcer sets its children's spacing and padding to 8; the 8-point rule
+        // The enforcer sets its children's spacing and padding to 8; the 8-point rule
         // rounds spacing 13 to 8 and padding 14 to 16; a text 20 high gets a minimum height of 24.
         [Fact]
         public void layoutFollowsTheEightPointGrid()
@@ -244,7 +244,7 @@ namespace Tests.RenraVo
             Assert.Equal(24, text.GetComponent<LayoutElement>().minHeight);
         }
    
-        // 010-17: the cancel event (Esc) reaching a screen host closes its top screen. (Tab needs
+        // The cancel event (Esc) reaching a screen host closes its top screen. (Tab needs
         // a keyboard, which the engine stand-in does not have.)
         [Fact]
         public void cancelEventClosesTheTopScreen()

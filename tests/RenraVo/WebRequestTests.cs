@@ -64,7 +64,7 @@ namespace Tests.RenraVo
             MainThread.getInstance();
         }
 
-        // 010-27: a GET answer is cached on disk; offline the cached answer comes back without a request.
+        // A GET answer is cached on disk; offline the cached answer comes back without a request.
         [Fact]
         public void cachedFactoryAnswersFromTheCacheWhenOffline()
         {

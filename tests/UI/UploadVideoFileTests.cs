@@ -39,7 +39,7 @@ namespace Tests.UploadVideo
             return EngineLoop.runUntil(() => context.runPosted() && Time.realtimeSinceStartup > end, seconds + 5);
         }
 
-        // 021: a video is uploaded in the chunks a saved signed-URL answer names, then the upload is
+        // A video is uploaded in the chunks a saved signed-URL answer names, then the upload is
         // finalized (the storage is a listener on this machine).
         [Fact]
         public void videoIsUploadedInChunksFromASavedAnswer()

@@ -23,7 +23,7 @@ namespace Tests.UcAdminApp
             EngineLoop.runFramesFor(0.3f);
         }
 
-        // 011: the admin tool opens its tool list on its working folder and wants a login first.
+        // The admin tool opens its tool list on its working folder and wants a login first.
         [Fact]
         public void adminAppShowsItsToolsAndAsksForALogin()
         {
@@ -39,7 +39,7 @@ namespace Tests.UcAdminApp
             Assert.Contains("Please log in first!", ViewerUi.texts());
         }
 
-        // 011: a local slides.json picked in the file browser (which lists no hidden file) is brought to
+        // A local slides.json picked in the file browser (which lists no hidden file) is brought to
         // the latest data model and written next to it as slides_processed.json.
         [Fact]
         public void localSlidesJsonIsProcessedNextToIt()
