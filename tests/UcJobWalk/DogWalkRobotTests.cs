@@ -82,7 +82,7 @@ namespace Tests.UcJobWalk
             return hud;
         }
 
-        // B2-B5: a wrong password is refused as the robot answers; the right one logs in and powers Spot on;
+        // A wrong password is refused as the robot answers; the right one logs in and powers Spot on;
         // Walk stands it, the on-screen joystick drives it forward, Sit sits it, the e-stop pressed twice cuts its motors.
         [Fact]
         public void logInPowerOnDriveSitAndEstopTheRobot()
@@ -161,7 +161,7 @@ namespace Tests.UcJobWalk
             click("DismissButton");
         }
 
-        // B6: a new walk recorded at the QR code Spot sees, with three waypoints: the robot's graph holds them (and the
+        // A new walk recorded at the QR code Spot sees, with three waypoints: the robot's graph holds them (and the
         // home waypoint), the project's map lists the QR code and the sheet's waypoints carry the robot's waypoint ids.
         [Fact]
         public void recordANewWalkWithThreeWaypoints()
@@ -180,7 +180,7 @@ namespace Tests.UcJobWalk
             }
         }
 
-        // B7: the recorded walk played with the Spot camera: the QR code and the map chosen, the map uploaded and Spot
+        // The recorded walk played with the Spot camera: the QR code and the map chosen, the map uploaded and Spot
         // localized, then a pano photo at each waypoint, pinned on the sheet; the walk's metrics are stored.
         [Fact]
         public void playARecordedWalkCapturesAPanoAtEachWaypoint()
@@ -194,7 +194,7 @@ namespace Tests.UcJobWalk
             }
         }
 
-        // B7 with the Theta (the cameras' stand-in) on the robot's network: found through the discovery intent and
+        // With the Theta (the cameras' stand-in) on the robot's network: found through the discovery intent and
         // connected in client mode while Spot prepares; it takes the photo at each waypoint instead of Spot's camera.
         [Fact]
         public void playARecordedWalkWithTheThetaInClientMode()
@@ -251,7 +251,7 @@ namespace Tests.UcJobWalk
             return hud;
         }
 
-        // B7 on a second device: a walk recorded and uploaded with its project, the project then removed from the device
+        // On a second device: a walk recorded and uploaded with its project, the project then removed from the device
         // and downloaded full, is played with another Spot (no graph of its own): the map's files came down with the
         // project, its waypoints' snapshots among them, and Spot localizes on them and walks the map.
         [Fact]
@@ -300,7 +300,7 @@ namespace Tests.UcJobWalk
         private static int photos(CaldaDor.DataModel.Project project) =>
             Directory.GetFiles(project.getProjectFolder(true).getFullPath(), "*.jpg", SearchOption.AllDirectories).Length;
 
-        // B1: leaving Spot walk sits Spot, powers it off and returns the lease to the robot.
+        // Leaving Spot walk sits Spot, powers it off and returns the lease to the robot.
         [Fact]
         public void leavingSpotWalkReturnsTheLease()
         {
@@ -317,7 +317,7 @@ namespace Tests.UcJobWalk
             }
         }
 
-        // B1: after Disconnect and Back, a second Spot session in the same run stays powered on and keeps its lease.
+        // After Disconnect and Back, a second Spot session in the same run stays powered on and keeps its lease.
         [Fact]
         public void aSecondSessionAfterDisconnectAndBackStaysOn()
         {
@@ -335,7 +335,7 @@ namespace Tests.UcJobWalk
             }
         }
 
-        // B6: the QR-code search waits until Spot has a QR code in view, then shows it.
+        // The QR-code search waits until Spot has a QR code in view, then shows it.
         [Fact]
         public void qrCodeSearchShowsTheCodeOnceSpotSeesIt()
         {
@@ -354,7 +354,7 @@ namespace Tests.UcJobWalk
             }
         }
 
-        // A12: the walk's metrics mailed: after a Spot-walk session, Help in the project's menu on the list uploads the
+        // The walk's metrics mailed: after a Spot-walk session, Help in the project's menu on the list uploads the
         // walk's metrics file to the backend, and the metrics service gets the report with the file's address.
         [Fact]
         public void helpInTheProjectMenuMailsTheWalksMetrics()

@@ -77,7 +77,7 @@ namespace Tests.UcJobWalk
 
         private static void click(string name) => shown(name).GetComponent<Button>().onClick.Invoke();
 
-        // B1: with the Spot-walk feature the dog icon shows; a tap opens the welcome box, whose
+        // With the Spot-walk feature the dog icon shows; a tap opens the welcome box, whose
         // tutorial walks through the onboarding screens to the power-on tip.
         [Fact]
         public void tutorialEndsAtThePowerOnTip()
@@ -124,7 +124,7 @@ namespace Tests.UcJobWalk
             Assert.NotNull(shown("LetsBeginButton"));
         }
 
-        // B1: without the feature (and outside the Editor) the dog icon stays hidden.
+        // Without the feature (and outside the Editor) the dog icon stays hidden.
         [Fact]
         public void dogIconIsHiddenWithoutTheFeature()
         {
@@ -141,7 +141,7 @@ namespace Tests.UcJobWalk
             ExecuteEvents.Execute<IPointerClickHandler>(image.gameObject, data, ExecuteEvents.pointerClickHandler);
         }
 
-        // B6: in Spot-walk record mode, capturing at a tapped point without a map recording is refused.
+        // In Spot-walk record mode, capturing at a tapped point without a map recording is refused.
         [Fact]
         public void captureWithoutRecordingAsksToStartOne()
         {
@@ -161,7 +161,7 @@ namespace Tests.UcJobWalk
         private static Text shownText(string text) =>
             UnityEngine.Object.FindObjectsOfType<Text>().FirstOrDefault(t => t.text == text && t.gameObject.activeInHierarchy);
 
-        // B3/B2: powering Spot on without a connection asks for the robot login, prefilled with the
+        // Powering Spot on without a connection asks for the robot login, prefilled with the
         // stored user; without a robot the login stops at discovery with the Wi-Fi hint.
         [Fact]
         public void powerOnWithoutRobotAsksToLogInThenToJoinTheRobotsWifi()
@@ -216,7 +216,7 @@ namespace Tests.UcJobWalk
             Assert.NotEqual(FloorplanManagerV2.Mode.dogwalk, FloorplanManagerV2.instance().getMode());
         }
 
-        // B1: a tap on the dog icon in Spot-walk mode asks to disconnect; Disconnect leaves Spot walk
+        // A tap on the dog icon in Spot-walk mode asks to disconnect; Disconnect leaves Spot walk
         // and removes its controls.
         [Fact]
         public void disconnectLeavesSpotWalkAndRemovesItsControls()
@@ -236,7 +236,7 @@ namespace Tests.UcJobWalk
             Assert.NotEqual(FloorplanManagerV2.Mode.dogwalk, FloorplanManagerV2.instance().getMode());
         }
 
-        // B11: closing the rating without a star is refused; the 4th star lights four stars, and it and the comment are logged.
+        // Closing the rating without a star is refused; the 4th star lights four stars, and it and the comment are logged.
         [Fact]
         public void ratingIsSentOnlyAfterAStarIsChosen()
         {
@@ -274,7 +274,7 @@ namespace Tests.UcJobWalk
             }
         }
 
-        // B8: the remote control's Pause and Resume over BLE change the walk's status.
+        // The remote control's Pause and Resume over BLE change the walk's status.
         [Fact]
         public void bleRemotePausesAndResumesTheWalk()
         {

@@ -19,7 +19,7 @@ namespace Tests.UcJobWalk
             EngineLoop.reset();
         }
 
-        // E4: the category filter lists the labels; unticking one reports it, and only the
+        // The category filter lists the labels; unticking one reports it, and only the
         // "Location Marker" row shows its waypoint count.
         [Fact]
         public void untickingACategoryReportsItAndTheMarkerRowShowsItsCount()

@@ -20,7 +20,7 @@ namespace Tests.UcJobWalk
             EngineLoop.reset();
         }
 
-        // E8: in debug mode the sheet has a debug menu; simulating 15 captures with the test
+        // In debug mode the sheet has a debug menu; simulating 15 captures with the test
         // camera puts 15 photographed waypoints on the sheet.
         [Fact]
         public void simulatingFifteenCapturesMakesFifteenWaypoints()

@@ -116,7 +116,7 @@ namespace Tests.UcJobWalk
             button.onClick.Invoke();
         }
 
-        // E1: tap an empty spot, Capture 360 with the test camera: the photo is saved as the new
+        // Tap an empty spot, Capture 360 with the test camera: the photo is saved as the new
         // waypoint's slide.
         [Fact]
         public void captureWithTheTestCameraSavesThePhotoOnANewWaypoint()
@@ -137,7 +137,7 @@ namespace Tests.UcJobWalk
             });
         }
 
-        // E1 with a Theta (the cameras' stand-in at the Theta's address): the sheet screen connects it
+        // With a Theta (the cameras' stand-in at the Theta's address): the sheet screen connects it
         // on opening; tap an empty spot, Capture 360: the camera's 2:1 picture is saved on the new waypoint.
         [Fact]
         public void captureWithTheThetaSavesItsPictureOnANewWaypoint()
@@ -164,7 +164,7 @@ namespace Tests.UcJobWalk
             });
         }
 
-        // D1 warnings, then E1: an Insta One X with no SD card and a low battery. The connect screen
+        // Camera warnings, then a capture: an Insta One X with no SD card and a low battery. The connect screen
         // shows the battery warning for the Theta it finds first and for the Insta One X picked after;
         // Capture 360 on the sheet (with the 360 preview) then shows the no-SD-card warning and takes
         // no picture; its Cancel leaves the sheet without the spot and without an error.

@@ -26,7 +26,7 @@ namespace Tests.UcJobWalk
         private static GameObject shown(string name) =>
             Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 
-        // E5: a geo-referenced sheet in a project with the GPS plan shows the GPS toggle; switching
+        // A geo-referenced sheet in a project with the GPS plan shows the GPS toggle; switching
         // it on puts the user marker on the sheet and opens the GPS bar, waiting for a first fix.
         [Fact]
         public void gpsToggleOnAGeoSheetOpensTheGpsBar()
@@ -75,7 +75,7 @@ namespace Tests.UcJobWalk
             }
         }
 
-        // E6: AR speed mode from the HUD's toggle on a device with AR: the session tracks, the guide
+        // AR speed mode from the HUD's toggle on a device with AR: the session tracks, the guide
         // leads from the intro through both taps on the sheet while the device is held forward and
         // walked 7 m, the tracking buttons show once the configuration is saved, and walking into
         // the sheet's waypoint moves the user's marker there, counts down on the capture view and
@@ -118,17 +118,17 @@ namespace Tests.UcJobWalk
         // again, then leaves the tips.
         static void setUpTheSheetInTheRoom(JwaFloorplanHudV3 hud, Transform arCamera)
         {
-                DogWalkTests.tapSheet(hud);
-                ViewerUi.click("BottomSetup_ConfirmButton");
-                ViewerUi.click("GotItButton");
-                arCamera.rotation = Quaternion.Euler(30, 0, 0);
-                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Bottom_Popup_SheetScaling") != null, 10));
-                arCamera.position = new Vector3(0, 0, 7);
-                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Bottom_Popup_TapCurrentLocation_second_waypoint") != null, 10));
-                DogWalkTests.tapSheet(hud);
-                ViewerUi.click("BottomSetup_ConfirmButton");
-                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Button_OK") != null, 10));
-                ViewerUi.click("Button_OK");
+            DogWalkTests.tapSheet(hud);
+            ViewerUi.click("BottomSetup_ConfirmButton");
+            ViewerUi.click("GotItButton");
+            arCamera.rotation = Quaternion.Euler(30, 0, 0);
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Bottom_Popup_SheetScaling") != null, 10));
+            arCamera.position = new Vector3(0, 0, 7);
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Bottom_Popup_TapCurrentLocation_second_waypoint") != null, 10));
+            DogWalkTests.tapSheet(hud);
+            ViewerUi.click("BottomSetup_ConfirmButton");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Button_OK") != null, 10));
+            ViewerUi.click("Button_OK");
             Assert.True(EngineLoop.runUntil(() => shown("SpeedModeTrackingButton") != null, 10));
             ViewerUi.click("SpeedModeTipsTutorialBackground");
         }

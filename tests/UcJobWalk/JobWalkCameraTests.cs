@@ -139,7 +139,7 @@ namespace Tests.UcJobWalk
             return Object.FindObjectsOfType<Button>().Single(b => b.name == name);
         }
 
-        // D1: the floor plan HUD's check finds no camera and opens the connect screen; its model list
+        // The floor plan HUD's check finds no camera and opens the connect screen; its model list
         // holds the test cameras in debug mode; choosing one connects it through the camera
         // manager, then the HDR tip shows, and its OK stores the HDR choice and ends the check.
         [Fact]
@@ -165,7 +165,7 @@ namespace Tests.UcJobWalk
             Assert.Equal(1, PlayerPrefs.GetInt("HDREnabled", 0));
         }
 
-        // D1, each kind: with the cameras' stand-in on this machine, the connect screen finds the Theta
+        // Each kind: with the cameras' stand-in on this machine, the connect screen finds the Theta
         // at its address on opening; each model then picked and continued with connects its own driver
         // to that camera's address (Insta One X/R and Pro, VIRB, 360fly).
         [Fact]
@@ -198,7 +198,7 @@ namespace Tests.UcJobWalk
             }
         }
 
-        // D1: the Insta360 Pro connected again, as after the camera dropped, reports connected again.
+        // The Insta360 Pro connected again, as after the camera dropped, reports connected again.
         [Fact]
         public void instaProConnectedAgainReportsConnected()
         {
@@ -213,7 +213,7 @@ namespace Tests.UcJobWalk
             }
         }
 
-        // D1, VIRB: the errors of a connected VIRB that stops answering come back as an empty list.
+        // The errors of a connected VIRB that stops answering come back as an empty list.
         [Fact]
         public void virbThatStopsAnsweringReportsNoErrors()
         {
@@ -231,7 +231,7 @@ namespace Tests.UcJobWalk
             Assert.Empty(errors);
         }
 
-        // D1 and the HDR setting: the HDR tip after connecting the Theta sets the camera's HDR as
+        // The HDR tip after connecting the Theta sets the camera's HDR as
         // chosen when it is confirmed: on, then off on the next connect.
         [Fact]
         public void hdrTipSwitchesTheCamerasHdrOnAndOff()
@@ -255,7 +255,7 @@ namespace Tests.UcJobWalk
             }
         }
 
-        // C5: an Insta camera in HDR answers a capture with three exposures; all three are downloaded
+        // An Insta camera in HDR answers a capture with three exposures; all three are downloaded
         // and handed to the HDR stitcher, which this platform lacks, so the capture ends with the
         // stitching error instead of waiting forever.
         [Fact]
@@ -279,7 +279,7 @@ namespace Tests.UcJobWalk
             }
         }
 
-        // D1: when the app gets the focus back (after the Wi-Fi settings), the chosen camera, still
+        // When the app gets the focus back (after the Wi-Fi settings), the chosen camera, still
         // connected, is reported again without a second HDR tip.
         [Fact]
         public void connectScreenReconnectsWhenTheAppGetsTheFocusBack()
@@ -299,7 +299,7 @@ namespace Tests.UcJobWalk
             Assert.IsType<Test360Camera>(Cam360Manager.getConnection());
         }
 
-        // C2: only a camera whose model names a Theta X may record video; the model is read again
+        // Only a camera whose model names a Theta X may record video; the model is read again
         // when the camera's errors are fetched.
         [Fact]
         public void videoModeIsAllowedForThetaXOnly()
@@ -323,7 +323,7 @@ namespace Tests.UcJobWalk
             }
         }
 
-        // D1, after connecting: a low battery gets its own screen first, then the other codes are
+        // After connecting, a low battery gets its own screen first, then the other codes are
         // listed together; the connect flow waits until the last screen's OK.
         [Fact]
         public void cameraErrorsAreShownOneScreenAfterTheOther()
@@ -357,7 +357,7 @@ namespace Tests.UcJobWalk
             }
         }
 
-        // C3: a Theta found in client mode ("ip:…:SSID") is connected with digest auth: user = SSID,
+        // A Theta found in client mode ("ip:…:SSID") is connected with digest auth: user = SSID,
         // password = the SSID's last 8 characters, realm "RICOH THETA V", the camera's nonce.
         [Fact]
         public void clientModeSignsRequestsWithTheSsidAndItsLastEightCharacters()
@@ -393,7 +393,7 @@ namespace Tests.UcJobWalk
             }
         }
 
-        // H5: the raw OSC test screen sends GET /osc/info to the base URL typed in and toasts the answer.
+        // The raw OSC test screen sends GET /osc/info to the base URL typed in and toasts the answer.
         [Fact]
         public void oscTestScreenGetsTheInfoFromTheTypedBaseUrl()
         {

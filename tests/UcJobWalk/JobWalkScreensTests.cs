@@ -27,7 +27,7 @@ namespace Tests.UcJobWalk
             return Object.FindObjectsOfType<Button>().Single(b => b.name == name);
         }
 
-        // B10: the settings show the stored countdown; choosing 5 s and Save stores what the walk reads.
+        // The settings show the stored countdown; choosing 5 s and Save stores what the walk reads.
         [Fact]
         public void spotWalkSettingsSaveTheChosenCountdown()
         {
@@ -47,7 +47,7 @@ namespace Tests.UcJobWalk
             Assert.Equal(0, SpotSettingsPrefs.autoWalkActionAtTheEnd);
         }
 
-        // D2: the disconnect step hands its screen to the caller on OK; off a phone the Wi-Fi
+        // The disconnect step hands its screen to the caller on OK; off a phone the Wi-Fi
         // settings button is hidden and the third placeholder fills its place.
         [Fact]
         public void disconnectThetaWifiStepReportsOk()
@@ -64,7 +64,7 @@ namespace Tests.UcJobWalk
             Assert.Same(host, done);
         }
 
-        // F13: every "MigrationAndroidFiles" event counts one migrated file (3 of 8 = 37.5 %).
+        // Every "MigrationAndroidFiles" event counts one migrated file (3 of 8 = 37.5 %).
         [Fact]
         public void migrationScreenCountsMigratedFiles()
         {
@@ -79,7 +79,7 @@ namespace Tests.UcJobWalk
             Assert.EndsWith("3 / 8 files", text.text);
         }
 
-        // E3: the assignee search filters the project's users by any word of the name or by the
+        // The assignee search filters the project's users by any word of the name or by the
         // mail; the first row is the "as of last save" note.
         [Fact]
         public void markupAssigneeSearchFiltersTheProjectUsers()
@@ -100,7 +100,7 @@ namespace Tests.UcJobWalk
             Assert.Empty(model.Search("").Result.objects);
         }
 
-        // E3: a markup assigned to a user no longer in the project's list opens with no assignee.
+        // A markup assigned to a user no longer in the project's list opens with no assignee.
         [Fact]
         public void aMarkupWhoseAssigneeLeftTheProjectOpensWithNoAssignee()
         {

@@ -52,7 +52,7 @@ namespace Tests.UcJobWalk
             Assert.Null(ViewerUi.find("button-crop-white"));
         }
 
-        // F7: the area selected on the map becomes the project's new sheet, holding its corners' GPS coordinates,
+        // The area selected on the map becomes the project's new sheet, holding its corners' GPS coordinates,
         // and opens with the user's place on it. The selection starts with its handles at the crop box's corners;
         // the user drags the top-right one in and the sheet is the area's size.
         [Fact]

@@ -9,7 +9,7 @@ namespace Tests.UcJobWalk
 {
     public class PdfConverterTests
     {
-        // F5/F9: a PDF floorplan becomes a PNG sheet beside it, its first page on white.
+        // A PDF floorplan becomes a PNG sheet beside it, its first page on white.
         [Fact]
         public void aPdfPageBecomesAWhitePngOfThePageShape()
         {

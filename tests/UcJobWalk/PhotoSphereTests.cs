@@ -52,7 +52,7 @@ namespace Tests.UcJobWalk
             return hud;
         }
 
-        // E2: a captured waypoint's 360 view opens from the bottom bar; a link to the other scene
+        // A captured waypoint's 360 view opens from the bottom bar; a link to the other scene
         // is added from the scene list, and the scene is deleted from the scene menu.
         [Fact]
         public void aCapturedSceneGetsALinkAndIsDeleted()
@@ -82,7 +82,7 @@ namespace Tests.UcJobWalk
             });
         }
 
-        // E2: a second photo at the same place, then the 360 view: the photo before it is shown
+        // A second photo at the same place, then the 360 view: the photo before it is shown
         // beside it, and the sheet preview is centred on the place.
         [Fact]
         public void aPlaceWithTwoPhotosIsComparedAndTheSheetShowsWhere()
@@ -116,7 +116,7 @@ namespace Tests.UcJobWalk
             return ViewerUi.find(name).GetComponent<Button>();
         }
 
-        // E2/E3: a markup is added from the 360 view; the dialog keeps it open while the title is
+        // A markup is added from the 360 view; the dialog keeps it open while the title is
         // empty and saves the titled markup on the scene, in slides.json too.
         [Fact]
         public void aMarkupNeedsATitleAndIsSavedOnTheScene()
@@ -151,7 +151,7 @@ namespace Tests.UcJobWalk
             });
         }
 
-        // E2/E4: a 2D image taken from the 360 view (the user allows the camera) shows in the scene
+        // A 2D image taken from the 360 view (the user allows the camera) shows in the scene
         // and among the waypoint's photos, which open it; a click on it in the scene offers to open
         // it and to delete it.
         [Fact]
@@ -281,7 +281,7 @@ namespace Tests.UcJobWalk
             });
         }
 
-        // H11: the test scene opens the 360 screen on the mock model; without edit rights the
+        // The test scene opens the 360 screen on the mock model; without edit rights the
         // scene name and the scene menu cannot be used.
         [Fact]
         public void withoutEditRightsTheEditControlsCannotBeUsed()

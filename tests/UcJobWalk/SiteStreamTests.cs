@@ -17,7 +17,7 @@ namespace Tests.UcJobWalk
             EngineLoop.reset();
         }
 
-        // G1: with no camera in client mode on the network, discovery ends on the how-to screen.
+        // With no camera in client mode on the network, discovery ends on the how-to screen.
         [Fact]
         public void discoveryWithoutCameraOpensTheHowTo()
         {
@@ -31,7 +31,7 @@ namespace Tests.UcJobWalk
             Assert.False(found);
         }
 
-        // G1: a Theta in client mode, reported by the discovery intent (as the OS, or the player's
+        // A Theta in client mode, reported by the discovery intent (as the OS, or the player's
         // `intent` command, hands it to the IntentFilter object), is listed by its SSID; picked, the
         // camera accepts the password after "YL" and the discovery reports the camera found.
         [Fact]
@@ -56,7 +56,7 @@ namespace Tests.UcJobWalk
             }
         }
 
-        // G1: a camera that does not answer ends the plugin setup as not connected instead of waiting on.
+        // A camera that does not answer ends the plugin setup as not connected instead of waiting on.
         [Fact]
         public void pluginSetupOfACameraThatDoesNotAnswerReportsNotConnected()
         {
@@ -69,7 +69,7 @@ namespace Tests.UcJobWalk
             Assert.False(connected.Value);
         }
 
-        // H10: the token test asks for a login first when nobody is logged in.
+        // The token test asks for a login first when nobody is logged in.
         [Fact]
         public void getTokenAsksToLogInFirst()
         {

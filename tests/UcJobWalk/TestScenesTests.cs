@@ -14,7 +14,7 @@ namespace Tests.UcJobWalk
             EngineLoop.reset();
         }
 
-        // H15 TestUI: the tag editor lists the six test labels, all unticked; ticking one sticks.
+        // TestUI: the tag editor lists the six test labels, all unticked; ticking one sticks.
         [Fact]
         public void tagEditorShowsTheSixLabelsUnticked()
         {

@@ -71,7 +71,7 @@ namespace Tests.UcJobWalk
             Assert.True(click(then), then);
         }
 
-        // E7: with the test camera, a video walk is recorded, stopped, named and transferred from the
+        // With the test camera, a video walk is recorded, stopped, named and transferred from the
         // camera; the upload then waits for the internet.
         [Fact]
         public void testCameraVideoWalkIsTransferredAndWaitsForInternetToUpload()
@@ -89,7 +89,7 @@ namespace Tests.UcJobWalk
             Assert.True(project.getVideoFolder().getChildren().Single().getChild("video-test.mp4").exists);
         }
 
-        // E7 with a Theta X (the cameras' stand-in): the camera records between start and end; its
+        // With a Theta X (the cameras' stand-in): the camera records between start and end; its
         // video file is copied from the camera into the project.
         [Fact]
         public void thetaXVideoWalkIsRecordedAndTransferredFromTheCamera()
