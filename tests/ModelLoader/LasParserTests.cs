@@ -117,5 +117,18 @@ namespace Tests.ModelLoader
             Assert.Equal(new uint[] { 1, 2, 3 }, (uint[])point["color"]);
             Assert.Equal((ushort)101, point["intensity"]);
         }
+
+        [Fact]
+        public void v1ReadsEveryOtherPointWithSkipTwo()
+        {
+            var lasFileType = typeof(LasParserV1).Assembly.GetType("UcModelLoader.LasLoader.LASContainer+LASFile");
+            var file = Activator.CreateInstance(lasFileType, lasFile(2, points, colours));
+            call(file, "open");
+            call(file, "readData", 3, 0, 2);
+            var unpacker = call(file, "getUnpacker");
+            Assert.Equal(new[] { 100, 200, 0 }, (int[])((Dictionary<string, object>)call(unpacker, "getPointData", 0))["position"]);
+            Assert.Equal(new[] { 0, 0, 0 }, (int[])((Dictionary<string, object>)call(unpacker, "getPointData", 1))["position"]);
+            Assert.Equal((ushort)102, ((Dictionary<string, object>)call(unpacker, "getPointData", 1))["intensity"]);
+        }
     }
 }

@@ -152,17 +152,15 @@ namespace UcModelLoader.LasLoader {
 					}
 					else {
 						var pointsToRead = Math.Min(count * skip, (int)(header.pointsCount - readOffset));
-						// The division runs on integers before Ceiling, so the result is rounded
-						// down. For example, 10 points read with skip 3 gives 3, not 4.
-						var newCount = (int)Math.Ceiling((double)(pointsToRead / skip));
+						var newCount = (int)Math.Ceiling((double)pointsToRead / skip);
 						var readStart = 0;
-						var buf = new byte[(newCount * header.pointsCount - readOffset)];
+						var buf = new byte[newCount * header.pointsStructSize];
 						for (int i = 0; i < pointsToRead; i++) {
 							if (i % skip == 0) {
 								start = (int)(header.pointsOffset + readOffset * header.pointsStructSize);
 								var itembuf = new byte[header.pointsStructSize];
 								Array.Copy(this.arrayBuffer, start, itembuf, 0, header.pointsStructSize);
-								Array.Copy(itembuf, 0, buf, readStart * header.pointsStructSize, newCount * header.pointsCount - readOffset);
+								Array.Copy(itembuf, 0, buf, readStart * header.pointsStructSize, header.pointsStructSize);
 								readStart++;
 							}
 							readOffset++;
