@@ -159,10 +159,7 @@ namespace BraneVio
             if (projects.isNullOrEmpty())
                 return;
 
-            // A non-empty page replaces the whole list, including shared projects added earlier. A
-            // null or empty page leaves the list unchanged.
-            onlineProjects.Clear();
-
+            // A page's projects are added to those already listed, shared ones included.
             foreach (Project p in projects)
             {
                 addNewProject(p);

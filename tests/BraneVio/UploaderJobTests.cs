@@ -335,6 +335,25 @@ namespace Tests.BraneVio
             Assert.Equal("Charlie,Bravo,Alpha", rows());
         }
 
+        // The list shows the first ten projects; scrolling its end into view adds the next page
+        // below them, so all twelve are listed.
+        [Fact]
+        public void scrollingToTheListsEndAddsTheNextPage()
+        {
+            var names = Enumerable.Range(1, 12).Select(i => "Project " + i).ToList();
+            names.ForEach(n => seedProject(n, false));
+            startSignedIn<NavisworksUploaderStart>();
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Count(names.Contains) == 10, 20));
+
+            var end = ViewerUi.find("EndOfOnlineProjects").transform;
+            end.position += new Vector3(0, -10000, 0);
+            EngineLoop.runFramesFor(0.1f);
+            end.position += new Vector3(0, 10000, 0);
+
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Count(names.Contains) == 12, 20),
+                string.Join(" | ", ViewerUi.texts()));
+        }
+
         // The update check reads the backend's version file; a newer version that must be
         // installed blocks the uploader.
         [Fact]
