@@ -64,10 +64,10 @@ public class Fullscreen2DImage : UiScreen
         Image image = map.getTargetComp<GameObject>("Image").GetComponent<Image>();
         image.sprite = IO.loadTextureFromFile(imageToFillIn, false).toSprite();
 
-        // The current scale becomes the zoom floor before it is reset to 1, so minZoom is whatever
-        // scale the image had on entry, not necessarily 1.
-        map.getGameObject("Image").GetComponent<ZoomableViaScale>().minZoom = image.rectTransform.localScale.x;
+        // The scale is reset to 1 before it becomes the zoom floor, so a zoom kept from the
+        // previous image does not raise minZoom.
         resetLocalScale();
+        map.getGameObject("Image").GetComponent<ZoomableViaScale>().minZoom = image.rectTransform.localScale.x;
 
         map.setupButton("Download", (a) =>
         {

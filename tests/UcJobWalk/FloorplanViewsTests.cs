@@ -130,6 +130,29 @@ namespace Tests.UcJobWalk
             }
         });
 
+        private class TwoImages : Fullscreen2DImage.ContextFullscreen2DImage
+        {
+            public FileX[] images;
+            public int at;
+            public FileX getCurrentActiveImage() => images[at];
+            public bool existsNextImage() => at < images.Length - 1;
+            public bool existsPreviousImage() => at > 0;
+        }
+
+        // An image zoomed in before Next leaves the next one at normal size, and it zooms out again.
+        [Fact]
+        public void theNextFullScreenImageZoomsOutAgain()
+        {
+            var picture = new FileX(Directory.GetFiles(Path.Combine(Resources.appRoot, "tests/UcHoloplayer/UcJobwalkTests/TestData")).First());
+            var context = new TwoImages { images = new[] { picture, picture } };
+            JobWalkStart.getMainScreen().show(new Fullscreen2DImage(picture, context, () => context.at++, () => context.at--));
+            shows("2DImageFullscreen");
+
+            foreach (var button in new[] { "ZoomIn", "NextImage", "ZoomIn", "ZoomOut" })
+                ViewerUi.click(button);
+            Assert.Equal(1f, ViewerUi.find("Prefab_2DImageFullscreen").transform.Find("Image").localScale.x, 3);
+        }
+
         // Help & feedback for the German culture opens its own view.
         [Fact]
         public void helpForTheGermanCultureOpensItsView()
