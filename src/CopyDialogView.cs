@@ -40,10 +40,10 @@ public class CopyDialogView
 		   linkMap.setupInputField("Target", model.copyProjectId, newValue => { model.SetCopyProjectId(newValue); return true; });
 		   
 		   datePickerAfter= linkMap.getTargetComp<UI.Dates.DatePicker>("DatePickerAfter");
-		   // Both pickers reset to today on every open and ignore the model's dates.
-		   datePickerAfter.SelectedDate=System.DateTime.Today;
+		   // Both pickers open on the model's dates.
+		   datePickerAfter.SelectedDate=model.dateAfter;
 		   datePickerBefore = linkMap.getTargetComp<UI.Dates.DatePicker>("DatePickerBefore");
-		   datePickerBefore.SelectedDate=System.DateTime.Today;
+		   datePickerBefore.SelectedDate=model.dateBefore;
 		   
 		   linkMap.setupButton("ConfirmButton",(e)=>ConfirmAction((result)));
 		   linkMap.setupButton("CancelButton",(e)=>CancelAction((result)));

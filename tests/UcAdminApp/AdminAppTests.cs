@@ -60,5 +60,21 @@ namespace Tests.UcAdminApp
             Assert.True(EngineLoop.runUntil(() => processed.exists, 10));
             Assert.Contains("7", File.ReadAllText(processed.path));
         }
+
+        // The copy dialog opens on the model's date range and, confirmed untouched, keeps it.
+        [Fact]
+        public void copyDialogKeepsTheModelsDateRange()
+        {
+            var after = new System.DateTime(2023, 3, 1);
+            var before = new System.DateTime(2023, 4, 1);
+            var model = new CopyModel("a", "b", after, before);
+            var confirmed = new CopyDialogView(model).SetupUI("copy UI");
+            EngineLoop.runFramesFor(0.1f);
+
+            ViewerUi.click("ConfirmButton");
+            Assert.True(confirmed.Result);
+            Assert.Equal(after, model.dateAfter);
+            Assert.Equal(before, model.dateBefore);
+        }
     }
 }
