@@ -57,6 +57,21 @@ namespace Tests.RenraVo
             Assert.Equal("B", host.getCurrentScreenAndUi().first.getScreenName());
         }
 
+        // Clearing the history with the cancel logic stops at a last screen that cannot be closed,
+        // asking that screen once.
+        [Fact]
+        public void clearHistoryWithCancelLogicStopsAtALastScreenThatStays()
+        {
+            var host = SimpleUiScreen.getOrAddScreen("TestHost3");
+            host.lastScreenCanBeClosed = false;
+            var asked = 0;
+            host.show(new UiModifier((ui, f, t) => t.aEx_GetOrAddComponent<OnCancelListener>().onCancel = () => ++asked == 1, "A"));
+            host.show(new UiModifier((ui, f, t) => { }, "B"));
+            Assert.Equal(1, host.clearHistory(true));
+            Assert.Equal(1, asked);
+            Assert.Equal("A", host.getCurrentScreenAndUi().first.getScreenName());
+        }
+
         // Views are bound by their UiInjectionLink ids; a click is broadcast with its id.
         [Fact]
         public void uiInjectionLinksBindTextsAndButtons()

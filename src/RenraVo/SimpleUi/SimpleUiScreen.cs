@@ -254,7 +254,8 @@ namespace RenraVo.SimpleUi
             while (hasAtLeastOneScreenLeft())
             {
                 if (askCancelLogicBeforeDestroying) {
-                    if(!cancelAndCloseScreen()) {
+                    var screensLeft = uiHistory.Count;
+                    if(!cancelAndCloseScreen() || uiHistory.Count == screensLeft) {
                         return count;
                     }
                 } else {
