@@ -367,13 +367,6 @@ namespace UcHoloplayer.Photosphere
 
         private static async Task<FileX> downloadSphereImagesLowRes(MarkerV3 makerV3, FileX downloadFolder)
         {
-            // Fails fast after 1.5 seconds without a connection, even if the file is already
-            // cached.
-            if (!await InternetConnectionHelper.hasInternetV2(1.5f))
-            {
-                throw new Exception("no internet!");
-            }
-
             var sphere = makerV3.slices.Last();
 
             if (sphere.sources.isNullOrEmpty())
@@ -384,6 +377,12 @@ namespace UcHoloplayer.Photosphere
             var lowResFile = sphere.getSliceHashedFileName(0, downloadFolder);
             if (!lowResFile.isNotNullAndExists())
             {
+                // Fails fast after 1.5 seconds without a connection; a cached file needs none.
+                if (!await InternetConnectionHelper.hasInternetV2(1.5f))
+                {
+                    throw new Exception("no internet!");
+                }
+
                 var downloader = new Downloader();
                 var url = sphere.sources[0].getCompleteUrl();
                 return await downloader.downloadToFileIfNeededAsyncV2(url, lowResFile, 10, 60);
