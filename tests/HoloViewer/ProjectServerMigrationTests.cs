@@ -48,6 +48,39 @@ namespace Tests.HoloViewer
             Assert.Contains("Level 1", exported);
         }
 
+        // A source asset is uploaded for the target project: the exported plan lands among its files.
+        [Fact]
+        public void exportingAProjectUploadsItsAssetsForTheTargetProject()
+        {
+            var dirs = new[] { "com", "root" }.Select(d => Path.Combine(Path.GetTempPath(), "migration-" + d + "-" + Guid.NewGuid().ToString("N"))).ToArray();
+            using (var session = new Tests.UcJobWalk.BackendSession())
+            using (var com = new Backend(0, dirs[0]))
+            {
+                var target = session.server.createProject(session.user, "Target");
+                Directory.CreateDirectory(Path.Combine(dirs[0], "files"));
+                File.Copy(Path.Combine(Resources.appRoot, "src/StreamingAssets/UcJobWalk/Test360Camera/360mock.jpg"), Path.Combine(dirs[0], "files/plan.jpg"));
+                Environment.SetEnvironmentVariable("UNITY_HOSTS", $"*.capture-cloud.example={session.server.baseUrl},*.zenterio.com={com.baseUrl}");
+                using (var browser = new WebClient())
+                {
+                    browser.UploadString(session.server.baseUrl + "/v1/auth/basicLogin", "userId=walker%40site.example&password=" + Tests.UcJobWalk.BackendSession.password);
+                    global::UcHoloplayer.UI.UserManager.addJsessionCookie(browser.ResponseHeaders["Set-Cookie"].Split(';')[0].Split('=')[1]);
+                }
+                var map = new COMEU { com = "5714979843997696", eu = target.p.Value<string>("id") };
+                var working = ProjectServerMigrationHelperEU.getWorkingFolderParent(new FileX(dirs[1]), map).createDir();
+                File.WriteAllText(working.getChild("slides.json").path,
+                    "{\"settings\":{\"projectFormatVersion\":\"2.5\"},\"slides\":[{\"slideName\":\"Level 1\",\"slideType\":\"floorplan\",\"sId\":1," +
+                    "\"floorplanDetails\":{\"url\":\"https://files.zenterio.com/files/plan.jpg\",\"hotspotsV2\":[]},\"slideNodes\":[]}]}");
+                EngineLoop.reset();
+                MainThread.getInstance();
+
+                var export = ProjectServerMigrationHelperEU.ExportAssetsToServer(new FileX(dirs[1]), map);
+
+                Assert.True(EngineLoop.runUntil(() => export.IsCompleted, 30));
+                Assert.Contains("/files/" + map.eu + "/", File.ReadAllText(working.getChild("eu/euSlideContainer.json").path));
+            }
+            foreach (var d in dirs) try { Directory.Delete(d, true); } catch (IOException) { }
+        }
+
         // The migration from EU to EU after the browser login: the session the browser hands to the tool's
         // listener goes with the tool's requests to the target backend, which takes the source project's
         // sheet with its plan uploaded there (the source archive and plan on a second backend).

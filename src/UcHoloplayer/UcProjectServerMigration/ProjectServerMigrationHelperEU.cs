@@ -647,7 +647,7 @@ public static class ProjectServerMigrationHelperEU {
 
 		proj.id = mapComToEuProjectId.eu;
 
-		await downloadAndReplaceAssetsUsingQueue(loadedSlideContainer.slides, slideCOMContainerJson, targetEUFolder, null);
+		await downloadAndReplaceAssetsUsingQueue(loadedSlideContainer.slides, slideCOMContainerJson, targetEUFolder, proj);
 		targetEUFolder.getChild("euSlideContainer.json").saveToJsonFile(loadedSlideContainer);
 	}
 
