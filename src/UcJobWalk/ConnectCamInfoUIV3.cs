@@ -90,8 +90,6 @@ namespace UcJobWalk
                 checkIfInetViaCellular(ui);
             }
 
-            setupDropdown(f);
-            
             uiMap.setupButton("button-ThetaV", a => ShareHelper.openWifiSettings());
             uiMap.setupButton("button-ThetaS", a => ShareHelper.openWifiSettings());
             uiMap.setupButton("button-ThetaSC", a => ShareHelper.openWifiSettings());
@@ -120,6 +118,8 @@ namespace UcJobWalk
             instaOneVertContainer = uiMap.getTargetComp<GameObject>("vp-InstaOne");
             instaOneRVertContainer = uiMap.getTargetComp<GameObject>("vp-InstaOneR");
             virbVertContainer = uiMap.getTargetComp<GameObject>("vp-Virb");
+
+            setupDropdown(f);
 
             // Each "open Wi-Fi settings" hint is visible only where the platform can open those
             // settings.

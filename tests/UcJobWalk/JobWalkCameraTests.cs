@@ -299,6 +299,17 @@ namespace Tests.UcJobWalk
             Assert.IsType<Test360Camera>(Cam360Manager.getConnection());
         }
 
+        // Opened, the connect screen shows the pairing steps of its default model only.
+        [Fact]
+        public void connectScreenOpensWithTheDefaultModelsStepsOnly()
+        {
+            SimpleUiScreen.getOrAddScreen("CamHost").show(new ConnectCamInfoUIV3(ui => { }));
+
+            Assert.NotNull(GameObject.Find("vp-ThetaV"));
+            Assert.Null(GameObject.Find("vp-ThetaS"));
+            Assert.Null(GameObject.Find("vp-InstaOne"));
+        }
+
         // Only a camera whose model names a Theta X may record video; the model is read again
         // when the camera's errors are fetched.
         [Fact]
