@@ -70,11 +70,11 @@ namespace UcJobWalk {
         }
 
         /// <summary>
-        /// Destroys the connection object, yet still invokes onPasswordValid, so callers get the
-        /// same callback on failure as on success.
+        /// Destroys the connection object at once, then invokes onPasswordValid: callers tell the
+        /// failure by the connection being gone.
         /// </summary>
         private void onPasswordInvalid() {
-            CameraWiFiClientConnection.instance(false).aEx_destroyGameObject();
+            CameraWiFiClientConnection.instance(false).aEx_destroyGameObject(true);
             onPasswordValid.InvokeIfNotNull();
         }
     }

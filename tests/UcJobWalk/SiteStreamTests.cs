@@ -56,6 +56,28 @@ namespace Tests.UcJobWalk
             }
         }
 
+        // A picked camera that does not answer asks for its password; cancelling that reports no
+        // camera found.
+        [Fact]
+        public void cancelledCameraPasswordReportsNoCameraFound()
+        {
+            var found = false;
+            var ui = SimpleUiScreen.getOrAddScreen("MainScreen");
+            ui.show(new SiteStreamGetTokenTest());
+            EngineLoop.runFrame();
+            AlgoFloorplanManagerHud.startSiteStreamDiscovery(ui, () => found = true);
+            EngineLoop.runFramesFor(0.5f);
+            IntentFilter.instance().gameObject.SendMessage("OnIntentFilter", "osc/192.168.80.52:80:THETAYL00177790");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("THETAYL00177790"), 10));
+            ViewerUi.clickLabel("THETAYL00177790");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Button:Cancel") != null, 20));
+
+            ViewerUi.click("Button:Cancel");
+            EngineLoop.runFramesFor(0.5f);
+
+            Assert.False(found);
+        }
+
         // A camera that does not answer ends the plugin setup as not connected instead of waiting on.
         [Fact]
         public void pluginSetupOfACameraThatDoesNotAnswerReportsNotConnected()

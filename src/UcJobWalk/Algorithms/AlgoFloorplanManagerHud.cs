@@ -258,7 +258,7 @@ namespace UcJobWalk.Algorithms
                 var camDiscoveryHelper = new SiteStreamCamDiscovery(() =>
                 {
                     // Discovery counts as successful only if it produced a WiFi client instance.
-                    if (CameraWiFiClientConnection.instance() != null)
+                    if (CameraWiFiClientConnection.instance(false) != null)
                     {
                         onCameraDiscovered.InvokeIfNotNull();
                     }
