@@ -64,8 +64,8 @@ namespace UcJobWalk.SpeedMode {
         /// tracks; isARinitialized becomes true on first tracking.
         /// </summary>
         public void initializeARSession(GameObject targetFloorplanGameObject, Slide targetFloorplan, Action onSuccess, Action onError) {
-            Input.location.Start();
             deleteARSession();
+            Input.location.Start();
             trackerManagerGO = RenraVo.SimpleUi.Util.IO.loadPrefab("ARSessionOriginForSpeedMode");
             trackerManager = getSpeedModeMngr(targetFloorplanGameObject, targetFloorplan);      
             fillWith3dWaypoints(targetFloorplan, targetFloorplanGameObject);
