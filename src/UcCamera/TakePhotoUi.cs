@@ -26,8 +26,8 @@ namespace UcCamera {
         }
 
         public void createUi(SimpleUiScreen ui, SimpleUiFactory f, GameObject target) {
-            // The camera must play before the UI is built because AddCamTextureUi reads its width
-            // and height.
+            // The camera must play before the UI is built because AddCamTextureUi shows its
+            // texture.
             if (camTexture == null) PlayCamTexture();
 
             AddImageArtefact(target);
@@ -59,11 +59,12 @@ namespace UcCamera {
 
         private void AddCamTextureUi(SimpleUiFactory f, GameObject target)
         {
-            // Aspect is always at least 1, e.g. 1280x720 gives about 1.78, whatever the
-            // orientation.
-            var aspect = camTexture.width > camTexture.height
-                ? ((float) camTexture.width / (float) camTexture.height)
-                : ((float) camTexture.height / (float) camTexture.width);
+            // Taken from the requested size, as the texture reports a placeholder size until its
+            // first frame. Aspect is always at least 1, e.g. 1280x720 gives about 1.78, whatever
+            // the orientation.
+            var aspect = requestedFrameWidth > requestedFrameHeight
+                ? ((float) requestedFrameWidth / (float) requestedFrameHeight)
+                : ((float) requestedFrameHeight / (float) requestedFrameWidth);
             target.aEx_addChild(f.newRawImagePanel(aspect)).aEx_addChild(
                 f.newRawImage(camTexture));
         }
