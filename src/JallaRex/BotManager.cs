@@ -699,7 +699,7 @@ namespace JallaRex
                 }
                 else
                 {
-                    if (retryCount <= 0)
+                    if (retryCount <= 0 || isCanceled)
                     {
                         completion?.Invoke(botError);
                     }

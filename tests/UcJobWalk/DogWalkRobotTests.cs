@@ -223,6 +223,15 @@ namespace Tests.UcJobWalk
         private static JwaFloorplanHudV3 playWalk(JwaFloorplanHudV3 hud, RobotRun robot, int camera, Action intents)
         {
             var photosBefore = photos(hud.Project);
+            startWalk(robot, camera, intents);
+            Assert.True(until(() => { intents(); return shown("DoneSpotWalkButton") != null; }, 90));
+            Assert.Equal(photosBefore + 3, photos(hud.Project));
+            return hud;
+        }
+
+        // Chooses the camera, the QR code and the map of the walk "Floor 1", and taps to start it.
+        private static void startWalk(RobotRun robot, int camera, Action intents)
+        {
             // the sheet was opened with the test camera; a user who walks with the Theta has the OSC driver
             if (camera == 1) {
                 GalroLia.Osc.Cam360Manager.createNewConnection(true, GalroLia.Osc.Cam360Manager.OSC_CONNECTION);
@@ -245,10 +254,23 @@ namespace Tests.UcJobWalk
             click("ContinueButton");
             Assert.True(until(() => shown("TapToStart") != null, 30), string.Join("|", Tests.HoloViewer.ViewerUi.texts()));
             click("TapToStart");
+        }
 
-            Assert.True(until(() => shown("DoneSpotWalkButton") != null, 90));
-            Assert.Equal(photosBefore + 3, photos(hud.Project));
-            return hud;
+        // A pause as Spot sets off to the first waypoint holds the walk: Spot, sitting for the start, stays down.
+        [Fact]
+        public void pausingAsTheWalkSetsOffHoldsSpot()
+        {
+            using (var robot = new RobotRun())
+            {
+                SpotSettingsPrefs.autoWalkCountdownSeconds = 5;
+                recordWalk(poweredOnSpotWalk(robot), robot, "Floor 1");
+                startWalk(robot, 0, () => { });
+                Assert.True(until(() => shown("Pause-Image") != null, 10));
+                // Spot has loaded the move; the app reads its answer on the next frame, after the pause.
+                System.Threading.Thread.Sleep(500);
+                click("Pause-Image");
+                Assert.False(until(() => robot.world.standing, 10));
+            }
         }
 
         // On a second device: a walk recorded and uploaded with its project, the project then removed from the device
