@@ -857,18 +857,19 @@ namespace JallaRex
 
         private async Task<BotError> moveToLocation(string waypointName)
         {
+            CancellationTokenSource tokenSource = null;
             try
             {
                 playMissionTokenSource?.Cancel();
-                playMissionTokenSource = new CancellationTokenSource();
+                playMissionTokenSource = tokenSource = new CancellationTokenSource();
                 var result = await controller.moveToLocation(waypointName, playMissionTokenSource.Token);
-                playMissionTokenSource = null;
+                if (playMissionTokenSource == tokenSource) playMissionTokenSource = null;
 
                 return result;
             }
             catch (Exception e)
             {
-                playMissionTokenSource = null;
+                if (playMissionTokenSource == tokenSource) playMissionTokenSource = null;
                 return new BotError(e.Message);
             }
         }
@@ -892,18 +893,19 @@ namespace JallaRex
 
         public async void waitAtLocation(int seconds, bool sitted = true, Action<BotError> completion = null)
         {
+            CancellationTokenSource tokenSource = null;
             try
             {
                 playMissionTokenSource?.Cancel();
-                playMissionTokenSource = new CancellationTokenSource();
+                playMissionTokenSource = tokenSource = new CancellationTokenSource();
                 BotError result = await controller.waitAtLocation(seconds, sitted, playMissionTokenSource.Token);
-                playMissionTokenSource = null;
+                if (playMissionTokenSource == tokenSource) playMissionTokenSource = null;
 
                 completion?.Invoke(result);
             }
             catch (Exception e)
             {
-                playMissionTokenSource = null;
+                if (playMissionTokenSource == tokenSource) playMissionTokenSource = null;
                 completion?.Invoke(new BotError(e.Message));
             }
         }
