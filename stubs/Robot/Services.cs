@@ -518,15 +518,12 @@ namespace Robot
 
         async Task<T> upload<T, TChunk>(IAsyncStreamReader<TChunk> stream, Func<TChunk, DataChunk> chunk, Func<ByteString, string> idOf, ServerCallContext context, Func<T> answer)
         {
-            // Each chunk as it comes: the app sends one whole snapshot a chunk and may not end the stream.
-            int n = 0;
+            // One whole snapshot a chunk, as the app sends them; the upload is taken once the app ends the stream.
+            var uploaded = new List<ByteString>();
             while (await stream.MoveNext(System.Threading.CancellationToken.None))
-            {
-                var data = chunk(stream.Current)?.Data ?? ByteString.Empty;
-                lock (w) w.snapshots[idOf(data)] = data;
-                n++;
-            }
-            context.log(n + " snapshots");
+                uploaded.Add(chunk(stream.Current)?.Data ?? ByteString.Empty);
+            lock (w) foreach (var data in uploaded) w.snapshots[idOf(data)] = data;
+            context.log(uploaded.Count + " snapshots");
             return answer();
         }
 

@@ -319,6 +319,22 @@ namespace Tests.UcJobWalk
             }
         }
 
+        // A walk played on a Spot that no longer holds its snapshots (its graph cleared since the recording): the app
+        // uploads them with the map, and Spot localizes on them and walks it.
+        [Fact]
+        public void aWalkIsPlayedOnASpotThatLostItsSnapshots()
+        {
+            using (var robot = new RobotRun())
+            {
+                SpotSettingsPrefs.autoWalkCountdownSeconds = 5;
+                var hud = poweredOnSpotWalk(robot);
+                recordWalk(hud, robot, "Floor 1");
+                lock (robot.world) robot.world.snapshots.Clear();
+                playWalk(hud, robot, 0, () => { });
+                Assert.Equal(3, robot.world.captures);
+            }
+        }
+
         private static int photos(CaldaDor.DataModel.Project project) =>
             Directory.GetFiles(project.getProjectFolder(true).getFullPath(), "*.jpg", SearchOption.AllDirectories).Length;
 

@@ -1910,6 +1910,8 @@ namespace JallaRex.SpotAPI
                     doneCount++;
                     progressAction?.Invoke(doneCount / totalCount);
                 }
+                await responseEdgeSnapshot.RequestStream.CompleteAsync();
+                await responseEdgeSnapshot.ResponseAsync;
             }
 
             if (unknownWaypointSnapshotIds.Count() > 0)
@@ -1942,6 +1944,8 @@ namespace JallaRex.SpotAPI
                     progressAction?.Invoke(doneCount / totalCount);
                     LogRobot("RpcLoadAsync waypoints: " + response);
                 }
+                await responseWaypointSnapshot.RequestStream.CompleteAsync();
+                await responseWaypointSnapshot.ResponseAsync;
             }
 
             progressAction?.Invoke(1f);
