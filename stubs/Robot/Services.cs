@@ -468,17 +468,27 @@ namespace Robot
             }
         }
 
+        // A snapshot goes out in chunks of 100 bytes, so these small snapshots span several chunks as a robot's large ones do.
+        static IEnumerable<DataChunk> chunks(ByteString data)
+        {
+            const int chunk = 100;
+            if (data == null) yield return null;
+            else for (int offset = 0; offset == 0 || offset < data.Length; offset += chunk)
+                yield return new DataChunk { Data = ByteString.CopyFrom(data.ToByteArray(), offset, Math.Min(chunk, data.Length - offset)), TotalSize = (ulong)data.Length };
+        }
+
         public override async Task DownloadWaypointSnapshot(DownloadWaypointSnapshotRequest request, IServerStreamWriter<DownloadWaypointSnapshotResponse> responseStream, ServerCallContext context)
         {
             ByteString data;
             lock (w) w.snapshots.TryGetValue(request.WaypointSnapshotId, out data);
             context.log(request.WaypointSnapshotId + (data == null ? " unknown" : $" {data.Length} bytes"));
-            await responseStream.WriteAsync(new DownloadWaypointSnapshotResponse
-            {
-                Header = Answer.header(w, request.Header), WaypointSnapshotId = request.WaypointSnapshotId,
-                Status = data == null ? DownloadWaypointSnapshotResponse.Types.Status.SnapshotDoesNotExist : DownloadWaypointSnapshotResponse.Types.Status.Ok,
-                Chunk = data == null ? null : new DataChunk { Data = data, TotalSize = (ulong)data.Length }
-            });
+            foreach (var chunk in chunks(data))
+                await responseStream.WriteAsync(new DownloadWaypointSnapshotResponse
+                {
+                    Header = Answer.header(w, request.Header), WaypointSnapshotId = request.WaypointSnapshotId,
+                    Status = data == null ? DownloadWaypointSnapshotResponse.Types.Status.SnapshotDoesNotExist : DownloadWaypointSnapshotResponse.Types.Status.Ok,
+                    Chunk = chunk
+                });
         }
 
         public override async Task DownloadEdgeSnapshot(DownloadEdgeSnapshotRequest request, IServerStreamWriter<DownloadEdgeSnapshotResponse> responseStream, ServerCallContext context)
@@ -486,12 +496,13 @@ namespace Robot
             ByteString data;
             lock (w) w.snapshots.TryGetValue(request.EdgeSnapshotId, out data);
             context.log(request.EdgeSnapshotId + (data == null ? " unknown" : $" {data.Length} bytes"));
-            await responseStream.WriteAsync(new DownloadEdgeSnapshotResponse
-            {
-                Header = Answer.header(w, request.Header), EdgeSnapshotId = request.EdgeSnapshotId,
-                Status = data == null ? DownloadEdgeSnapshotResponse.Types.Status.SnapshotDoesNotExist : DownloadEdgeSnapshotResponse.Types.Status.Ok,
-                Chunk = data == null ? null : new DataChunk { Data = data, TotalSize = (ulong)data.Length }
-            });
+            foreach (var chunk in chunks(data))
+                await responseStream.WriteAsync(new DownloadEdgeSnapshotResponse
+                {
+                    Header = Answer.header(w, request.Header), EdgeSnapshotId = request.EdgeSnapshotId,
+                    Status = data == null ? DownloadEdgeSnapshotResponse.Types.Status.SnapshotDoesNotExist : DownloadEdgeSnapshotResponse.Types.Status.Ok,
+                    Chunk = chunk
+                });
         }
 
         public override Task<UploadGraphResponse> UploadGraph(UploadGraphRequest request, ServerCallContext context)

@@ -180,6 +180,22 @@ namespace Tests.UcJobWalk
             }
         }
 
+        // Spot sends each waypoint snapshot in chunks: the recorded walk's map keeps every snapshot as Spot holds it.
+        [Fact]
+        public void aRecordedWalkKeepsSpotsWaypointSnapshots()
+        {
+            using (var robot = new RobotRun())
+            {
+                var hud = poweredOnSpotWalk(robot);
+                recordWalk(hud, robot, "Floor 1");
+                var folder = hud.Project.getProjectFolder(true).getFullPath();
+                lock (robot.world)
+                    foreach (var waypoint in robot.world.waypoints)
+                        Assert.Equal(robot.world.snapshots[waypoint.SnapshotId].ToByteArray(),
+                            File.ReadAllBytes(Directory.GetFiles(folder, waypoint.SnapshotId, SearchOption.AllDirectories).Single()));
+            }
+        }
+
         // The recorded walk played with the Spot camera: the QR code and the map chosen, the map uploaded and Spot
         // localized, then a pano photo at each waypoint, pinned on the sheet; the walk's metrics are stored.
         [Fact]

@@ -1622,6 +1622,7 @@ namespace JallaRex.SpotAPI
                     WaypointSnapshotId = waypointSnapshotId
                 };
                 var waypoint = new WaypointSnapshot {};
+                var bytes = new System.IO.MemoryStream();
                 LogRobot("Downloading w: " + waypointSnapshotId);
                 using (var downloadResponse = client.DownloadWaypointSnapshot(graph))
                 {
@@ -1630,11 +1631,12 @@ namespace JallaRex.SpotAPI
                     {
                         LogRobot($"Downloading waypoint {response}");
                         if (response.Chunk == null) return Task.CompletedTask;
-                        // MergeFrom applies each chunk's bytes in arrival order, so a snapshot
-                        // split across chunks is parsed as the chunks arrive.
-                        waypoint.MergeFrom(response.Chunk.Data);
+                        // A chunk may end inside a field, so the chunks' bytes are joined in
+                        // arrival order and the snapshot is parsed once they are all in.
+                        response.Chunk.Data.WriteTo(bytes);
                         return Task.CompletedTask;
                     });
+                    waypoint.MergeFrom(bytes.ToArray());
                     LogRobot("Download waypoint done: " + waypoint.Id);
                     // An empty serialization means no chunk carried data.
                     return waypoint.ToByteArray().Length > 0 ? waypoint : null;
@@ -1662,16 +1664,18 @@ namespace JallaRex.SpotAPI
 
                 LogRobot("Downloading edgeSnapshotId: " + edgeSnapshotId);
                 var edge = new EdgeSnapshot();
+                var bytes = new System.IO.MemoryStream();
                 using (var downloadResponse = client.DownloadEdgeSnapshot(edgeSnapshotIdRequest))
                 {
                     await downloadResponse.ResponseStream.ForEachAsync(response =>
                     {
                         LogRobot($"Downloading edge {response}");
                         if (response.Chunk == null) return Task.CompletedTask;
-                        edge.MergeFrom(response.Chunk.Data);
+                        response.Chunk.Data.WriteTo(bytes);
                         return Task.CompletedTask;
 
                     });
+                    edge.MergeFrom(bytes.ToArray());
                     LogRobot("Downloaded edge: "+edge);
                     return edge.ToByteArray().Length > 0 ? edge : null;
                 }
