@@ -60,5 +60,25 @@ namespace Tests.UcAdminApp
             Assert.True(EngineLoop.runUntil(() => processed.exists, 10));
             Assert.Contains("7", File.ReadAllText(processed.path));
         }
+
+        // A slide whose nodes cannot be downloaded (no network) does not keep the processing
+        // from ending: slides_processed.json is written and keeps the nodes' address.
+        [Fact]
+        public void slidesJsonWhoseNodesCannotBeDownloadedIsStillProcessed()
+        {
+            var root = IO.getFolderForUserFriendlyInteraction("Zenterio", false, true);
+            var processed = root.getChild("slides_processed.json");
+            processed.aEx_delete();
+            File.WriteAllText(root.getChild("slides.json").path, "{\"slides\":[{\"sId\":7,\"slideNodesUrl\":\"http://nodes.example/7.json\"}]}");
+            startAdminApp();
+            UserManager.InstanceV2(this).loggedInUser = new HoloUser { mailAddress = "a@b.c" };
+
+            ViewerUi.clickLabel("Load slideContainer (slides.json)");
+            EngineLoop.runFramesFor(0.1f);
+            ViewerUi.clickLabel("slides.json");
+
+            Assert.True(EngineLoop.runUntil(() => processed.exists, 20));
+            Assert.Contains("nodes.example/7.json", File.ReadAllText(processed.path));
+        }
     }
 }

@@ -131,15 +131,23 @@ namespace UcHoloplayer.Util
                 bool downloadDone = false;
                 s.getExtractedSlideNodesFile(IO.getFolderForCaching()).downloadFileAsync(s.slideNodesUrl, false, f2 =>
                 {
-                    // Clearing slideNodesUrl after loading marks the nodes as loaded, so a later
-                    // pass over the same slide adds no new task.
-                    s.slideNodesV2 = f2.loadJsonFile<SlideNodesLoader.ExternalSlidesWrapper>().slideNodes;
-                    s.slideNodesUrl = null;
-                    s.clearSlideNodesSummary();
-                    // The extracted cache file is only needed once; the parsed nodes now live on
-                    // the slide.
-                    f2.aEx_delete(true); //delete it after loading for external slides
-                    downloadDone = true;
+                    // A failed download (f2 null) or a file that does not parse throws here, and
+                    // still ends the wait below; the slide keeps its slideNodesUrl.
+                    try
+                    {
+                        // Clearing slideNodesUrl after loading marks the nodes as loaded, so a later
+                        // pass over the same slide adds no new task.
+                        s.slideNodesV2 = f2.loadJsonFile<SlideNodesLoader.ExternalSlidesWrapper>().slideNodes;
+                        s.slideNodesUrl = null;
+                        s.clearSlideNodesSummary();
+                        // The extracted cache file is only needed once; the parsed nodes now live on
+                        // the slide.
+                        f2.aEx_delete(true); //delete it after loading for external slides
+                    }
+                    finally
+                    {
+                        downloadDone = true;
+                    }
                 });
 
                 // This polls every 10 ms with no timeout, so a download whose callback never fires
