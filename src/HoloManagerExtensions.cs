@@ -248,24 +248,24 @@ public static class HoloManagerExtensions
 
         var dictJsonFile = project.GetMarkupDataDictJsonFile();
 
-        // The file is read on the calling thread, but the merge and write run later on the main
-        // thread.
-        Dictionary<string, NotifyPayload> dictMarkupData = null;
-        if (dictJsonFile.isNotNullAndExists())
-        {
-            dictMarkupData = dictJsonFile.loadJsonFile<Dictionary<string, NotifyPayload>>();
-        }
-
-        // A missing, unreadable or empty file all start from an empty dictionary.
-        if (dictMarkupData.isNullOrEmpty())
-        {
-            dictMarkupData = new Dictionary<string, NotifyPayload>();
-        }
-
         var src = new System.Threading.Tasks.TaskCompletionSource<bool>();
         var dictMarkupKey = GetMarkupDictionaryKey(node, slideId);
         MainThread.InvokeAsync(() =>
         {
+            // The file is read on the main thread right before the merge and write, so each save
+            // starts from what the one before it wrote.
+            Dictionary<string, NotifyPayload> dictMarkupData = null;
+            if (dictJsonFile.isNotNullAndExists())
+            {
+                dictMarkupData = dictJsonFile.loadJsonFile<Dictionary<string, NotifyPayload>>();
+            }
+
+            // A missing, unreadable or empty file all start from an empty dictionary.
+            if (dictMarkupData.isNullOrEmpty())
+            {
+                dictMarkupData = new Dictionary<string, NotifyPayload>();
+            }
+
             if (dictMarkupData.ContainsKey(dictMarkupKey))
             {
                 var storedNodeData = dictMarkupData.GetValue(dictMarkupKey);

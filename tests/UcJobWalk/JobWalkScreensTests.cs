@@ -112,5 +112,21 @@ namespace Tests.UcJobWalk
 
             Assert.Null(new MarkupModel(node, project, 0, false).selectedUser);
         }
+
+        // Two markups saved one right after the other, off the main thread, both stay in the
+        // project's markup list.
+        [Fact]
+        public void twoMarkupsSavedInARowBothStayInTheMarkupList()
+        {
+            var project = new Project { projectFileName = "markup-" + Guid.NewGuid() };
+            global::UcHoloplayer.UI.UserManager.InstanceV2(this).loggedInUser = new HoloUser { userId = "1" };
+            var a = new Node { modelGUID = "a", markupData = new MarkupData { isMarkup = true } };
+            var b = new Node { modelGUID = "b", markupData = new MarkupData { isMarkup = true } };
+
+            var saves = System.Threading.Tasks.Task.Run(() => new[] { a.SaveMarkupDataDictToJson(project, 0), b.SaveMarkupDataDictToJson(project, 0) }).Result;
+
+            Assert.True(EngineLoop.runUntil(() => saves.All(t => t.IsCompleted), 5));
+            Assert.Equal(new[] { "0+a", "0+b" }, ZentaFen.NotificationUtils.GetMarkupPayloads(project).Keys.OrderBy(k => k));
+        }
     }
 }
