@@ -411,8 +411,9 @@ public static class HoloManagerExtensions
     public static void saveSlideJsonFileWithBackups(this SlideContainer self, FileX slidesJson)
     {
         // The new content is written to a timestamped file first, so the current slides.json stays
-        // intact if serialization fails.
-        var tempSlidesFile = new FileX(slidesJson.parentDir, addTimestampToFile(slidesJson));
+        // intact if serialization fails. Its "tmp_" prefix keeps it from taking the name the
+        // backup of the current slides.json gets when both fall in the same millisecond.
+        var tempSlidesFile = new FileX(slidesJson.parentDir, "tmp_" + addTimestampToFile(slidesJson));
 
         try
         {

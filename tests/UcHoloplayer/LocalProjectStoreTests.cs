@@ -30,6 +30,30 @@ namespace Tests.UcHoloplayer
             Assert.DoesNotContain(ProjectStatusManager.getTours(), pair => pair.first.projectFileName == name);
         }
 
+        // A second save of the slides keeps the first as a backup beside slides.json, however
+        // soon it follows (slides.json in 40 folders, each saved twice in a row).
+        [Fact]
+        public void aSecondSaveOfTheSlidesKeepsTheFirstAsABackup()
+        {
+            EngineLoop.reset();
+            var sc = Newtonsoft.Json.JsonConvert.DeserializeObject<global::UcHoloplayer.DataModel.SlideContainer>("{\"slides\":[]}");
+            var root = new FileX(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "saves-" + System.Guid.NewGuid())).createDir();
+            try
+            {
+                for (int i = 0; i < 40; i++)
+                {
+                    var slidesJson = root.getChild("sheet" + i).createDir().getChild("slides.json");
+                    sc.saveSlideJsonFileWithBackups(slidesJson);
+                    sc.saveSlideJsonFileWithBackups(slidesJson);
+                    Assert.Equal(2, System.IO.Directory.GetFiles(slidesJson.parentDir.path, "slides*.json").Length);
+                }
+            }
+            finally
+            {
+                root.delete();
+            }
+        }
+
         // A project is zipped into a .holo archive holding its description, whose timestamps
         // (milliseconds since 1970, UTC) read back as the same local time.
         [Fact]
