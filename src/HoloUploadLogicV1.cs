@@ -120,9 +120,18 @@ public  static class HoloUploadLogicV1 {
     public static void uploadSlicesAndThumbnail(this Slide slide, UnityAction onCompleteProcessingDone) {
         string taskName = "queueUploadOfSlicedImges";
         ProgressScreen.showProgress(taskName, 0);
-        // Errors are swallowed, so when an upload fails the progress task stays at 0 and
-        // onCompleteProcessingDone is never called.
-        uploadSlicedImgesV2(slide.markerV3, onAllSlicePacksUploaded(slide, onCompleteProcessingDone, taskName), err => { });
+        // The first failed upload closes the progress task and ends the processing; the failed
+        // pack keeps no complete sources, so the slide still counts as not uploaded.
+        bool errorReported = false;
+        uploadSlicedImgesV2(slide.markerV3, onAllSlicePacksUploaded(slide, onCompleteProcessingDone, taskName), err => {
+            if (errorReported)
+                return;
+            errorReported = true;
+            Log.e(err);
+            ProgressScreen.showProgress(taskName, 100);
+            if (onCompleteProcessingDone != null)
+                onCompleteProcessingDone();
+        });
     }
 
     [Obsolete("use upload logic v3",true)]
@@ -157,7 +166,10 @@ public  static class HoloUploadLogicV1 {
                                    slide.thumbnailUrl = slide.markerV3.thumbnail;
 
                                    setMarkerName(slide, onCompleteProcessingDone);
-                               }, null
+                               }, err => {
+                                   Log.e(err);
+                                   setMarkerName(slide, onCompleteProcessingDone);
+                               }
                            );
                        }
                        else {
