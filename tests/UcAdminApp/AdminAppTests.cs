@@ -44,20 +44,7 @@ namespace Tests.UcAdminApp
         [Fact]
         public void localSlidesJsonIsProcessedNextToIt()
         {
-            var root = IO.getFolderForUserFriendlyInteraction("Zenterio", false, true);
-            var processed = root.getChild("slides_processed.json");
-            processed.aEx_delete();
-            File.WriteAllText(root.getChild("slides.json").path, "{\"slides\":[{\"sId\":7}]}");
-            File.WriteAllText(root.getChild(".slides.json").path, "{}");
-            startAdminApp();
-            UserManager.InstanceV2(this).loggedInUser = new HoloUser { mailAddress = "a@b.c" };
-
-            ViewerUi.clickLabel("Load slideContainer (slides.json)");
-            EngineLoop.runFramesFor(0.1f);
-            Assert.DoesNotContain(".slides.json", ViewerUi.texts());
-            ViewerUi.clickLabel("slides.json");
-
-            Assert.True(EngineLoop.runUntil(() => processed.exists, 10));
+            var processed = processSlidesJson("{\"slides\":[{\"sId\":7}]}", 10);
             Assert.Contains("7", File.ReadAllText(processed.path));
         }
 
@@ -82,19 +69,29 @@ namespace Tests.UcAdminApp
         [Fact]
         public void slidesJsonWhoseNodesCannotBeDownloadedIsStillProcessed()
         {
+            var processed = processSlidesJson("{\"slides\":[{\"sId\":7,\"slideNodesUrl\":\"http://nodes.example/7.json\"}]}", 20);
+            Assert.Contains("nodes.example/7.json", File.ReadAllText(processed.path));
+        }
+
+        // Writes that slides.json (beside a hidden .slides.json) and picks it in the admin app's file browser,
+        // which lists no hidden file; returns slides_processed.json once it is written.
+        private FileX processSlidesJson(string slidesJson, float seconds)
+        {
             var root = IO.getFolderForUserFriendlyInteraction("Zenterio", false, true);
             var processed = root.getChild("slides_processed.json");
             processed.aEx_delete();
-            File.WriteAllText(root.getChild("slides.json").path, "{\"slides\":[{\"sId\":7,\"slideNodesUrl\":\"http://nodes.example/7.json\"}]}");
+            File.WriteAllText(root.getChild("slides.json").path, slidesJson);
+            File.WriteAllText(root.getChild(".slides.json").path, "{}");
             startAdminApp();
             UserManager.InstanceV2(this).loggedInUser = new HoloUser { mailAddress = "a@b.c" };
 
             ViewerUi.clickLabel("Load slideContainer (slides.json)");
             EngineLoop.runFramesFor(0.1f);
+            Assert.DoesNotContain(".slides.json", ViewerUi.texts());
             ViewerUi.clickLabel("slides.json");
 
-            Assert.True(EngineLoop.runUntil(() => processed.exists, 20));
-            Assert.Contains("nodes.example/7.json", File.ReadAllText(processed.path));
+            Assert.True(EngineLoop.runUntil(() => processed.exists, seconds));
+            return processed;
         }
     }
 }

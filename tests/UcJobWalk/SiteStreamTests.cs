@@ -39,18 +39,8 @@ namespace Tests.UcJobWalk
         {
             using (var cameras = new CamerasOnThisMachine(moreHosts: new[] { "192.168.80.50", "192.168.80.50:8888" }))
             {
-                var found = false;
-                var ui = SimpleUiScreen.getOrAddScreen("MainScreen");
-                ui.show(new SiteStreamGetTokenTest());
-                EngineLoop.runFrame();
-                AlgoFloorplanManagerHud.startSiteStreamDiscovery(ui, () => found = true);
-                EngineLoop.runFramesFor(0.5f);
-
-                IntentFilter.instance().gameObject.SendMessage("OnIntentFilter", "osc/192.168.80.50:80:THETAYL00177790");
-
-                Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("THETAYL00177790"), 10));
-                ViewerUi.clickLabel("THETAYL00177790");
-                Assert.True(EngineLoop.runUntil(() => found, 20), string.Join("\n", cameras.log) + "\n" + string.Join("|", ViewerUi.texts()));
+                var found = pickFromTheDiscoveryIntent("192.168.80.50");
+                Assert.True(EngineLoop.runUntil(() => found[0], 20), string.Join("\n", cameras.log) + "\n" + string.Join("|", ViewerUi.texts()));
                 Assert.True(cameras.saw("192.168.80.50:8888/api/isConfigured"));
                 Assert.True(cameras.saw("192.168.80.50/osc/info"));
             }
@@ -61,21 +51,31 @@ namespace Tests.UcJobWalk
         [Fact]
         public void cancelledCameraPasswordReportsNoCameraFound()
         {
-            var found = false;
-            var ui = SimpleUiScreen.getOrAddScreen("MainScreen");
-            ui.show(new SiteStreamGetTokenTest());
-            EngineLoop.runFrame();
-            AlgoFloorplanManagerHud.startSiteStreamDiscovery(ui, () => found = true);
-            EngineLoop.runFramesFor(0.5f);
-            IntentFilter.instance().gameObject.SendMessage("OnIntentFilter", "osc/192.168.80.52:80:THETAYL00177790");
-            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("THETAYL00177790"), 10));
-            ViewerUi.clickLabel("THETAYL00177790");
+            var found = pickFromTheDiscoveryIntent("192.168.80.52");
             Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Button:Cancel") != null, 20));
 
             ViewerUi.click("Button:Cancel");
             EngineLoop.runFramesFor(0.5f);
 
-            Assert.False(found);
+            Assert.False(found[0]);
+        }
+
+        // Starts the discovery, hands it a Theta at that address by the discovery intent and picks it;
+        // the flag turns true once the discovery reports the camera found.
+        private static bool[] pickFromTheDiscoveryIntent(string address)
+        {
+            var found = new bool[1];
+            var ui = SimpleUiScreen.getOrAddScreen("MainScreen");
+            ui.show(new SiteStreamGetTokenTest());
+            EngineLoop.runFrame();
+            AlgoFloorplanManagerHud.startSiteStreamDiscovery(ui, () => found[0] = true);
+            EngineLoop.runFramesFor(0.5f);
+
+            IntentFilter.instance().gameObject.SendMessage("OnIntentFilter", "osc/" + address + ":80:THETAYL00177790");
+
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("THETAYL00177790"), 10));
+            ViewerUi.clickLabel("THETAYL00177790");
+            return found;
         }
 
         // A camera that does not answer ends the plugin setup as not connected instead of waiting on.
