@@ -181,6 +181,26 @@ namespace Tests.UcJobWalk
             }
         });
     
+        // The backend restarted meanwhile and forgot the session: the companies for a new project fail to load, the
+        // form shows why and stops waiting, and Back leads to the list again.
+        [Fact]
+        public void aFailedCompaniesRequestShowsTheErrorAndEndsTheWait()
+        {
+            backend.startApp();
+            Assert.True(backend.logInOnScreen());
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("NoOnlineProjectsLeft") != null, 10));
+            using (var restarted = new Server.Backend(0, backend.server.dataDir))
+            {
+                Environment.SetEnvironmentVariable("UNITY_HOSTS", $"*.capture-cloud.example={restarted.baseUrl},*.capture-global.example={restarted.baseUrl}");
+                ViewerUi.click("NewProjectButton");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Project Creation Error"), 10));
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("ProgressScreen") == null, 5));
+                ViewerUi.clickLabel("Close");
+                ViewerUi.click("back-button");
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("NewProjectButton") != null, 5));
+            }
+        }
+    
         /// <summary>Opens the project on the device and presses its upload button.</summary>
         internal static void uploadFromProjectScreen(Project project)
         {

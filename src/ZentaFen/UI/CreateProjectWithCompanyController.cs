@@ -77,12 +77,16 @@ namespace ZentaFen.UI
         }
 
         /// <summary>
-        /// Must finish before any dropdown is used. With no company that has groups, index 0
-        /// throws.
+        /// Must finish before any dropdown is used. With no company that has groups (or when
+        /// fetching them failed), no dropdown is built.
         /// </summary>
         public async Task InitializeDropdowns()
         {
             await GetDropdownData();
+            if (createProjectCompaniesList.isNullOrEmpty())
+            {
+                return;
+            }
             GetCompanyDropdownItems();
             GetGroupDropdownItems(createProjectCompaniesList[0]);
             GetProjectManagerDropdownItems();
