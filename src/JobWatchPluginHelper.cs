@@ -122,7 +122,8 @@ public static class JobWatchPluginHelper {
             string cameraJsession, 
             string projectId,
             string slideId,
-            Action<bool> onConnected
+            Action<bool> onConnected,
+            int retry = 0
         ) {
         
         //Callback called when we are done with configuring the camera
@@ -164,9 +165,15 @@ public static class JobWatchPluginHelper {
                     }
                 ));
             },
+            //Plugin not answering: asked again 1.5 s later, up to 5 times, then the connection fails
             err => {
                 Log.e(err);
-                configurePluginCameraIfNeeded(ui, camWifiClientConnection, cameraJsession, projectId, slideId, onConnected);
+                if(++retry < 5) {
+                    MainThread.getInstance().execAfterXSec(1.5f, () => configurePluginCameraIfNeeded(ui, camWifiClientConnection, cameraJsession, projectId, slideId, onConnected, retry));
+                }
+                else {
+                    failToConnect(onConnected);
+                }
             }
         );
     }

@@ -91,6 +91,26 @@ namespace Tests.UcJobWalk
             Assert.False(connected.Value);
         }
 
+        // A camera whose plugin starts but whose plugin port does not answer ends the plugin setup
+        // as not connected after a few tries, instead of asking again and again.
+        [Fact]
+        public void pluginSetupOfACameraWhosePluginPortDoesNotAnswerReportsNotConnected()
+        {
+            using (var cameras = new CamerasOnThisMachine(moreHosts: new[] { "192.168.80.56" }))
+            {
+                // the plugin's port goes to a closed port of this machine
+                System.Environment.SetEnvironmentVariable("UNITY_HOSTS", System.Environment.GetEnvironmentVariable("UNITY_HOSTS") + ",192.168.80.56:8888=http://127.0.0.1:1");
+                bool? connected = null;
+                var camera = CameraWiFiClientConnection.instance();
+                camera.init("THETAYL00177790", "00177790", "192.168.80.56", global::UcHoloplayer.Constants.jobwatcherPackageName);
+                JobWatchPluginHelper.startConfiguringJobWatchPlugin(SimpleUiScreen.getOrAddScreen("MainScreen"), camera, "p1", "1", "JSESSIONID=s1", c => connected = c);
+
+                Assert.True(EngineLoop.runUntil(() => connected != null, 20), string.Join("\n", cameras.log));
+                Assert.False(connected.Value);
+                Assert.True(cameras.saw("192.168.80.56/osc/commands/execute camera._pluginControl"));
+            }
+        }
+
         // The token test asks for a login first when nobody is logged in.
         [Fact]
         public void getTokenAsksToLogInFirst()
