@@ -328,11 +328,10 @@ public class MarkupModel : ISearchResultModel<User>
         else
         {
             HoloUser currentUser = UserManager.InstanceV2(this).loggedInUser;
-            // The delegate is notified before _selectedUser is set, so a DidUpdateUser handler
-            // still sees the previous user; also throws if no user is logged in.
+            // Throws if no user is logged in.
             _isAssignedToMe = user.userId == currentUser.userId;
-            modelDelegate.DidUpdateUser();
             _selectedUser = user;
+            modelDelegate.DidUpdateUser();
         }
     }
 }
