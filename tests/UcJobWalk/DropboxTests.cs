@@ -59,7 +59,7 @@ namespace Tests.UcJobWalk
 
         private static void deleteCachedPlans()
         {
-            foreach (var name in new[] { "level 1.pdf", "level 1.png", "site.jpg" })
+            foreach (var name in new[] { "level 1.pdf", "level 1.png", "site.jpg", "plans/level 1.pdf", "plans/level 1.png", "plans/site.jpg", "old/site.jpg" })
                 File.Delete(LoadProjectExtension.getTempFileCacheFolder().getChild(name).path);
         }
 
@@ -143,6 +143,36 @@ namespace Tests.UcJobWalk
             EngineLoop.runFramesFor(0.2f);
             Assert.False(DropBoxClientV2.isLinked());
             Assert.DoesNotContain("Logout from Dropbox\n(walker@example.com)", ViewerUi.texts());
+        }
+
+        // A picture named like one picked before from another folder is downloaded and previewed itself.
+        [Fact]
+        public void aPictureNamedLikeOneFromAnotherFolderShowsItselfInTheSheetPreview()
+        {
+            var old = Directory.CreateDirectory(Path.Combine(root, "Old")).FullName;
+            using (var picture = new System.Drawing.Bitmap(40, 20)) picture.Save(Path.Combine(old, "Site.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+            openDropboxFromAddSheet();
+            signInInTheBrowser(signInPage());
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Plans/"), 5));
+            ViewerUi.clickLabel("Plans/");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Site.jpg"), 5));
+            pick("Site.jpg");
+            Assert.NotEqual(40, previewWidth());
+            ViewerUi.click("button-back");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_SheetPreviewUIV2") == null, 5));
+
+            ViewerUi.clickLabel("..");
+            Assert.True(EngineLoop.runUntil(() => ViewerUi.texts().Contains("Old/"), 5));
+            ViewerUi.clickLabel("Old/");
+            Assert.True(EngineLoop.runUntil(() => !ViewerUi.texts().Contains("Level 1.pdf") && ViewerUi.texts().Contains("Site.jpg"), 5));
+            pick("Site.jpg");
+
+            Assert.Equal(40, previewWidth());
+        }
+
+        private static int previewWidth()
+        {
+            return ViewerUi.find("FloorplanImagePreview").GetComponent<SpriteRenderer>().sprite.texture.width;
         }
 
         [Fact]

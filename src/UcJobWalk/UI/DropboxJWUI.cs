@@ -166,9 +166,9 @@ namespace UcJobWalk.UI
             //for single item
             if (dropboxItemsList.Count == 1)
             {
-                // Files are cached by name only, so two files with the same name in different
-                // folders share one cache file.
-                var targetFile = LoadProjectExtension.getTempFileCacheFolder().getChild(Path.GetFileName(dropboxItemsList.First().first.metaData.path_lower), true);
+                // Files are cached under their Dropbox path, so two files with the same name in
+                // different folders keep their own cache files.
+                var targetFile = LoadProjectExtension.getTempFileCacheFolder().getChild(dropboxItemsList.First().first.metaData.path_lower, true);
                 // A single file with an unsupported extension is rejected; in the multi-select
                 // path such files are skipped quietly.
                 if (JWConstants.jobWalkFloorplanValidType.ContainsUsingToLower(targetFile.extension))
@@ -220,7 +220,7 @@ namespace UcJobWalk.UI
             var conversionQueue = new TaskQueueV3<bool>(1);
             itemList.ForEach((item) => {
                 var path = item.first.metaData.path_lower;
-                var targetFile = LoadProjectExtension.getTempFileCacheFolder().getChild(Path.GetFileName(path), true);
+                var targetFile = LoadProjectExtension.getTempFileCacheFolder().getChild(path, true);
                 if (JWConstants.jobWalkFloorplanValidType.ContainsUsingToLower(targetFile.extension))
                 {
 
