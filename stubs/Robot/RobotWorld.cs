@@ -44,6 +44,8 @@ namespace Robot
         public readonly List<Waypoint> waypoints = new List<Waypoint>();
         public readonly List<Edge> edges = new List<Edge>();
         public readonly Dictionary<string, ByteString> snapshots = new Dictionary<string, ByteString>();
+        /// <summary>How long a waypoint snapshot takes to send, as a large one does on a slow link; none unless set.</summary>
+        public TimeSpan snapshotSendTime = TimeSpan.Zero;
         public bool recording;
         public string namePrefix = "";
         public string localizedAt;

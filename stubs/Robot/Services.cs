@@ -482,6 +482,7 @@ namespace Robot
             ByteString data;
             lock (w) w.snapshots.TryGetValue(request.WaypointSnapshotId, out data);
             context.log(request.WaypointSnapshotId + (data == null ? " unknown" : $" {data.Length} bytes"));
+            await Task.Delay(w.snapshotSendTime);
             foreach (var chunk in chunks(data))
                 await responseStream.WriteAsync(new DownloadWaypointSnapshotResponse
                 {
