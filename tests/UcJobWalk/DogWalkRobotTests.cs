@@ -196,6 +196,42 @@ namespace Tests.UcJobWalk
             }
         }
 
+        // A waypoint snapshot that Spot takes 8 s to send (a large one on a slow link) is downloaded once while the walk
+        // records: the recording's next graph rounds wait for that download instead of starting the snapshot again.
+        [Fact]
+        public void aSlowSnapshotIsDownloadedOnceWhileRecording()
+        {
+            using (var robot = new RobotRun())
+            {
+                poweredOnSpotWalk(robot);
+                robot.world.snapshotSendTime = TimeSpan.FromSeconds(8);
+                var console = Console.Out;
+                var output = new StringWriter();
+                var seen = TextWriter.Synchronized(output);
+                Console.SetOut(seen);
+                try
+                {
+                    click("RecordButton");
+                    click("DogWalkNewRecordingScreen1-ContinueButton");
+                    Assert.True(until(() => shown("QRCodeDetected-Text-Value") != null));
+                    click("ContinueButton");
+                    type("NewRecording-NewMapName-InputField", "Floor 1");
+                    click("StartRecordingButton");
+                    Assert.True(until(() => robot.world.recording && robot.world.waypoints.Count == 1));
+                    var home = "DownloadWaypointSnapshot " + robot.world.waypoints[0].SnapshotId;
+                    Func<int> downloads = () => { lock (seen) return output.ToString().Split('\n').Count(l => l.Contains(home)); };
+                    Assert.True(until(() => downloads() > 0));
+                    EngineLoop.runFramesFor(8);
+                    Assert.Equal(1, downloads());
+
+                    click("RecordButton");
+                    click("FinishRecordingButton");
+                    Assert.True(until(() => shown("DismissButton") != null));
+                }
+                finally { Console.SetOut(console); }
+            }
+        }
+
         // The recorded walk played with the Spot camera: the QR code and the map chosen, the map uploaded and Spot
         // localized, then a pano photo at each waypoint, pinned on the sheet; the walk's metrics are stored.
         [Fact]

@@ -1693,9 +1693,9 @@ namespace JallaRex.SpotAPI
         /// </summary>
         public async Task getLastWaypointEdge(System.Action<WaypointSnapshot, EdgeSnapshot,BotError> onAddedToMap, System.Action<List<WaypointSnapshot>, List<EdgeSnapshot>> completion=null)
         {
-            // The 5-second wait's result is ignored, so this proceeds even when another download
-            // still holds the semaphore.
-            await semaphore.WaitAsync(5000);
+            // Waits for a download still holding the semaphore, so rounds never overlap and each
+            // release returns the permit this round took.
+            await semaphore.WaitAsync();
             try
             {
                 List<WaypointSnapshot> newWaypoints = new List<WaypointSnapshot>();
@@ -1788,8 +1788,7 @@ namespace JallaRex.SpotAPI
             {
                 if (!isMonitoringWaypointsPaused)
                 {
-                    // Not awaited. Overlapping rounds are serialized by the semaphore, though only
-                    // for up to 5 s each.
+                    // Not awaited. Overlapping rounds are serialized by the semaphore.
                     getLastWaypointEdge(null);
                     recordFiducials();
                 }
