@@ -486,8 +486,9 @@ namespace JallaRex.SpotAPI
             LogRobot("CommandFeedbackResponse: " + feedbackResponse);
             try
             {
-                // Any missing part of the feedback path throws here and is returned as an error.
-                return feedbackResponse.Feedback.MobilityFeedback.StandFeedback.Status == Elraria.Api.StandCommand.Types.Feedback.Types.Status.Unknown ? new BotError(feedbackResponse.Status.ToString(),BotErrorCode.none) : null;
+                // A full-body command's feedback is the full-body one. Any missing part of the
+                // feedback path throws here and is returned as an error.
+                return feedbackResponse.Feedback.FullBodyFeedback.Status == Elraria.Api.RobotCommandFeedbackStatus.Types.Status.Unknown ? new BotError(feedbackResponse.Status.ToString(),BotErrorCode.none) : null;
             }
             catch (Exception e)
             {
