@@ -10,10 +10,10 @@ namespace Tests.ModelLoader
 {
     public class LasParserTests
     {
-        /// <summary>A LAS 1.2 file: 227-byte header, no VLRs, point format 2 (26 bytes a point).</summary>
-        static byte[] lasFile(byte format, int[][] points, ushort[][] colours)
+        /// <summary>A LAS 1.2 file: 227-byte header, no VLRs, point format 2 (26 bytes a point), each record followed by extraBytes.</summary>
+        static byte[] lasFile(byte format, int[][] points, ushort[][] colours, int extraBytes = 0)
         {
-            var recordLength = format == 2 ? 26 : 20;
+            var recordLength = (format == 2 ? 26 : 20) + extraBytes;
             var bytes = new byte[227 + points.Length * recordLength];
             void put(int pos, byte[] b) { Array.Copy(b, 0, bytes, pos, b.Length); }
             put(0, System.Text.Encoding.ASCII.GetBytes("LASF"));
@@ -76,6 +76,18 @@ namespace Tests.ModelLoader
             // Negative coordinates are read as signed.
             Assert.Equal(499f, positions[1].x, 3);
             Assert.Equal(0f, positions[1].z, 3);
+        }
+
+        [Fact]
+        public void v2ReadsRecordsWithExtraBytes()
+        {
+            var result = parseV2(writeTemp(lasFile(2, points, colours, 4)));
+            var positions = (Vector3[])result[0];
+            var colors = (Color[])result[1];
+            Assert.Equal(499f, positions[1].x, 3);
+            Assert.Equal(0f, positions[1].z, 3);
+            Assert.Equal(new Color(1, 2, 3), colors[1]);
+            Assert.Equal(-20f, positions[2].z, 3);
         }
 
         [Fact]

@@ -56,8 +56,8 @@ namespace UcModelLoader.LasLoader {
             byte[] rawData = File.ReadAllBytes(filePath);
 
             PublicHeader pHeader = new PublicHeader(rawData);
-            // Each record reads from the start of its point using pointOffset. The record length
-            // that is used comes from the format number, not from pointDataLength.
+            // Each record reads from the start of its point using pointOffset and the record
+            // length pointDataLength, which may exceed the format's size by extra bytes.
             PointDataRecord[] pointDataArray = new PointDataRecord[pHeader.numPoints];
             Vector3[] pointDataVectorArray = new Vector3[pHeader.numPoints];
             Color[] pointDataColorArray = new Color[pHeader.numPoints];
@@ -184,9 +184,9 @@ namespace UcModelLoader.LasLoader {
             int pos = (int)header.pointOffset;
             // format 0
             if (format == 0) {            
-                // Format 0 records are 20 bytes. For example, point 5 starts 100 bytes after
-                // pointOffset.
-                pos += existingPoints * 20;
+                // Records are pointDataLength bytes: 20 for format 0, more with extra bytes. For
+                // example, with 20-byte records point 5 starts 100 bytes after pointOffset.
+                pos += existingPoints * header.pointDataLength;
 
                 // The real coordinate is the stored integer times scale plus offset, per axis.
                 // With scale 0.01 and offset 500, 12345 gives 623.45.
@@ -211,7 +211,7 @@ namespace UcModelLoader.LasLoader {
 
             // format 1, same 20 bytes describing point followed by 8 bytes of GPS time
             if (format == 1) {
-                pos += existingPoints * 28;
+                pos += existingPoints * header.pointDataLength;
                 loc = new Vector3((float)BitConverter.ToInt32(bytes, pos) * (float)header.scale[0] + (float)header.offset[0],
                                          (float)BitConverter.ToInt32(bytes, pos + 4) * (float)header.scale[1] + (float)header.offset[1],
                                          (float)BitConverter.ToInt32(bytes, pos + 8) * (float)header.scale[2] + (float)header.offset[2]);
@@ -228,7 +228,7 @@ namespace UcModelLoader.LasLoader {
             }
             // format 2,  same 20 bytes describing point followed by 6 bytes of color RGB info
             if (format == 2) {
-                pos += existingPoints * 26;
+                pos += existingPoints * header.pointDataLength;
                 loc = new Vector3((float)BitConverter.ToInt32(bytes, pos) * (float)header.scale[0] + (float)header.offset[0],
                                          (float)BitConverter.ToInt32(bytes, pos + 4) * (float)header.scale[1] + (float)header.offset[1],
                                          (float)BitConverter.ToInt32(bytes, pos + 8) * (float)header.scale[2] + (float)header.offset[2]);
@@ -249,7 +249,7 @@ namespace UcModelLoader.LasLoader {
             }
             // format 3, same 20 bytes describing point followed by  8 bytes of GPS time and 6 bytes of color RGB info
             if (format == 3) {
-                pos += existingPoints * 34;
+                pos += existingPoints * header.pointDataLength;
                     loc = new Vector3((float)BitConverter.ToInt32(bytes, pos) * (float)header.scale[0] + (float)header.offset[0],
                                              (float)BitConverter.ToInt32(bytes, pos + 4) * (float)header.scale[1] + (float)header.offset[1],
                                              (float)BitConverter.ToInt32(bytes, pos + 8) * (float)header.scale[2] + (float)header.offset[2]);
