@@ -142,5 +142,16 @@ namespace Tests.ModelLoader
             Assert.Equal(new[] { 0, 0, 0 }, (int[])((Dictionary<string, object>)call(unpacker, "getPointData", 1))["position"]);
             Assert.Equal((ushort)102, ((Dictionary<string, object>)call(unpacker, "getPointData", 1))["intensity"]);
         }
+
+        [Fact]
+        public void v1UnpacksTheFilesPointsBeforeAnyRead()
+        {
+            var lasFileType = typeof(LasParserV1).Assembly.GetType("UcModelLoader.LasLoader.LASContainer+LASFile");
+            var unpacker = call(Activator.CreateInstance(lasFileType, lasFile(2, points, colours)), "getUnpacker");
+            Assert.Equal(new[] { 100, 200, 0 }, (int[])((Dictionary<string, object>)call(unpacker, "getPointData", 0))["position"]);
+            var point = (Dictionary<string, object>)call(unpacker, "getPointData", 2);
+            Assert.Equal(new[] { 0, 0, 0 }, (int[])point["position"]);
+            Assert.Equal((ushort)102, point["intensity"]);
+        }
     }
 }

@@ -192,7 +192,7 @@ namespace UcModelLoader.LasLoader {
 					determineFormat();
 					loader = new LASLoader(this.arrayBuffer);
 					loader.getHeader();
-					decoder = new LASDecoder(this.arrayBuffer, this.arrayBuffer.Length, loader.header);
+					decoder = new LASDecoder(this.arrayBuffer, (int)loader.header.pointsCount, loader.header, (int)loader.header.pointsOffset);
 				}
 				public int determineFormat(){
 					// In the point format byte, bits 7 and 6 mark compression, and the low 6 bits
@@ -240,13 +240,15 @@ namespace UcModelLoader.LasLoader {
 					int pointsCount;
 					int pointSize;
 					byte[] arrayBuffer;
+					int pointsStart;
 					public double[] scale;
 					public double[] offset;
 					public double[] maxs;
 					public double[] mins;
 
-					public LASDecoder(byte[] buffer, int len, LASHeader header) {
+					public LASDecoder(byte[] buffer, int len, LASHeader header, int start = 0) {
 						this.arrayBuffer = buffer;
+						this.pointsStart = start;
 						this.decoder = pointFormatReaders(header.pointsFormatId);
 						this.pointsCount = len;
 						
@@ -258,12 +260,12 @@ namespace UcModelLoader.LasLoader {
                 }
 					public Dictionary<string,object> getPointData(int index) {
 						
-						// pointsCount holds the len given: the points read by readData, or the
-						// buffer length in bytes for the decoder built on the whole file.
+						// pointsCount holds the len given: the points read by readData, or all the
+						// points for the decoder built on the whole file, whose points begin at pointsStart.
 						if (index < 0 || index >= pointsCount) {
 							throw new Exception("Point index out of range");
 						}
-						var dv = new DataViewer(arrayBuffer, index * pointSize, pointSize);
+						var dv = new DataViewer(arrayBuffer, pointsStart + index * pointSize, pointSize);
 					    var pointData = decoder(dv);
 						return (Dictionary<string,object>)pointData;
 					}
