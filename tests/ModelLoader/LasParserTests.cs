@@ -153,5 +153,18 @@ namespace Tests.ModelLoader
             Assert.Equal(new[] { 0, 0, 0 }, (int[])point["position"]);
             Assert.Equal((ushort)102, point["intensity"]);
         }
+
+        [Fact]
+        public void v1GivesAPointsColourInTheUnitRange()
+        {
+            var lasFileType = typeof(LasParserV1).Assembly.GetType("UcModelLoader.LasLoader.LASContainer+LASFile");
+            var file = Activator.CreateInstance(lasFileType, lasFile(2, points, colours));
+            call(file, "open");
+            call(file, "readData", 3, 0, 1);
+            var unpacker = call(file, "getUnpacker");
+            var rgb = (uint[])((Dictionary<string, object>)call(unpacker, "getPointData", 0))["color"];
+            var color = (Color)call(unpacker, "getPointColor", new Dictionary<string, uint[]> { { "color", rgb } });
+            Assert.Equal(new Color(1, 0, 256 / 65535f, 1), color);
+        }
     }
 }

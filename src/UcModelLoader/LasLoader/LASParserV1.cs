@@ -286,7 +286,7 @@ namespace UcModelLoader.LasLoader {
 						uint[] loc;
 						var color = new Color();
 						if (dict.TryGetValue("color", out loc)) {
-							color = new Color((float)loc[0], (float)loc[1], (float)loc[2],1f);
+							color = new Color(loc[0] / 65535f, loc[1] / 65535f, loc[2] / 65535f,1f);
 						}
 						return color;
 					}

@@ -38,9 +38,8 @@ namespace UcModelLoader.LasLoader {
                 // Reading .material gives each renderer its own copy, so the per-cube emission
                 // colour below does not change the shared mat.
                 go.GetComponent<MeshRenderer>().material = mat;
-                // LAS colour channels are 16-bit, and this scales by 255, so values above 255 give
-                // emission intensities above 1.
-                go.GetComponent<MeshRenderer>().material.SetColor("_EmissionColor", new Color(output1[i].r / 255f, output1[i].g / 255f, output1[i].b / 255f));
+                // LAS colour channels are 16-bit, so this scales them by 65535 to 0..1.
+                go.GetComponent<MeshRenderer>().material.SetColor("_EmissionColor", new Color(output1[i].r / 65535f, output1[i].g / 65535f, output1[i].b / 65535f));
             }
         }
 
