@@ -10,10 +10,10 @@ namespace Tests.ModelLoader
 {
     public class LasParserTests
     {
-        /// <summary>A LAS 1.2 file: 227-byte header, no VLRs, point format 2 (26 bytes a point).</summary>
-        static byte[] lasFile(byte format, int[][] points, ushort[][] colours)
+        /// <summary>A LAS 1.2 file: 227-byte header, no VLRs, point format 2 (26 bytes a point), each record followed by extraBytes.</summary>
+        static byte[] lasFile(byte format, int[][] points, ushort[][] colours, int extraBytes = 0)
         {
-            var recordLength = format == 2 ? 26 : 20;
+            var recordLength = (format == 2 ? 26 : 20) + extraBytes;
             var bytes = new byte[227 + points.Length * recordLength];
             void put(int pos, byte[] b) { Array.Copy(b, 0, bytes, pos, b.Length); }
             put(0, System.Text.Encoding.ASCII.GetBytes("LASF"));
@@ -79,6 +79,18 @@ namespace Tests.ModelLoader
         }
 
         [Fact]
+        public void v2ReadsRecordsWithExtraBytes()
+        {
+            var result = parseV2(writeTemp(lasFile(2, points, colours, 4)));
+            var positions = (Vector3[])result[0];
+            var colors = (Color[])result[1];
+            Assert.Equal(499f, positions[1].x, 3);
+            Assert.Equal(0f, positions[1].z, 3);
+            Assert.Equal(new Color(1, 2, 3), colors[1]);
+            Assert.Equal(-20f, positions[2].z, 3);
+        }
+
+        [Fact]
         public void v2RejectsAnUnknownPointFormat()
         {
             var e = Assert.Throws<Exception>(() => parseV2(writeTemp(lasFile(5, points, colours))));
@@ -129,6 +141,30 @@ namespace Tests.ModelLoader
             Assert.Equal(new[] { 100, 200, 0 }, (int[])((Dictionary<string, object>)call(unpacker, "getPointData", 0))["position"]);
             Assert.Equal(new[] { 0, 0, 0 }, (int[])((Dictionary<string, object>)call(unpacker, "getPointData", 1))["position"]);
             Assert.Equal((ushort)102, ((Dictionary<string, object>)call(unpacker, "getPointData", 1))["intensity"]);
+        }
+
+        [Fact]
+        public void v1UnpacksTheFilesPointsBeforeAnyRead()
+        {
+            var lasFileType = typeof(LasParserV1).Assembly.GetType("UcModelLoader.LasLoader.LASContainer+LASFile");
+            var unpacker = call(Activator.CreateInstance(lasFileType, lasFile(2, points, colours)), "getUnpacker");
+            Assert.Equal(new[] { 100, 200, 0 }, (int[])((Dictionary<string, object>)call(unpacker, "getPointData", 0))["position"]);
+            var point = (Dictionary<string, object>)call(unpacker, "getPointData", 2);
+            Assert.Equal(new[] { 0, 0, 0 }, (int[])point["position"]);
+            Assert.Equal((ushort)102, point["intensity"]);
+        }
+
+        [Fact]
+        public void v1GivesAPointsColourInTheUnitRange()
+        {
+            var lasFileType = typeof(LasParserV1).Assembly.GetType("UcModelLoader.LasLoader.LASContainer+LASFile");
+            var file = Activator.CreateInstance(lasFileType, lasFile(2, points, colours));
+            call(file, "open");
+            call(file, "readData", 3, 0, 1);
+            var unpacker = call(file, "getUnpacker");
+            var rgb = (uint[])((Dictionary<string, object>)call(unpacker, "getPointData", 0))["color"];
+            var color = (Color)call(unpacker, "getPointColor", new Dictionary<string, uint[]> { { "color", rgb } });
+            Assert.Equal(new Color(1, 0, 256 / 65535f, 1), color);
         }
     }
 }
