@@ -46,7 +46,7 @@ public interface IPhotoSphereModel
 	void UpdateNode(Node nodeToUpdate, string newDisplayName, string newMarkupInfo = null);
 	void OnConfirmMarkupChanges(Node confirmedMarkup);
 	void FixMarkupTitleIfNeeded(Node nodeToFix);
-	FileX GetLocalFileForNodeCommandOrDownload(Node node, bool downloadIfNotExists);
+	Task<FileX> GetLocalFileForNodeCommandOrDownload(Node node, bool downloadIfNotExists);
 	Slide GetCurrentShownSlide();
 	void Capture2DPhotoAndSaveInGallery(SimpleUiScreen ui);
 	bool ProjectHasCategoriesExcludingLocationMarker();

@@ -121,9 +121,9 @@ public partial class PhotoSphereModelMock : MonoBehaviour, IPhotoSphereModel
         return new List<Slide>();
     }
 
-    public FileX GetLocalFileForNodeCommandOrDownload(Node node, bool downloadIfNotExists)
+    public Task<FileX> GetLocalFileForNodeCommandOrDownload(Node node, bool downloadIfNotExists)
     {
-        return new FileX("");
+        return Task.FromResult(new FileX(""));
     }
 
     public PhotoSphereMode.Modes GetMode()

@@ -830,7 +830,7 @@ namespace UcJobWalk
                     Toast.show("You don't have permission to edit this project");
                 }
             })
-            .onOpenAction(delegate
+            .onOpenAction(async delegate
             {
                 if (HoloModelExtensions.isMarkupObj(node))
                 {
@@ -850,7 +850,7 @@ namespace UcJobWalk
                     {
                         if (node.command != null)
                         {
-                            var fileOrNull = photoSphereModel.GetLocalFileForNodeCommandOrDownload(node, true);
+                            var fileOrNull = await photoSphereModel.GetLocalFileForNodeCommandOrDownload(node, true);
                             if (fileOrNull.isNotNullAndExists())
                             {
                                 uiScreen.show(new Show2DImageUI(popupTitle, fileOrNull));

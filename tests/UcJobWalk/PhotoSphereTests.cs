@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using GalroLia.Osc;
@@ -257,6 +258,31 @@ namespace Tests.UcJobWalk
                 ViewerUi.click("MenuBackdrop");
                 Assert.True(EngineLoop.runUntil(() => ViewerUi.find("OpenButton") == null, 5));
                 Assert.NotNull(ViewerUi.find("button-back"));
+            });
+        }
+
+        // A 2D image whose photo is not on this device yet (synced from another one) is
+        // downloaded when opened from the 360 view, and then shown.
+        [Fact]
+        public void a2DImageNotOnTheDeviceIsDownloadedWhenOpened()
+        {
+            FloorplanHudTests.onTheFrameLoopsContext(() =>
+            {
+                firstSheetWithAPhotoAt(0.5f, 0.5f, out var project, out var sheet);
+                tapA2DImageAddedInThe360View();
+                Assert.True(EngineLoop.runUntil(() => ViewerUi.find("OpenButton") != null, 5));
+                var photo = sheet.slideNodesV2.Single().nodes.Single(n => n.isShowImageElement()).command.value;
+                var jpg = File.ReadAllBytes(photo.localSrc.path);
+                File.Delete(photo.localSrc.path);
+                using (var server = new global::Tests.RenraVo.LocalHttpServer((path, body) => Tuple.Create(200, "")))
+                {
+                    server.addHeaders = (path, body, response) => response.OutputStream.Write(jpg, 0, jpg.Length);
+                    photo.url = server.baseUrl + "images/" + photo.fileName;
+                    ViewerUi.click("OpenButton");
+                    Assert.True(EngineLoop.runUntil(() => ViewerUi.find("Prefab_Show2DImageUI") != null, 10));
+                    Assert.NotNull(ViewerUi.find("ImageContent").GetComponent<Image>().sprite);
+                    Assert.True(photo.localSrc.exists);
+                }
             });
         }
 

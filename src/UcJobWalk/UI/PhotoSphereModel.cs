@@ -113,8 +113,8 @@ namespace UcJobWalk.UI {
             }
         }
 
-        public FileX GetLocalFileForNodeCommandOrDownload(Node node, bool downloadIfNotExists) {
-            return this.DownloadNodeAsyc(node.command, project.getProjectFolder()).Result;
+        public Task<FileX> GetLocalFileForNodeCommandOrDownload(Node node, bool downloadIfNotExists) {
+            return this.DownloadNodeAsyc(node.command, project.getProjectFolder());
 
         }
         private async Task<FileX> DownloadNodeAsyc(HoloCommand command, FileX fileX) {
