@@ -300,14 +300,12 @@ public class SphereSlicingUtils
 
                 //create it from base path
                 FileX fileToWrite = new FileX(Path.Combine(outputDir.getFullPath(), imagePath.GetFileNameWithoutExtension()) + "_" + "1_1-1" + ".jpg", true);
-                if (fileToWrite.isNotNullAndExists())
+                // A missing tile is kept too, so validateSlices finds it missing.
+                slicePack.localSources.Add(fileToWrite);
+                slicePacks.Add(slicePack);
+                if (!fileToWrite.isNotNullAndExists())
                 {
-                    slicePack.localSources.Add(fileToWrite);
-                    slicePacks.Add(slicePack);
-                }
-                else
-                {
-                    Log.e("Slice=" + fileToWrite + " doesn't exist!! Not added to localSources.");
+                    Log.e("Slice=" + fileToWrite + " doesn't exist!!");
                 }
                 // The 1x1 pack is the last level, so the loop ends here.
                 slicesCountInPack = 0; break;
@@ -321,17 +319,13 @@ public class SphereSlicingUtils
             {
                 for (var x = 0; x < item.dimX; x++)
                 {
-                    // The tile is appended only when the file exists. A missing tile therefore
-                    // moves every later tile to a lower index, and the count no longer equals
-                    // dimX*dimY.
+                    // A missing tile keeps its place too, so the later tiles stay at their
+                    // indices and validateSlices finds it missing.
                     FileX fileToWrite = new FileX(Path.Combine(outputDir.getFullPath(), imagePath.GetFileNameWithoutExtension()) + "_" + item.dimX + "_" + x + "-" + y + ".jpg", true);
-                    if (fileToWrite.isNotNullAndExists())
+                    item.localSources.Add(fileToWrite);
+                    if (!fileToWrite.isNotNullAndExists())
                     {
-                        item.localSources.Add(fileToWrite);
-                    }
-                    else
-                    {
-                        Log.e("Slice=" + fileToWrite + " doesn't exist!! Not added to localSources.");
+                        Log.e("Slice=" + fileToWrite + " doesn't exist!!");
                     }
                 }
             }
