@@ -167,10 +167,9 @@ public class SphereSlicingUtils
                     GetScaledSliceSize(slicesPack.localSources, peacesX, resizedImageByte, srcImage, outputDir, scaledSliceSize, y, x,
                         fileToWrite.getFullPath(), slicedImg =>
                         {
-                            // This callback can fire before the loop has put null placeholders at
-                            // every index. Count is compared with the size insertAtIndex pads to,
-                            // so the pack may be reported before all tiles are saved.
-                            if (slicesPack.localSources.Count == slicesSum) //problem in async --> we modify while loop
+                            // insertAtIndex pads the list with nulls on its first insert, so the
+                            // pack is done once no slot is null any more.
+                            if (!slicesPack.localSources.Contains(null))
                                 OnSlicesPackDone(slicesPack);
                         });
                 }
@@ -180,7 +179,7 @@ public class SphereSlicingUtils
                     insertAtIndex(slicesPack.localSources, slicesSum, idx, fileToWrite);
                     // Existing tiles are filled in synchronously, so when every tile already
                     // exists the completion callback fires inside the loop.
-                    if (slicesPack.localSources.Count == slicesSum)
+                    if (!slicesPack.localSources.Contains(null))
                         OnSlicesPackDone(slicesPack);
                 }
             }
