@@ -56,6 +56,9 @@ namespace Robot
         public DateTime? missionStarted, missionPauseAt, missionArrives;
         public Elraria.Api.Mission.State.Types.Status missionStatus = Elraria.Api.Mission.State.Types.Status.Unknown;
 
+        // Services that do not answer for now (a part of the name, e.g. "EstopService"), as while one restarts.
+        public readonly HashSet<string> unavailable = new HashSet<string>();
+
         public readonly List<string> annotations = new List<string>();
         public int captures;
         public readonly Dictionary<string, (DateTime ready, byte[] jpeg)> logpoints = new Dictionary<string, (DateTime, byte[])>();
