@@ -389,6 +389,24 @@ namespace Tests.UcJobWalk
             }
         }
 
+        // Spot's e-stop not answering as the app takes control of Spot: the power-on reports it, and Spot stays off.
+        [Fact]
+        public void anEstopThatDoesNotAnswerIsReportedOnPowerOn()
+        {
+            using (var robot = new RobotRun())
+            {
+                openSpotWalkSheet();
+                click("TriggerPlanMode");
+                click("RecordButton");
+                EngineLoop.runFrame();
+                lock (robot.world) robot.world.unavailable.Add("EstopService");
+                click("ConnectButton");
+                logIn("secret");
+                Assert.True(until(() => Tests.HoloViewer.ViewerUi.texts().Any(t => t.StartsWith("Could not power on") && t.Contains("service unavailable"))));
+                Assert.Equal(PowerState.Types.MotorPowerState.StateOff, robot.world.motors);
+            }
+        }
+
         // The QR-code search waits until Spot has a QR code in view, then shows it.
         [Fact]
         public void qrCodeSearchShowsTheCodeOnceSpotSeesIt()

@@ -760,6 +760,10 @@ namespace JallaRex.SpotAPI
             {
                 return;
             }
+            catch (Exception e)
+            {
+                completion?.Invoke(new BotError(e.Message,BotErrorCode.none));
+            }
             finally
             {
                 // Disposes the caller's token source. The same source is also handed to
