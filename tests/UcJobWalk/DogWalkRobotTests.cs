@@ -407,6 +407,25 @@ namespace Tests.UcJobWalk
             }
         }
 
+        // Another client configures Spot's e-stop, so the app's e-stop check-ins end: the app reports it and goes on
+        // retaining Spot's lease.
+        [Fact]
+        public void theLeaseIsRetainedAfterTheEstopCheckInsEnd()
+        {
+            using (var robot = new RobotRun())
+            {
+                poweredOnSpotWalk(robot);
+                lock (robot.world)
+                {
+                    robot.world.estopConfig = new EstopConfig { UniqueId = "tablet" };
+                    robot.world.estopEndpoint = null;
+                }
+                // the app checks in every 50 s
+                Assert.True(until(() => Tests.HoloViewer.ViewerUi.texts().Any(t => t.StartsWith("Could not power on") && t.Contains("EndpointUnknown")), 60));
+                Assert.False(until(() => !BotManager.shared().isControlEstablished(), 3));
+            }
+        }
+
         // The QR-code search waits until Spot has a QR code in view, then shows it.
         [Fact]
         public void qrCodeSearchShowsTheCodeOnceSpotSeesIt()

@@ -766,8 +766,8 @@ namespace JallaRex.SpotAPI
             }
             finally
             {
-                // Disposes the caller's token source. The same source is also handed to
-                // retainLease by establishControl.
+                // Disposes the caller's token source. establishControl hands this loop a source of
+                // its own, linked to the one that lease retention keeps and disposes.
                 tokenSource?.Dispose();
             }
         }
@@ -2522,8 +2522,8 @@ namespace JallaRex.SpotAPI
 
         /// <summary>
         /// Runs in order: take the lease, register the e-stop, then sync the clock, each step only
-        /// after the previous one succeeds. The same token source is passed to both lease retention
-        /// and the e-stop loop.
+        /// after the previous one succeeds. Lease retention gets the token source and the e-stop loop
+        /// a source linked to it, so cancelling it stops both and either loop may end alone.
         /// </summary>
         public void establishControl(System.Action<BotError> completion, System.Threading.CancellationTokenSource tokenSource)
         {
@@ -2556,7 +2556,7 @@ namespace JallaRex.SpotAPI
                         
                         completion?.Invoke(eStopError);
                         
-                    }, tokenSource);
+                    }, CancellationTokenSource.CreateLinkedTokenSource(tokenSource.Token));
                     return;
                 }
                 completion?.Invoke(leaseError);
