@@ -426,6 +426,25 @@ namespace Tests.UcJobWalk
             }
         }
 
+        // A few seconds in which Spot's state does not answer (as while its service restarts) do not end the app's
+        // reading of it: Spot's motors going off afterwards show as powered off.
+        [Fact]
+        public void spotsStateIsReadOnAfterAFewSecondsWithoutAnAnswer()
+        {
+            using (var robot = new RobotRun())
+            {
+                poweredOnSpotWalk(robot);
+                lock (robot.world) robot.world.unavailable.Add("RobotStateService");
+                EngineLoop.runFramesFor(3);
+                lock (robot.world)
+                {
+                    robot.world.unavailable.Clear();
+                    robot.world.motors = PowerState.Types.MotorPowerState.StateOff;
+                }
+                Assert.True(until(() => !BotManager.shared().isPowerOn(), 10));
+            }
+        }
+
         // The QR-code search waits until Spot has a QR code in view, then shows it.
         [Fact]
         public void qrCodeSearchShowsTheCodeOnceSpotSeesIt()

@@ -1035,11 +1035,11 @@ namespace JallaRex.SpotAPI
                     robotStateTokenSource.Token.ThrowIfCancellationRequested();
                     if (robotStateTokenSource.IsCancellationRequested)
                         throw new Exception("Cancellation requested but token did not report it");
-                    RobotState robotState = await requestRobotState();
-                    if(robotState!=null)
-                        lastRobotState = robotState;
                     try
                     {
+                        RobotState robotState = await requestRobotState();
+                        if(robotState!=null)
+                            lastRobotState = robotState;
                         var graphNavFeedbackResponse = await GetNavigationFeedbackResponse();
                         // Navigation feedback may be null when GraphNav is unavailable, and
                         // onUpdate still gets it.
