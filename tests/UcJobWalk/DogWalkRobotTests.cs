@@ -425,6 +425,62 @@ namespace Tests.UcJobWalk
             }
         }
 
+        // Spot's e-stop not answering as the app takes control of Spot: the power-on reports it, and Spot stays off.
+        [Fact]
+        public void anEstopThatDoesNotAnswerIsReportedOnPowerOn()
+        {
+            using (var robot = new RobotRun())
+            {
+                openSpotWalkSheet();
+                click("TriggerPlanMode");
+                click("RecordButton");
+                EngineLoop.runFrame();
+                lock (robot.world) robot.world.unavailable.Add("EstopService");
+                click("ConnectButton");
+                logIn("secret");
+                Assert.True(until(() => Tests.HoloViewer.ViewerUi.texts().Any(t => t.StartsWith("Could not power on") && t.Contains("service unavailable"))));
+                Assert.Equal(PowerState.Types.MotorPowerState.StateOff, robot.world.motors);
+            }
+        }
+
+        // Another client configures Spot's e-stop, so the app's e-stop check-ins end: the app reports it and goes on
+        // retaining Spot's lease.
+        [Fact]
+        public void theLeaseIsRetainedAfterTheEstopCheckInsEnd()
+        {
+            using (var robot = new RobotRun())
+            {
+                poweredOnSpotWalk(robot);
+                lock (robot.world)
+                {
+                    robot.world.estopConfig = new EstopConfig { UniqueId = "tablet" };
+                    robot.world.estopEndpoint = null;
+                }
+                // the app checks in every 50 s
+                Assert.True(until(() => Tests.HoloViewer.ViewerUi.texts().Any(t => t.StartsWith("Could not power on") && t.Contains("EndpointUnknown")), 60));
+                Assert.False(until(() => !BotManager.shared().isControlEstablished(), 3));
+            }
+        }
+
+        // A few seconds in which Spot's state does not answer (as while its service restarts) do not end the app's
+        // reading of it: Spot's motors going off afterwards show as powered off.
+        [Fact]
+        public void spotsStateIsReadOnAfterAFewSecondsWithoutAnAnswer()
+        {
+            using (var robot = new RobotRun())
+            {
+                poweredOnSpotWalk(robot);
+                lock (robot.world) robot.world.unavailable.Add("RobotStateService");
+                EngineLoop.runFramesFor(3);
+                lock (robot.world)
+                {
+                    robot.world.unavailable.Clear();
+                    robot.world.motors = PowerState.Types.MotorPowerState.StateOff;
+                }
+                Assert.True(until(() => !BotManager.shared().isPowerOn(), 10));
+            }
+        }
+
         // The QR-code search waits until Spot has a QR code in view, then shows it.
         [Fact]
         public void qrCodeSearchShowsTheCodeOnceSpotSeesIt()

@@ -761,10 +761,14 @@ namespace JallaRex.SpotAPI
             {
                 return;
             }
+            catch (Exception e)
+            {
+                completion?.Invoke(new BotError(e.Message,BotErrorCode.none));
+            }
             finally
             {
-                // Disposes the caller's token source. The same source is also handed to
-                // retainLease by establishControl.
+                // Disposes the caller's token source. establishControl hands this loop a source of
+                // its own, linked to the one that lease retention keeps and disposes.
                 tokenSource?.Dispose();
             }
         }
@@ -1032,11 +1036,11 @@ namespace JallaRex.SpotAPI
                     robotStateTokenSource.Token.ThrowIfCancellationRequested();
                     if (robotStateTokenSource.IsCancellationRequested)
                         throw new Exception("Cancellation requested but token did not report it");
-                    RobotState robotState = await requestRobotState();
-                    if(robotState!=null)
-                        lastRobotState = robotState;
                     try
                     {
+                        RobotState robotState = await requestRobotState();
+                        if(robotState!=null)
+                            lastRobotState = robotState;
                         var graphNavFeedbackResponse = await GetNavigationFeedbackResponse();
                         // Navigation feedback may be null when GraphNav is unavailable, and
                         // onUpdate still gets it.
@@ -2518,8 +2522,8 @@ namespace JallaRex.SpotAPI
 
         /// <summary>
         /// Runs in order: take the lease, register the e-stop, then sync the clock, each step only
-        /// after the previous one succeeds. The same token source is passed to both lease retention
-        /// and the e-stop loop.
+        /// after the previous one succeeds. Lease retention gets the token source and the e-stop loop
+        /// a source linked to it, so cancelling it stops both and either loop may end alone.
         /// </summary>
         public void establishControl(System.Action<BotError> completion, System.Threading.CancellationTokenSource tokenSource)
         {
@@ -2552,7 +2556,7 @@ namespace JallaRex.SpotAPI
                         
                         completion?.Invoke(eStopError);
                         
-                    }, tokenSource);
+                    }, CancellationTokenSource.CreateLinkedTokenSource(tokenSource.Token));
                     return;
                 }
                 completion?.Invoke(leaseError);
