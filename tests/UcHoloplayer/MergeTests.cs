@@ -53,6 +53,14 @@ namespace Tests.UcHoloplayer
         }
 
         [Fact]
+        public async Task aSheetsGpsCoordinatesChangedOnlineAreMerged()
+        {
+            static string gps(int lon) => ",\"floorplanDetails\":{\"url\":\"plan.png\",\"gpsCoords\":{\"topLeftLon\":" + lon + ",\"topLeftLat\":48,\"bottomRightLon\":12,\"bottomRightLat\":47}}";
+            var (_, merged) = await merge("X", "X", "X", gps(11), gps(11), gps(9));
+            Assert.Equal(9, merged.finalizeSCMerge().slides[0].floorplanDetails.gpsCoords.topLeftLon);
+        }
+
+        [Fact]
         public async Task aSlidesAllowedLabelsAreKept()
         {
             const string labels = ",\"labels\":{\"allowedToUse\":[{\"name\":\"Electrical\"}]}";

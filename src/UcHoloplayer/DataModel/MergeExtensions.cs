@@ -1806,7 +1806,8 @@ namespace UcHoloplayer.DataModel
         }
 
         /// <summary>
-        /// Anything other than a full match takes local coordinates.
+        /// Online coordinates are taken when only online changed them; otherwise, also on a
+        /// conflict, local coordinates are taken.
         /// </summary>
         private static bool merge(FloorplanGPSCoords self, FloorplanGPSCoords baseVersion, FloorplanGPSCoords onlineVersion, Action<FloorplanGPSCoords> takeVersion, MergeManager m)
         {
@@ -1814,7 +1815,7 @@ namespace UcHoloplayer.DataModel
             {
                 return m.hasMergeChanges();
             }
-            takeVersion(self);
+            takeVersion(checkAutomergeAttribute(self, baseVersion, onlineVersion, m) == MergeRes.onlineUsed ? onlineVersion : self);
             return true;
         }
 
