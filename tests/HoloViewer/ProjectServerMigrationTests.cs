@@ -81,6 +81,36 @@ namespace Tests.HoloViewer
             foreach (var d in dirs) try { Directory.Delete(d, true); } catch (IOException) { }
         }
 
+        // A browser login whose session the backend refuses (here an expired one) ends the login, so the
+        // migration goes on to its end instead of waiting for ever.
+        [Theory]
+        [InlineData("Migration EU to EU")]
+        [InlineData("Migration COM to COM")]
+        public void aMigrationWhoseLoginTheBackendRefusesRunsToItsEnd(string button)
+        {
+            var root = Path.Combine(Path.GetTempPath(), "migration-root-" + Guid.NewGuid().ToString("N"));
+            using (var session = new Tests.UcJobWalk.BackendSession())
+            using (var log = new Tests.RenraVo.LogCapture())
+            {
+                Directory.CreateDirectory(root);
+                File.WriteAllText(Path.Combine(root, "ProjectCOMEUList.json"), "{\"projectsComEU\":[]}");
+                Environment.SetEnvironmentVariable("UNITY_HOSTS", $"*.capture-cloud.example={session.server.baseUrl},*.zenterio.com={session.server.baseUrl}");
+                EngineLoop.reset();
+                new GameObject("Migration").AddComponent<ProjectServerMigration>();
+                EngineLoop.runFrame();
+                ViewerUi.type("InputField", root);
+                ViewerUi.clickLabel("Update root folder");
+                ViewerUi.clickLabel(button);
+                EngineLoop.runFramesFor(0.3f);
+
+                using (var browser = new WebClient())
+                    browser.DownloadString("http://localhost:8083/?jsession=expired0session");
+
+                Assert.True(EngineLoop.runUntil(() => log.count("DONE!!!!") == 1, 10));
+            }
+            try { Directory.Delete(root, true); } catch (IOException) { }
+        }
+
         // The migration from EU to EU after the browser login: the session the browser hands to the tool's
         // listener goes with the tool's requests to the target backend, which takes the source project's
         // sheet with its plan uploaded there (the source archive and plan on a second backend).

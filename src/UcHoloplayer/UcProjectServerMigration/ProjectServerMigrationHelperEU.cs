@@ -399,13 +399,18 @@ public static class ProjectServerMigrationHelperEU {
 			// on a listener thread.
 			MainThread.InvokeAsync(async() => {
 				if (com) {
-					addJsessionCOMCookie(jsession);
+					try {
+						addJsessionCOMCookie(jsession);
 
-					var res = await HoloRestHelper.getLoggedInUserV2();
-					var user = res.Value.data;
+						var res = await HoloRestHelper.getLoggedInUserV2();
+						var user = res.Value.data;
 
-					UserManager.Instance.setLoggedInUser(user);
-					onLoggedInDone.Invoke(user != null, user);
+						UserManager.Instance.setLoggedInUser(user);
+						onLoggedInDone.Invoke(user != null, user);
+					} catch (Exception e) {
+						Log.e(e);
+						onLoggedInDone.Invoke(false, null);
+					}
 				} else {
 					try {
 						var user = await UserManager.Instance.addJsessionCookieAndReturnLoggedInUser(jsession);
@@ -413,6 +418,7 @@ public static class ProjectServerMigrationHelperEU {
 						onLoggedInDone.Invoke(user != null, user);
 					} catch (Exception e) {
 						Log.e(e);
+						onLoggedInDone.Invoke(false, null);
 					}
 				}
 			});
@@ -458,8 +464,7 @@ public static class ProjectServerMigrationHelperEU {
 	}
 
 	/// <summary>
-	/// Same as LoginCom, but the user is resolved through UserManager, and exceptions there are
-	/// only logged.
+	/// Same as LoginCom, but the user is resolved through UserManager.
 	/// </summary>
 	private static Task loginEU() {
 		TaskCompletionSource<bool> result = new TaskCompletionSource<bool>();
