@@ -97,6 +97,12 @@ namespace Tests.ModelLoader
             Assert.Equal("Unknown point data format", e.Message);
         }
 
+        /// <summary>The first version's LAS file on the three points, format 2.</summary>
+        static object v1File()
+        {
+            return Activator.CreateInstance(typeof(LasParserV1).Assembly.GetType("UcModelLoader.LasLoader.LASContainer+LASFile"), lasFile(2, points, colours));
+        }
+
         static object call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method).Invoke(target, args);
@@ -110,8 +116,7 @@ namespace Tests.ModelLoader
         [Fact]
         public void v1ReadsTheHeaderAndThePointsOfAFile()
         {
-            var lasFileType = typeof(LasParserV1).Assembly.GetType("UcModelLoader.LasLoader.LASContainer+LASFile");
-            var file = Activator.CreateInstance(lasFileType, lasFile(2, points, colours));
+            var file = v1File();
             Assert.Equal("1.2", field(file, "versionAsString"));
             Assert.Equal(2, field(file, "formatId"));
             call(file, "open");
@@ -133,8 +138,7 @@ namespace Tests.ModelLoader
         [Fact]
         public void v1ReadsEveryOtherPointWithSkipTwo()
         {
-            var lasFileType = typeof(LasParserV1).Assembly.GetType("UcModelLoader.LasLoader.LASContainer+LASFile");
-            var file = Activator.CreateInstance(lasFileType, lasFile(2, points, colours));
+            var file = v1File();
             call(file, "open");
             call(file, "readData", 3, 0, 2);
             var unpacker = call(file, "getUnpacker");
@@ -146,8 +150,7 @@ namespace Tests.ModelLoader
         [Fact]
         public void v1UnpacksTheFilesPointsBeforeAnyRead()
         {
-            var lasFileType = typeof(LasParserV1).Assembly.GetType("UcModelLoader.LasLoader.LASContainer+LASFile");
-            var unpacker = call(Activator.CreateInstance(lasFileType, lasFile(2, points, colours)), "getUnpacker");
+            var unpacker = call(v1File(), "getUnpacker");
             Assert.Equal(new[] { 100, 200, 0 }, (int[])((Dictionary<string, object>)call(unpacker, "getPointData", 0))["position"]);
             var point = (Dictionary<string, object>)call(unpacker, "getPointData", 2);
             Assert.Equal(new[] { 0, 0, 0 }, (int[])point["position"]);
@@ -157,8 +160,7 @@ namespace Tests.ModelLoader
         [Fact]
         public void v1GivesAPointsColourInTheUnitRange()
         {
-            var lasFileType = typeof(LasParserV1).Assembly.GetType("UcModelLoader.LasLoader.LASContainer+LASFile");
-            var file = Activator.CreateInstance(lasFileType, lasFile(2, points, colours));
+            var file = v1File();
             call(file, "open");
             call(file, "readData", 3, 0, 1);
             var unpacker = call(file, "getUnpacker");

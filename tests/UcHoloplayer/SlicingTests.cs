@@ -13,15 +13,21 @@ namespace Tests.UcHoloplayer
     [Collection("UnityEngine scene")]
     public class SlicingTests
     {
-        [Fact]
-        public void aPhotoIsSlicedIntoAHalvingPyramidFinestFirst()
+        /// <summary>A fresh scene and a spot whose 512x256 photo pano.jpg waits in a new folder to be sliced.</summary>
+        static MarkerV3 markerWithAPanoPhoto(out string dir)
         {
             EngineLoop.reset();
             MainThread.getInstance();
-            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "slice-" + Guid.NewGuid())).FullName;
+            dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "slice-" + Guid.NewGuid())).FullName;
             var jpg = Path.Combine(dir, "pano.jpg");
             using (var bmp = new Bitmap(512, 256)) bmp.Save(jpg, ImageFormat.Jpeg);
-            var marker = new MarkerV3 { local360PhotosToUpload = new List<LocalMarkerV3Photo> { new LocalMarkerV3Photo(new FileX(jpg)) } };
+            return new MarkerV3 { local360PhotosToUpload = new List<LocalMarkerV3Photo> { new LocalMarkerV3Photo(new FileX(jpg)) } };
+        }
+
+        [Fact]
+        public void aPhotoIsSlicedIntoAHalvingPyramidFinestFirst()
+        {
+            var marker = markerWithAPanoPhoto(out var dir);
             var queue = new TaskQueueV3<bool>(1);
             var oldSize = SphereSlicingUtils.maxSliceSize;
             // 64 px tiles: the 512 px wide photo gives 8 tiles across, so levels 8, 4, 2 and 1.
@@ -86,12 +92,7 @@ namespace Tests.UcHoloplayer
         [InlineData("pano_1_1-1.jpg")]
         public void aTileTheNativeSlicerLeftOutIsSlicedAndEveryTileKeepsItsPlace(string missing)
         {
-            EngineLoop.reset();
-            MainThread.getInstance();
-            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "slice-" + Guid.NewGuid())).FullName;
-            var jpg = Path.Combine(dir, "pano.jpg");
-            using (var bmp = new Bitmap(512, 256)) bmp.Save(jpg, ImageFormat.Jpeg);
-            var marker = new MarkerV3 { local360PhotosToUpload = new List<LocalMarkerV3Photo> { new LocalMarkerV3Photo(new FileX(jpg)) } };
+            var marker = markerWithAPanoPhoto(out var dir);
             var native = new NativeSlicerLosingATile(missing);
             IoC.registerDefaultSingletonProvider<SliceInterfaceNative>(native);
             var oldSize = SphereSlicingUtils.maxSliceSize;
